@@ -1,0 +1,78 @@
+using SolneVik;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.Events;
+
+/// <summary>
+/// Records which 402 viewpoints the camera has reached, and checks the completion achievement on
+/// every arrival.
+/// </summary>
+public class AchievementCheck_402 : MonoBehaviour
+{
+
+    void Start()
+    {
+        Window3DGeneric<int>.CameraViewpointListenerAdd(new UnityAction<SolneVik.Camera3D.ViewPointEventData>(this.OnCameraEvent));
+    }
+
+    private void OnDestroy()
+    {
+        // Unregisters on destroy so the static camera event no longer calls into a destroyed
+        // component.
+        Window3DGeneric<int>.CameraViewpointListenerRemove(new UnityAction<SolneVik.Camera3D.ViewPointEventData>(this.OnCameraEvent));
+    }
+
+    private void OnCameraEvent(SolneVik.Camera3D.ViewPointEventData arg0)
+    {
+        // Only arrivals count; other viewpoint events are ignored.
+        if (arg0.eventType == SolneVik.Camera3D.ViewPointEvent.ArriveMove)
+        {
+            Debug.Log("ViewPointIndex : " + arg0.viewPointIndex);
+            // Unlike the floor scripts, index 0 counts here: viewpoints 0 to 7 map to flags 67 to
+            // 74, eight flags in all.
+            switch (arg0.viewPointIndex)
+            {
+                case 0:
+                    FlagManager.SetFlag(67, true);
+                    break;
+                case 1:
+                    FlagManager.SetFlag(68, true);
+                    break;
+                case 2:
+                    FlagManager.SetFlag(69, true);
+                    break;
+                case 3:
+                    FlagManager.SetFlag(70, true);
+                    break;
+                case 4:
+                    FlagManager.SetFlag(71, true);
+                    break;
+                case 5:
+                    FlagManager.SetFlag(72, true);
+                    break;
+                case 6:
+                    FlagManager.SetFlag(73, true);
+                    break;
+                case 7:
+                    FlagManager.SetFlag(74, true);
+                    break;
+
+            }
+
+            // The range 35 to 84 spans every area's flags, so the unlock fires from whichever area
+            // completes the set.
+            for (int i = 35; i <= 84; i++)
+            {
+                if (!FlagManager.GetFlag(i))
+                {
+                    // 全部の達成フラグがたってなかったら
+                    return;
+                }
+            }
+            // 実績達成の処理をする
+            SteamStatsAndAchievements.Instance.UnlockAchievement(SteamStatsAndAchievements.Achievement.ACH_TYPHOON_COMPLETE.ToString());
+        }
+    }
+
+
+}

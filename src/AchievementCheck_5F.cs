@@ -1,0 +1,61 @@
+using SolneVik;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.Events;
+
+/// <summary>
+/// Records which 5F viewpoints the camera has reached, and checks the completion achievement on
+/// every arrival.
+/// </summary>
+public class AchievementCheck_5F : MonoBehaviour
+{
+    void Start()
+    {
+        Window3DGeneric<int>.CameraViewpointListenerAdd(new UnityAction<SolneVik.Camera3D.ViewPointEventData>(this.OnCameraEvent));
+    }
+
+    private void OnDestroy()
+    {
+        Window3DGeneric<int>.CameraViewpointListenerRemove(new UnityAction<SolneVik.Camera3D.ViewPointEventData>(this.OnCameraEvent));
+    }
+
+    private void OnCameraEvent(SolneVik.Camera3D.ViewPointEventData arg0)
+    {
+        // Only arrivals count; other viewpoint events are ignored.
+        if (arg0.eventType == SolneVik.Camera3D.ViewPointEvent.ArriveMove)
+        {
+            Debug.Log("ViewPointIndex : " + arg0.viewPointIndex);
+            // Only four viewpoints are tracked here: 1 to 4 map to flags 63 to 66.
+            switch (arg0.viewPointIndex)
+            {
+                case 1:
+                    FlagManager.SetFlag(63, true);
+                    break;
+                case 2:
+                    FlagManager.SetFlag(64, true);
+                    break;
+                case 3:
+                    FlagManager.SetFlag(65, true);
+                    break;
+                case 4:
+                    FlagManager.SetFlag(66, true);
+                    break;
+            }
+
+            // The range 35 to 84 spans every area's flags, so the unlock fires from whichever area
+            // completes the set.
+            for (int i = 35; i <= 84; i++)
+            {
+                if (!FlagManager.GetFlag(i))
+                {
+                    // 全部の達成フラグがたってなかったら
+                    return;
+                }
+            }
+            // 実績達成の処理をする
+            SteamStatsAndAchievements.Instance.UnlockAchievement(SteamStatsAndAchievements.Achievement.ACH_TYPHOON_COMPLETE.ToString());
+        }
+    }
+
+
+}

@@ -1,0 +1,82 @@
+using SolneVik;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.Events;
+
+/// <summary>
+/// Records which park viewpoints the camera has reached, and checks the completion achievement on
+/// every arrival.
+/// </summary>
+public class AchievementCheck_Park : MonoBehaviour
+{
+    void Start()
+    {
+        Window3DGeneric<int>.CameraViewpointListenerAdd(new UnityAction<SolneVik.Camera3D.ViewPointEventData>(this.OnCameraEvent));
+    }
+
+    private void OnDestroy()
+    {
+        // Unregisters on destroy so the static camera event no longer calls into a destroyed
+        // component.
+        Window3DGeneric<int>.CameraViewpointListenerRemove(new UnityAction<SolneVik.Camera3D.ViewPointEventData>(this.OnCameraEvent));
+    }
+
+    private void OnCameraEvent(SolneVik.Camera3D.ViewPointEventData arg0)
+    {
+        // Only arrivals count; other viewpoint events are ignored.
+        if (arg0.eventType == SolneVik.Camera3D.ViewPointEvent.ArriveMove)
+        {
+            Debug.Log("ViewPointIndex : " + arg0.viewPointIndex);
+            // Viewpoints 0 to 9 map to flags 75 to 84, which ends the shared range the completion
+            // loop checks.
+            switch (arg0.viewPointIndex)
+            {
+                case 0:
+                    FlagManager.SetFlag(75, true);
+                    break;
+                case 1:
+                    FlagManager.SetFlag(76, true);
+                    break;
+                case 2:
+                    FlagManager.SetFlag(77, true);
+                    break;
+                case 3:
+                    FlagManager.SetFlag(78, true);
+                    break;
+                case 4:
+                    FlagManager.SetFlag(79, true);
+                    break;
+                case 5:
+                    FlagManager.SetFlag(80, true);
+                    break;
+                case 6:
+                    FlagManager.SetFlag(81, true);
+                    break;
+                case 7:
+                    FlagManager.SetFlag(82, true);
+                    break;
+                case 8:
+                    FlagManager.SetFlag(83, true);
+                    break;
+                case 9:
+                    FlagManager.SetFlag(84, true);
+                    break;
+            }
+
+            // Any unset flag from 35 to 84 returns early. The unlock runs again on every arrival
+            // once all are set.
+            for (int i = 35; i <= 84; i++)
+            {
+                if (!FlagManager.GetFlag(i))
+                {
+                    // 全部の達成フラグがたってなかったら
+                    return;
+                }
+            }
+            // 実績達成の処理をする
+            SteamStatsAndAchievements.Instance.UnlockAchievement(SteamStatsAndAchievements.Achievement.ACH_TYPHOON_COMPLETE.ToString());
+        }
+    }
+
+
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+using Common;
+using SolneVik;
+
+public partial class LunScript : MonoBehaviour , ISilverChapter
+{
+
+}

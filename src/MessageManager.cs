@@ -1,0 +1,252 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Threading;
+using LitJson;
+using UnityEngine;
+
+/// <summary>
+/// Singleton that owns the message table and the localized string table, both filled from one JSON
+/// resource under MessageData/.
+/// </summary>
+public class MessageManager : MonoBehaviour
+{
+	public static MessageManager Instance;
+
+	private const string RES_MESSAGE_FOLDER = "MessageData/";
+
+	public struct MessageData
+	{
+		public string chrName;
+		public string messageJP;
+		public string messageEN;
+
+		public int[] seList;
+		public int[] pitchList;
+		public int[] intervalList;
+
+		public bool windowOpen;
+		public bool windowClose;
+		public bool yesnoWindowOpen;
+		public bool messageConf;
+		public bool scroll;
+		public bool scrollOutDelete;
+		public bool messageEndClear;
+		public bool deletePeriod;
+
+		public MessageData(string _chrName, string _messageJP, string _messageEN, int[] _seList, int[] _pitchList, int[] _intervalList, int _windowOpen, int _windowClose, int _yesnoWindowOpen, int _messageConf, int _scroll, int _scrollOutDelete, int _messageEndClear, int _deletePeriod)
+		{
+			chrName = _chrName;
+			messageJP = _messageJP;
+			messageEN = _messageEN;
+			seList = _seList;
+			pitchList = _pitchList;
+			intervalList = _intervalList;
+			windowOpen = _windowOpen == 1 ? true : false;
+			windowClose = _windowClose == 1 ? true : false;
+			yesnoWindowOpen = _yesnoWindowOpen == 1 ? true : false;
+			messageConf = _messageConf == 1 ? true : false;
+			scroll = _scroll == 1 ? true : false;
+			scrollOutDelete = _scrollOutDelete == 1 ? true : false;
+			messageEndClear= _messageEndClear == 1 ? true : false;
+			deletePeriod= _deletePeriod == 1 ? true : false;
+		}
+	}
+
+
+	public struct StringData
+	{
+		public string stringJP;
+		public string stringEN;
+
+		public StringData(string _stringJP, string _stringEN)
+		{
+			stringJP = _stringJP;
+			stringEN = _stringEN;
+		}
+	}
+	MessageData[] msgDataArray;
+	
+	public Dictionary<string, StringData> stringDic = new Dictionary<string, StringData>();
+	
+	Dictionary<string, int> tag2index = new Dictionary<string, int>();
+
+	private void Awake()
+	{
+		// The last instance to wake wins; the static accessors below all go through it and fail
+		// before Awake has run.
+		Instance = this;
+	}
+	
+	/// <summary>
+	/// Throws KeyNotFoundException for an unknown tag, unlike GetString, which returns empty.
+	/// </summary>
+	public static MessageData GetData(string tag)
+	{
+		return Instance.msgDataArray[
+			Instance.tag2index[tag]
+		];
+	}
+
+	/// <summary>
+	/// Overwrites the entry in place, so later GetData calls for the same tag see the new value;
+	/// the tag must already exist.
+	/// </summary>
+	public static void SetData(string tag, MessageData msgData)
+	{
+		Instance.msgDataArray[
+			Instance.tag2index[tag]
+		] = msgData;
+	}
+
+	/// <summary>
+	/// Returns empty for a null, empty or unknown tag; any language other than JP falls back to the
+	/// English text.
+	/// </summary>
+	public static string GetString(string tag)
+	{
+		if (tag == null || tag == string.Empty)
+		{
+			return string.Empty;
+		}
+
+		if (!Instance.stringDic.ContainsKey(tag))
+		{
+			return string.Empty;
+		}
+
+		if (SystemManager.GetLanguage() == LanguageManager.LANGUAGE.JP)
+		{
+			return Instance.stringDic[tag].stringJP;
+		}
+		else
+		{
+			return Instance.stringDic[tag].stringEN;
+		}
+	}
+
+	/// <summary>
+	/// リソースフォルダから、メッセージファイルをロードして、データベースを作ります
+	/// </summary>
+	public static void LoadFromJson(string jsonFileName,Action onDone)
+	{
+		// Stopping every coroutine cancels a load still in flight, so only the latest request
+		// calls its onDone.
+		Instance.StopAllCoroutines();
+		Instance.StartCoroutine(Instance.Load(
+			RES_MESSAGE_FOLDER + jsonFileName,
+			onDone
+		));
+	}
+	/// <summary>
+	/// Synchronous variant; a missing resource makes res null and throws here.
+	/// </summary>
+	public static void LoadFromJson(string jsonFileName)
+	{
+		string fullpath = RES_MESSAGE_FOLDER + jsonFileName;
+		TextAsset res = Resources.Load<TextAsset>(fullpath);
+		Instance.FillDictinary(res.text);
+		Resources.UnloadAsset(res);
+	}
+
+	IEnumerator Load(string fullPath, Action onLoaded)
+	{
+		ResourceRequest resRequest =
+			Resources.LoadAsync<TextAsset>(fullPath);
+		while (!resRequest.isDone)
+		{
+			yield return null;
+		}
+
+		TextAsset res = resRequest.asset as TextAsset;
+		string jsonText = res.text;
+		bool isFinish = false;
+		string exceptionMessage = null;
+		// Parsing runs on a pool thread so a large JSON does not stall the frame; FillDictinary
+		// touches no Unity API, which keeps that legal.
+		ThreadPool.QueueUserWorkItem((stateInfo) =>
+		{
+			try
+			{
+				FillDictinary(jsonText);
+			}
+			catch (Exception e)
+			{
+				exceptionMessage = e.Message;
+			}
+			finally
+			{
+				isFinish = true;
+			}
+		});
+
+		// Polls once per frame until the worker sets the flag in its finally block, so a parse
+		// error still ends the wait.
+		while (!isFinish)
+		{
+
+			yield return null;
+			// isFinishを更新するために待ちます。
+		}
+		// The asset is unloaded only after the worker has finished reading its text.
+		Resources.UnloadAsset(res);
+
+		if (exceptionMessage != null)
+		{
+			Debug.LogError("LitJson.JsonMapper.ToObject<MessageData> error: " + exceptionMessage);
+		}
+
+		// onLoaded runs even after a parse error, so callers must cope with tables that may be
+		// partly filled.
+		onLoaded();
+	}
+
+	/// <summary>
+	/// Returns the entry for tag and each following one in file order, up to and including the
+	/// first with windowClose set, or to the end of the table.
+	/// </summary>
+	public static MessageData[] GetMessageDataUntillWindowClose(string tag)
+	{
+		var array = Instance.msgDataArray;
+		int index = Instance.tag2index[tag];
+		List<MessageData> result = new List<MessageData>();
+		int length = array.Length;
+
+		for (int i = index; i < length; i++)
+		{
+			result.Add(array[i]);
+			if (array[i].windowClose) break;
+		}
+		return result.ToArray();
+	}
+
+	void FillDictinary(string json)
+	{
+		JsonData data = JsonMapper.ToObject(json);
+
+		// The message index is rebuilt from scratch on each load, while stringDic entries are only
+		// added or replaced, so strings from earlier files stay.
+		tag2index.Clear();
+		// Array order follows the order LitJSON enumerates the "dic" object, which is what
+		// GetMessageDataUntillWindowClose walks.
+		msgDataArray = new MessageData[data["dic"].Count];
+
+		int i = 0;
+		foreach (DictionaryEntry pair in (IDictionary)data["dic"])
+		{
+			var val = JsonMapper.ToObject<MessageData>(((JsonData)pair.Value).ToJson());
+			var key = pair.Key.ToString();
+			msgDataArray[i] = val;
+			// A duplicate key throws here, leaving the table partly filled.
+			tag2index.Add(key, i);
+			i++;
+		}
+
+		foreach (DictionaryEntry pair in (IDictionary)data["stringDic"])
+		{
+			var val = JsonMapper.ToObject<StringData>(((JsonData)pair.Value).ToJson());
+			stringDic[pair.Key.ToString()] = val;
+		}
+
+	}
+}

@@ -1,0 +1,1586 @@
+using LitJSON;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using UnityEngine;
+
+public partial class RDEScript : MonoBehaviour, ISilverChapter
+{
+	private sealed partial class wn : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		/// <summary>
+		/// Runs a coroutine that takes one step per MoveNext. Under a Unity coroutine, each yield
+		/// of null resumes on the next frame. Step 0 speaks MAIL_S1_0160 with MAIL_S1_0161 as its
+		/// extra key. Step 1 conditionally re-enables mail. Step 2 ends the routine.
+		/// </summary>
+		public bool MoveNext()
+		{
+			// The current step is read into num and the state is set to -1 before any work runs.
+			// If Speak or the flag check throws, the enumerator is left finished. A later MoveNext
+			// then returns false instead of repeating the step.
+			uint num = (uint)dnn;
+			dnn = -1;
+			switch (num)
+			{
+			case 0u:
+				MessageWindowManager.Speak("MAIL_S1_0160", new string[]
+				{
+					"MAIL_S1_0161"
+				});
+				dno = null;
+				dnn = 1;
+				return true;
+			// This step runs on the frame after Speak. The flag is therefore read one frame after
+			// the message is queued, not at the moment the routine starts.
+			case 1u:
+				// RMailOperateEnableB is called only when flag 0 is set. When the flag is clear,
+				// this step does nothing except yield once more, so the routine ends at the same
+				// step in both cases.
+				if (FlagManager.GetFlag(0))
+				{
+					DesktopManager.RMailOperateEnableB();
+				}
+				dno = null;
+				dnn = 2;
+				return true;
+			// Reaching this step means every yield has been consumed. The state stays at -1, so
+			// any further MoveNext call falls through the switch and returns false.
+			case 2u:
+				dnn = -1;
+				break;
+			}
+			return false;
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			// Setting the state to -1 makes every later MoveNext return false without speaking, so
+			// a disposed routine cannot replay its lines.
+			dnn = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			// Rewinding is not supported. To run the script again, create a new instance.
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// Same two-step pattern as wn: it speaks MAIL_S1_0170 and its extra key, then re-enables mail
+	/// on the next frame if flag 0 is set.
+	/// </summary>
+	private sealed class wo : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public wo()
+		{
+		}
+
+		/// <summary>
+		/// The state values are 0 for the first line, 1 for the flag check and 2 for done. Any
+		/// other value, including -1, returns false.
+		/// </summary>
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			switch (num)
+			{
+			case 0u:
+				MessageWindowManager.Speak("MAIL_S1_0170", new string[]
+				{
+					"MAIL_S1_0171"
+				});
+				current = null;
+				state = 1;
+				return true;
+			case 1u:
+				if (FlagManager.GetFlag(0))
+				{
+					DesktopManager.RMailOperateEnableB();
+				}
+				current = null;
+				state = 2;
+				return true;
+			case 2u:
+				state = -1;
+				break;
+			}
+			return false;
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// This script has a single step: it speaks MAIL_S1_0180 with an empty extra-key array and
+	/// finishes on the following MoveNext.
+	/// </summary>
+	private sealed class wp : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public wp()
+		{
+		}
+
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			// Only state 0 does any work. State 1 means the one yield has already been consumed.
+			// Every other value, including -1 after Dispose or a completed run, returns false
+			// straight away.
+			if (num != 0u)
+			{
+				if (num != 1u)
+				{
+					return false;
+				}
+				state = -1;
+				return false;
+			}
+			else
+			{
+				// An empty array is passed rather than null. Whether Speak accepts null here is
+				// not shown.
+				MessageWindowManager.Speak("MAIL_S1_0180", new string[0]);
+				current = null;
+				state = 1;
+				return true;
+			}
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// Single-step script for MAIL_S1_0200. It works the same way as wp.
+	/// </summary>
+	private sealed class wq : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public wq()
+		{
+		}
+
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			if (num != 0u)
+			{
+				if (num != 1u)
+				{
+					return false;
+				}
+				state = -1;
+				return false;
+			}
+			else
+			{
+				MessageWindowManager.Speak("MAIL_S1_0200", new string[0]);
+				current = null;
+				state = 1;
+				return true;
+			}
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// Single-step script for MAIL_S1_0210. It works the same way as wp.
+	/// </summary>
+	private sealed class wr : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public wr()
+		{
+		}
+
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			if (num != 0u)
+			{
+				if (num != 1u)
+				{
+					return false;
+				}
+				state = -1;
+				return false;
+			}
+			else
+			{
+				MessageWindowManager.Speak("MAIL_S1_0210", new string[0]);
+				current = null;
+				state = 1;
+				return true;
+			}
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// Single-step script for MAIL_S1_0220. It works the same way as wp.
+	/// </summary>
+	private sealed class ws : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public ws()
+		{
+		}
+
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			if (num != 0u)
+			{
+				if (num != 1u)
+				{
+					return false;
+				}
+				state = -1;
+				return false;
+			}
+			else
+			{
+				MessageWindowManager.Speak("MAIL_S1_0220", new string[0]);
+				current = null;
+				state = 1;
+				return true;
+			}
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// Single-step script for MAIL_S1_0230. It works the same way as wp.
+	/// </summary>
+	private sealed class wt : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public wt()
+		{
+		}
+
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			if (num != 0u)
+			{
+				if (num != 1u)
+				{
+					return false;
+				}
+				state = -1;
+				return false;
+			}
+			else
+			{
+				MessageWindowManager.Speak("MAIL_S1_0230", new string[0]);
+				current = null;
+				state = 1;
+				return true;
+			}
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// Speaks MAIL_S1_0240 with MAIL_S1_0241 as its extra key, then re-enables mail on the next
+	/// frame if flag 0 is set.
+	/// </summary>
+	private sealed class wu : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public wu()
+		{
+		}
+
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			switch (num)
+			{
+			case 0u:
+				MessageWindowManager.Speak("MAIL_S1_0240", new string[]
+				{
+					"MAIL_S1_0241"
+				});
+				current = null;
+				state = 1;
+				return true;
+			case 1u:
+				if (FlagManager.GetFlag(0))
+				{
+					DesktopManager.RMailOperateEnableB();
+				}
+				current = null;
+				state = 2;
+				return true;
+			case 2u:
+				state = -1;
+				break;
+			}
+			return false;
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// Same as wu, but MAIL_S1_0245 has no extra key. The flag check still runs one frame after the
+	/// line is spoken.
+	/// </summary>
+	private sealed class wv : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public wv()
+		{
+		}
+
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			switch (num)
+			{
+			case 0u:
+				MessageWindowManager.Speak("MAIL_S1_0245", new string[0]);
+				current = null;
+				state = 1;
+				return true;
+			case 1u:
+				if (FlagManager.GetFlag(0))
+				{
+					DesktopManager.RMailOperateEnableB();
+				}
+				current = null;
+				state = 2;
+				return true;
+			case 2u:
+				state = -1;
+				break;
+			}
+			return false;
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// Single-step script for MAIL_S1_0250.
+	/// </summary>
+	private sealed class wx : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public wx()
+		{
+		}
+
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			if (num != 0u)
+			{
+				if (num != 1u)
+				{
+					return false;
+				}
+				state = -1;
+				return false;
+			}
+			else
+			{
+				MessageWindowManager.Speak("MAIL_S1_0250", new string[0]);
+				current = null;
+				state = 1;
+				return true;
+			}
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// Single-step script for MAIL_S1_0260.
+	/// </summary>
+	private sealed class wy : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public wy()
+		{
+		}
+
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			if (num != 0u)
+			{
+				if (num != 1u)
+				{
+					return false;
+				}
+				state = -1;
+				return false;
+			}
+			else
+			{
+				MessageWindowManager.Speak("MAIL_S1_0260", new string[0]);
+				current = null;
+				state = 1;
+				return true;
+			}
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// Single-step script for MAIL_S1_0270.
+	/// </summary>
+	private sealed class wz : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public wz()
+		{
+		}
+
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			if (num != 0u)
+			{
+				if (num != 1u)
+				{
+					return false;
+				}
+				state = -1;
+				return false;
+			}
+			else
+			{
+				MessageWindowManager.Speak("MAIL_S1_0270", new string[0]);
+				current = null;
+				state = 1;
+				return true;
+			}
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// Speaks MAIL_S1_0280 with MAIL_S1_0281 as its extra key, then conditionally re-enables mail.
+	/// </summary>
+	private sealed class xa : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public xa()
+		{
+		}
+
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			switch (num)
+			{
+			case 0u:
+				MessageWindowManager.Speak("MAIL_S1_0280", new string[]
+				{
+					"MAIL_S1_0281"
+				});
+				current = null;
+				state = 1;
+				return true;
+			case 1u:
+				if (FlagManager.GetFlag(0))
+				{
+					DesktopManager.RMailOperateEnableB();
+				}
+				current = null;
+				state = 2;
+				return true;
+			case 2u:
+				state = -1;
+				break;
+			}
+			return false;
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// Speaks two lines on consecutive steps, then yields once more before ending. That gives four
+	/// MoveNext calls in total: three return true and one returns false.
+	/// </summary>
+	private sealed class xb : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public xb()
+		{
+		}
+
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			switch (num)
+			{
+			case 0u:
+				MessageWindowManager.Speak("MAIL_S1_0290", new string[0]);
+				current = null;
+				state = 1;
+				return true;
+			// MAIL_S1_0291 is only reached after the caller has resumed the routine once, so the
+			// two lines are never spoken in the same frame.
+			case 1u:
+				MessageWindowManager.Speak("MAIL_S1_0291", new string[0]);
+				current = null;
+				state = 2;
+				return true;
+			// This empty step only adds a one-frame pause after the second line.
+			case 2u:
+				current = null;
+				state = 3;
+				return true;
+			case 3u:
+				state = -1;
+				break;
+			}
+			return false;
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// Same two-line pattern as xb, for MAIL_S1_0320 and MAIL_S1_0321.
+	/// </summary>
+	private sealed class xc : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public xc()
+		{
+		}
+
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			switch (num)
+			{
+			case 0u:
+				MessageWindowManager.Speak("MAIL_S1_0320", new string[0]);
+				current = null;
+				state = 1;
+				return true;
+			case 1u:
+				MessageWindowManager.Speak("MAIL_S1_0321", new string[0]);
+				current = null;
+				state = 2;
+				return true;
+			case 2u:
+				current = null;
+				state = 3;
+				return true;
+			case 3u:
+				state = -1;
+				break;
+			}
+			return false;
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// Single-step script for MAIL_S1_0330.
+	/// </summary>
+	private sealed class xd : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public xd()
+		{
+		}
+
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			if (num != 0u)
+			{
+				if (num != 1u)
+				{
+					return false;
+				}
+				state = -1;
+				return false;
+			}
+			else
+			{
+				MessageWindowManager.Speak("MAIL_S1_0330", new string[0]);
+				current = null;
+				state = 1;
+				return true;
+			}
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// Speaks MAIL_S1_0340 with MAIL_S1_0341 as its extra key, then conditionally re-enables mail.
+	/// </summary>
+	private sealed class xe : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public xe()
+		{
+		}
+
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			switch (num)
+			{
+			case 0u:
+				MessageWindowManager.Speak("MAIL_S1_0340", new string[]
+				{
+					"MAIL_S1_0341"
+				});
+				current = null;
+				state = 1;
+				return true;
+			case 1u:
+				if (FlagManager.GetFlag(0))
+				{
+					DesktopManager.RMailOperateEnableB();
+				}
+				current = null;
+				state = 2;
+				return true;
+			case 2u:
+				state = -1;
+				break;
+			}
+			return false;
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// Speaks MAIL_S1_0350 with no extra key, then conditionally re-enables mail on the next step.
+	/// </summary>
+	private sealed class xf : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public xf()
+		{
+		}
+
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			switch (num)
+			{
+			case 0u:
+				MessageWindowManager.Speak("MAIL_S1_0350", new string[0]);
+				current = null;
+				state = 1;
+				return true;
+			case 1u:
+				if (FlagManager.GetFlag(0))
+				{
+					DesktopManager.RMailOperateEnableB();
+				}
+				current = null;
+				state = 2;
+				return true;
+			case 2u:
+				state = -1;
+				break;
+			}
+			return false;
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// Single-step script for MAIL_S1_0360.
+	/// </summary>
+	private sealed class xg : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public xg()
+		{
+		}
+
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			if (num != 0u)
+			{
+				if (num != 1u)
+				{
+					return false;
+				}
+				state = -1;
+				return false;
+			}
+			else
+			{
+				MessageWindowManager.Speak("MAIL_S1_0360", new string[0]);
+				current = null;
+				state = 1;
+				return true;
+			}
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// Single-step script for MAIL_S1_0370.
+	/// </summary>
+	private sealed class xh : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public xh()
+		{
+		}
+
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			if (num != 0u)
+			{
+				if (num != 1u)
+				{
+					return false;
+				}
+				state = -1;
+				return false;
+			}
+			else
+			{
+				MessageWindowManager.Speak("MAIL_S1_0370", new string[0]);
+				current = null;
+				state = 1;
+				return true;
+			}
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	/// <summary>
+	/// Speaks three lines, one per step, then adds a final pause frame. That gives five MoveNext
+	/// calls before it returns false.
+	/// </summary>
+	private sealed class xi : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public xi()
+		{
+		}
+
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			switch (num)
+			{
+			case 0u:
+				MessageWindowManager.Speak("MAIL_S1_0380", new string[0]);
+				current = null;
+				state = 1;
+				return true;
+			case 1u:
+				MessageWindowManager.Speak("MAIL_S1_0381", new string[0]);
+				current = null;
+				state = 2;
+				return true;
+			case 2u:
+				MessageWindowManager.Speak("MAIL_S1_0382", new string[0]);
+				current = null;
+				state = 3;
+				return true;
+			case 3u:
+				current = null;
+				state = 4;
+				return true;
+			case 4u:
+				state = -1;
+				break;
+			}
+			return false;
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	private sealed class xj : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		internal int state;
+
+		internal object current;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return current;
+			}
+		}
+
+		public xj()
+		{
+		}
+
+		/// <summary>
+		/// Runs a chat script in six steps: three lines, then a music crossfade together with a
+		/// fourth line, then a pause frame, then the end. A routine driven once per frame therefore
+		/// completes on its sixth call.
+		/// </summary>
+		public bool MoveNext()
+		{
+			uint num = (uint)state;
+			state = -1;
+			switch (num)
+			{
+			case 0u:
+				MessageWindowManager.Speak("CHAT_S1_0010", new string[0]);
+				current = null;
+				state = 1;
+				return true;
+			case 1u:
+				MessageWindowManager.Speak("CHAT_S1_0011", new string[0]);
+				current = null;
+				state = 2;
+				return true;
+			case 2u:
+				MessageWindowManager.Speak("CHAT_S1_0012", new string[0]);
+				current = null;
+				state = 3;
+				return true;
+			case 3u:
+				// The crossfade is started before CHAT_S1_0013 is spoken, so the new track rises
+				// under that line rather than after it. Both fades are started in the same step,
+				// and neither call waits for the other to finish. The two tracks therefore overlap
+				// for as long as the fades run.
+				BGMManager.Get("U1BGMP").FadeOut(60, 127);
+				// This fade-in starts in the same frame as the fade-out above. Moving it to a
+				// later step would leave a gap of at least one frame with only the fading track
+				// playing.
+				BGMManager.Get("U1BGMC").FadeIn(1, 127);
+				MessageWindowManager.Speak("CHAT_S1_0013", new string[0]);
+				current = null;
+				state = 4;
+				return true;
+			// This extra yield holds the routine open for one more frame after the last line is
+			// spoken. Anything waiting for the coroutine to end therefore resumes a frame later.
+			case 4u:
+				current = null;
+				state = 5;
+				return true;
+			case 5u:
+				state = -1;
+				break;
+			}
+			return false;
+		}
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			state = -1;
+		}
+
+		[DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	private sealed partial class xk : IEnumerator, IDisposable, IEnumerator<object>
+	{
+		/// <summary>
+		/// dpg holds the step number and dph holds the value returned by Current.
+		/// </summary>
+		internal int dpg;
+
+		internal object dph;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return dph;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return dph;
+			}
+		}
+
+		public xk()
+		{
+		}
+	}
+}

@@ -1,0 +1,301 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine.Events;
+using LitJson;
+
+public partial class RLIScript : MonoBehaviour , ISilverChapter
+{
+	private void Awake()
+	{
+		MessageManager.LoadFromJson("RLIMessage");
+		
+		Instantiate(Resources.Load("Chapter/RLI_FaceManager", typeof(GameObject)) as GameObject);
+		
+		Instantiate(Resources.Load("Desktop/Mail/RLI_MailManager", typeof(GameObject)) as GameObject);
+		
+		// This number matches the id given to TELEPHONE below.
+		MailManager.SetDifferenceNum(47);
+		
+		FilmWindowManager.SetFrameColor(new Color(0.470f, 0.470f, 0.470f, 255f)); 
+		
+		FilmWindowManager.SetLockonCursorColor(new Color(0.660f, 0.57f, 0.23f, 1f));
+		
+		FlagManager.Init(1, 21);
+		
+		TELRIMEX.ColorManager.SetColor(new Color32(120, 120, 120, 255), new Color32(57, 132, 4, 255), new Color32(0, 0, 0, 255));
+		
+		Instantiate(Resources.Load("Chapter/PLAC_BG", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
+		
+		// The numbers are the ids that ExecFunc calls. They must stay unique, and gaps in the
+		// numbering are allowed.
+		ScriptManager.AddFunc(DEBUG, 00);
+		
+		
+		ScriptManager.AddFunc(LOAD_CTRL, 01);
+		
+		
+		ScriptManager.AddFunc(D01S01, 02);
+		ScriptManager.AddFunc(COMPUTER, 03);
+		ScriptManager.AddFunc(D01S01_02, 04);
+		ScriptManager.AddFunc(SUISOU, 11);
+		ScriptManager.AddFunc(D01S01_03, 12);
+		ScriptManager.AddFunc(D01S02, 13);
+		ScriptManager.AddFunc(D01S03, 14);
+		ScriptManager.AddFunc(D01S04, 15);
+		ScriptManager.AddFunc(D01S05, 16);
+		
+		ScriptManager.AddFunc(D02S01, 17);
+		ScriptManager.AddFunc(D02S01_02, 18);
+		ScriptManager.AddFunc(D02S02, 21);
+		ScriptManager.AddFunc(D02S03, 22);
+		ScriptManager.AddFunc(D02S04, 23);
+		
+		ScriptManager.AddFunc(D03S01, 24);
+		ScriptManager.AddFunc(D03S01_02, 27);
+		ScriptManager.AddFunc(D03S02, 28);
+		ScriptManager.AddFunc(D03S03, 29);
+		ScriptManager.AddFunc(D03S04, 31);
+		ScriptManager.AddFunc(D03S05, 32);
+		ScriptManager.AddFunc(D03S05_02, 33);
+		
+		ScriptManager.AddFunc(D03S06, 37);
+		ScriptManager.AddFunc(D03S07, 38);
+		ScriptManager.AddFunc(D03S08, 39);
+		
+		ScriptManager.AddFunc(D04S01, 40);
+		ScriptManager.AddFunc(D04S01_02, 41);
+		ScriptManager.AddFunc(D04S02, 46);
+		
+		ScriptManager.AddFunc(TELEPHONE, 47);
+		ScriptManager.AddFunc(WINDOW, 48);
+		
+		ScriptManager.AddFunc(C_SM_S5_0010, 49);
+		ScriptManager.AddFunc(C_SM_S5_0020, 50);
+		ScriptManager.AddFunc(C_SM_S5_0030, 51);
+		ScriptManager.AddFunc(C_SM_S5_0040, 52);
+		ScriptManager.AddFunc(C_SM_S5_0050, 53);
+		ScriptManager.AddFunc(C_SM_S5_0060, 54);
+		ScriptManager.AddFunc(C_SM_S5_0070, 55);
+		ScriptManager.AddFunc(C_M_S5_0010, 56);
+		ScriptManager.AddFunc(C_SM_0080, 57);
+		ScriptManager.AddFunc(C_M_0020, 58);
+		ScriptManager.AddFunc(C_M_S5_0030, 59);
+		ScriptManager.AddFunc(C_C_S5_0010, 60);
+		ScriptManager.AddFunc(C_C_S5_0015, 61);
+		ScriptManager.AddFunc(C_C_S5_0020, 62);
+		ScriptManager.AddFunc(C_SM_0090, 63);
+		ScriptManager.AddFunc(C_M_0050, 64);
+		ScriptManager.AddFunc(C_M_0060, 65);
+		ScriptManager.AddFunc(C_M_0070, 66);
+		
+		ScriptManager.AddFunc(C_SM_0100, 67);
+	}
+	
+	public void Launch()
+	{
+		// Number 02 is D01S01, registered in Awake, so the chapter always starts at its first
+		// scene.
+		ScriptManager.ExecFunc(02);
+	}
+	
+	public IEnumerator COMPUTER()
+	{
+		// Flag value 0 picks which scene resumes when the computer is used. Each target number
+		// must match its AddFunc registration: 4 is D01S01_02, 18 is D02S01_02, 27 is D03S01_02,
+		// 33 is D03S05_02 and 41 is D04S01_02.
+		if(FlagManager.GetValue(0) == 11)
+		{
+			ScriptManager.ExecFunc(4);
+		}
+		else if(FlagManager.GetValue(0) == 21)
+		{
+			ScriptManager.ExecFunc(18);
+		}
+		else if(FlagManager.GetValue(0) == 31)
+		{
+			ScriptManager.ExecFunc(27);
+		}
+		else if(FlagManager.GetValue(0) == 35)
+		{
+			ScriptManager.ExecFunc(33);
+		}
+		else if(FlagManager.GetValue(0) == 41)
+		{
+			ScriptManager.ExecFunc(41);
+		}
+		else
+		{
+			SilverMenu.Menu.OperateDisableB(null);
+			
+			yield return null;
+			
+			SoundPlayer.PlayOnceSE("SE_WAKE_UP", 1f, 1f);
+			
+			// The chapter track stops while the desktop track plays, and it fades back in after
+			// the desktop closes.
+			BGMManager.Get("U1BGMM6").Stop();
+			
+			Common.WindowGeneric<int>.CloseB();
+			
+			yield return null;
+			
+			// The message window size set here is put back to its default near the end. Keep the
+			// two calls paired.
+			MessageWindowManager.SetSrfWinMaxSize(288, 335);
+			
+			BGMManager.Get("U1BGMP").BGM_FadeIn(1, 127);
+			
+			DesktopManager.OpenB();
+			
+			yield return null;
+			
+			SystemManager.TimeWait(0050);
+			
+			yield return null;
+			
+			BGMManager.Get("U1BGMM6").Stop();
+		
+			DesktopManager.SetRMailAutoDispFlag(false);
+			
+			DesktopManager.RMailDblClickB();
+			
+			yield return null;
+			
+			// Flag 0 stays true only while the mail window is open for use. The mail routines
+			// check this flag to decide whether to hand control back to the mail window.
+			FlagManager.SetFlag(0, true);
+			
+			DesktopManager.RMailOperateEnableB();
+			
+			yield return null;
+			
+			// Cleared before the desktop closes, so a mail routine that runs later will not enable
+			// mail input again.
+			FlagManager.SetFlag(0, false);
+			
+			DesktopManager.RMailOperateDisable();
+			
+			yield return null;
+			
+			BGMManager.Get("U1BGMP").Stop();
+			
+			Common.WindowGeneric<int>.OpenB();
+			
+			yield return null;
+			
+			BGMManager.Get("U1BGMM6").BGM_FadeIn(1, 127);
+			
+			MessageWindowManager.SetSrfWinDefMaxSize();
+			
+			SilverMenu.Menu.OperateEnableB(null);
+			
+			yield return null;
+		}
+	}
+	
+	public IEnumerator C_C_S5_0010()
+	{
+		MessageWindowManager.Speak("CHAT_0010");
+		
+		yield return null;
+		
+		MessageWindowManager.Speak("CHAT_0011");
+		
+		yield return null;
+		
+		yield return null;
+	}
+	
+	public IEnumerator C_C_S5_0015()
+	{
+		MessageWindowManager.Speak("CHAT_0015");
+		
+		yield return null;
+	}
+	
+	public IEnumerator C_C_S5_0020()
+	{
+		MessageWindowManager.Speak("CHAT_0020");
+		
+		yield return null;
+		
+		MessageWindowManager.Speak("CHAT_0021");
+		
+		yield return null;
+		
+		MessageWindowManager.Speak("CHAT_0022");
+		
+		yield return null;
+		
+		yield return null;
+	}
+	
+	public IEnumerator C_M_0020()
+	{
+		MessageWindowManager.Speak("MAIL_0020");
+		
+		yield return null;
+		
+		DesktopManager.RMailOperateEnableB();
+		
+		yield return null;
+	}
+
+	public IEnumerator C_M_0050()
+	{
+		// The second argument gives the two answer choices offered after the main text.
+		MessageWindowManager.Speak("MAIL_0050", new string[]{"MAIL_0051", "MAIL_0052"});
+		yield return null;
+		
+		// Control goes back to the mail window only inside the computer's mail session.
+		if(FlagManager.GetFlag(0))
+		{
+			DesktopManager.RMailOperateEnableB();
+			yield return null;
+		}
+
+		yield return null;
+	}
+
+	public IEnumerator C_M_0060()
+	{
+		MessageWindowManager.Speak("MAIL_0060");
+		yield return null;
+		
+		if(FlagManager.GetFlag(0))
+		{
+			DesktopManager.RMailOperateEnableB();
+			yield return null;
+		}
+
+		yield return null;
+	}
+
+	public IEnumerator C_M_0070()
+	{
+		MessageWindowManager.Speak("MAIL_0070");
+		yield return null;
+		
+		MessageWindowManager.Speak("MAIL_0071");
+		yield return null;
+
+		yield return null;
+	}
+
+	public IEnumerator C_M_S5_0010()
+	{
+		// The same pattern as C_M_0050: one question with two answers, then a return to mail only
+		// while flag 0 is set.
+		MessageWindowManager.Speak("MAIL_0010", new string[]{"MAIL_0011", "MAIL_0012"});
+		yield return null;
+		
+		if(FlagManager.GetFlag(0))
+		{
+			DesktopManager.RMailOperateEnableB();
+			yield return null;
+		}
+
+		yield return null;
+	}
+}

@@ -1,0 +1,519 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using System.Collections;
+
+public partial class RPAScript : MonoBehaviour, ISilverChapter {
+
+    /// <summary>
+    /// Unity runs this as a coroutine on the first frame. Any path that ends in yield break skips
+    /// the closing steps at the bottom (restoring the window size, reopening the generic window and
+    /// enabling the menu), so those steps happen only when no ExecFunc branch is taken.
+    /// </summary>
+    IEnumerator Start() {
+        // The generic window is closed only when RF_HITORIGOTO is unset. It is reopened at the end
+        // either way, so on the flag-set path OpenB is called on a window this method never
+        // closed.
+        if (!FlagManager.GetFlag(FlagLabel.RF_HITORIGOTO)) {
+            Common.WindowGeneric<int>.CloseB();
+            yield return null;
+        }
+
+        // This 280x340 limit stays in force on every yield break path, because the default size is
+        // restored only at the bottom.
+        MessageWindowManager.SetSrfWinMaxSize(280, 340);
+
+        // The RF_ASA path takes priority over every chapter and scene check below. The two are
+        // exclusive, so no story event in this method runs while RF_ASA is set.
+        if (FlagManager.GetFlag(FlagLabel.RF_ASA)) {
+            // This fades out the track that matches L_BGM_CHAPTER. If the value matches none of
+            // chapters 3, 1, 5 or 9, nothing fades out and U1BGMP fades in over whatever is
+            // playing.
+            if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_3))BGMManager.Get("U1BGMM4").FadeOut(120, 127);
+            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_1))BGMManager.Get("U1BGM").FadeOut(120, 127);
+            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_5))BGMManager.Get("U1BGM5").FadeOut(120, 127);
+            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_9))BGMManager.Get("U1BGM9").FadeOut(120, 127);
+
+            // The fade-in is started right after the fade-out, with the same arguments (120, 127),
+            // so the two tracks overlap rather than play one after the other.
+            BGMManager.Get("U1BGMP").BGM_FadeIn(120, 127);
+            // The length of this wait is fixed at 60 and does not depend on the fade length above.
+            SystemManager.TimeWait(60);
+
+            yield return null;
+            // This applies only at chapter 2, scene 6, day 1, time 0. The event flags and the
+            // count of one received mail are set before the desktop is opened below.
+            if (FlagManager.GetValue(FlagLabel.L_STORY_CHAPTER) == 2 && FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 6 && FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1 && FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 0) {
+                FlagManager.SetValue(FlagLabel.L_MINUTELY_EVENT, 1);
+                FlagManager.SetValue(FlagLabel.L_MINUTELY_EVENT_SRF_CHAT_37, 1);
+                DesktopManager.SetReceiveRMailNum(1);
+            }
+
+            // A frame passes after each desktop call, so each step sees the state the previous
+            // call left behind.
+            DesktopManager.OpenB();
+            yield return null;
+            // Automatic mail display is turned off before the mail is opened by the double-click
+            // call.
+            DesktopManager.SetRMailAutoDispFlag(false);
+            DesktopManager.RMailDblClickB();
+            yield return null;
+            DesktopManager.RMailOperateEnableB();
+            yield return null;
+            DesktopManager.RMailOperateDisable();
+            yield return null;
+            // The tracks are restored in the reverse order: U1BGMP fades out, then the chapter
+            // track chosen by the same chain as above fades back in.
+            BGMManager.Get("U1BGMP").FadeOut(120, 127);
+
+            if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_3))BGMManager.Get("U1BGMM4").BGM_FadeIn(120, 127);
+            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_1))BGMManager.Get("U1BGM").BGM_FadeIn(120, 127);
+            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_5))BGMManager.Get("U1BGM5").BGM_FadeIn(120, 127);
+            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_9))BGMManager.Get("U1BGM9").BGM_FadeIn(120, 127);
+
+            SystemManager.TimeWait(60);
+
+            yield return null;
+        }
+        else if (FlagManager.GetValue(FlagLabel.L_STORY_CHAPTER) == 1) {
+            //１章
+            if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 1) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    // A one-frame yield comes before the first GetEventState check, and the loop
+                    // waits for as long as that check returns true. An event that never reports
+                    // done therefore holds this coroutine and the menu stays disabled.
+                    ScriptManager.EventCall(EventLabel.EL_C1S1D1_RPA);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C1S1D1_RPA)) yield return null;
+                }
+                else if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 3) {
+                    // ExecFunc is not waited on. The method ends here, so the window size, generic
+                    // window and menu are left as they are for that function to handle.
+                    ScriptManager.ExecFunc(EventLabel.EL_C1S1D3_RPA);
+                    yield break;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 2) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    ScriptManager.ExecFunc(EventLabel.EL_C1S2D1_RPA);
+                    yield break;
+                }
+
+                // This is a separate if, not an else-if, after the day 1 check. Day 1 has already
+                // returned by the time it is reached.
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 4) {
+                    ScriptManager.EventCall(EventLabel.EL_C1S2D4_RPA);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C1S2D4_RPA)) yield return null;
+                }
+                else if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 5) {
+                    ScriptManager.ExecFunc(EventLabel.EL_C1S2D5_RPA);
+                    yield break;
+                }
+                else if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 7) {
+                    ScriptManager.ExecFunc(EventLabel.EL_C1S2D7_RPA);
+                    yield break;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 3) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    ScriptManager.ExecFunc(EventLabel.EL_C1S3D1_RPA);
+                    yield break;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 4) {
+                // Only time 1 runs an event here. Other times at scene 4, day 1 fall through to
+                // the default ending.
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1 && FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 1) {
+                    ScriptManager.EventCall(EventLabel.EL_C1S4D1T1_RPA);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C1S4D1T1_RPA)) yield return null;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 5 && FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                // Time 0 and time 1 both end the method. Any other time at scene 5, day 1 reaches
+                // the default ending.
+                if (FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 0) {
+                    ScriptManager.ExecFunc(EventLabel.EL_C1S5D1T0_RPA);
+                    yield break;
+                }
+
+                if (FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 1) {
+                    ScriptManager.ExecFunc(EventLabel.EL_C1S5D1T1_RPA);
+                    yield break;
+                }
+            }
+        }
+        else if (FlagManager.GetValue(FlagLabel.L_STORY_CHAPTER) == 2) {
+            //２章
+            if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 1) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    ScriptManager.ExecFunc(EventLabel.EL_C2S1D1_RPA);
+                    yield break;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 2) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    // Time 0 has its own event. Every other time value, including values above 3,
+                    // uses the general day 1 event.
+                    if (FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 0) {
+                        ScriptManager.EventCall(EventLabel.EL_C2S2D1T0_RPA);
+                        yield return null;
+                        while (ScriptManager.GetEventState(EventLabel.EL_C2S2D1T0_RPA)) yield return null;
+                    }
+                    else {
+                        ScriptManager.EventCall(EventLabel.EL_C2S2D1_RPA);
+                        yield return null;
+                        while (ScriptManager.GetEventState(EventLabel.EL_C2S2D1_RPA)) yield return null;
+                    }
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 4) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    ScriptManager.ExecFunc(EventLabel.EL_C2S4D1_RPA);
+                    yield break;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 5) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    ScriptManager.ExecFunc(EventLabel.EL_C2S5D1_RPA);
+                    yield break;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 6) {
+                // Only time 3 at scene 6, day 1 is handled. Time 0 of the same day is taken by the
+                // RF_ASA path only when RF_ASA is set.
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1 && FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 3) {
+                    ScriptManager.ExecFunc(EventLabel.EL_C2S6D1T3_RPA);
+                    yield break;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 7 && FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 0) {
+                    ScriptManager.EventCall(EventLabel.EL_C2S7D1T0_RPA);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C2S7D1T0_RPA)) yield return null;
+                }
+                else if (FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 2) {
+                    ScriptManager.ExecFunc(EventLabel.EL_C2S7D1T2_RPA);
+                    yield break;
+                }
+            }
+        }
+
+        // These closing steps are reached only by the RF_ASA path, by the EventCall paths, and by
+        // combinations that match no branch at all, including any chapter other than 1 or 2.
+        MessageWindowManager.SetSrfWinDefMaxSize();
+        Common.WindowGeneric<int>.OpenB();
+        yield return null;
+        SilverMenu.Menu.OperateEnableB();
+        yield return null;
+    }
+
+    /// <summary>
+    /// The RPA login sequence. Like Start, any ExecFunc branch ends with yield break and leaves the
+    /// menu disabled for the called function to re-enable.
+    /// </summary>
+    IEnumerator RPALogin() {
+        // AddCommonValue is called on every login, before any flag check, so its effect applies
+        // even when RF_RIN is set. Once it returns 50 or more, the unlock call is repeated on
+        // every later login.
+        if (SilverSaveLoad.SaveLoad.AddCommonValue() >= 50) {
+            SteamStatsAndAchievements.Instance.UnlockAchievement(SteamStatsAndAchievements.Achievement.ACH_AKAMIMI.ToString());
+        }
+
+        // RF_RIN overrides all chapter logic. The line is spoken with only one frame of wait, and
+        // there is no loop on its completion before the menu is enabled.
+        if (FlagManager.GetFlag(FlagLabel.RF_RIN)) {
+            MessageWindowManager.Speak("SRF_TK_SUI_00003");
+            yield return null;
+        }
+        else if (FlagManager.GetValue(FlagLabel.L_STORY_CHAPTER) == 1) {
+            //１章
+            if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 1) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    // Time 1 leaves through ExecFunc. Every other time on this day falls through
+                    // to the general day 1 login event.
+                    if (FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 1) {
+                        ScriptManager.ExecFunc(EventLabel.EL_C1S1D1T1_RPA_LOGIN);
+                        yield break;
+                    }
+
+                    ScriptManager.EventCall(EventLabel.EL_C1S1D1_RPA_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C1S1D1_RPA_LOGIN)) yield return null;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 2) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    ScriptManager.EventCall(EventLabel.EL_C1S2D1_RPA_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C1S2D1_RPA_LOGIN)) yield return null;
+                }
+                else if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 4) {
+                    // As on scene 1, time 1 returns early and other times use the general day 4
+                    // event.
+                    if (FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 1) {
+                        ScriptManager.ExecFunc(EventLabel.EL_C1S2D4T1_RPA_LOGIN);
+                        yield break;
+                    }
+
+                    ScriptManager.EventCall(EventLabel.EL_C1S2D4_RPA_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C1S2D4_RPA_LOGIN)) yield return null;
+                }
+                else if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 5) {
+                    ScriptManager.EventCall(EventLabel.EL_C1S2D5_RPA_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C1S2D5_RPA_LOGIN)) yield return null;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 3) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    ScriptManager.EventCall(EventLabel.EL_C1S3D1_RPA_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C1S3D1_RPA_LOGIN)) yield return null;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 4) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    // Time 0 has its own event. Any other time, not only 1, uses the general day 1
+                    // event.
+                    if (FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 0) {
+                        ScriptManager.EventCall(EventLabel.EL_C1S4D1T0_RPA_LOGIN);
+                        yield return null;
+                        while (ScriptManager.GetEventState(EventLabel.EL_C1S4D1T0_RPA_LOGIN)) yield return null;
+                    }
+                    else {
+                        ScriptManager.EventCall(EventLabel.EL_C1S4D1_RPA_LOGIN);
+                        yield return null;
+                        while (ScriptManager.GetEventState(EventLabel.EL_C1S4D1_RPA_LOGIN)) yield return null;
+                    }
+                }
+                else if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 3) {
+                    ScriptManager.ExecFunc(EventLabel.EL_C1S4D3_RPA_LOGIN);
+                    yield break;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 5 && FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                ScriptManager.EventCall(EventLabel.EL_C1S5D1_RPA_LOGIN);
+                yield return null;
+                while (ScriptManager.GetEventState(EventLabel.EL_C1S5D1_RPA_LOGIN)) yield return null;
+            }
+        }
+        else if (FlagManager.GetValue(FlagLabel.L_STORY_CHAPTER) == 2) {
+            //２章
+            if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 1) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    ScriptManager.EventCall(EventLabel.EL_C2S1D1_RPA_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C2S1D1_RPA_LOGIN)) yield return null;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 2) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    // Time 2 returns through ExecFunc. Times 0, 1, 3 and any others share the
+                    // general day 1 event.
+                    if (FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 2) {
+                        ScriptManager.ExecFunc(EventLabel.EL_C2S2D1T2_RPA_LOGIN);
+                        yield break;
+                    }
+
+                    ScriptManager.EventCall(EventLabel.EL_C2S2D1_RPA_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C2S2D1_RPA_LOGIN)) yield return null;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 4) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    ScriptManager.EventCall(EventLabel.EL_C2S4D1_RPA_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C2S4D1_RPA_LOGIN)) yield return null;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 5) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    ScriptManager.EventCall(EventLabel.EL_C2S5D1_RPA_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C2S5D1_RPA_LOGIN)) yield return null;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 6) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    // Times 0 and 2 share one event.
+                    if (FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 0 || FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 2) {
+                        ScriptManager.EventCall(EventLabel.EL_C2S6D1_RPA_LOGIN);
+                        yield return null;
+                        while (ScriptManager.GetEventState(EventLabel.EL_C2S6D1_RPA_LOGIN)) yield return null;
+                    }
+                    else if (FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 1) {
+                        ScriptManager.EventCall(EventLabel.EL_C2S6D1T1_RPA_LOGIN);
+                        yield return null;
+                        while (ScriptManager.GetEventState(EventLabel.EL_C2S6D1T1_RPA_LOGIN)) yield return null;
+                    }
+                    else {
+                        // This else takes time 3 and any value outside 0 to 2.
+                        ScriptManager.EventCall(EventLabel.EL_C2S6D1T3_RPA_LOGIN);
+                        yield return null;
+                        while (ScriptManager.GetEventState(EventLabel.EL_C2S6D1T3_RPA_LOGIN)) yield return null;
+                    }
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 7 && FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 1) {
+                    ScriptManager.EventCall(EventLabel.EL_C2S7D1T1_RPA_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C2S7D1T1_RPA_LOGIN)) yield return null;
+                }
+                else {
+                    ScriptManager.EventCall(EventLabel.EL_C2S7D1_RPA_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C2S7D1_RPA_LOGIN)) yield return null;
+                }
+            }
+        }
+
+        // The menu is enabled only after the awaited event finishes, or at once when nothing
+        // matched.
+        SilverMenu.Menu.OperateEnableB();
+        yield return null;
+    }
+
+    /// <summary>
+    /// The TEL login sequence follows the same pattern as RPALogin but has no achievement check.
+    /// RF_TEL plays the same role that RF_RIN does there.
+    /// </summary>
+    IEnumerator TELLogin() {
+        if (FlagManager.GetFlag(FlagLabel.RF_TEL)) {
+            MessageWindowManager.Speak("SRF_TK_TEL_00003");
+            yield return null;
+        }
+        else if (FlagManager.GetValue(FlagLabel.L_STORY_CHAPTER) == 1) {
+            //１章
+            if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 1) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    ScriptManager.EventCall(EventLabel.EL_C1S1D1_TEL_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C1S1D1_TEL_LOGIN)) yield return null;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 2) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    ScriptManager.EventCall(EventLabel.EL_C1S2D1_TEL_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C1S2D1_TEL_LOGIN)) yield return null;
+                }
+                else if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 4) {
+                    ScriptManager.EventCall(EventLabel.EL_C1S2D4_TEL_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C1S2D4_TEL_LOGIN)) yield return null;
+                }
+                else if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 5) {
+                    ScriptManager.EventCall(EventLabel.EL_C1S2D5_TEL_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C1S2D5_TEL_LOGIN)) yield return null;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 3) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    ScriptManager.EventCall(EventLabel.EL_C1S3D1_TEL_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C1S3D1_TEL_LOGIN)) yield return null;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 4) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    // Time 2 returns through ExecFunc without re-enabling the menu. Other times
+                    // use the general day 1 event.
+                    if (FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 2) {
+                        ScriptManager.ExecFunc(EventLabel.EL_C1S4D1T2_TEL_LOGIN);
+                        yield break;
+                    }
+
+                    ScriptManager.EventCall(EventLabel.EL_C1S4D1_TEL_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C1S4D1_TEL_LOGIN)) yield return null;
+                }
+                else if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 3) {
+                    ScriptManager.EventCall(EventLabel.EL_C1S4D3_TEL_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C1S4D3_TEL_LOGIN)) yield return null;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 5 && FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                ScriptManager.EventCall(EventLabel.EL_C1S5D1_TEL_LOGIN);
+                yield return null;
+                while (ScriptManager.GetEventState(EventLabel.EL_C1S5D1_TEL_LOGIN)) yield return null;
+            }
+        }
+        else if (FlagManager.GetValue(FlagLabel.L_STORY_CHAPTER) == 2) {
+            //２章
+            if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 1) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    ScriptManager.EventCall(EventLabel.EL_C2S1D1_TEL_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C2S1D1_TEL_LOGIN)) yield return null;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 2) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    if (FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 1) {
+                        ScriptManager.EventCall(EventLabel.EL_C2S2D1T1_TEL_LOGIN);
+                        yield return null;
+                        while (ScriptManager.GetEventState(EventLabel.EL_C2S2D1T1_TEL_LOGIN)) yield return null;
+                    }
+                    else {
+                        ScriptManager.EventCall(EventLabel.EL_C2S2D1_TEL_LOGIN);
+                        yield return null;
+                        while (ScriptManager.GetEventState(EventLabel.EL_C2S2D1_TEL_LOGIN)) yield return null;
+                    }
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 4) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    ScriptManager.EventCall(EventLabel.EL_C2S4D1_TEL_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C2S4D1_TEL_LOGIN)) yield return null;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 5) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    ScriptManager.EventCall(EventLabel.EL_C2S5D1_TEL_LOGIN);
+                    yield return null;
+                    while (ScriptManager.GetEventState(EventLabel.EL_C2S5D1_TEL_LOGIN)) yield return null;
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 6) {
+                if (FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                    // Times 2 and 3 have their own events, and every other value uses the general
+                    // day 1 event.
+                    if (FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 2) {
+                        ScriptManager.EventCall(EventLabel.EL_C2S6D1T2_TEL_LOGIN);
+                        yield return null;
+                        while (ScriptManager.GetEventState(EventLabel.EL_C2S6D1T2_TEL_LOGIN)) yield return null;
+                    }
+                    else if (FlagManager.GetValue(FlagLabel.L_STORY_TIME) == 3) {
+                        ScriptManager.EventCall(EventLabel.EL_C2S6D1T3_TEL_LOGIN);
+                        yield return null;
+                        while (ScriptManager.GetEventState(EventLabel.EL_C2S6D1T3_TEL_LOGIN)) yield return null;
+                    }
+                    else {
+                        ScriptManager.EventCall(EventLabel.EL_C2S6D1_TEL_LOGIN);
+                        yield return null;
+                        while (ScriptManager.GetEventState(EventLabel.EL_C2S6D1_TEL_LOGIN)) yield return null;
+                    }
+                }
+            }
+            else if (FlagManager.GetValue(FlagLabel.L_STORY_SCENES) == 7 && FlagManager.GetValue(FlagLabel.L_STORY_DAY) == 1) {
+                ScriptManager.EventCall(EventLabel.EL_C2S7D1_TEL_LOGIN);
+                yield return null;
+                while (ScriptManager.GetEventState(EventLabel.EL_C2S7D1_TEL_LOGIN)) yield return null;
+            }
+        }
+
+        // This point is reached from every path in this method except the ExecFunc return at scene
+        // 4, day 1, time 2.
+        SilverMenu.Menu.OperateEnableB();
+        yield return null;
+    }
+}

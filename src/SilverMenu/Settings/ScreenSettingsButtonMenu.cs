@@ -1,0 +1,28 @@
+using DORNEFEN.UI;
+using Constants;
+using Common;
+using SilverMenu.Internal;
+using UnityEngine;
+using CommonData;
+using DebugUtility;
+using UnityEngine.EventSystems;
+using DG.Tweening;
+using Gley.LocalizationSystem;
+
+using Button = UnityEngine.UI.Button;
+
+namespace SilverMenu.Settings
+{
+    /// <summary>
+    /// Left/right pair menu: horizontal keys move between the two buttons.
+    /// </summary>
+    public class ScreenSettingsButtonMenu : ScreenButtonMenuList<MenuButtonSimple>
+    {
+        protected override void Awake()
+        {
+            base.Awake();
+            
+            SetKeyId(MenuButtonId.left, MenuButtonId.right);
+        }
+    }
+}

@@ -1,0 +1,47 @@
+using UnityEngine;
+using UnityEngine.Events;
+using SolneVik;
+using Spine;
+using Spine.Unity;
+using System.Collections;
+using System.Collections.Generic;
+using DG.Tweening;
+using UnityEngine.Serialization;
+using UnityEngine.UI;
+
+public partial class SpeScript : MonoBehaviour, ISilverChapter
+{
+	private IEnumerator Man()
+	{
+		// Only a move option of 0 cancels camera movement.
+		if(Window3DGeneric<int>.CameraGetMoveOption() == 0)
+		{
+			SilverMenu.Menu.CameraMoveCancel();
+		}
+		SilverMenu.Menu.OperateEnable(null);
+		yield break;
+	}
+
+	private IEnumerator ManBWait()
+	{
+		if(Window3DGeneric<int>.CameraGetMoveOption() == 0)
+		{
+			SilverMenu.Menu.CameraMoveCancel();
+		}
+		SilverMenu.Menu.OperateEnableB(null);
+		// Two yields keep a waiting caller paused for two frames after OperateEnableB runs.
+		yield return null;
+		yield return null;
+	}
+
+	private IEnumerator ManB()
+	{
+		if(Window3DGeneric<int>.CameraGetMoveOption() == 0)
+		{
+			SilverMenu.Menu.CameraMoveCancel();
+		}
+		SilverMenu.Menu.OperateEnableB(null);
+		// One yield keeps a waiting caller paused for one frame after OperateEnableB.
+		yield return null;
+	}
+}

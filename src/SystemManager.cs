@@ -1,0 +1,159 @@
+using UnityEngine;
+using System.Collections;
+
+//ゲーム全体における定数などを管理していたが、すべてSilverSettingsに移動したため実態がなくなる予定のEnum
+public class SystemManager : MonoBehaviour {
+	//チャプターのID
+	public enum Chapter
+    {
+        //緋ノ章
+        T00_Lunatic = -1,
+        /// <summary>
+        /// Negative values are one group of chapters and positive values are another. Zero means no
+        /// chapter is selected.
+        /// </summary>
+        T01_Decoyman = -2,
+        T02_Spectoram = -3,
+        T03_Parade = -4,
+        T04_Kamuidrome = -5,
+        T05_Lifecut = -6,
+        T06_Danwa = -7,
+        T07_Whiteout = -8,
+        //規定章
+        NONE = 0,
+        P01_RDE = 1,
+        P02_RSP = 2,
+        P03_RPA = 3,
+        P04_RKA = 4,
+        P05_RLI = 5,
+        P06_YAMI = 6,
+    }
+
+    //言語
+    public enum Language
+    {
+        JAPANESE,
+        ENGLISH
+    }
+
+    public static SystemManager Instance;
+
+    [SerializeField]
+    private Language language;
+
+    [SerializeField]
+    private Chapter chapter;
+
+	void Awake () {
+        Instance = this;
+        // Keeps the serialized language in sync with the settings property. The matching removal
+        // is in OnDestroy.
+        SilverSettings.AddListener<SilverSettings.PropLanguage>(UpdateLanguage);
+    }
+
+    private void UpdateLanguage()
+    {
+        language = SilverSettings.PropLanguage.GetValue();
+    }
+
+    private void OnDestroy()
+    {
+        SilverSettings.RemoveListener<SilverSettings.PropLanguage>(UpdateLanguage);
+    }
+
+	public static void TimeWait(int waitFrame)
+	{
+		// The frame count assumes 60 frames per second. For example, 90 frames become 1.5 seconds
+		// of scaled time, so the wait stretches when timeScale is below 1 and never ends while it
+		// is 0.
+		Instance.StartCoroutine (Instance._TimeWait (waitFrame/60f));
+	}
+
+	IEnumerator _TimeWait(float waitTime)
+	{
+        // Blocks the script for the whole wait. The returned id is needed to release this
+        // particular block afterward.
+        int scriptBlockId = ScriptManager.SetBlock(true, -1);
+
+        float time = 0;
+		while(time<waitTime)
+		{
+			yield return null;
+			// Time advances after the yield, so even a zero wait lasts one frame.
+			time += Time.deltaTime;
+		}
+
+        ScriptManager.SetBlock(false, scriptBlockId);
+    }
+
+    public static Language GetLanguage()
+    {
+        return Instance.language; ;
+    }
+
+    public static void SetLanguage(Language _language)
+    {
+        Instance.language = _language;
+    }
+
+    public static void SetChapter(Chapter _chapter)
+    {
+        Instance.chapter = _chapter;
+    }
+
+    public static Chapter GetChapter()
+    {
+        return Instance.chapter;
+    }
+
+    public static ISilverChapter LoadChapterData()
+    {
+        // Each call adds a new component to this object. Calling it again stacks another script
+        // instance. Returns null for NONE or any unlisted value.
+        switch (Instance.chapter)
+        {
+            case Chapter.T00_Lunatic:
+                return Instance.gameObject.AddComponent<LunScript>();
+
+            case Chapter.T01_Decoyman:
+                return Instance.gameObject.AddComponent<DecScript>();
+
+            case Chapter.T02_Spectoram:
+                return Instance.gameObject.AddComponent<SpeScript>();
+
+            case Chapter.T03_Parade:
+                return Instance.gameObject.AddComponent<ParScript>();
+
+            case Chapter.T04_Kamuidrome:
+                return Instance.gameObject.AddComponent<KamScript>();
+
+            case Chapter.T05_Lifecut:
+                return Instance.gameObject.AddComponent<LifScript>();
+
+            case Chapter.T06_Danwa:
+                return Instance.gameObject.AddComponent<NiwScript>();
+
+            case Chapter.T07_Whiteout:
+                return Instance.gameObject.AddComponent<WhiScript>();
+
+            case Chapter.P01_RDE:
+                return Instance.gameObject.AddComponent<RDEScript>();
+
+            case Chapter.P02_RSP:
+                return Instance.gameObject.AddComponent<RSPScript>();
+
+            case Chapter.P03_RPA:
+                return Instance.gameObject.AddComponent<RPAScript>();
+
+            case Chapter.P04_RKA:
+                return Instance.gameObject.AddComponent<RKAScript>();
+
+            case Chapter.P05_RLI:
+                return Instance.gameObject.AddComponent<RLIScript>();
+
+            case Chapter.P06_YAMI:
+                return Instance.gameObject.AddComponent<YAMIScript>();
+        }
+        return null;
+    }
+}
