@@ -1,6 +1,4 @@
 using Common;
-using Sequence.SequenceUtil;
-using UnityEngine.Networking;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

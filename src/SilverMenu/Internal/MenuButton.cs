@@ -39,6 +39,8 @@ namespace SilverMenu.Internal
         {
             Normal,
             Execute,
+            /// <summary>The name scroll buttons use for Normal.</summary>
+            Off = Normal,
         }
 
 

@@ -1,5 +1,4 @@
 using SilverMenu.Internal;
-using SilverMenu.Keyconfig;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Common;
-using Gley.LocalizationSystem;
 
 namespace SilverMenu.Settings
 {

@@ -1,0 +1,29 @@
+// Stands in for Steamworks.NET: Callback<T>, a handler that SteamAPI.RunCallbacks calls with each result of type T.
+namespace Steamworks
+{
+	public sealed class Callback<T> : ICallbackBase where T : struct
+	{
+		public delegate void DispatchDelegate(T param);
+
+		readonly DispatchDelegate m_Func;
+
+		public static Callback<T> Create(DispatchDelegate func)
+		{
+			return new Callback<T>(func);
+		}
+
+		public Callback(DispatchDelegate func)
+		{
+			m_Func = func;
+			SteamAPI.Register(this);
+		}
+
+		void ICallbackBase.Dispatch(object result)
+		{
+			if (result is T param)
+			{
+				m_Func(param);
+			}
+		}
+	}
+}

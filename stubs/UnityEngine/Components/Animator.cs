@@ -1,0 +1,59 @@
+// Stands in for the Unity engine: an animator moves nothing; it keeps which state plays and its
+// normalized time, which runs from the state's start at one state length (1 s) per second on the
+// stand-in's clock.
+using System.Collections.Generic;
+
+namespace UnityEngine {
+	public struct AnimatorStateInfo {
+		public float normalizedTime { get; internal set; }
+	}
+
+	public class Animator : Behaviour {
+		readonly HashSet<int> triggers = new HashSet<int>();
+		bool hasState;
+		int state;
+		float startNormalizedTime;
+		float since;
+
+		public static int StringToHash(string name) {
+			unchecked {
+				int hash = (int)2166136261;
+				foreach (char c in name) {
+					hash = (hash ^ c) * 16777619;
+				}
+				return hash;
+			}
+		}
+
+		/// <summary>
+		/// normalizedTime negative infinity keeps the state's time when it is already playing,
+		/// else it starts from 0.
+		/// </summary>
+		public void Play(int stateNameHash, int layer = -1, float normalizedTime = float.NegativeInfinity) {
+			if (float.IsNegativeInfinity(normalizedTime)) {
+				if (hasState && state == stateNameHash) {
+					return;
+				}
+				normalizedTime = 0f;
+			}
+			hasState = true;
+			state = stateNameHash;
+			startNormalizedTime = normalizedTime;
+			since = Time.time;
+		}
+
+		/// <summary>Kept until a transition takes it; the stand-in has no controller to take it.</summary>
+		public void SetTrigger(int id) {
+			triggers.Add(id);
+		}
+
+		/// <summary>Before any state has played the time is 0.</summary>
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) {
+			var info = new AnimatorStateInfo();
+			if (hasState) {
+				info.normalizedTime = startNormalizedTime + (Time.time - since);
+			}
+			return info;
+		}
+	}
+}

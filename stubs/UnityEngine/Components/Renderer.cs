@@ -1,0 +1,34 @@
+// Stands in for the Unity engine: renderers hold their material and values; nothing is drawn.
+namespace UnityEngine {
+	public class Renderer : Component {
+		Material shared;
+		MaterialPropertyBlock block;
+
+		/// <summary>
+		/// The renderer's own material: on first use a copy of the one it was given (a blank one
+		/// when it has none), as Unity does.
+		/// </summary>
+		public Material material {
+			get {
+				if (shared == null || shared.instanceOf != this) {
+					shared = shared != null ? new Material(shared) : new Material();
+					shared.instanceOf = this;
+				}
+				return shared;
+			}
+			set { shared = value; }
+		}
+
+		/// <summary>Keeps a copy of the block's values.</summary>
+		public void SetPropertyBlock(MaterialPropertyBlock properties) {
+			block = properties.Copy();
+		}
+	}
+
+	public class MeshRenderer : Renderer {
+	}
+
+	public class SpriteRenderer : Renderer {
+		public Color color { get; set; } = new Color(1f, 1f, 1f, 1f);
+	}
+}

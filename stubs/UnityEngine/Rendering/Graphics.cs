@@ -1,0 +1,10 @@
+// Stands in for the Unity engine: nothing is drawn, so a blit does nothing.
+namespace UnityEngine {
+	public static class Graphics {
+		public static void Blit(Texture source, RenderTexture dest) {
+		}
+
+		public static void Blit(Texture source, RenderTexture dest, Material mat) {
+		}
+	}
+}

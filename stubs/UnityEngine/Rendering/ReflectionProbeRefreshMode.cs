@@ -1,0 +1,8 @@
+// Stands in for the Unity engine: when a reflection probe is rendered.
+namespace UnityEngine.Rendering {
+	public enum ReflectionProbeRefreshMode {
+		OnAwake = 0,
+		EveryFrame = 1,
+		ViaScripting = 2,
+	}
+}
