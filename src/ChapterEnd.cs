@@ -35,9 +35,9 @@ public class ChapterEnd : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {
-		// The chapter value is offset by 8 before matching, so each case label names the chapter
-		// eight steps away, not the one being shown; unmatched values leave the inspector defaults
-		// in place.
+		// The chapter value is offset by 8 before matching, so each case label is the chapter it
+		// shows plus 8 (NONE is T07_Whiteout, P02_RSP is T05_Lifecut); unmatched values leave the
+		// inspector defaults in place.
 		switch( SystemManager.GetChapter() + 8 ){
 		case SystemManager.Chapter.NONE:
 			fontImage.texture = transmitterFontSprite;
@@ -105,7 +105,7 @@ public class ChapterEnd : MonoBehaviour {
 			upText.text = "SEÑUELO";
 			downText.text = "A CONTINUACIÓN ESPECTRO...";
 			break;
-		case SystemManager.Chapter.P07_MATO:
+		case SystemManager.Chapter.T00_Lunatic + 8:
 			fontImage.texture = transmitterFontSprite;
 			fontImage.uvRect = new Rect(0f,0.875f,0.7f,0.125f);
 			fontTrans.sizeDelta = new Vector2(fontTrans.sizeDelta.x * 0.7f, fontTrans.sizeDelta.y);
@@ -115,7 +115,7 @@ public class ChapterEnd : MonoBehaviour {
 			upText.text = "LUNÁTICOS";
 			downText.text = "A CONTINUACIÓN SEÑUELO...";
 			break;
-		case SystemManager.Chapter.Prologue_ITE:
+		case SystemManager.Chapter.P01_RDE + 8:
 			fontImage.texture = praceboFontSprite;
 			fontImage.uvRect = new Rect(0f,0.75f,0.425f,0.125f);
 			fontTrans.sizeDelta = new Vector2(fontTrans.sizeDelta.x * 0.425f, fontTrans.sizeDelta.y);
@@ -125,7 +125,7 @@ public class ChapterEnd : MonoBehaviour {
 			upText.text = "YUME";
 			downText.text = "A CONTINUACIÓN HANA...";
 			break;
-		case SystemManager.Chapter.P03_HSM:
+		case SystemManager.Chapter.P02_RSP + 8:
 			fontImage.texture = praceboFontSprite;
 			fontImage.uvRect = new Rect(0f,0.625f,0.375f,0.125f);
 			fontTrans.sizeDelta = new Vector2(fontTrans.sizeDelta.x * 0.375f, fontTrans.sizeDelta.y);
@@ -135,7 +135,7 @@ public class ChapterEnd : MonoBehaviour {
 			upText.text = "HANA";
 			downText.text = "A CONTINUACIÓN TSUKI...";
 			break;
-		case SystemManager.Chapter.P06_ERU:
+		case SystemManager.Chapter.P03_RPA + 8:
 			fontImage.texture = praceboFontSprite;
 			fontImage.uvRect = new Rect(0f,0.5f,0.425f,0.125f);
 			fontTrans.sizeDelta = new Vector2(fontTrans.sizeDelta.x * 0.425f, fontTrans.sizeDelta.y);
@@ -145,7 +145,7 @@ public class ChapterEnd : MonoBehaviour {
 			upText.text = "TSUKI";
 			downText.text = "A CONTINUACIÓN AI...";
 			break;
-		case SystemManager.Chapter.P07_ORO:
+		case SystemManager.Chapter.P04_RKA + 8:
 			fontImage.texture = praceboFontSprite;
 			fontImage.uvRect = new Rect(0f,0.375f,0.35f,0.125f);
 			fontTrans.sizeDelta = new Vector2(fontTrans.sizeDelta.x * 0.35f, fontTrans.sizeDelta.y);
@@ -155,7 +155,7 @@ public class ChapterEnd : MonoBehaviour {
 			upText.text = "AI";
 			downText.text = "A CONTINUACIÓN HIKARI...";
 			break;
-		case SystemManager.Chapter.P08_SUI:
+		case SystemManager.Chapter.P05_RLI + 8:
 			fontImage.texture = praceboFontSprite;
 			fontImage.uvRect = new Rect(0f,0.25f,0.475f,0.125f);
 			fontTrans.sizeDelta = new Vector2(fontTrans.sizeDelta.x * 0.475f, fontTrans.sizeDelta.y);
@@ -165,7 +165,7 @@ public class ChapterEnd : MonoBehaviour {
 			upText.text = "HIKARI";
 			downText.text = "A CONTINUACIÓN YAMI...";
 			break;
-		case SystemManager.Chapter.P09_HAR:
+		case SystemManager.Chapter.P06_YAMI + 8:
 			fontImage.texture = praceboFontSprite;
 			// This band starts at 0.1 instead of a multiple of 0.125, so it straddles two rows of
 			// the texture.

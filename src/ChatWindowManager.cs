@@ -33,7 +33,7 @@ public class ChatWindowManager : MonoBehaviour
 	{
 		window = DesktopManager.Instance.mailWindow;
 		window._SetWH(1344f, 720f, true);
-		if (SystemManager.GetLanguage() == SystemManager.LANGUAGE.JPN)
+		if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE)
 		{
 			title.text = "チャットルームへ";
 		}

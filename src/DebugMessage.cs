@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using TELRIMEX;
-using SilverEnums;
-using SilverUtil;
 using UnityEngine;
 
 public class DebugMessage : MonoBehaviour

@@ -6,14 +6,14 @@ using System.Collections;
 /// ScriptManager.ExecFunc(22), and each yield gives the managers a frame to act on the previous
 /// call.
 /// </summary>
-public class DecScript : MonoBehaviour, ISilverChapter {
+public partial class DecScript : MonoBehaviour, ISilverChapter {
     public void OnChapterStart() {
         // The chapter entry point only starts the sequence. All timing lives in the coroutine, so
         // the caller returns at once.
-        StartCoroutine(Start());
+        StartCoroutine(P03S01_EVENT());
     }
 
-    IEnumerator Start() {
+    IEnumerator P03S01_EVENT() {
         // Both tracks are created and opened up front so the later crossfade can reach either one
         // through Get without creating it mid-scene.
         BGMManager.Create("1BGMA");

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using TELRIMEX;
 using UnityEngine;
 
@@ -52,14 +53,14 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		ScriptManager.AddFunc(() => this.P02S03_TZ_SPEAK_EVENT(), 18);
 		ScriptManager.AddFunc(() => this.P02S03_MR_SPEAK_EVENT(), 19);
 		ScriptManager.AddFunc(() => this.P03S01_EVENT(), 20);
-		ScriptManager.AddFunc(() => this.P03S01_FIFO_EVENT(), 21);
-		ScriptManager.AddFunc(() => this.P04S01_EVENT(), 22);
-		ScriptManager.AddFunc(() => this.P04S02_EVENT(), 23);
-		ScriptManager.AddFunc(() => this.P04S04_EVENT(), 24);
-		ScriptManager.AddFunc(() => this.P04S04_MAIL_EVENT(), 25);
-		ScriptManager.AddFunc(() => this.P04S04_DVDMAN_EVENT(), 26);
-		ScriptManager.AddFunc(() => this.P04S04_TELCONTACT_EVENT(), 27);
-		ScriptManager.AddFunc(() => this.P04S04_TELCALL_EVENT(), 28);
+		ScriptManager.AddFunc(() => this._event2(), 21);
+		ScriptManager.AddFunc(() => this._event0(), 22);
+		ScriptManager.AddFunc(() => this.Prologue(), 23);
+		ScriptManager.AddFunc(() => this._event4(), 24);
+		ScriptManager.AddFunc(() => this._event5(), 25);
+		ScriptManager.AddFunc(() => this._event3(), 26);
+		ScriptManager.AddFunc(() => this._event6(), 27);
+		ScriptManager.AddFunc(() => this._event7(), 28);
 		ScriptManager.AddFunc(() => this.P04S05_EVENT(), 29);
 		ScriptManager.AddFunc(() => this.P04S05_1F_DUMMY_EVENT(), 30);
 		ScriptManager.AddFunc(() => this.P04S05_TOKIOPOINT_EVENT(), 31);
@@ -83,43 +84,43 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		ScriptManager.AddFunc(() => this.P04S05_VABISTART_EVENT(), 49);
 		ScriptManager.AddFunc(() => this.P04S05_TK_SPEAK_EVENT(), 50);
 		ScriptManager.AddFunc(() => this.P05S01_EVENT(), 51);
-		ScriptManager.AddFunc(() => this.P05S02_EVENT(), 52);
-		ScriptManager.AddFunc(() => this.P05S03_EVENT(), 53);
-		ScriptManager.AddFunc(() => this.P05S03_AYAMEPOINT_EVENT(), 54);
-		ScriptManager.AddFunc(() => this.P05S03_PCPOINT_EVENT(), 55);
-		ScriptManager.AddFunc(() => this.P05S03_CLOSETCONTACT_EVENT(), 56);
-		ScriptManager.AddFunc(() => this.P05S03_CLOSETPOINT_EVENT(), 57);
-		ScriptManager.AddFunc(() => this.P05S03_SM_SPEAK_EVENT(), 58);
-		ScriptManager.AddFunc(() => this.P05S03_AY_SPEAK_EVENT(), 59);
-		ScriptManager.AddFunc(() => this.P05S04_EVENT(), 60);
-		ScriptManager.AddFunc(() => this.P05S04_HACHISUKAPOINT_EVENT(), 61);
-		ScriptManager.AddFunc(() => this.P06S01_B_CREATE_EVENT(), 62);
-		ScriptManager.AddFunc(() => this.P06S01_R_CREATE_EVENT(), 63);
-		ScriptManager.AddFunc(() => this.P06S01_EVENT(), 64);
-		ScriptManager.AddFunc(() => this.P06S01_SHELTER_ENTER_EVENT(), 65);
-		ScriptManager.AddFunc(() => this.P06S01_SHELTER_EXIT_EVENT(), 66);
-		ScriptManager.AddFunc(() => this.P06S01_SH1_ENTER_EVENT(), 67);
-		ScriptManager.AddFunc(() => this.P06S01_SH2_ENTER_EVENT(), 68);
-		ScriptManager.AddFunc(() => this.P06S01_SH3_ENTER_EVENT(), 69);
-		ScriptManager.AddFunc(() => this.P06S01_SH4_ENTER_EVENT(), 70);
-		ScriptManager.AddFunc(() => this.P06S01_SH5_ENTER_EVENT(), 71);
-		ScriptManager.AddFunc(() => this.P06S01_SH6_ENTER_EVENT(), 72);
-		ScriptManager.AddFunc(() => this.P06S01_SH7_ENTER_EVENT(), 73);
-		ScriptManager.AddFunc(() => this.P06S01_SH8_ENTER_EVENT(), 74);
-		ScriptManager.AddFunc(() => this.P06S01_SUMIO_MES_EVENT(), 75);
-		ScriptManager.AddFunc(() => this.P06S01_KODOMO_1_EVENT(), 76);
-		ScriptManager.AddFunc(() => this.P06S01_KODOMO_2_EVENT(), 77);
-		ScriptManager.AddFunc(() => this.P06S01_KODOMO_3_EVENT(), 78);
-		ScriptManager.AddFunc(() => this.P06S01_SUMIO_JOIN_EVENT(), 79);
-		ScriptManager.AddFunc(() => this.P06S01_SM_SPEAK_EVENT(), 80);
-		ScriptManager.AddFunc(() => this.P06S01_AYAMEPOINT_EVENT(), 81);
-		ScriptManager.AddFunc(() => this.P06S01_B_RELEASE_EVENT(), 82);
-		ScriptManager.AddFunc(() => this.P06S01_R_RELEASE_EVENT(), 83);
-		ScriptManager.AddFunc(() => this.P06S02_EVENT(), 84);
-		ScriptManager.AddFunc(() => this.P07S01_EVENT(), 85);
-		ScriptManager.AddFunc(() => this.P07S01_KAMUIPOINT_EVENT(), 86);
-		ScriptManager.AddFunc(() => this.P07S01_KAMUI_FADE_EVENT(), 87);
-		ScriptManager.AddFunc(() => this.P07S01_SKPOINT_EVENT(), 88);
+		ScriptManager.AddFunc(() => this.PrecinctBriefingScene(), 52);
+		ScriptManager.AddFunc(() => this.Ev_DEC(), 53);
+		ScriptManager.AddFunc(() => this.SplitScreenTalk(), 54);
+		ScriptManager.AddFunc(() => this.Ev_AyameSpeak(), 55);
+		ScriptManager.AddFunc(() => this.Ev_P05S03_Kitchen(), 56);
+		ScriptManager.AddFunc(() => this.ClosetScene(), 57);
+		ScriptManager.AddFunc(() => this.Ev_SummioSpeak(), 58);
+		ScriptManager.AddFunc(() => this.RoomTalkCheck(), 59);
+		ScriptManager.AddFunc(() => this.Event0(), 60);
+		ScriptManager.AddFunc(() => this.EventA(), 61);
+		ScriptManager.AddFunc(() => this.SHELTER_01(), 62);
+		ScriptManager.AddFunc(() => this.CreateShrink(), 63);
+		ScriptManager.AddFunc(() => this.Silver_Chapter(), 64);
+		ScriptManager.AddFunc(() => ((ISilverChapter)this).ScriptMain(), 65);
+		ScriptManager.AddFunc(() => ((ISilverChapter)this).ScriptBranch(string.Empty), 66);
+		ScriptManager.AddFunc(() => this.post_talk_03(), 67);
+		ScriptManager.AddFunc(() => this.post_talk_04(), 68);
+		ScriptManager.AddFunc(() => this.post_talk_05(), 69);
+		ScriptManager.AddFunc(() => this.post_talk_06(), 70);
+		ScriptManager.AddFunc(() => this.before_talk_01(), 71);
+		ScriptManager.AddFunc(() => this.before_talk_02(), 72);
+		ScriptManager.AddFunc(() => this.before_talk_03(), 73);
+		ScriptManager.AddFunc(() => this.before_talk_04(), 74);
+		ScriptManager.AddFunc(() => ((ISilverChapter)this).MenuMain(), 75);
+		ScriptManager.AddFunc(() => this.SetViewPointSymbolDispMoveEnd(), 76);
+		ScriptManager.AddFunc(() => this.SetViewPointSymbolDispMoveEndRevisit(), 77);
+		ScriptManager.AddFunc(() => this.SetViewPointSymbolDispMoveEnd2(), 78);
+		ScriptManager.AddFunc(() => ((ISilverChapter)this).ScriptMouse(), 79);
+		ScriptManager.AddFunc(() => ((ISilverChapter)this).ScriptContact(string.Empty), 80);
+		ScriptManager.AddFunc(() => this.Chapter_00(), 81);
+		ScriptManager.AddFunc(() => this.SHELTER_02(), 82);
+		ScriptManager.AddFunc(() => this.DestroyShrink(), 83);
+		ScriptManager.AddFunc(() => ((ISilverChapter)this).MenuPassMain(), 84);
+		ScriptManager.AddFunc(() => ((ISilverChapter)this).MenuPassMain2(), 85);
+		ScriptManager.AddFunc(() => this.AfterAll(), 86);
+		ScriptManager.AddFunc(() => this.FlashLoop(), 87);
+		ScriptManager.AddFunc(() => this.FadeInTrap(), 88);
 		// Events 89 to 99 run on this separate DecScript_P01S04 instance instead of on this
 		// component. The lambdas capture it, so the same instance serves every call to those
 		// numbers.
@@ -142,5 +143,77 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		// Starts the chapter through the number registered for EV_INIT above. That lookup only
 		// works after Awake has run.
 		ScriptManager.ExecFunc(0);
+	}
+
+	/// <summary>
+	/// The debug start goes on to the normal start.
+	/// </summary>
+	public IEnumerator EV_INIT()
+	{
+		return HandOn(DecConst.EV_LOAD);
+	}
+
+	/// <summary>
+	/// The normal start opens the chapter on its first scene.
+	/// </summary>
+	public IEnumerator EV_LOAD()
+	{
+		return HandOn(DecConst.P01S01_EVENT);
+	}
+
+	// The scenes below stand in no file; each start hands on to the next scene in the chapter's
+	// order, and each event inside them gives control back to the player.
+
+	public IEnumerator P01S03_EVENT() { return HandOn(DecConst.P01S04_EVENT); }
+	public IEnumerator P01S05_EVENT() { return HandOn(DecConst.P02S01_EVENT); }
+	public IEnumerator P02S01_EVENT() { return HandOn(DecConst.P02S02_EVENT); }
+	public IEnumerator P02S02_EVENT() { return HandOn(DecConst.P02S03_EVENT); }
+	public IEnumerator P02S03_EVENT() { return HandOn(DecConst.P03S01_EVENT); }
+	public IEnumerator P04S05_EVENT() { return HandOn(DecConst.P05S01_EVENT); }
+	public IEnumerator P05S01_EVENT() { return HandOn(DecConst.P05S02_EVENT); }
+
+	public IEnumerator P02S03_MORIKAWAPOINT_EVENT() { return OperateEnable(); }
+	public IEnumerator P02S03_HACHISUKAPOINT_EVENT() { return OperateEnable(); }
+	public IEnumerator P02S03_POLICEPOINT_EVENT() { return OperateEnable(); }
+	public IEnumerator P02S03_TUNNELOPEN_JUDGE_EVENT() { return OperateEnable(); }
+	public IEnumerator P02S03_FLUSH_EVENT() { return OperateEnable(); }
+	public IEnumerator P02S04_ZANRYUPOINT_EVENT() { return OperateEnable(); }
+	public IEnumerator P02S04_IKIDOMARI_EVENT() { return OperateEnable(); }
+	public IEnumerator P02S03_KS_SPEAK_EVENT() { return OperateEnable(); }
+	public IEnumerator P02S03_SM_SPEAK_EVENT() { return OperateEnable(); }
+	public IEnumerator P02S03_TZ_SPEAK_EVENT() { return OperateEnable(); }
+	public IEnumerator P02S03_MR_SPEAK_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_1F_DUMMY_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_TOKIOPOINT_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_ZANRYUPOINT_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_KAZUATE_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_FALL_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_1F_NORTH_ARRIVE_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_1F_SOUTH_ARRIVE_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_1F_EW1_ARRIVE_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_1F_EW2_ARRIVE_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_1F_CENTER_ARRIVE_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_1F_NORTHCENTER_ARRIVE_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_2FNW_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_2FNE_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_2FSW_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_2FSE_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_SHOPOPEN_JUDGE_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_2FSHOKASEN_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_TO2F_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_TO1F_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_VABISTART_EVENT() { return OperateEnable(); }
+	public IEnumerator P04S05_TK_SPEAK_EVENT() { return OperateEnable(); }
+
+	private IEnumerator HandOn(int funcNum)
+	{
+		ScriptManager.ExecFunc(funcNum);
+		yield return null;
+	}
+
+	private IEnumerator OperateEnable()
+	{
+		SilverMenu.Menu.OperateEnableB(null);
+		yield return null;
 	}
 }

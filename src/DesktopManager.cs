@@ -137,7 +137,7 @@ public class DesktopManager : MonoBehaviour {
 		DesktopWindowManager.CloseB();
 		while (true)
 		{
-			if (DesktopWindowManager.GetWindowState() == DesktopWindowManager.State.Closed)
+			if (DesktopWindowManager.GetWindowState() == FilmWindowBase.State.WINDOW_CLOSED)
 			{
 				Destroy(winowObj);
 				yield return null;
@@ -293,7 +293,7 @@ public class DesktopManager : MonoBehaviour {
 
 		while (true)
 		{
-			if (DesktopWindowManager.GetWindowState() == DesktopWindowManager.State.Closed)
+			if (DesktopWindowManager.GetWindowState() == FilmWindowBase.State.WINDOW_CLOSED)
 			{
 				window._SetAllocPos(FilmWindowBase.ALLOC_POS.WINDOW_ALLOC_POS_LU);
 				// Restores the four-corner allocation order used while no mail window is open.

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Dalrirel.TB;
-using Dalrirel.TB.AppSystem;
 using UnityEngine.UI;
 
 public class DesktopWindowManager : MonoBehaviour {
@@ -74,9 +72,9 @@ public class DesktopWindowManager : MonoBehaviour {
             yield return null;
 
         Close();
-        while (window.GetState() != FilmWindowBase.State.NO_WINDOW)
+        while (window.GetState() != FilmWindowBase.State.WINDOW_CLOSED)
             yield return null;
-        // One extra frame passes after the window reaches NO_WINDOW before script progress is
+        // One extra frame passes after the window reaches WINDOW_CLOSED before script progress is
         // released.
         yield return null;
         ScriptManager.SetBlock(false, funcNum);
@@ -92,7 +90,7 @@ public class DesktopWindowManager : MonoBehaviour {
         isControl = true;
         isClose = false;
 
-        if (SystemManager.GetLanguage() == LANGUAGE.JAPANESE)
+        if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE)
         {
             text[0].text = "受";
             text[1].text = "送";

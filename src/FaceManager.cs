@@ -21,7 +21,9 @@ public class FaceManager : MonoBehaviour
         FACE_MUSEN,
         FACE_NOISE,
         FACE_NOISE_WEAK,
-        FACE_DISABLE
+        FACE_DISABLE,
+        FACE_WAIT,
+        FACE_DOSA
     }
 
     [System.Serializable]

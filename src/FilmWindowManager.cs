@@ -1583,4 +1583,81 @@ public class FilmWindowManager : MonoBehaviour
 	{
 		return	lockonCursorColor;
 	}
+
+	/// <summary>
+	/// Plays one line of a film: the message tag is spoken in the message window, which holds the
+	/// calling script until the line is drawn. The returned coroutine lets a coroutine yield on it.
+	/// </summary>
+	public static Coroutine StartFilmCoroutine( string tag )
+	{
+		return Instance.StartCoroutine( Instance._StartFilmCoroutine( tag ) );
+	}
+	private System.Collections.IEnumerator _StartFilmCoroutine( string tag )
+	{
+		MessageWindowManager.Speak( tag );
+		yield return null;
+	}
+
+	/// <summary>
+	/// Readies the message window before the lines of a film: it is switched on and the windows on
+	/// screen are given their corners again, and the coroutine ends once they have moved there.
+	/// </summary>
+	public static Coroutine LoadMessage()
+	{
+		return Instance.StartCoroutine( Instance._LoadMessage() );
+	}
+	private System.Collections.IEnumerator _LoadMessage()
+	{
+		MessageWindowManager.Instance.GetWindowBase().Active( true );
+		_ReAlloc();
+		while( _IsAllocMove() )
+		{
+			yield return null;
+		}
+	}
+
+	/// <summary>
+	/// Keeps the player from acting (menu and camera) until UnlockAction.
+	/// </summary>
+	public static void LockAction()
+	{
+		SilverMenu.Menu.OperateDisable();
+	}
+	public static void UnlockAction()
+	{
+		SilverMenu.Menu.OperateEnable();
+	}
+
+	/// <summary>
+	/// Covers the message window in black over time seconds; 0 hides it at once.
+	/// </summary>
+	public static void FadeOutMessage( float time )
+	{
+		FilmWindowBase window = MessageWindowManager.Instance.GetWindowBase();
+		window.Active( true );
+		Instance.StartCoroutine( window.BlackOut( time, false ) );
+	}
+
+	/// <summary>
+	/// Uncovers the message window over time seconds; onStart runs as the fade begins and onComplete
+	/// once it has ended. Either may be null.
+	/// </summary>
+	public static void FadeInMessage( System.Action onStart, System.Action onComplete, float time )
+	{
+		Instance.StartCoroutine( Instance._FadeInMessage( onStart, onComplete, time ) );
+	}
+	private System.Collections.IEnumerator _FadeInMessage( System.Action onStart, System.Action onComplete, float time )
+	{
+		FilmWindowBase window = MessageWindowManager.Instance.GetWindowBase();
+		window.Active( true );
+		if( onStart != null )
+		{
+			onStart();
+		}
+		yield return window.BlackIn( time, false );
+		if( onComplete != null )
+		{
+			onComplete();
+		}
+	}
 }

@@ -412,7 +412,7 @@ public class HitAndBlowManager : MonoBehaviour
         Close();
 
         //処理：ウィンドウが閉じるまで待つ
-        while (window.GetState() != FilmWindowBase.State.WINDOW_NONE)
+        while (window.GetState() != FilmWindowBase.State.WINDOW_CLOSED)
         {
             yield return null;
         }

@@ -28,4 +28,6 @@ public interface ISilverChapter
     int SilverMain() { return 0; }
 
     void Reset() { }
+
+    IEnumerator ScenarioThreadChapter(FUNC func) { yield break; }
 }

@@ -90,25 +90,25 @@ public class InformationManager : MonoBehaviour
 			case SystemManager.Chapter.P06_YAMI:
 				chapterItem.SetText("Señuelo");
 				break;
-			case SystemManager.Chapter.PTA_ULTRAILLUSION:
+			case SystemManager.Chapter.T00_Lunatic + 8:
 				chapterItem.SetText("Lunáticos");
 				break;
-			case SystemManager.Chapter.P06_KYU_A:
+			case SystemManager.Chapter.P01_RDE + 8:
 				chapterItem.SetText("Yume");
 				break;
-			case SystemManager.Chapter.P06_KYU_B:
+			case SystemManager.Chapter.P02_RSP + 8:
 				chapterItem.SetText("Hana");
 				break;
-			case SystemManager.Chapter.P06_KYU_C: 
+			case SystemManager.Chapter.P03_RPA + 8: 
 				chapterItem.SetText("Tsuki");
 				break;
-			case SystemManager.Chapter.P06_KYU_D: 
+			case SystemManager.Chapter.P04_RKA + 8: 
 				chapterItem.SetText("Ai");
 				break;
-			case SystemManager.Chapter.P06_KYU_X: 
+			case SystemManager.Chapter.P05_RLI + 8: 
 				chapterItem.SetText("Hikari");
 				break;
-			case SystemManager.Chapter.P06_KYU_Y: 
+			case SystemManager.Chapter.P06_YAMI + 8: 
 				chapterItem.SetText("Yami");
 				break;
 		}

@@ -65,7 +65,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		ScriptManager.AddFunc( AK_MCHK,     3 );
 		ScriptManager.AddFunc( EV_DIVE,     4 );
 		ScriptManager.AddFunc( FR_ROOM,     5 );
-		ScriptManager.AddFunc( KYOHAN,      6 );
+		ScriptManager.AddFunc( Main,        6 );
 		ScriptManager.AddFunc( SPATONIC,    7 );
 		ScriptManager.AddFunc( SPA_END,     8 );
 		ScriptManager.AddFunc( BAT_CENTER,  9 );
@@ -101,6 +101,13 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		ScriptManager.ExecFunc( 0 );
 	}
 
+	// 3 is the furuya building scene of os, which calls itself again as event 3 at the end of
+	// each branch.
+	public IEnumerator AK_MCHK()
+	{
+		return os();
+	}
+
 
 
 	public IEnumerator AK_MAIL_START()
@@ -122,19 +129,19 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		// Index 7 (SPATONIC) is skipped in this sequence; the numbers here must match the AddFunc
 		// registrations in Awake.
-		ScriptManager.ExecFunc( 1, false );
+		ScriptManager.ExecFunc( 1 );
 
 		yield return null;
-		ScriptManager.ExecFunc( 2, false );
+		ScriptManager.ExecFunc( 2 );
 
 		yield return null;
-		ScriptManager.ExecFunc( 3, false );
+		ScriptManager.ExecFunc( 3 );
 
 		yield return null;
 		ScriptManager.ExecFunc( 4 );
 
 		yield return null;
-		ScriptManager.ExecFunc( 5, false );
+		ScriptManager.ExecFunc( 5 );
 
 		yield return null;
 		ScriptManager.ExecFunc( 6 );
@@ -143,14 +150,14 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		ScriptManager.ExecFunc( 8 );
 
 		yield return null;
-		ScriptManager.ExecFunc( 9, false );
+		ScriptManager.ExecFunc( 9 );
 
 		yield return null;
-		ScriptManager.ExecFunc( 10, false );
+		ScriptManager.ExecFunc( 10 );
 
 		yield return null;
 		// Routine 1 runs a second time at the end, so S4_EV_LOAD must stay harmless to repeat.
-		ScriptManager.ExecFunc( 1, false );
+		ScriptManager.ExecFunc( 1 );
 
 	}
 
@@ -179,7 +186,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		if( GameStatus.StartupType != GameStatus.StartupTypes.AutoSave
 		&&  GameStatus.StartupType != GameStatus.StartupTypes.CheckPoint )
 		{
-			if( FlagManager.GetFlag( 1, "st" ) == true )
+			if( FlagManager.GetFlag( 1 ) == true )
 			{
 				SpecialCharacterManager.Instantiate( "hbelt", 0, 0 );
 				SpecialCharacterManager.SetMessageTag( "hbelt", "hbelt" );
@@ -196,7 +203,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		if( GameStatus.StartupType != GameStatus.StartupTypes.AutoSave
 		&&  GameStatus.StartupType != GameStatus.StartupTypes.CheckPoint )
 		{
-			if( FlagManager.GetFlag( 1, "wbr" ) == true )
+			if( FlagManager.GetFlag( 1 ) == true )
 			{
 				ScriptManager.EntryGoto( typeof( KamScript ), "ZB_1F_WB" );
 
@@ -208,7 +215,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		SpecialCharacterManager.Setup( "furuya" );
 
 		// Furniture is enabled only while flag "fl" is unset and a special character exists.
-		if( FlagManager.GetFlag( 1, "fl" ) == false )
+		if( FlagManager.GetFlag( 1 ) == false )
 		{
 			if( SpecialCharacterManager.Exists() == true )
 			{
@@ -239,7 +246,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		if( GameStatus.StartupType != GameStatus.StartupTypes.AutoSave
 		&&  GameStatus.StartupType != GameStatus.StartupTypes.CheckPoint )
 		{
-			if( FlagManager.GetFlag( 1, "st" ) == true )
+			if( FlagManager.GetFlag( 1 ) == true )
 			{
 				SpecialCharacterManager.Instantiate( "hbelt", 0, 0 );
 				SpecialCharacterManager.SetMessageTag( "hbelt", "hbelt" );
@@ -272,7 +279,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		if( GameStatus.StartupType != GameStatus.StartupTypes.AutoSave
 		&&  GameStatus.StartupType != GameStatus.StartupTypes.CheckPoint )
 		{
-			if( FlagManager.GetFlag( 1, "st" ) == true )
+			if( FlagManager.GetFlag( 1 ) == true )
 			{
 				SpecialCharacterManager.Instantiate( "hbelt", 0, 0 );
 				SpecialCharacterManager.SetMessageTag( "hbelt", "hbelt" );
@@ -305,7 +312,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		if( GameStatus.StartupType != GameStatus.StartupTypes.AutoSave
 		&&  GameStatus.StartupType != GameStatus.StartupTypes.CheckPoint )
 		{
-			if( FlagManager.GetFlag( 1, "st" ) == true )
+			if( FlagManager.GetFlag( 1 ) == true )
 			{
 				SpecialCharacterManager.Instantiate( "hbelt", 0, 0 );
 				SpecialCharacterManager.SetMessageTag( "hbelt", "hbelt" );
@@ -432,6 +439,14 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 
 
 		TimeLimitManager.Enable();
+	}
+
+	// 潜行：フェードで暗転してから戻す
+	public IEnumerator EV_DIVE()
+	{
+		yield return StartCoroutine( EF_FADE_OUT() );
+
+		yield return StartCoroutine( EF_FADE_IN() );
 	}
 
 	public IEnumerator SPA_END()
@@ -644,7 +659,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 
 	public IEnumerator ZAKKYO_OUT()
 	{
-	    Sequencer.GetInstance().StartScript( delegate { MessageManager.RunAwait("ak_link_bridge_r_post #se on 以降 ZAKKYO ZB_SEL_1F1");} );
+	    Sequencer.GetInstance().StartScript( delegate { MessageManager.Run("ak_link_bridge_r_post #se on 以降 ZAKKYO ZB_SEL_1F1");} );
 
 		// Polls every frame until the sequencer script started above reports its end.
 		while( Sequencer.GetInstance().IsEndScript() == false )
@@ -655,7 +670,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 
 	public IEnumerator ZAKKYO_IN()
 	{
-	    Sequencer.GetInstance().StartScript( delegate { MessageManager.RunAwait("ak_link_bridge_r_pre #se on 以前 ZAKKYO ZB_SEL_1F4"); } );
+	    Sequencer.GetInstance().StartScript( delegate { MessageManager.Run("ak_link_bridge_r_pre #se on 以前 ZAKKYO ZB_SEL_1F4"); } );
 
 		while( Sequencer.GetInstance().IsEndScript() == false )
 		{

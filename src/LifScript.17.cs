@@ -3,6 +3,8 @@ using System.Collections;
 using UnityEngine;
 using SolneVik;
 using Common;
+using Window3DManager = SolneVik.Window3DGeneric<int>;
+using WindowManager = Common.WindowGeneric<int>;
 
 public partial class LifScript : MonoBehaviour, ISilverChapter {
   /// <summary>

@@ -2,8 +2,9 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using SilverMenu;
+using SilverChapter;
 
-public class LifScript : MonoBehaviour, ISilverChapter {
+public partial class LifScript : MonoBehaviour, ISilverChapter {
 
 
     public void CameraSetStandbyPoint(){
@@ -37,9 +38,9 @@ public class LifScript : MonoBehaviour, ISilverChapter {
     //移動の開始直後L
     protected IEnumerator MoveStartLApp()
     {
-        // Only a standby move runs the narration. Any other move option ends the coroutine without
+        // Only a forward move runs the narration. Any other move option ends the coroutine without
         // touching the menu or the window.
-        if(SolneVik.Window3DGeneric< int >.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_STANDBY )
+        if(SolneVik.Window3DGeneric< int >.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD )
         {
             //方位設定
             if((FlagManager.GetValue(15) == 1) && (FlagManager.GetValue(10) == 5)) FlagManager.SetValue(27,1);
@@ -99,7 +100,7 @@ public class LifScript : MonoBehaviour, ISilverChapter {
             // next step runs.
             yield return null;
             //ウィンドウを閉じる
-            Common.Window.CloseB();
+            Common.WindowGeneric<int>.CloseB();
             yield return null;
             
             // The enlarged window size applies only to this narration. It is put back by
@@ -272,7 +273,7 @@ public class LifScript : MonoBehaviour, ISilverChapter {
 
     		// The window reopens and the menu is re-enabled in the reverse of the order they were
     		// shut, leaving the menu usable again.
-    		Common.Window.OpenB();
+    		Common.WindowGeneric<int>.OpenB();
             yield return null;
         	Menu.OperateEnableB(null);
             yield return null;
@@ -328,7 +329,7 @@ public class LifScript : MonoBehaviour, ISilverChapter {
             yield return null;
         	
         	//ウィンドウを閉じる
-        	Common.Window.CloseB();
+        	Common.WindowGeneric<int>.CloseB();
             yield return null;
             
         	// The same scene name VS20 is shared by every video and the presentation. It is
@@ -364,7 +365,7 @@ public class LifScript : MonoBehaviour, ISilverChapter {
             // for this lab video.
             FlagManager.SetValue( 14 , FlagManager.GetValue( 14 ) + (1<<3));
         	
-        	Common.Window.OpenB();
+        	Common.WindowGeneric<int>.OpenB();
             yield return null;
         	Menu.OperateEnableB(null);
             yield return null;
@@ -384,7 +385,7 @@ public class LifScript : MonoBehaviour, ISilverChapter {
             yield return null;
         	
         	//ウィンドウを閉じる
-        	Common.Window.CloseB();
+        	Common.WindowGeneric<int>.CloseB();
             yield return null;
             
         	VisualSceneManager.Create( "VS20" );
@@ -410,7 +411,7 @@ public class LifScript : MonoBehaviour, ISilverChapter {
             // shelter video as seen and it never plays again.
             FlagManager.SetValue( 14 , FlagManager.GetValue( 14 ) + 2 );
         	
-        	Common.Window.OpenB();
+        	Common.WindowGeneric<int>.OpenB();
             yield return null;
         	Menu.OperateEnableB(null);
             yield return null;
@@ -430,7 +431,7 @@ public class LifScript : MonoBehaviour, ISilverChapter {
             yield return null;
         	
         	//ウィンドウを閉じる
-        	Common.Window.CloseB();
+        	Common.WindowGeneric<int>.CloseB();
             yield return null;
             
         	VisualSceneManager.Create( "VS20" );
@@ -456,7 +457,7 @@ public class LifScript : MonoBehaviour, ISilverChapter {
             // only once.
             FlagManager.SetValue( 14 , FlagManager.GetValue( 14 ) + 4 );
         	
-        	Common.Window.OpenB();
+        	Common.WindowGeneric<int>.OpenB();
             yield return null;
         	Menu.OperateEnableB(null);
             yield return null;
@@ -474,7 +475,7 @@ public class LifScript : MonoBehaviour, ISilverChapter {
     protected IEnumerator MoveLastStartLApp()
     {
         //プレゼン移動
-        if( FlagManager.GetValue(15) == 5 && FlagManager.GetValue( 14 ) == 15 && FlagManager.GetValue(10) == 1 && SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_STANDBY)
+        if( FlagManager.GetValue(15) == 5 && FlagManager.GetValue( 14 ) == 15 && FlagManager.GetValue(10) == 1 && SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD)
         {
             Menu.SetViewPointSymbolDisp(2,0);
             //メニュー無効
@@ -485,7 +486,7 @@ public class LifScript : MonoBehaviour, ISilverChapter {
             BGMManager.Get("5BGMI").FadeOut( 60 , 127 );
 
             //ウィンドウを閉じる
-            Common.Window.CloseB();
+            Common.WindowGeneric<int>.CloseB();
             yield return null;
 
             // The face lock-on for KUSABI is placed on the visual window before VS20 is created
@@ -548,7 +549,7 @@ public class LifScript : MonoBehaviour, ISilverChapter {
 
     //移動の開始直前L
     protected IEnumerator MoveStartFinalLApp(){
-        if(SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_STANDBY )
+        if(SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD )
         {
             //道徳マップから目的地までの遷移
             SilverMenu.Menu.CameraMoveCancel();
@@ -560,7 +561,7 @@ public class LifScript : MonoBehaviour, ISilverChapter {
 
             // The window is resized after the move starts, with a frame to apply before the
             // coroutine ends.
-            Common.Window.SizeB(200,232);
+            Common.WindowGeneric<int>.SizeB(200,232);
             yield return null;
         	yield break;
         }

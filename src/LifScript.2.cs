@@ -1,13 +1,10 @@
 using UnityEngine;
 using System.Collections;
-using Event;
 using SilverMenu;
-using SilverResult;
 using System;
 using System.Collections.Generic;
 using Common;
 using SilverVideo;
-using LockOn;
 using TELRIMEX;
 
 public partial class LifScript : MonoBehaviour, ISilverChapter
@@ -37,7 +34,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         ColorManager.SetColor(new Color32(120, 120, 120, 255), new Color32(57, 132, 4, 255), new Color32(0, 0, 0, 255));
         
         // The face manager prefab is created before any scene runs, because scene routines such as
-        // USE_COMIC_1 set lock-on data through FaceManager.
+        // E_10_1 set lock-on data through FaceManager.
         Instantiate(Resources.Load("Chapter/Lif_FaceManager", typeof(GameObject)) as GameObject);
         Instantiate(Resources.Load("Chapter/LIF_BG", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
 
@@ -171,8 +168,8 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         ScriptManager.AddFunc(new Func<IEnumerator>(this.E_5_3_PERIOD), 124);
         ScriptManager.AddFunc(new Func<IEnumerator>(this.GET_COMIC_1), 125);
         ScriptManager.AddFunc(new Func<IEnumerator>(this.GET_COMIC_2), 126);
-        ScriptManager.AddFunc(new Func<IEnumerator>(this.USE_COMIC_1), 127);
-        ScriptManager.AddFunc(new Func<IEnumerator>(this.USE_COMIC_2), 128);
+        ScriptManager.AddFunc(new Func<IEnumerator>(this.WatchPamphlet1), 127);
+        ScriptManager.AddFunc(new Func<IEnumerator>(this.WatchPamphlet2), 128);
     }
 
     public void Launch()
@@ -181,12 +178,128 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         ScriptManager.ExecFunc(1);
     }
 
+    // The registered routines above stand in the other files under their scene names; each one
+    // runs that scene.
+    public IEnumerator E_LOAD() { return Explore(); }
+    public IEnumerator E_1_1() { return ClimaxWaitB(); }
+    public IEnumerator E_2_1() { return ClimaxMid2(); }
+    public IEnumerator E_2_2() { return LIF_002_01(); }
+    public IEnumerator E_3_1() { return LIF_002_02(); }
+    public IEnumerator E_3_2() { return SilverChapterStart(); }
+    public IEnumerator E_3_3() { return LIF_R004(); }
+    public IEnumerator E_3_3_1F() { return LIF_R007(); }
+    public IEnumerator E_3_3_1F_LS() { return START_FUNC_GAME(); }
+    public IEnumerator E_3_3_1F_1() { return LIF_R008(); }
+    public IEnumerator E_3_3_1F_2() { return LIF_R009(); }
+    public IEnumerator E_3_3_1F_3() { return LIF_R010(); }
+    public IEnumerator E_3_3_1F_E() { return EVETOR_CLEAR_UP(true); }
+    public IEnumerator E_3_3_C() { return qq(); }
+    public IEnumerator E_3_3_C_LS() { return qx(); }
+    public IEnumerator E_3_3_C_2() { return qu(); }
+    public IEnumerator E_3_3_C_4() { return qv(); }
+    public IEnumerator E_3_3_C_7() { return qw(); }
+    public IEnumerator E_3_3_C_11() { return qr(); }
+    public IEnumerator E_3_3_C_17() { return qs(); }
+    public IEnumerator E_3_3_C_19() { return qt(); }
+    public IEnumerator E_3_3_6F() { return FILM_CLOSE_UP_TO_AN(true); }
+    public IEnumerator E_3_3_6F_1() { return qo(); }
+    public IEnumerator E_3_3_6F_2() { return qp(); }
+    public IEnumerator E_3_3_19F_1() { return LIF_R005(); }
+    public IEnumerator E_3_3_19F_2() { return LIF_R006(); }
+    public IEnumerator E_3_3_35F_1() { return HACHISUKA_0000(true); }
+    public IEnumerator E_3_3_35F_2() { return HACHISUKA_0010(true); }
+    public IEnumerator E_3_3_47F_1() { return MIKOSHIBA_0000(true); }
+    public IEnumerator E_3_3_47F_2() { return MIKOSHIBA_0010(true); }
+    public IEnumerator E_3_3_52F_1() { return TOKIO_0000(true); }
+    public IEnumerator E_3_3_52F_2() { return TOKIO_0010(true); }
+    public IEnumerator E_3_3_E() { return ObjectOutCoroutine(); }
+    public IEnumerator E_4_1() { return STAIR_EnterCallbackCoroutine(); }
+    public IEnumerator E_4_2_AK() { return SilverEndingRoom(); }
+    public IEnumerator E_4_2_MAIL() { return SilverCurtainRoom(); }
+    public IEnumerator E_4_2_AK_LS() { return SilverEvntCallRoom(); }
+    public IEnumerator E_4_2() { return ScreenInCoroutine(); }
+    public IEnumerator E_4_2_1F() { return Kinjo1FLocationCoroutine(); }
+    public IEnumerator E_4_2_1F_LS() { return Kinjo2FLocationCoroutine(); }
+    public IEnumerator E_4_2_1F_EX() { return Kinjo1FObjectKinjoAppearCoroutine(); }
+    public IEnumerator E_4_2_1F_IN() { return Kinjo1FObjectExitCoroutine(); }
+    public IEnumerator E_4_2_2F() { return Kinjo2FObjectExitCoroutine(); }
+    public IEnumerator E_4_2_2F_EX() { return Kinjo2FObjectKinjoAppearCoroutine(); }
+    public IEnumerator E_4_2_3F() { return CallLif3FIn(); }
+    public IEnumerator E_4_2_3F_EX() { return CallLif3FOut(); }
+    public IEnumerator E_4_2_4F() { return CallLif4FIn(); }
+    public IEnumerator E_4_2_4F_EX() { return CallLif4FOut(); }
+    public IEnumerator E_4_2_4F_R() { return CameraMove(); }
+    public IEnumerator E_4_2_E() { return SilverEventReader(); }
+    public IEnumerator E_4_3() { return Exec_SC_BAT(); }
+    public IEnumerator E_5_1() { return Exec_SC_24(); }
+    public IEnumerator E_5_2() { return Exec_SC_START(); }
+    public IEnumerator E_5_2_LS() { return ARIA(); }
+    public IEnumerator E_5_2_AK_ROOM() { return ExitRoom(); }
+    public IEnumerator E_5_2_MAIL() { return ARIB(); }
+    public IEnumerator E_5_2_T() { return EVT_01_000(); }
+    public IEnumerator E_5_3() { return EVT_01_002(); }
+    public IEnumerator E_5_4() { return Run(); }
+    public IEnumerator E_7_1() { return LifText1(); }
+    public IEnumerator E_7_1_LOOP() { return Prologue_CHAPTER(); }
+    public IEnumerator E_7_1_TASK() { return Prologue_PAGE(); }
+    public IEnumerator E_7_2() { return LIF_SC_LOOP_CHAPTER(); }
+    public IEnumerator E_7_2_LS() { return M_ENTER_SCENE(); }
+    public IEnumerator E_7_2_SE() { return L_ENTER_SCENE(); }
+    public IEnumerator E_7_2_S_NEW() { return LifasResetProgram(); }
+    public IEnumerator E_7_2_S_LS() { return LoadLifasStartProgram(); }
+    public IEnumerator E_7_2_S_SEL() { return LifasResetProgram2(); }
+    public IEnumerator E_7_2_S_1() { return EXEC_COMP1(); }
+    public IEnumerator E_7_2_S_2() { return EXEC_COMP2(); }
+    public IEnumerator E_7_2_S_3() { return EXEC_COMP3(); }
+    public IEnumerator E_7_2_S_4() { return EXEC_COMP4(); }
+    public IEnumerator E_7_2_S_5() { return EXEC_COMP5(); }
+    public IEnumerator E_7_2_S_6() { return EXEC_COMP6(); }
+    public IEnumerator E_7_2_S_7() { return EXEC_COMP7(); }
+    public IEnumerator E_7_2_S_8() { return EXEC_COMP8(); }
+    public IEnumerator E_7_2_S_9() { return EXEC_COMP9(); }
+    public IEnumerator E_7_2_S_10() { return EXEC_COMP10(); }
+    public IEnumerator E_7_2_S() { return SilverInit(); }
+    public IEnumerator E_7_2_B() { return LIF_SC_SHELTER_CHAPTER(); }
+    public IEnumerator E_7_2_B_SPADE() { return GO_CENTER(); }
+    public IEnumerator E_7_2_B_DIA() { return MoveLinkShelterLApp(); }
+    public IEnumerator E_7_2_B_HART() { return MoveLinkBriefingLApp(); }
+    public IEnumerator E_7_2_B_CLOVER() { return MoveLinkStartLApp(); }
+    public IEnumerator E_7_2_B_KUSABI() { return MoveLastStartLApp(); }
+    public IEnumerator E_7_2_B_6() { return MoveStartLApp(); }
+    public IEnumerator E_7_2_B_OUT() { return LoadLifasProgram(); }
+    public IEnumerator E_7_2_S_E() { return LifasProgram(); }
+    public IEnumerator E_7_2_E() { return M_OUT_SCENE(); }
+    public IEnumerator E_8_1() { return ElevatorToVM(); }
+    public IEnumerator E_8_2() { return Scene_Start(); }
+    public IEnumerator E_8_2_LS() { return TVTop_ReOpen(); }
+    public IEnumerator E_8_2_MARK_LS() { return TVTop_ChangeAnim(); }
+    public IEnumerator E_8_2_MARK() { return TVTop_Check(); }
+    public IEnumerator E_8_2_SCOPE() { return TVClear(); }
+    public IEnumerator E_8_2_STAIR() { return TVTopGear(); }
+    public IEnumerator E_8_2_STAIRUP() { return MoveA(); }
+    public IEnumerator E_8_2_E() { return TVTop_Exit(); }
+    public IEnumerator E_9_1() { return StartPresent(); }
+    public IEnumerator E_9_1_EVENT1() { return EndPresent(); }
+    public IEnumerator E_10_2() { return ClimaxMid3B(); }
+    public IEnumerator E_SAKURA_CONTACT() { return speaktesttest(); }
+    public IEnumerator E_KUSABI_CONTACT() { return MoveEnable(); }
+    public IEnumerator E_5_2_RemindA() { return Reset_Script(); }
+    public IEnumerator E_5_2_RemindB() { return YureScenePlay(); }
+    public IEnumerator E_5_2_ROKA_WALK() { return ScriptTask(); }
+    public IEnumerator E_5_2_ODORIBA_EXIT() { return ARIC(); }
+    public IEnumerator E_5_3_KUSABI_POINT() { return Plathome(); }
+    public IEnumerator E_5_3_PERIOD_DOWN() { return MoveArea2(); }
+    public IEnumerator E_5_3_YAKEI() { return MoveArea3(); }
+    public IEnumerator E_5_3_DOC() { return EVT_01_003(); }
+    public IEnumerator E_5_3_PERIOD() { return MoveArea1(); }
+    public IEnumerator GET_COMIC_1() { return FirstComeComic(); }
+    public IEnumerator GET_COMIC_2() { return SecondComeComic(); }
+
     /// <summary>
-    /// Uses the magazine item: it plays a video in a fixed window, shows a close-up with one spoken
-    /// line, then moves on to scene 108. Every yield gives one frame for the step before it to take
-    /// effect.
+    /// Scene 107: it plays a video in a fixed window, shows a close-up with one spoken line, then
+    /// moves on to scene 108. Every yield gives one frame for the step before it to take effect.
     /// </summary>
-    public IEnumerator USE_COMIC_1()
+    public IEnumerator E_10_1()
     {
         Video.LoadB("mori02");
         yield return null;
@@ -197,10 +310,10 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         yield return null;
         // Automatic window placement is turned off, so the fixed position and size set next are
         // the ones actually used.
-        Video.WindowType.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_DISABLE);
-        Video.WindowType.SetXY(-54, 0);
-        Video.WindowType.SetWH(428, 480);
-        Video.WindowType.OpenB();
+        Video.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_DISABLE);
+        Video.SetXY(-54, 0);
+        Video.SetWH(428, 480);
+        Video.OpenB();
         yield return null;
         SystemWindowManager.ScreenFadeInIM();
         yield return null;
@@ -211,7 +324,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 
         SystemWindowManager.ScreenFadeOutIM();
         yield return null;
-        Video.WindowType.CloseB();
+        Video.CloseB();
         yield return null;
         // The video is unloaded only after its window has closed and a frame has passed. The next
         // step builds the close-up scene on a black screen.
@@ -269,8 +382,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         SystemWindowManager.ScreenFadeOutIM();
         yield return null;
 
-        // 108 is registered to E_10_2, so using the magazine always jumps forward to that scene
-        // instead of returning to where the item was used.
+        // 108 is registered to E_10_2, the scene that follows.
         ScriptManager.ExecFunc(108);
         yield return null;
     }

@@ -3,9 +3,7 @@ using UnityEngine;
 using SilverVideo;
 using SolneVik;
 using SilverMenu;
-using SilverTypeManager;
 using Common;
-using SilverSound;
 
 
 public partial class LifScript : MonoBehaviour, ISilverChapter

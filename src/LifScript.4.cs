@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using Common;
-using Action;
 using SolneVik;
 using UnityEngine.UI;
 

@@ -33,7 +33,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
             Common.WindowGeneric<int>.SizeB(150, 256);
             yield return null;
 
-            VisualSceneManager.SetAnimation("VS09");
+            VisualSceneManager.SetAnimation("VS09", 0, 0);
             VisualSceneManager.OpenB("VS09");
             yield return null;
 
@@ -88,7 +88,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
             FlagManager.SetFlag(4, true);
             // Flag 14 arms the elevator ride in qq and the per-floor dispatch in qu.
             FlagManager.SetFlag(14, true);
-            SilverMenu.Menu.SetViewPointSymbolDisp(18);
+            SilverMenu.Menu.SetViewPointSymbolDisp(18, 0);
         }
     }
 
@@ -125,7 +125,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
             SilverMenu.Menu.OperateDisableB();
             yield return null;
 
-            Window3DGeneric<int>.CameraMoveTo(Camera3D.MoveOption.MOVE_BACK, useFrame: false);
+            Window3DGeneric<int>.CameraMoveTo(Camera3D.MoveOption.MOVE_BACK, false);
             yield return null;
 
             SystemManager.TimeWait(120);
@@ -424,7 +424,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         // The viewpoint must be set before the window opens, so it does not appear at a stale
         // camera position.
         FaceContact.SetStayViewPoint("SAKURA", -2);
-        Window3DGeneric<int>.CameraSetViewPoint();
+        Window3DGeneric<int>.CameraSetViewPoint(0, 0);
         Common.WindowGeneric<int>.OpenB();
         yield return null;
 

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using LitJSON;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -36,6 +35,36 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 	/// Also a no-op; a win event with this name still completes immediately.
 	/// </summary>
 	public IEnumerator E_7_2_S_WIN()
+	{
+		yield break;
+	}
+
+	public IEnumerator E_7_2_S_CP()
+	{
+		yield break;
+	}
+
+	public IEnumerator E_7_2_S_IN()
+	{
+		yield break;
+	}
+
+	public IEnumerator E_7_2_S_INEND()
+	{
+		yield break;
+	}
+
+	public IEnumerator E_7_2_B_8()
+	{
+		yield break;
+	}
+
+	public IEnumerator E_7_2_B_10()
+	{
+		yield break;
+	}
+
+	public IEnumerator E_DEBUG()
 	{
 		yield break;
 	}

@@ -9,7 +9,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
     /// Each step waits for LocalFlag to leave a value before going on; the script system changes
     /// the flag between shots, and the order of these waits must match it.
     /// </summary>
-    public IEnumerator Start()
+    public IEnumerator TASK_3D3()
     {
         while ( FlagManager.GetValue( FlagManager.ID.LocalFlag ) == 9 )
             yield return null;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using AppDefine;
-using VS;
 
 public partial class LunScript : MonoBehaviour, ISilverChapter
 {
@@ -9,7 +7,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
     {
         // Only acts while the camera is in the normal move option, so this does not fire while the
         // camera is in any other move option.
-        if( SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.MOVEOPTION_OP.MOVEOPTION_NORMAL )
+        if( SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD )
         {
             // Both G_F0001 and G_F0002 must be set before the magazine can be used. If either is
             // missing, the camera move is cancelled and a line is spoken instead.
@@ -224,7 +222,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
     {
         // The lock message shows only while the lock is unopened. Once G_F0005 is set, this
         // handler does nothing but yield.
-        if( SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.MOVEOPTION_OP.MOVEOPTION_NORMAL && FlagManager.GetFlag( FlagManager.ID.G_F0005 ) == false )
+        if( SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD && FlagManager.GetFlag( FlagManager.ID.G_F0005 ) == false )
         {
             SilverMenu.Menu.CameraMoveCancel();
             SilverMenu.Menu.OperateDisableB();
@@ -243,7 +241,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
     private IEnumerator E_1F_LightPower()
     {
         // G_F0008 is set at the end of this cutscene, so it plays only once.
-        if( FlagManager.GetFlag( FlagManager.ID.G_F0008 ) == false && SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.MOVEOPTION_OP.MOVEOPTION_NORMAL )
+        if( FlagManager.GetFlag( FlagManager.ID.G_F0008 ) == false && SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD )
         {
             BGMManager.Create( "0BGM7" );
             
@@ -291,7 +289,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
             VisualSceneManager.OpenB( "VS12" );
             yield return null;
             
-            BGMManager.Get( "0BGM7" ).Decrescendo( 800 );
+            BGMManager.Get( "0BGM7" ).Decrescendo( 800, 64 );
             
             SystemManager.TimeWait( 60 );
             yield return null;
@@ -346,7 +344,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
             
             SoundPlayer.PlayOnceSE( "SE_GUNKANTU" );
             
-            BGMManager.Get( "0BGM7" ).Crescendo( 1 );
+            BGMManager.Get( "0BGM7" ).Crescendo( 1, 64 );
             
             VisualSceneManager.OpenB( "VS12" );
             yield return null;
@@ -355,7 +353,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
             yield return null;
            
             #region 接触演出
-            BGMManager.Get( "0BGM7" ).Decrescendo( 800 );
+            BGMManager.Get( "0BGM7" ).Decrescendo( 800, 64 );
             
             MessageWindowManager.Speak( "SRF_SA_S00P03S02_0120" );
             yield return null;
@@ -363,7 +361,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
             MessageWindowManager.Speak( "SRF_SA_S00P03S02_0130" );
             yield return null;
             
-            BGMManager.Get( "0BGM7" ).FadeOut( 60 );
+            BGMManager.Get( "0BGM7" ).FadeOut( 60, 127 );
             
             SystemManager.TimeWait( 60 );
             yield return null;
@@ -387,7 +385,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
             Common.WindowGeneric<int>.OpenB();
             yield return null;
             
-            BGMManager.Get( "0BGM5" ).BGM_FadeIn();
+            BGMManager.Get( "0BGM5" ).BGM_FadeIn( 60, 127 );
             
             FaceContact.SetStayViewPoint( "SAKAMOTO", -2 );
             FlagManager.SetValue( FlagManager.ID.TARGET_CAMERA, -2 );
@@ -401,7 +399,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
     
     private IEnumerator E_1F_SerialNoRelease()
     {
-        if( SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.MOVEOPTION_OP.MOVEOPTION_NORMAL )
+        if( SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD )
         {
             // Leaving the serial number clears G_F0007, so E_1F_SerialNo can respond again on the
             // next visit.
@@ -502,7 +500,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
     
     private IEnumerator E_1F_Death()
     {
-        if( SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.MOVEOPTION_OP.MOVEOPTION_NORMAL )
+        if( SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD )
         {
             // While G_F0006 is unset, the camera move is cancelled and the lock message is spoken.
             // Once it is set, event 29 is started without waiting.

@@ -25,20 +25,20 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 		int oldCarAnim = 0;
 		float animSpeed = 0;
 		ModelAnimation.ModelAnimationKeyData[] Keys1 = {
-			new ModelAnimation.ModelAnimationKeyData(0f,0f,0f, 0,0,90),
-			new ModelAnimation.ModelAnimationKeyData(60f,0f,-0.025f, 0,1,90),
-			new ModelAnimation.ModelAnimationKeyData(120f,0f,0f, 0,0,90f)
+			new ModelAnimation.ModelAnimationKeyData(0f,0f,0f, 0,0,90,0),
+			new ModelAnimation.ModelAnimationKeyData(60f,0f,-0.025f, 0,1,90,0),
+			new ModelAnimation.ModelAnimationKeyData(120f,0f,0f, 0,0,90f,0)
 		};
 		ModelAnimation.ModelAnimationKeyData[] Keys2 = {
-			new ModelAnimation.ModelAnimationKeyData(0f,0,0,-50, 0,90),
-			new ModelAnimation.ModelAnimationKeyData(260f,0,0,20, 0,90),
+			new ModelAnimation.ModelAnimationKeyData(0f,0,0,-50, 0,90,0),
+			new ModelAnimation.ModelAnimationKeyData(260f,0,0,20, 0,90,0),
 		};
 		ModelAnimation.ModelAnimationKeyData[] Keys3 = {
-			new ModelAnimation.ModelAnimationKeyData(0f,0,0,0, 0,90),
-			new ModelAnimation.ModelAnimationKeyData(260f,0,0,0, 0,90)
+			new ModelAnimation.ModelAnimationKeyData(0f,0,0,0, 0,90,0),
+			new ModelAnimation.ModelAnimationKeyData(260f,0,0,0, 0,90,0)
 		};
 		ModelAnimation.ModelAnimationKeyData[] Keys4 = {
-			new ModelAnimation.ModelAnimationKeyData(0f,0,0, 0,0,90),
+			new ModelAnimation.ModelAnimationKeyData(0f,0,0, 0,0,90,0),
 			new ModelAnimation.ModelAnimationKeyData(60f,0,-0.025f, 0,0,90,-1.5f),
 			new ModelAnimation.ModelAnimationKeyData(90f,0,-0.0125f, 0,0,90,-1.25f),
 			new ModelAnimation.ModelAnimationKeyData(120f,0,0, 0,0,90,-1f),
@@ -46,16 +46,16 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 			new ModelAnimation.ModelAnimationKeyData(180f,0,0, 0,0,90,-0.5f),
 			new ModelAnimation.ModelAnimationKeyData(210f,0,0, 0,0,90,-0.25f),
 			new ModelAnimation.ModelAnimationKeyData(240f,0,0, 0,0,90,-0f),
-			new ModelAnimation.ModelAnimationKeyData(270f,0,0, 0,0,90),
-			new ModelAnimation.ModelAnimationKeyData(300f,0,0, 0,0,90),
-			new ModelAnimation.ModelAnimationKeyData(330f,0,0, 0,0,90),
-			new ModelAnimation.ModelAnimationKeyData(345f,0,0, 0,0,90),
-			new ModelAnimation.ModelAnimationKeyData(360f,0,0, 0,0,90),
-			new ModelAnimation.ModelAnimationKeyData(375f,0,0, 0,0,90)
+			new ModelAnimation.ModelAnimationKeyData(270f,0,0, 0,0,90,0),
+			new ModelAnimation.ModelAnimationKeyData(300f,0,0, 0,0,90,0),
+			new ModelAnimation.ModelAnimationKeyData(330f,0,0, 0,0,90,0),
+			new ModelAnimation.ModelAnimationKeyData(345f,0,0, 0,0,90,0),
+			new ModelAnimation.ModelAnimationKeyData(360f,0,0, 0,0,90,0),
+			new ModelAnimation.ModelAnimationKeyData(375f,0,0, 0,0,90,0)
 		};
-		ModelAnimation.ModelAnimationKeyData pos3 = new ModelAnimation.ModelAnimationKeyData(0,0,0,0,0,0);
+		ModelAnimation.ModelAnimationKeyData pos3 = new ModelAnimation.ModelAnimationKeyData(0,0,0,0,0,0,0);
 		float peter = 0;
-		// Runs until Start sets carAnimNo to -2 at the end of the scene; -1 pauses all model
+		// Runs until TASK_3D sets carAnimNo to -2 at the end of the scene; -1 pauses all model
 		// writes but keeps the loop alive.
 		while (this.carAnimNo != -2) {
 			// Any change of carAnimNo restarts the key-frame clock, so each stage plays its key
@@ -109,7 +109,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 					animSpeed = 2000f;
 					pos3 = ModelAnimation.GetAnimData(Keys1, elapsed,true);
 					// Stage 5 moves Z linearly from 0 to 10 over seven seconds, matching the
-					// seven-second final stage in Start.
+					// seven-second final stage in TASK_3D.
 					rotateOfsZ = Mathf.Lerp(0f, 10f, elapsed / 7f);
 					pos3.posZ = rotateOfsZ;
 					break;
@@ -155,7 +155,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 	/// 初期化
 	/// </summary>
 	/// <returns></returns>
-	public IEnumerator Start()
+	public IEnumerator TASK_3D()
 	{
 		SolneVik.Window3DGeneric<int>.CreateB("LUN_SCN_DOTE");
 		while(!SolneVik.Window3DGeneric<int>.IsLoaded("LUN_SCN_DOTE")){
@@ -176,8 +176,9 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 		emitter.PitchMove (0.62992126f, 0.70866144f, 1200);
 		Window3DGeneric<int>.CameraPlay(LunConst.CA_CED1_71,0f) ;
 		this.speed = 0.2f;
-		this.StartCoroutine(this.BankMove() );
+		this.StartCoroutine(this.MoveBank2() );
 		carAnimNo = 0;
+		StartCoroutine(this.StarShake());
 		IEnumerator enum1 = this.CarAnimation();
 		StartCoroutine(enum1);
 		Common.WindowGeneric<int>.OpenB();

@@ -1,7 +1,4 @@
 using TELRIMEX;
-using TELRIMEX.Agent;
-using TELRIMEX.Animation;
-using TELRIMEX.EX;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -54,13 +51,13 @@ SilverMenu.MenuTool.SetFunctionId("TOOL_MAGAZINE2", (0 - 1));
 // load and speech handlers, not scene steps, so the scene order does not continue past 58.
 ScriptManager.AddFunc(new Func<IEnumerator>(STARTEVENT), 0);
 ScriptManager.AddFunc(new Func<IEnumerator>(PROCESS2_START_EVENT), 1);
-ScriptManager.AddFunc(new Func<IEnumerator>(PROCESS3_START_EVENT), 2);
+ScriptManager.AddFunc(new Func<IEnumerator>(SilverThreadExec), 2);
 ScriptManager.AddFunc(new Func<IEnumerator>(TRANSITION_CREATE_EVENT), 3);
 ScriptManager.AddFunc(new Func<IEnumerator>(TRANSITION_RELEASE_EVENT), 4);
 ScriptManager.AddFunc(new Func<IEnumerator>(P3_1F_CREATE_EVENT), 5);
 ScriptManager.AddFunc(new Func<IEnumerator>(P3_1F_RESTORE_EVENT), 6);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_1F_START_EVENT), 7);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_1F_STAIRS_EVENT), 8);
+ScriptManager.AddFunc(new Func<IEnumerator>(E_1F_Clear), 7);
+ScriptManager.AddFunc(new Func<IEnumerator>(E_1F_MagazineWin), 8);
 ScriptManager.AddFunc(new Func<IEnumerator>(P3_1F_PLATEPOINT_EVENT), 9);
 ScriptManager.AddFunc(new Func<IEnumerator>(P3_1F_PLATELEAVE_EVENT), 10);
 ScriptManager.AddFunc(new Func<IEnumerator>(P3_1F_PLATE_EVENT), 11);
@@ -73,31 +70,31 @@ ScriptManager.AddFunc(new Func<IEnumerator>(P3_1F_CONPANELEAVE_EVENT), 17);
 ScriptManager.AddFunc(new Func<IEnumerator>(P3_1F_CONPANE_EVENT), 18);
 ScriptManager.AddFunc(new Func<IEnumerator>(P3_1F_MAGAZINE_GET_EVENT), 19);
 ScriptManager.AddFunc(new Func<IEnumerator>(P3_1F_RELEASE_EVENT), 20);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_2F_CREATE_EVENT), 21);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_2F_RESTORE_EVENT), 22);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_2F_START_EVENT), 23);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_2F_STAIRS1F_EVENT), 24);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_2F_STAIRS3F_EVENT), 25);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_2F_LDOOR_INVESTIGATE_EVENT), 26);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_2F_RDOOR_INVESTIGATE_EVENT), 27);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_2F_RDOORPOINT_EVENT), 28);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_2F_RDDORPOINT_LEAVE_EVENT), 29);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_2F_CENTER_EVENT), 30);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_2F_LDOOR_BLOCK_EVENT), 31);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_2F_RDOOR_BLOCK_EVENT), 32);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_2F_ONNA_FIND_EVENT), 33);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_2F_HANDYCONPANE_GET_EVENT), 34);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_2F_RELEASE_EVENT), 35);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_3F_CREATE_EVENT), 36);
+ScriptManager.AddFunc(new Func<IEnumerator>(E_2F_Init), 21);
+ScriptManager.AddFunc(new Func<IEnumerator>(AreaInitializeO), 22);
+ScriptManager.AddFunc(new Func<IEnumerator>(TOWER_0FOIL_SCRIPT), 23);
+ScriptManager.AddFunc(new Func<IEnumerator>(TOWER2F_1FSTAIRS_SCRIPT), 24);
+ScriptManager.AddFunc(new Func<IEnumerator>(TOWER2F_LIGHTPOWER_SCRIPT), 25);
+ScriptManager.AddFunc(new Func<IEnumerator>(E_1F_Wack), 26);
+ScriptManager.AddFunc(new Func<IEnumerator>(TOWER2F_DOOR_LOCK_SCRIPT), 27);
+ScriptManager.AddFunc(new Func<IEnumerator>(E_1F_SerialNo), 28);
+ScriptManager.AddFunc(new Func<IEnumerator>(E_1F_SerialNoRelease), 29);
+ScriptManager.AddFunc(new Func<IEnumerator>(E_1F_WackHint), 30);
+ScriptManager.AddFunc(new Func<IEnumerator>(E_1F_Lock), 31);
+ScriptManager.AddFunc(new Func<IEnumerator>(E_1F_Death), 32);
+ScriptManager.AddFunc(new Func<IEnumerator>(E_1F_LightPower), 33);
+ScriptManager.AddFunc(new Func<IEnumerator>(E_1F_HandyConPaneGet), 34);
+ScriptManager.AddFunc(new Func<IEnumerator>(AreaFinalizeB), 35);
+ScriptManager.AddFunc(new Func<IEnumerator>(AreaInitializeB), 36);
 ScriptManager.AddFunc(new Func<IEnumerator>(P3_3F_RESTORE_EVENT), 37);
 ScriptManager.AddFunc(new Func<IEnumerator>(P3_3F_START_EVENT), 38);
 ScriptManager.AddFunc(new Func<IEnumerator>(P3_3F_STAIRS2F_EVENT), 39);
 ScriptManager.AddFunc(new Func<IEnumerator>(P3_3F_STAIRSROOF_EVENT), 40);
 ScriptManager.AddFunc(new Func<IEnumerator>(P3_3F_INOMATA_FIND_EVENT), 41);
 ScriptManager.AddFunc(new Func<IEnumerator>(P3_3F_POINT_FIND_EVENT), 42);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_3F_BODY_FIND_EVENT), 43);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_3F_COPANE_REPAIR_EVENT), 44);
-ScriptManager.AddFunc(new Func<IEnumerator>(P3_3F_COPANE_REPAIR2_EVENT), 45);
+ScriptManager.AddFunc(new Func<IEnumerator>(TOWER2F_ACE_EVENT), 43);
+ScriptManager.AddFunc(new Func<IEnumerator>(O005_EYE_ANIMATION), 44);
+ScriptManager.AddFunc(new Func<IEnumerator>(O010_TOWER_PLATE_EYE_ANIM), 45);
 ScriptManager.AddFunc(new Func<IEnumerator>(P3_3F_SECURITYDOOR_EVENT), 46);
 ScriptManager.AddFunc(new Func<IEnumerator>(P3_3F_SECURITYDOOR_BLOCK_EVENT), 47);
 ScriptManager.AddFunc(new Func<IEnumerator>(P3_3F_ROOFDOOR_EVENT), 48);
@@ -105,7 +102,7 @@ ScriptManager.AddFunc(new Func<IEnumerator>(P3_3F_ROOFDOOR_BLOCK_EVENT), 49);
 ScriptManager.AddFunc(new Func<IEnumerator>(P3_3F_RELEASE_EVENT), 50);
 ScriptManager.AddFunc(new Func<IEnumerator>(P4_ROOF_CREATE_EVENT), 51);
 ScriptManager.AddFunc(new Func<IEnumerator>(PROCESS4_START_EVENT), 52);
-ScriptManager.AddFunc(new Func<IEnumerator>(P4_ROOF_START_EVENT), 53);
+ScriptManager.AddFunc(new Func<IEnumerator>(LUN_TOWEROUT_REGMAIN), 53);
 ScriptManager.AddFunc(new Func<IEnumerator>(P4_ROOF_STAIRS3F_BLOCK_EVENT), 54);
 ScriptManager.AddFunc(new Func<IEnumerator>(P4_POINT_FIND_EVENT), 55);
 ScriptManager.AddFunc(new Func<IEnumerator>(P4_RYO_ENCOUNTER_EVENT), 56);
@@ -116,7 +113,7 @@ ScriptManager.AddFunc(new Func<IEnumerator>(MAGAZINE_USE_EVENT), 60);
 ScriptManager.AddFunc(new Func<IEnumerator>(HANDYCONPANE_USE_EVENT), 61);
 ScriptManager.AddFunc(new Func<IEnumerator>(LOAD_RESTORE_EVENT), 62);
 ScriptManager.AddFunc(new Func<IEnumerator>(P4_FADEOUT_EVENT), 63);
-ScriptManager.AddFunc(new Func<IEnumerator>(SK_SPEAK_EVENT), 64);
+ScriptManager.AddFunc(new Func<IEnumerator>(LUN_TOWEROUT_ENTERMAIN), 64);
 ScriptManager.AddFunc(new Func<IEnumerator>(IN_SPEAK_EVENT), 65);
 ScriptManager.AddFunc(new Func<IEnumerator>(P4_MAGAZINE_GET_EVENT), 66);
 }
@@ -129,4 +126,165 @@ public void Launch()
 {
 ScriptManager.ExecFunc(0);
 }
+
+	// The routines below stand in no file. A floor is built and taken down like the second floor
+	// (E_2F_Init, AreaFinalizeB); the events of the floors give control back to the player.
+
+	public IEnumerator P3_1F_CREATE_EVENT()
+	{
+		SolneVik.Window3DGeneric<int>.CreateB("LUN_SCN_TOWER1F");
+		yield return null;
+		Common.WindowGeneric<int>.SetWH(288, 232);
+		SolneVik.Window3DGeneric<int>.CameraSetField(1228);
+		yield return null;
+		// SilverThreadExec keeps the entry view point in value 8 and its direction in value 4.
+		SolneVik.Window3DGeneric<int>.CameraSetViewPoint(FlagManager.GetValue(8), FlagManager.GetValue(4));
+		yield return null;
+	}
+
+	public IEnumerator P3_1F_RELEASE_EVENT()
+	{
+		yield return null;
+		SolneVik.Window3DGeneric<int>.Destroy("LUN_SCN_TOWER1F");
+		yield return null;
+	}
+
+	public IEnumerator P3_1F_RESTORE_EVENT() { yield return null; }
+	public IEnumerator P3_3F_RESTORE_EVENT() { yield return null; }
+
+	/// <summary>
+	/// The magazine on the first floor is used only once both the plate (G_F0001) and the control
+	/// panel (G_F0002) have been looked into; see E_1F_MagazineWin.
+	/// </summary>
+	public IEnumerator P3_1F_PLATE_EVENT()
+	{
+		FlagManager.SetFlag(FlagManager.ID.G_F0001, true);
+		return OperateEnable();
+	}
+
+	public IEnumerator P3_1F_CONPANE_EVENT()
+	{
+		FlagManager.SetFlag(FlagManager.ID.G_F0002, true);
+		return OperateEnable();
+	}
+
+	public IEnumerator P3_1F_MAGAZINE_GET_EVENT() { return ItemGet("TOOL_MAGAZINE"); }
+	public IEnumerator P4_MAGAZINE_GET_EVENT() { return ItemGet("TOOL_MAGAZINE2"); }
+
+	public IEnumerator P3_1F_PLATEPOINT_EVENT() { return OperateEnable(); }
+	public IEnumerator P3_1F_PLATELEAVE_EVENT() { return OperateEnable(); }
+	public IEnumerator P3_1F_DUMMY_EVENT() { return OperateEnable(); }
+	public IEnumerator P3_1F_DUMMY1_EVENT() { return OperateEnable(); }
+	public IEnumerator P3_1F_DUMMY2_EVENT() { return OperateEnable(); }
+	public IEnumerator P3_1F_DUMMY3_EVENT() { return OperateEnable(); }
+	public IEnumerator P3_1F_CONPANEPOINT_EVENT() { return OperateEnable(); }
+	public IEnumerator P3_1F_CONPANELEAVE_EVENT() { return OperateEnable(); }
+	public IEnumerator P3_3F_INOMATA_FIND_EVENT() { return OperateEnable(); }
+	public IEnumerator P3_3F_POINT_FIND_EVENT() { return OperateEnable(); }
+	public IEnumerator P3_3F_SECURITYDOOR_EVENT() { return OperateEnable(); }
+	public IEnumerator P3_3F_SECURITYDOOR_BLOCK_EVENT() { return OperateEnable(); }
+	public IEnumerator P3_3F_ROOFDOOR_EVENT() { return OperateEnable(); }
+	public IEnumerator P3_3F_ROOFDOOR_BLOCK_EVENT() { return OperateEnable(); }
+	public IEnumerator P4_ROOF_STAIRS3F_BLOCK_EVENT() { return OperateEnable(); }
+	public IEnumerator P4_POINT_FIND_EVENT() { return OperateEnable(); }
+	public IEnumerator P4_RYO_ENCOUNTER_EVENT() { return OperateEnable(); }
+	public IEnumerator P4_S14_EVENT() { return OperateEnable(); }
+	public IEnumerator HANDYCONPANE_USE_EVENT() { return OperateEnable(); }
+
+	/// <summary>
+	/// Third floor start: value 10 holds the view point and value 6 the direction that
+	/// TOWER2F_LIGHTPOWER_SCRIPT leaves; flag 3 records floor 2, as LOAD_RESTORE_EVENT reads it.
+	/// </summary>
+	public IEnumerator P3_3F_START_EVENT()
+	{
+		ScriptManager.EventCall(3);
+		while (ScriptManager.GetEventState(3))
+		{
+			yield return null;
+		}
+		ScriptManager.EventCall(36);
+		while (ScriptManager.GetEventState(36))
+		{
+			yield return null;
+		}
+		ScriptManager.EventCall(37);
+		SolneVik.Window3DGeneric<int>.CameraSetViewPoint(FlagManager.GetValue(10), FlagManager.GetValue(6));
+		Common.WindowGeneric<int>.OpenB();
+		yield return null;
+		FlagManager.SetValue(3, 2);
+		SilverMenu.Menu.OperateEnableB(null);
+		yield return null;
+	}
+
+	public IEnumerator P3_3F_STAIRS2F_EVENT() { return ChangeFloor(50, 23); }
+	public IEnumerator P3_3F_STAIRSROOF_EVENT() { return ChangeFloor(50, 53); }
+
+	public IEnumerator P3_3F_RELEASE_EVENT()
+	{
+		yield return null;
+		SolneVik.Window3DGeneric<int>.Destroy("LUN_SCN_TOWER3F");
+		VisualSceneManager.Destroy("VS14");
+		VisualSceneManager.Destroy("VS15");
+		yield return null;
+	}
+
+	public IEnumerator P4_ROOF_CREATE_EVENT()
+	{
+		SolneVik.Window3DGeneric<int>.CreateB("LUN_SCN_TOWERROOF");
+		yield return null;
+		Common.WindowGeneric<int>.SetWH(288, 232);
+		SolneVik.Window3DGeneric<int>.CameraSetField(1228);
+		yield return null;
+	}
+
+	public IEnumerator P4_ROOF_RELEASE_EVENT()
+	{
+		yield return null;
+		SolneVik.Window3DGeneric<int>.Destroy("LUN_SCN_TOWERROOF");
+		yield return null;
+	}
+
+	public IEnumerator P4_FADEOUT_EVENT()
+	{
+		SystemWindowManager.ScreenFadeOutB();
+		yield return null;
+	}
+
+	/// <summary>
+	/// Leaves a floor as the second floor's stairs do: fade the window, take the floor down, then
+	/// start the next one.
+	/// </summary>
+	private IEnumerator ChangeFloor(int releaseFunc, int startFunc)
+	{
+		if (SolneVik.Window3DGeneric<int>.CameraGetMoveOption() != SolneVik.Camera3D.MoveOption.MOVE_FORWARD)
+		{
+			yield break;
+		}
+		SilverMenu.Menu.OperateDisableB(null);
+		yield return null;
+		Common.WindowGeneric<int>.FadeOut(30);
+		SystemManager.TimeWait(60);
+		yield return null;
+		ScriptManager.EventCall(releaseFunc);
+		while (ScriptManager.GetEventState(releaseFunc))
+		{
+			yield return null;
+		}
+		ScriptManager.ExecFunc(startFunc);
+		yield return null;
+	}
+
+	private IEnumerator ItemGet(string tool)
+	{
+		SilverMenu.MenuTool.SetSelectable(tool, 1);
+		SoundPlayer.PlayOnceSE("SE_ITEM_GET");
+		SilverMenu.Menu.OperateEnableB(null);
+		yield return null;
+	}
+
+	private IEnumerator OperateEnable()
+	{
+		SilverMenu.Menu.OperateEnableB(null);
+		yield return null;
+	}
 }

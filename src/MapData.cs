@@ -446,4 +446,88 @@ public partial class MapData : MonoBehaviour
             SetLine(m_mapData[4],   15, 0,  0,          0,      0,      Color.clear,		    new Vector2(0,0),                             0,  0,  0 );
         }
 	}
+
+    //------------------------------
+	//	マップデータ作成(配置データなし)
+	//------------------------------
+    /// <summary>
+    /// The layouts of areas _05 to _28 and _51 are not in the project. Each of these leaves its
+    /// slot as ArySet prepared it, an empty map: zero size, no start marker, and no route, label
+    /// or line to generate, so the mini-map of such an area shows nothing.
+    /// </summary>
+    private void Init05()
+    {
+    }
+    private void Init06()
+    {
+    }
+    private void Init07()
+    {
+    }
+    private void Init08()
+    {
+    }
+    private void Init09()
+    {
+    }
+    private void Init10()
+    {
+    }
+    private void Init11()
+    {
+    }
+    private void Init12()
+    {
+    }
+    private void Init13()
+    {
+    }
+    private void Init14()
+    {
+    }
+    private void Init15()
+    {
+    }
+    private void Init16()
+    {
+    }
+    private void Init17()
+    {
+    }
+    private void Init18()
+    {
+    }
+    private void Init19()
+    {
+    }
+    private void Init20()
+    {
+    }
+    private void Init21()
+    {
+    }
+    private void Init22()
+    {
+    }
+    private void Init23()
+    {
+    }
+    private void Init24()
+    {
+    }
+    private void Init25()
+    {
+    }
+    private void Init26()
+    {
+    }
+    private void Init27()
+    {
+    }
+    private void Init28()
+    {
+    }
+    private void Init51()
+    {
+    }
 }

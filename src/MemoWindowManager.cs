@@ -34,7 +34,7 @@ public class MemoWindowManager : MonoBehaviour {
         //初期化
         window._SetWH(1344f, 720f);
         // Any language other than JP gets the English title.
-        if (SystemManager.GetLanguage() == SystemManager.Language.JP) {
+        if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE) {
             title.text = "モリシマ・メモ";
         } else {
             title.text = "Agenda Morishima";

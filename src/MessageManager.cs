@@ -71,6 +71,16 @@ public class MessageManager : MonoBehaviour
 	
 	Dictionary<string, int> tag2index = new Dictionary<string, int>();
 
+	/// <summary>
+	/// Tags added with AddTag and the message tag each one stands for.
+	/// </summary>
+	Dictionary<string, string> addedTagDic = new Dictionary<string, string>();
+
+	/// <summary>
+	/// Lines started by Run or RunCoroutine that are still being spoken.
+	/// </summary>
+	int runningLineCount;
+
 	private void Awake()
 	{
 		// The last instance to wake wins; the static accessors below all go through it and fail
@@ -115,7 +125,7 @@ public class MessageManager : MonoBehaviour
 			return string.Empty;
 		}
 
-		if (SystemManager.GetLanguage() == LanguageManager.LANGUAGE.JP)
+		if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE)
 		{
 			return Instance.stringDic[tag].stringJP;
 		}
@@ -248,5 +258,79 @@ public class MessageManager : MonoBehaviour
 			stringDic[pair.Key.ToString()] = val;
 		}
 
+	}
+
+	/// <summary>
+	/// Lets tag stand for the message tag name, for RunCoroutine to speak after its line.
+	/// </summary>
+	public static void AddTag(string tag, string name)
+	{
+		Instance.addedTagDic[tag] = name;
+	}
+
+	/// <summary>
+	/// Removes a tag added with AddTag and returns the message tag it stood for; empty for a tag
+	/// that was never added.
+	/// </summary>
+	public static string RemoveTagName(string tag)
+	{
+		string name;
+		if (tag == null || !Instance.addedTagDic.TryGetValue(tag, out name))
+		{
+			return string.Empty;
+		}
+		Instance.addedTagDic.Remove(tag);
+		return name;
+	}
+
+	/// <summary>
+	/// Speaks the message tag in the message window; the caller goes on while it is spoken.
+	/// </summary>
+	public static void Run(string tag)
+	{
+		Instance.StartCoroutine(RunCoroutine(tag, null));
+	}
+
+	/// <summary>
+	/// Speaks the message tag, followed by the message addTag stands for (or addTag itself when it
+	/// was not added with AddTag), and ends once the line is spoken. The message window holds the
+	/// running script while it speaks, and the line counts as spoken when no script is held.
+	/// </summary>
+	public static IEnumerator RunCoroutine(string tag, string addTag)
+	{
+		string[] added = null;
+		if (!string.IsNullOrEmpty(addTag))
+		{
+			string name;
+			added = new string[] { Instance.addedTagDic.TryGetValue(addTag, out name) ? name : addTag };
+		}
+
+		++Instance.runningLineCount;
+		MessageWindowManager.Speak(tag, added);
+		yield return null;
+		while (ScriptManager.IsTalkRock())
+		{
+			yield return null;
+		}
+		// EndAll may have cleared the count while this ran on the caller's object.
+		if (Instance.runningLineCount > 0)
+		{
+			--Instance.runningLineCount;
+		}
+	}
+
+	public static bool IsEndCurrentLine()
+	{
+		return Instance.runningLineCount == 0;
+	}
+
+	/// <summary>
+	/// Ends every line started by Run or RunCoroutine and closes the message window at once.
+	/// </summary>
+	public static void EndAll()
+	{
+		Instance.StopAllCoroutines();
+		Instance.runningLineCount = 0;
+		Common.WindowGeneric<MessageWindowManager.WindowType>.CloseIM();
 	}
 }

@@ -15,6 +15,13 @@ public partial class MessageWindowManager : Common.WindowGeneric<MessageWindowMa
 		MAIL_WRITE
 	}
 
+	/// <summary>
+	/// Names the message window's own closed WindowGeneric type, whose statics hold its window.
+	/// </summary>
+	public enum WindowType
+	{
+	}
+
 	public enum WINSIZE
 	{
 		SRF_MANUALWINSIZE,

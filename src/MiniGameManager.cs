@@ -140,7 +140,7 @@ public class MiniGameManager : MonoBehaviour
     /// <summary>
     /// 結果の表示オブジェクトの生成
     /// </summary>
-    public static void TASK_PWIN(int _param)
+    public static void TASK_PWIN(int _param = 0)
     {
         Instance.StartCoroutine(Instance._TATASK_PWIN(_param));
     }
@@ -162,7 +162,7 @@ public class MiniGameManager : MonoBehaviour
     public static void TASK_PWCHKER(bool _start = false)
     {
         // Only Japanese gets the JP checker. Every other language falls back to the English one.
-        if(SystemManager.GetLanguage() == SystemData.Language.Japanese)
+        if(SystemManager.GetLanguage() == SystemManager.Language.JAPANESE)
         {
             Instance.StartCoroutine(Instance._TASK_PWCHKER_JP(_start));
                }
@@ -188,7 +188,7 @@ public class MiniGameManager : MonoBehaviour
         obj = Instantiate(taskPwchkerPrefabEN);
         window.AddChild(obj.GetComponent<RectTransform>(), true);
 
-        Task_PwchkerEN2.TaskPwchker(_start);
+        Task_PwchkerEN.TaskPwchker(_start);
 
         yield return null;
     }
@@ -197,13 +197,13 @@ public class MiniGameManager : MonoBehaviour
     {
         // Must match the language check in TASK_PWCHKER, otherwise the call reaches a checker that
         // was never created.
-        if (SystemManager.GetLanguage() == SystemData.Language.Japanese)
+        if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE)
         {
             Task_PwchkerJP.IsStart();
         }
         else
         {
-            Task_PwchkerEN2.IsStart();
+            Task_PwchkerEN.IsStart();
         }
 
     }
@@ -211,14 +211,14 @@ public class MiniGameManager : MonoBehaviour
     public static bool GetTaskPwChkerFinish()
     {
 
-        if (SystemManager.GetLanguage() == SystemData.Language.Japanese)
+        if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE)
         {
             return Task_PwchkerJP.GetStateFinish();
 
         }
         else
         {
-            return Task_PwchkerEN2.GetStateFinish();
+            return Task_PwchkerEN.GetStateFinish();
         }
     }
 

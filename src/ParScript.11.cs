@@ -97,9 +97,9 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 	{
 		Menu.OperateDisableB();
 		yield return null;
-		FaceContact.SetStayViewPoint(FaceContact.FaceObject.SUMIO);
+		FaceContact.SetStayViewPoint(FaceContact.FaceObject.SUMIO, -2);
 		// Both speakers are held in view before the first line of the exchange.
-		FaceContact.SetStayViewPoint(FaceContact.FaceObject.KUSABI);
+		FaceContact.SetStayViewPoint(FaceContact.FaceObject.KUSABI, -2);
 
 		MessageWindowManager.Speak("SRF_SM_S03P06S03_0050");
 		yield return null;
@@ -158,7 +158,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		WindowGeneric<Video.WindowType>.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE);
 		VisualSceneManager.Create("VS_SUKASHI");
-		VisualSceneManager.SetAnimation("VS_SUKASHI", 0);
+		VisualSceneManager.SetAnimation("VS_SUKASHI", 0, 0);
 		VisualSceneManager.Open("VS_SUKASHI");
 		yield return null;
 		MessageWindowManager.Speak("SRF_KS_S03P06S03_0120");

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using UnityEngine.Assertions;
 
 public partial class ParScript : MonoBehaviour, ISilverChapter
 {

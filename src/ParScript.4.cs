@@ -1,10 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using std007;
-using stdfunc;
 using Common;
-using SoundManagement;
 using SilverVideo;
 
 public partial class ParScript : MonoBehaviour,ISilverChapter

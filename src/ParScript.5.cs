@@ -32,10 +32,10 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 		Window3DGeneric<int>.CameraPlay(1);
 		// Starts the camera while paused and resumes it only after OpenB, so playback begins after
 		// the window has opened.
-		Window3DGeneric<int>.CameraPause(pause: true);
+		Window3DGeneric<int>.CameraPause(true);
 		WindowGeneric<int>.OpenB();
 		yield return null;
-		Window3DGeneric<int>.CameraPause(pause: false);
+		Window3DGeneric<int>.CameraPause(false);
 		Window3DGeneric<int>.SetFrame(701);
 		// Both branches wait on event 56 again and differ only in the caption set. Flag value 9 is
 		// read here before anything in this method changes it.
@@ -180,7 +180,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			yield return null;
 			MessageWindowManager.Speak("SRF_KK_S03P07S01_0130");
 			yield return null;
-			BGMManager.Get("3BGM5").FadeOut();
+			BGMManager.Get("3BGM5").FadeOut(30, 127);
 			SystemWindowManager.CurtainCloseB();
 			yield return null;
 			SystemWindowManager.CurtainOpenB();
@@ -314,7 +314,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			yield return null;
 			// Sets flag 7 before HighWayAnim starts, which passes a state to that coroutine. From
 			// here on, flag 7 and animNo are the channel between this method and HighWayAnim.
-			FlagManager.SetFlag(7, value: true);
+			FlagManager.SetFlag(7, true);
 			StartCoroutine(HighWayAnim());
 			WindowGeneric<int>.Open();
 			yield return null;
@@ -361,7 +361,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			yield return null;
 			// Clears flag 7 and sets animNo to 1, then waits for flag 7 to come back true. If
 			// nothing sets flag 7 again, this loop never ends and the scene stalls.
-			FlagManager.SetFlag(7, value: false);
+			FlagManager.SetFlag(7, false);
 			animNo = 1;
 			while (!FlagManager.GetFlag(7))
 			{
@@ -369,7 +369,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			}
 			// Clears flag 7 right away so the later wait for flag 7 needs a new signal and does
 			// not pass on this one.
-			FlagManager.SetFlag(7, value: false);
+			FlagManager.SetFlag(7, false);
 			FlagManager.SetValue(9, 1);
 			ScriptManager.EventCall(54);
 			while (ScriptManager.GetEventState(54))
@@ -410,7 +410,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			{
 				yield return null;
 			}
-			FlagManager.SetFlag(7, value: false);
+			FlagManager.SetFlag(7, false);
 			WindowGeneric<int>.CloseB();
 			yield return null;
 			Window3DGeneric<int>.Destroy("PAR_HIGH_WAY");
@@ -419,7 +419,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			FaceContact.FaceRelease("KOUSAKA");
 			// The fade and the wait both use 30, so the music has faded before it is stopped and
 			// released.
-			BGMManager.Get("3BGM8").FadeOut(30);
+			BGMManager.Get("3BGM8").FadeOut(30, 127);
 			SystemManager.TimeWait(30);
 			yield return null;
 			BGMManager.Get("3BGM8").BGM_Stop();
@@ -467,8 +467,8 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			// above set it to 1. The tool unlocks, the flag 0 value and the advance setting all
 			// have to be in place before Menu.OperateEnableB gives control back.
 			FlagManager.SetValue(9, 0);
-			MenuTool.SetSelectable("TOOL_KNIFE");
-			MenuTool.SetSelectable("TOOL_STUNGUN");
+			MenuTool.SetSelectable("TOOL_KNIFE", 1);
+			MenuTool.SetSelectable("TOOL_STUNGUN", 1);
 			FlagManager.SetValue(0, -1);
 			Window3DGeneric<int>.SetAdvanceEnabled("PAR_GOMI", 3, 1, 0);
 			Menu.OperateEnableB();
@@ -526,7 +526,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			yield return null;
 			MessageWindowManager.Speak("SRF_YM_S03P08S04_0020");
 			yield return null;
-			BGMManager.Get("3BGM3").FadeOut();
+			BGMManager.Get("3BGM3").FadeOut(30, 127);
 			VisualSceneManager.CloseB("VS821");
 			yield return null;
 			VisualSceneManager.Destroy("VS821");

@@ -12,10 +12,10 @@ public partial class ParScript : MonoBehaviour, ISilverChapter {
     }
 
     /// <summary>
-    /// Unity runs an IEnumerator Update as a coroutine, so this drives the scripted sequences
-    /// across frames rather than restarting each frame.
+    /// Started by PresidentRoomEvent on the highway; flag 7 and animNo are the channel between the
+    /// two, and it drives the car sequences across frames.
     /// </summary>
-    private IEnumerator Update() {
+    private IEnumerator HighWayAnim() {
         Window3DGeneric<int>.CameraPlay(0);
         Window3DGeneric<int>.CameraPause(true);
 

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Common;
-using MenuList;
 using SolneVik;
 
 public partial class ParScript : MonoBehaviour, ISilverChapter

@@ -5,13 +5,10 @@ using UnityEngine;
 using SilverMenu;
 using Common;
 using TELRIMEX;
-using TELRIMEX.Menu;
-using FilmWindow;
 
 using SolneVik;
 
 using Script = ScriptManager;
-using SilverFx;
 
 using SilverVideo;
 
@@ -175,7 +172,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 		
         //---------OPENING  DEMO
 
-        if ( SystemManager.GetLanguage() == Language.kJapanese )
+        if ( SystemManager.GetLanguage() == SystemManager.Language.JAPANESE )
         {
             SilverVideo.Video.LoadB ( "cut01_16" );
         } else
@@ -307,7 +304,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
 		FaceContact.AutoLookB("YUKI",60);
 
-		FaceManager.CloseB("YUKI");
+		FaceManager.Close("YUKI");
 		
 		FaceManager.FaceInitGeneric ( "MIZUKI");
 
@@ -317,7 +314,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
 		FaceContact.AutoLookB("MIZUKI",60);
 
-		FaceManager.CloseB("MIZUKI");
+		FaceManager.Close("MIZUKI");
 
 		while (CameraManager.IsMove() == true)yield return null;
 
@@ -381,7 +378,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 		// this point, and 43 is never written here.
 		FlagManager.SetValue ( Script.FLAG_ID_USERF01, 44 );
 
-		FaceManager.CloseB("YUKI");
+		FaceManager.Close("YUKI");
 		
 		// 床に敷かれているダンボール
 		SolneVik.Window3DGeneric<int>.LoadB ( "PAR_GOMI" );	
@@ -908,7 +905,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
     {
         int i;
 
-        i = ScriptManager.GetFlagValue(4);
+        i = FlagManager.GetValue(4);
 
         yield break;
     }
@@ -981,6 +978,23 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
         yield break;
     }
 
+    //==============================================================================
+    // Routines 3 to 9 and 11 to 15, registered under these names, are the scenes of the
+    // chapter's other files.
+    //------------------------------------------------------------------------------
+    public IEnumerator ST_RECEP() { return Event_4_20(); }          // 受付
+    public IEnumerator ST_ELV() { return CurtainCloseOpen(); }      // エレベーター
+    public IEnumerator ST_PRE() { return S_PresidentRoom(); }       // 署長室
+    public IEnumerator ST_PRE_PRE() { return PresidentRoomEvent(); }
+    public IEnumerator ST_FU_UP() { return S_HeadquartersMeeting(); }
+    public IEnumerator ST_YUKI_CHK() { return CMD_PAR0150AD(); }
+    public IEnumerator ST_YUKI_CHK_END() { return CMD_PAR0150B(); }
+    public IEnumerator ST_KK_EV1() { return Event_4_10(); }
+    public IEnumerator ST_KK_DM1() { return ToggleMenuOperationA(); }
+    public IEnumerator ST_KK_DM2() { return ToggleMenuOperationB(); }
+    public IEnumerator ST_KK_DM3() { return ToggleMenuOperationC(); }
+    public IEnumerator ST_KK_EV() { return Event_4_0(); }
+
 
     //==============================================================================
     // ゆきスクリプト
@@ -1009,7 +1023,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
 		FaceContact.AutoLookB("YUKI",60);
 
-		FaceManager.CloseB("YUKI");
+		FaceManager.Close("YUKI");
 		
 		FaceManager.FaceInitGeneric ( "MIZUKI");
 
@@ -1019,7 +1033,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
 		FaceContact.AutoLookB("MIZUKI",60);
 
-		FaceManager.CloseB("MIZUKI");
+		FaceManager.Close("MIZUKI");
 
 		while ( CameraManager.IsMove () == true ) yield return null;
 
@@ -1085,7 +1099,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
 		FlagManager.SetValue ( Script.FLAG_ID_USERF01, 44 );
 
-		FaceManager.CloseB("YUKI");
+		FaceManager.Close("YUKI");
 		
 		// 床に敷かれているダンボール
 		SolneVik.Window3DGeneric<int>.LoadB ( "PAR_GOMI" );
@@ -1109,7 +1123,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
 		FaceContact.AutoLookB ( "MIZUKI", 60);
 
-		FaceManager.CloseB( "MIZUKI");
+		FaceManager.Close( "MIZUKI");
 
         FaceManager.FaceInitGeneric ( "YUKI");
 
@@ -1121,7 +1135,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 	
 		FaceUtility.SetMotionLayer ( "YUKI","Base Layer.FCS_YUKI.FA_POSE_BOX");
 	
-		FaceManager.CloseB( "YUKI");
+		FaceManager.Close( "YUKI");
 
         CameraManager.WipeOut();
 		
@@ -1256,7 +1270,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
 		FaceManager.SetFaceMode ( "YUKI", FaceManager.FACE_MODE.FACE_NORMAL );
 
-		FaceManager.CloseB ( "YUKI");
+		FaceManager.Close ( "YUKI");
 		
 		VisualSceneManager.SetAnimation ( "VS_Y_BACHI",3,0);
 

@@ -1,12 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Common.Gad;
 using Common;
-using LunaModule;
-using Silver;
-using Silver.AdEntity;
-using Silver.AdLibitum;
 using SolneVik;
 
 public partial class RDEScript : MonoBehaviour, ISilverChapter

@@ -11,123 +11,213 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	{
 		// Every call builds a fresh iterator whose state starts at 0, so the scene can be started
 		// again by calling this method again; an iterator never rewinds itself.
-		RDEScript.R1Smail03Iterator iterator = new RDEScript.R1Smail03Iterator();
+		IEnumerator iterator = UserFunc5();
 		return iterator;
 	}
 
 	public IEnumerator R1_SMAIL_04()
 	{
-		RDEScript.R1Smail04Iterator iterator = new RDEScript.R1Smail04Iterator();
+		IEnumerator iterator = UserFunc6();
 		return iterator;
 	}
 
 	public IEnumerator R1_SMAIL_05()
 	{
-		RDEScript.R1Smail05Iterator iterator = new RDEScript.R1Smail05Iterator();
+		IEnumerator iterator = UserFunc7();
 		return iterator;
 	}
 
 	public IEnumerator R1_SMAIL_06()
 	{
-		RDEScript.R1Smail06Iterator iterator = new RDEScript.R1Smail06Iterator();
+		IEnumerator iterator = UserFunc8();
 		return iterator;
 	}
 
 	public IEnumerator R1_SMAIL_07()
 	{
-		RDEScript.R1Smail07Iterator iterator = new RDEScript.R1Smail07Iterator();
+		IEnumerator iterator = UserFunc9();
 		return iterator;
 	}
 
 	public IEnumerator R1_SMAIL_08()
 	{
-		RDEScript.R1Smail08Iterator iterator = new RDEScript.R1Smail08Iterator();
+		IEnumerator iterator = UserFunc10();
 		return iterator;
 	}
 
 	public IEnumerator R1_SMAIL_09()
 	{
-		RDEScript.R1Smail09Iterator iterator = new RDEScript.R1Smail09Iterator();
+		IEnumerator iterator = UserFunc11();
 		return iterator;
 	}
 
 	public IEnumerator R1_SMAIL_10()
 	{
-		RDEScript.R1Smail10Iterator iterator = new RDEScript.R1Smail10Iterator();
+		IEnumerator iterator = UserFunc12();
 		return iterator;
 	}
 
 	public IEnumerator R1_SMAIL_11()
 	{
-		RDEScript.R1Smail11Iterator iterator = new RDEScript.R1Smail11Iterator();
+		IEnumerator iterator = UserFunc13();
 		return iterator;
 	}
 
 	public IEnumerator R1_START2()
 	{
-		RDEScript.R1Start2Iterator iterator = new RDEScript.R1Start2Iterator();
+		IEnumerator iterator = ExecFunc0();
 		return iterator;
 	}
 
 	public IEnumerator R1_START3()
 	{
-		RDEScript.R1Start3Iterator iterator = new RDEScript.R1Start3Iterator();
+		IEnumerator iterator = ExecFunc1();
 		return iterator;
 	}
 
 	public IEnumerator R1_START4()
 	{
-		RDEScript.R1Start4Iterator iterator = new RDEScript.R1Start4Iterator();
+		IEnumerator iterator = ExecFunc2();
 		return iterator;
 	}
 
 	public IEnumerator R1_START5()
 	{
-		RDEScript.R1Start5Iterator iterator = new RDEScript.R1Start5Iterator();
+		IEnumerator iterator = BILL_ANIME();
 		return iterator;
 	}
 
 	public IEnumerator R1_START6()
 	{
-		RDEScript.R1Start6Iterator iterator = new RDEScript.R1Start6Iterator();
+		IEnumerator iterator = BILL_ANIME2();
 		return iterator;
 	}
 
 	public IEnumerator R1_START7()
 	{
-		RDEScript.R1Start7Iterator iterator = new RDEScript.R1Start7Iterator();
+		IEnumerator iterator = AYA_ANIME2();
 		return iterator;
 	}
 
 	public IEnumerator R1_START8()
 	{
-		RDEScript.R1Start8Iterator iterator = new RDEScript.R1Start8Iterator();
+		IEnumerator iterator = MINA_ANIME2();
 		return iterator;
 	}
 
 	public IEnumerator R1_START9()
 	{
-		RDEScript.R1Start9Iterator iterator = new RDEScript.R1Start9Iterator();
+		IEnumerator iterator = KUMI_ANIME2();
 		return iterator;
 	}
 
 	public IEnumerator R1_TUTO()
 	{
-		RDEScript.R1TutoIterator iterator = new RDEScript.R1TutoIterator();
+		IEnumerator iterator = EnterChapter();
 		return iterator;
 	}
 
 	public IEnumerator R1_TUTO_1()
 	{
-		RDEScript.R1Tuto1Iterator iterator = new RDEScript.R1Tuto1Iterator();
+		IEnumerator iterator = RepeatChapter();
 		return iterator;
 	}
 
 	public IEnumerator R1_TUTO_2()
 	{
-		RDEScript.R1Tuto2Iterator iterator = new RDEScript.R1Tuto2Iterator();
+		IEnumerator iterator = TutorialEvent();
 		return iterator;
 	}
+
+	// The other routines that Awake registers, each standing under another name below or in the
+	// other RDEScript files.
+	public IEnumerator DEBUG() { return new FadeInExecIterator(); }
+	public IEnumerator R1_SCENE1_3() { return xq(); }
+	public IEnumerator R1_SCENE1_4() { return xr(); }
+	public IEnumerator R1_SCENE1_5() { return Script_01(); }
+	public IEnumerator R1_SCENE1_6() { return Script_02(); }
+	public IEnumerator R1_SCENE2_1() { return Script_03(); }
+	public IEnumerator R1_SCENE2_2() { return Script_04(); }
+	public IEnumerator R1_SCENE2_2_2() { return Script_05(); }
+	public IEnumerator R1_SCENE2_3() { return AD(); }
+	public IEnumerator R1_SCENE2_4() { return AE(); }
+	public IEnumerator R1_SCENE3_1() { return AF(); }
+	public IEnumerator R1_SCENE3_2() { return AG(); }
+	public IEnumerator R1_SCENE3_3() { return AH(); }
+	public IEnumerator R1_SCENE4_1() { return TYfoonScene(); }
+	public IEnumerator R1_SCENE4_1_2() { return WakeUpScene(); }
+	public IEnumerator R1_SCENE4_2() { return BarbaDenhaus(); }
+	public IEnumerator R1_SCENE5_1() { return TKOScene(); }
+	public IEnumerator R1_SCENE5_1_2() { return RINC_U_XBG_LOOP(); }
+	public IEnumerator R1_SCENE5_2() { return RINC_U_CAR_LOOP(); }
+	public IEnumerator R1_SCENE5_3() { return RINC_U_TKO_ROOM(); }
+	public IEnumerator R1_SCENE5_4() { return RINC_U_VAVI_BABY(); }
+	public IEnumerator R1_SCENE5_5() { return _DemoPlay(); }
+	public IEnumerator R1_SCENE5_5_2() { return PlayRoomSequence(); }
+	public IEnumerator R1_SCENE6_1() { return RDE_U_60(); }
+	public IEnumerator R1_SCENE6_1_2() { return RDE_U_65(); }
+	public IEnumerator R1_SCENE6_2() { return RDE_U_70(); }
+	public IEnumerator R1_SCENE6_3() { return RDE_U_80(); }
+	public IEnumerator R1_SCENE7_1() { return RDE_U_90(); }
+	public IEnumerator R1_SCENE7_1_2() { return RDE_U_90_1(); }
+	public IEnumerator R1_SCENE8_1() { return RDE_U_100(); }
+	public IEnumerator R1_SCENE8_1_2() { return Exec480(); }
+	public IEnumerator R1_SCENE8_2() { return Exec82(); }
+	public IEnumerator R1_SCENE8_3() { return Exec83(); }
+	public IEnumerator R1_SCENE9_1() { return Exec91(); }
+	public IEnumerator R1_SCENE9_1_2() { return UserFunc0(); }
+	public IEnumerator R1_SCENE9_1_3() { return UserFunc1(); }
+	public IEnumerator R1_SCENE9_1_4() { return UserFunc2(); }
+	public IEnumerator R1_SMAIL_01() { return UserFunc3(); }
+	public IEnumerator R1_SMAIL_02() { return UserFunc4(); }
+	public IEnumerator R1_MAIL_00() { return new Mail0000Iterator(); }
+	public IEnumerator R1_MAIL_01() { return new Mail0010Iterator(); }
+	public IEnumerator R1_MAIL_02() { return new Mail0020Iterator(); }
+	public IEnumerator R1_MAIL_03() { return new Mail0030Iterator(); }
+	public IEnumerator R1_MAIL_04() { return new Mail0040Iterator(); }
+	public IEnumerator R1_MAIL_05() { return new Mail0050Iterator(); }
+	public IEnumerator R1_MAIL_06() { return new Mail0060Iterator(); }
+	public IEnumerator R1_MAIL_06_2() { return new Mail0063Iterator(); }
+	public IEnumerator R1_MAIL_07() { return new Mail0070Iterator(); }
+	public IEnumerator R1_MAIL_08() { return new Mail0080Iterator(); }
+	public IEnumerator R1_MAIL_08_2() { return new Mail0081Iterator(); }
+	public IEnumerator R1_MAIL_08_5() { return new Mail0085Iterator(); }
+	public IEnumerator R1_MAIL_09() { return new Mail0090Iterator(); }
+	public IEnumerator R1_MAIL_0B() { return new Mail000BIterator(); }
+	public IEnumerator R1_MAIL_0C() { return new Mail000CIterator(); }
+	public IEnumerator R1_MAIL_10() { return new Mail0100Iterator(); }
+	public IEnumerator R1_MAIL_11() { return new Mail0110Iterator(); }
+	public IEnumerator R1_MAIL_12() { return new Mail0120Iterator(); }
+	public IEnumerator R1_MAIL_13() { return new Mail0130Iterator(); }
+	public IEnumerator R1_MAIL_15() { return new Mail0150Iterator(); }
+	public IEnumerator R1_MAIL_16() { return new wn(); }
+	public IEnumerator R1_MAIL_17() { return new wo(); }
+	public IEnumerator R1_MAIL_18() { return new wp(); }
+	public IEnumerator R1_MAIL_20() { return new wq(); }
+	public IEnumerator R1_MAIL_21() { return new wr(); }
+	public IEnumerator R1_MAIL_22() { return new ws(); }
+	public IEnumerator R1_MAIL_23() { return new wt(); }
+	public IEnumerator R1_MAIL_24() { return new wu(); }
+	public IEnumerator R1_MAIL_24_5() { return new wv(); }
+	public IEnumerator R1_MAIL_25() { return new wx(); }
+	public IEnumerator R1_MAIL_26() { return new wy(); }
+	public IEnumerator R1_MAIL_27() { return new wz(); }
+	public IEnumerator R1_MAIL_28() { return new xa(); }
+	public IEnumerator R1_MAIL_29() { return new xb(); }
+	public IEnumerator R1_MAIL_32() { return new xc(); }
+	public IEnumerator R1_MAIL_33() { return new xd(); }
+	public IEnumerator R1_MAIL_34() { return new xe(); }
+	public IEnumerator R1_MAIL_35() { return new xf(); }
+	public IEnumerator R1_MAIL_36() { return new xg(); }
+	public IEnumerator R1_MAIL_37() { return new xh(); }
+	public IEnumerator R1_MAIL_38() { return new xi(); }
+	public IEnumerator R1_CHAT_01() { return new xj(); }
+	public IEnumerator R1_COMPUTER() { return xk(); }
+	public IEnumerator R1_COM_MANU() { return xl(); }
+	public IEnumerator R1_LOAD() { return xm(); }
+	public IEnumerator R1_SUISOU() { return xn(); }
+	public IEnumerator R1_TELEPHONE() { return xo(); }
+	public IEnumerator R1_WINDOW() { return xp(); }
 
 	/// <summary>
 	/// A coroutine for a screen fade-in followed by script function 26. A state of -1 means
@@ -1498,7 +1588,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		}
 	}
 
-	private sealed partial class NextStepIterator : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed partial class wn : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		/// <summary>
 		/// Holds the same state and current fields as the other scene iterators; 0 means not yet

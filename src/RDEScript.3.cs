@@ -1,4 +1,3 @@
-using LitJSON;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -19,8 +18,8 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			// The current step is read into num and the state is set to -1 before any work runs.
 			// If Speak or the flag check throws, the enumerator is left finished. A later MoveNext
 			// then returns false instead of repeating the step.
-			uint num = (uint)dnn;
-			dnn = -1;
+			uint num = (uint)state;
+			state = -1;
 			switch (num)
 			{
 			case 0u:
@@ -28,8 +27,8 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 				{
 					"MAIL_S1_0161"
 				});
-				dno = null;
-				dnn = 1;
+				current = null;
+				state = 1;
 				return true;
 			// This step runs on the frame after Speak. The flag is therefore read one frame after
 			// the message is queued, not at the moment the routine starts.
@@ -41,13 +40,13 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 				{
 					DesktopManager.RMailOperateEnableB();
 				}
-				dno = null;
-				dnn = 2;
+				current = null;
+				state = 2;
 				return true;
 			// Reaching this step means every yield has been consumed. The state stays at -1, so
 			// any further MoveNext call falls through the switch and returns false.
 			case 2u:
-				dnn = -1;
+				state = -1;
 				break;
 			}
 			return false;
@@ -58,7 +57,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		{
 			// Setting the state to -1 makes every later MoveNext return false without speaking, so
 			// a disposed routine cannot replay its lines.
-			dnn = -1;
+			state = -1;
 		}
 
 		[DebuggerHidden]
@@ -1552,6 +1551,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		}
 	}
 
+#if false // Left out of the build: the COMPUTER routine's iterator shell, a second copy without steps of the method xk() in RDEScript.4.cs.
 	private sealed partial class xk : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		/// <summary>
@@ -1583,4 +1583,5 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		{
 		}
 	}
+#endif
 }

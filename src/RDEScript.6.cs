@@ -1,4 +1,3 @@
-using FileIOUtility;
 using System.Collections;
 using UnityEngine;
 

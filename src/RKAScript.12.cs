@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Silver;
 using SilverChapter;
 using SilverMenu;
 using Common;
@@ -11,9 +10,9 @@ using SilverSaveLoad;
 public partial class RKAScript : MonoBehaviour , ISilverChapter {
 
 
-	IEnumerator Start () 
+	IEnumerator E_8_6 () 
 	{			
-		// Start seeds value 0 with 8 and value 1 with 6. With these, DesktopOn speaks
+		// E_8_6 seeds value 0 with 8 and value 1 with 6. With these, DesktopOn speaks
 		// SRF_TK_SUI_8040 and DesktopOn2 runs event 58, unless the values are changed first.
 		FlagManager.SetValue( 0 , 8 );
 		FlagManager.SetValue( 1 , 6 );
@@ -94,7 +93,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 		// is destroyed.
 		Window3DGeneric<int>.SetRawImageColor( new Color( 1.0f , 1.0f , 1.0f , 1.0f ) );
 		Window3DGeneric<int>.Destroy( "RKA_SC_TKOR_N" );
-		BGMManager.Get( "U1BGMF" ).FadeOut( 60 );
+		BGMManager.Get( "U1BGMF" ).FadeOut( 60, 127 );
 		SystemWindowManager.SetLocation( "NO_LOCINFO" , "NO_LOCINFO" , "NO_LOCINFO" , "NO_LOCINFO" );
 		SystemWindowManager.ScreenOutB();
 		SystemWindowManager.ScreenFadeOutB();
@@ -147,8 +146,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 		DesktopManager.RMailOperateDisable();
 		yield return null;
 
-		BGMManager.Get( "U1BGMP" ).FadeOut( 120 );
-		BGMManager.Get( "U1BGMF" ).BGM_FadeIn( 240 );
+		BGMManager.Get( "U1BGMP" ).FadeOut( 120, 127 );
+		BGMManager.Get( "U1BGMF" ).BGM_FadeIn( 240, 127 );
 
 		WindowGeneric<int>.OpenB();
 		yield return null;
@@ -363,9 +362,9 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 		// the music back to U1BGMM5.
 		if( FlagManager.GetFlag( 0 ) == true )
 		{
-			BGMManager.Get( "U1BGMM5" ).FadeOut( 120 );
-			BGMManager.Get( "U1BGM9" ).FadeOut( 120 );
-			BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
+			BGMManager.Get( "U1BGMM5" ).FadeOut( 120, 127 );
+			BGMManager.Get( "U1BGM9" ).FadeOut( 120, 127 );
+			BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
 			DesktopManager.OpenB();
 			yield return null;
 			
@@ -382,8 +381,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 			DesktopManager.RMailOperateDisable();
 			yield return null;
 
-			BGMManager.Get( "U1BGMP" ).FadeOut( 120 );
-			BGMManager.Get( "U1BGMM5" ).BGM_FadeIn( 120 );
+			BGMManager.Get( "U1BGMP" ).FadeOut( 120, 127 );
+			BGMManager.Get( "U1BGMM5" ).BGM_FadeIn( 120, 127 );
 		}
 		else
 		{
@@ -391,7 +390,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 			{
 				if (FlagManager.GetValue(1) == 1)
 				{
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
 					ScriptManager.EventCall( 9 );
 					yield return null;
 					
@@ -411,8 +410,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 					// Each event branch swaps the music to U1BGMP before starting its event, waits
 					// for the event to finish, then calls the next function and stops this
 					// coroutine.
-					BGMManager.Get( "U1BGMM5" ).FadeOut( 120 );
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
+					BGMManager.Get( "U1BGMM5" ).FadeOut( 120, 127 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
 					ScriptManager.EventCall( 17 );
 					yield return null;
 
@@ -423,8 +422,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 
 					// Value 2 with value 1 at 1 runs two events back to back, returning to U1BGMM5
 					// for the second.
-					BGMManager.Get( "U1BGMP" ).FadeOut( 120 );
-					BGMManager.Get( "U1BGMM5" ).BGM_FadeIn( 120 );
+					BGMManager.Get( "U1BGMP" ).FadeOut( 120, 127 );
+					BGMManager.Get( "U1BGMM5" ).BGM_FadeIn( 120, 127 );
 					ScriptManager.EventCall( 18 );
 					yield return null;
 
@@ -441,8 +440,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 			{
 				if (FlagManager.GetValue(1) == 1)
 				{
-					BGMManager.Get( "U1BGMM5" ).FadeOut( 120 );
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
+					BGMManager.Get( "U1BGMM5" ).FadeOut( 120, 127 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
 					ScriptManager.EventCall( 23 );
 					yield return null;
 					
@@ -459,8 +458,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 			{
 				if (FlagManager.GetValue(1) == 1)
 				{
-					BGMManager.Get( "U1BGMM5" ).FadeOut( 120 );
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
+					BGMManager.Get( "U1BGMM5" ).FadeOut( 120, 127 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
 					ScriptManager.EventCall( 28 );
 					yield return null;
 					
@@ -477,8 +476,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 			{
 				if (FlagManager.GetValue(1) == 1)
 				{
-					BGMManager.Get( "U1BGMM5" ).FadeOut( 120 );
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
+					BGMManager.Get( "U1BGMM5" ).FadeOut( 120, 127 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
 					ScriptManager.EventCall( 31 );
 					yield return null;
 					
@@ -492,8 +491,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 				}
 				else if (FlagManager.GetValue(1) == 3)
 				{
-					BGMManager.Get( "U1BGM5" ).FadeOut( 120 );
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
+					BGMManager.Get( "U1BGM5" ).FadeOut( 120, 127 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
 					ScriptManager.EventCall( 35 );
 					yield return null;
 					
@@ -510,8 +509,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 			{
 				if (FlagManager.GetValue(1) == 1)
 				{
-					BGMManager.Get( "U1BGMM5" ).FadeOut( 120 );
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
+					BGMManager.Get( "U1BGMM5" ).FadeOut( 120, 127 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
 					ScriptManager.EventCall( 38 );
 					yield return null;
 					
@@ -528,8 +527,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 			{
 				if (FlagManager.GetValue(1) == 1)
 				{
-					BGMManager.Get( "U1BGMM5" ).FadeOut( 120 );
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
+					BGMManager.Get( "U1BGMM5" ).FadeOut( 120, 127 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
 					ScriptManager.EventCall( 41 );
 					yield return null;
 					
@@ -549,8 +548,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 				// menu.
 				if (FlagManager.GetValue(1) == 1)
 				{
-					BGMManager.Get( "U1BGMM5" ).FadeOut( 120 );
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
+					BGMManager.Get( "U1BGMM5" ).FadeOut( 120, 127 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
 					ScriptManager.EventCall( 46 );
 					yield return null;
 					
@@ -561,8 +560,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 				}
 				else if (FlagManager.GetValue( 1 ) == 4)
 				{
-					BGMManager.Get( "U1BGM5" ).FadeOut( 120 );
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
+					BGMManager.Get( "U1BGM5" ).FadeOut( 120, 127 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
 					ScriptManager.EventCall( 52 );
 					yield return null;
 					
@@ -578,7 +577,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 				{
 					// The value 1 = 5 case shows the mail scene and then also falls through to the
 					// common ending below.
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
 					DesktopManager.OpenB();
 					yield return null;
 					
@@ -592,11 +591,11 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 					DesktopManager.RMailOperateDisable();
 					yield return null;
 					
-					BGMManager.Get( "U1BGMP" ).FadeOut( 120 );
+					BGMManager.Get( "U1BGMP" ).FadeOut( 120, 127 );
 				}
 				else if( FlagManager.GetValue( 1 ) == 6 )
 				{
-					BGMManager.Get( "##U1BGMP" ).BGM_FadeIn( 120 );
+					BGMManager.Get( "##U1BGMP" ).BGM_FadeIn( 120, 127 );
 					ScriptManager.EventCall( 58 );
 					yield return null;
 					

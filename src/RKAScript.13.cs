@@ -90,19 +90,19 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
                 }
                 else
                 {
-                    ScriptManager.EventCall((int)SilverEvent.TK.SECOND_CLASSROOM_03_00);
+                    ScriptManager.EventCall(RKAConst.E_8_1_TEL);
                     yield return null;
 
                     // Poll each frame until the classroom event stops reporting as running; ending
                     // the chapter before it finishes would cut the event off.
-                    while (ScriptManager.GetEventState((int)SilverEvent.TK.SECOND_CLASSROOM_03_00))
+                    while (ScriptManager.GetEventState(RKAConst.E_8_1_TEL))
                     {
                         yield return null;
                     }
 
                     // This branch ends the chapter and exits with yield break, so
                     // Menu.OperateEnableB at the bottom is never reached on this path.
-                    ScriptManager.ExecFunc((int)SilverEvent.Common.CHAPTER_END);
+                    ScriptManager.ExecFunc(RKAConst.E_8_1_E);
                     yield break;
                 }
             }
@@ -237,7 +237,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
 
         // The still background starts in the same frame as the music; the single yield then lets
         // both take effect.
-        ScriptManager.ExecFunc((int)SilverEvent.Common.BG_STILL_ST);
+        ScriptManager.ExecFunc(RKAConst.E_1_1);
 
         yield return null;
     }
@@ -268,7 +268,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
             WindowGeneric<int>.SetWH(288, 232);
             yield return null;
 
-            Window3DGeneric<int>.CameraSetViewPoint((int)FlagManager.STATUS.VIEW_NORMAL);
+            Window3DGeneric<int>.CameraSetViewPoint((int)FlagManager.STATUS.VIEW_NORMAL, 0);
 
             WindowGeneric<int>.OpenB();
             yield return null;
@@ -283,7 +283,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
             WindowGeneric<int>.SetWH(288, 232);
             yield return null;
 
-            Window3DGeneric<int>.CameraSetViewPoint((int)FlagManager.STATUS.VIEW_NORMAL);
+            Window3DGeneric<int>.CameraSetViewPoint((int)FlagManager.STATUS.VIEW_NORMAL, 0);
 
             WindowGeneric<int>.OpenB();
             yield return null;
@@ -298,7 +298,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
             WindowGeneric<int>.SetWH(288, 232);
             yield return null;
 
-            Window3DGeneric<int>.CameraSetViewPoint((int)FlagManager.STATUS.VIEW_NORMAL);
+            Window3DGeneric<int>.CameraSetViewPoint((int)FlagManager.STATUS.VIEW_NORMAL, 0);
 
             WindowGeneric<int>.OpenB();
             yield return null;
@@ -313,7 +313,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
             WindowGeneric<int>.SetWH(288, 232);
             yield return null;
 
-            Window3DGeneric<int>.CameraSetViewPoint((int)FlagManager.STATUS.VIEW_NORMAL);
+            Window3DGeneric<int>.CameraSetViewPoint((int)FlagManager.STATUS.VIEW_NORMAL, 0);
 
             WindowGeneric<int>.OpenB();
             yield return null;
@@ -330,7 +330,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
             // FreeExecute_1 is cleared before the event call, so the event starts with that flag
             // already off.
             FlagManager.SetFlag(FlagManager.ID.FreeExecute_1, false);
-            ScriptManager.EventCall((int)SilverEvent.TK.INVESTIGATION_TEL);
+            ScriptManager.EventCall(RKAConst.E_8_1_TEL);
         }
 
         // The menu is re-enabled even when the investigation call was just started.
@@ -343,7 +343,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
     public IEnumerator SetMailN1001_AI()
     {
         // All three pages go to one Speak call, so they play as one message sequence.
-        MessageWindowManager.Speak("MAIL_S4_0000", "MAIL_S4_0001", "MAIL_S4_0002");
+        MessageWindowManager.Speak("MAIL_S4_0000", new string[] { "MAIL_S4_0001", "MAIL_S4_0002" });
         yield return null;
 
         // When auto display is on, nothing more is done; otherwise mail operation has to be
@@ -405,7 +405,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
     {
         // Two pages in one call; manual mail enabling follows under the same auto-display rule as
         // the other mails.
-        MessageWindowManager.Speak("MAIL_S4_0120", "MAIL_S4_0125");
+        MessageWindowManager.Speak("MAIL_S4_0120", new string[] { "MAIL_S4_0125" });
         yield return null;
 
         if (DesktopManager.GetRMailAutoDispFlag() == true)
@@ -508,7 +508,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
     {
         // Same three-page layout and auto-display rule as SetMailN1001_AI, but with the 0010 to
         // 0012 keys and an extra trailing frame.
-        MessageWindowManager.Speak("MAIL_S4_0010", "MAIL_S4_0011", "MAIL_S4_0012");
+        MessageWindowManager.Speak("MAIL_S4_0010", new string[] { "MAIL_S4_0011", "MAIL_S4_0012" });
         yield return null;
 
         if (DesktopManager.GetRMailAutoDispFlag() == true)

@@ -2,18 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
-using PelnoDex.eai;
-using Library_Scripts;
 using UnityEngine.UI;
-using PelnoDex;
-using PelnoDex.Engine.AVG;
-using PelnoDex.Engine.Chapter;
-using PelnoDex.Engine.Common;
-using PelnoDex.Engine.Common.Data;
-using PelnoDex.Engine.Desktop;
-using PelnoDex.Engine.Desktop.SilverTools;
-using PelnoDex.Engine.FreeMode.SilverData.Generic;
-using PelnoDex.NativeUi;
 
 public partial class RKAScript : MonoBehaviour, ISilverChapter
 {

@@ -5,6 +5,10 @@ using UnityEngine;
 /// </summary>
 public partial class RKAScript : MonoBehaviour, ISilverChapter
 {
+    private const int BASEPIXELWIDTH_288 = 288;
+    private const int BASEPIXELWIDTH_154 = 154;
+    private const int BASEPIXELHEIGHT_232 = 232;
+
     //*************************
     // Q2出口前
     //*************************

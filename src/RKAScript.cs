@@ -7,7 +7,7 @@ using LitJson;
 /// used through ISilverChapter. Keep every method name exactly as it is, because a rename changes
 /// which scene entry point the player finds.
 /// </summary>
-public class RKAScript : MonoBehaviour, ISilverChapter
+public partial class RKAScript : MonoBehaviour, ISilverChapter
 {
     /// <summary>
     /// Every coroutine in this class ends with yield break and has no earlier yield. Starting one
@@ -263,11 +263,6 @@ public class RKAScript : MonoBehaviour, ISilverChapter
         yield break;
     }
 
-    public IEnumerator E_8_6()
-    {
-        yield break;
-    }
-
     public IEnumerator E_8_6_E()
     {
         yield break;
@@ -313,24 +308,6 @@ public class RKAScript : MonoBehaviour, ISilverChapter
     }
 
     public IEnumerator E_C_WIN()
-    {
-        yield break;
-    }
-
-    /// <summary>
-    /// Chapter setup currently sets nothing up. Any code run after it must not rely on fields,
-    /// objects or saved values it would prepare, because none are touched here.
-    /// </summary>
-    public IEnumerator E_INIT()
-    {
-        yield break;
-    }
-
-    /// <summary>
-    /// Loading a saved state restores nothing, since the coroutine yields no values and reads no
-    /// data. The LitJson import is not used by any member shown.
-    /// </summary>
-    public IEnumerator E_LoadInit()
     {
         yield break;
     }
@@ -445,11 +422,6 @@ public class RKAScript : MonoBehaviour, ISilverChapter
     }
 
     public IEnumerator E_M_29()
-    {
-        yield break;
-    }
-
-    public IEnumerator E_M_3()
     {
         yield break;
     }

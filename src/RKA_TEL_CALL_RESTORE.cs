@@ -1,10 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
-using PelnoDex.eai;
-using Library_Scripts;
 using UnityEngine.UI;
-using PelnoDex;
-using PelnoDex.Engine.Chapter;
 
 public class RKA_TEL_CALL_RESTORE : MonoBehaviour
 {

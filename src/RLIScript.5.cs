@@ -2,7 +2,6 @@ using UnityEngine;
 using System.IO;
 using System.Collections;
 using System.Collections.Generic;
-using FileLoadCheck;
 using MapDefine;
 
 public partial class RLIScript : MonoBehaviour, ISilverChapter 

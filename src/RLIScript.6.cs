@@ -5,9 +5,9 @@ using SolneVik;
 public partial class RLIScript : MonoBehaviour, ISilverChapter
 {
 	// スクリプトから飛び込んで来るタイミング
-	IEnumerator Start()
+	IEnumerator D03S07()
 	{
-		FlagManager.SetValue(FlagManager.ID.SCENA, 37);
+		FlagManager.SetValue(RLIConst.R5_SCENE_FLAG, 37);
 
 		SystemWindowManager.CurtainOpenB(); //黒幕は上がった状態から始まります。
 		yield return null;
@@ -131,7 +131,7 @@ public partial class RLIScript : MonoBehaviour, ISilverChapter
 	{
 		// Each entry point records its own scenario value first, so the flag marks which step is
 		// running.
-		FlagManager.SetValue(FlagManager.ID.SCENA, 38);
+		FlagManager.SetValue(RLIConst.R5_SCENE_FLAG, 38);
 
 		BGMManager.Get("U1BGMF").BGM_FadeIn(1, 127);
 
@@ -220,7 +220,7 @@ public partial class RLIScript : MonoBehaviour, ISilverChapter
 	/// </summary>
 	IEnumerator None()
 	{
-		FlagManager.SetValue(FlagManager.ID.SCENA, 41);
+		FlagManager.SetValue(RLIConst.R5_SCENE_FLAG, 41);
 
 		SystemWindowManager.ScreenFadeInB();
 		yield return null;
@@ -362,7 +362,7 @@ public partial class RLIScript : MonoBehaviour, ISilverChapter
 	{
 		// Operation is disabled before any desktop action so the player cannot act during the mail
 		// event.
-		FlagManager.SetValue(FlagManager.ID.SCENA, 412);
+		FlagManager.SetValue(RLIConst.R5_SCENE_FLAG, 412);
 
 		//操作を無効にするメニューを呼んでください。
 		SilverMenu.Menu.OperateDisableB(null);
@@ -428,11 +428,11 @@ public partial class RLIScript : MonoBehaviour, ISilverChapter
 
 		// The IREQ flag is held true only while the player may operate received mail, and cleared
 		// straight after.
-		FlagManager.SetFlag(FlagManager.ID.IREQ, true);
+		FlagManager.SetFlag(RLIConst.MAIL_SOUSA_FLAG, true);
 		DesktopManager.RMailOperateEnableB();
 		yield return null;
 
-		FlagManager.SetFlag(FlagManager.ID.IREQ, false);
+		FlagManager.SetFlag(RLIConst.MAIL_SOUSA_FLAG, false);
 		DesktopManager.RMailOperateDisable();
 		yield return null;
 

@@ -1,4 +1,3 @@
-using LitJSON;
 using SolneVik;
 using SilverChapter;
 using UnityEngine;
@@ -12,13 +11,6 @@ public partial class RLIScript : MonoBehaviour, ISilverChapter
     {
         global::DebugNullScene.DestroyWindow();
         ChapterManager.ScenarioStart();
-    }
-
-    private void Awake()
-    {
-        // Frame rate fixed at 60, so one frame of wait is about 1/60 s. For example, 120 frames is
-        // 2 s.
-        Application.targetFrameRate = 60;
     }
 
     /// <summary>

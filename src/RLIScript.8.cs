@@ -1,15 +1,8 @@
-using LitJSON;
 using SolneVik;
 using SilverChapter;
-using SilverEffect;
-using SilverMusic;
 using SilverMenu;
-using SilverSE;
 using Common;
-using SilverVoice;
 using SilverSaveLoad;
-using SilverChapter1.Jimaku;
-using SilverChapter1;
 using System;
 using System.Collections;
 using System.Collections.Generic;

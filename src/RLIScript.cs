@@ -8,6 +8,10 @@ public partial class RLIScript : MonoBehaviour , ISilverChapter
 {
 	private void Awake()
 	{
+		// Frame rate fixed at 60, so one frame of wait is about 1/60 s. For example, 120 frames is
+		// 2 s.
+		Application.targetFrameRate = 60;
+		
 		MessageManager.LoadFromJson("RLIMessage");
 		
 		Instantiate(Resources.Load("Chapter/RLI_FaceManager", typeof(GameObject)) as GameObject);
@@ -29,67 +33,67 @@ public partial class RLIScript : MonoBehaviour , ISilverChapter
 		
 		// The numbers are the ids that ExecFunc calls. They must stay unique, and gaps in the
 		// numbering are allowed.
-		ScriptManager.AddFunc(DEBUG, 00);
+		ScriptManager.AddFunc(sub_U1BGM, 00);
 		
 		
-		ScriptManager.AddFunc(LOAD_CTRL, 01);
+		ScriptManager.AddFunc(ShowRoomLocations, 01);
 		
 		
-		ScriptManager.AddFunc(D01S01, 02);
+		ScriptManager.AddFunc(RLI_001, 02);
 		ScriptManager.AddFunc(COMPUTER, 03);
-		ScriptManager.AddFunc(D01S01_02, 04);
-		ScriptManager.AddFunc(SUISOU, 11);
-		ScriptManager.AddFunc(D01S01_03, 12);
-		ScriptManager.AddFunc(D01S02, 13);
-		ScriptManager.AddFunc(D01S03, 14);
-		ScriptManager.AddFunc(D01S04, 15);
-		ScriptManager.AddFunc(D01S05, 16);
+		ScriptManager.AddFunc(RLI_001_2, 04);
+		ScriptManager.AddFunc(CheckAkamimiAndSpeak, 11);
+		ScriptManager.AddFunc(RLI_001_3, 12);
+		ScriptManager.AddFunc(RLI_002, 13);
+		ScriptManager.AddFunc(FLAG_013, 14);
+		ScriptManager.AddFunc(FLAG_014, 15);
+		ScriptManager.AddFunc(FLAG_015, 16);
 		
-		ScriptManager.AddFunc(D02S01, 17);
-		ScriptManager.AddFunc(D02S01_02, 18);
-		ScriptManager.AddFunc(D02S02, 21);
-		ScriptManager.AddFunc(D02S03, 22);
-		ScriptManager.AddFunc(D02S04, 23);
+		ScriptManager.AddFunc(FLAG_021, 17);
+		ScriptManager.AddFunc(FLAG_212, 18);
+		ScriptManager.AddFunc(FF_5_CUTIN, 21);
+		ScriptManager.AddFunc(FF_6_CUTIN, 22);
+		ScriptManager.AddFunc(FF_7_CUTIN, 23);
 		
-		ScriptManager.AddFunc(D03S01, 24);
-		ScriptManager.AddFunc(D03S01_02, 27);
-		ScriptManager.AddFunc(D03S02, 28);
-		ScriptManager.AddFunc(D03S03, 29);
-		ScriptManager.AddFunc(D03S04, 31);
-		ScriptManager.AddFunc(D03S05, 32);
-		ScriptManager.AddFunc(D03S05_02, 33);
+		ScriptManager.AddFunc(FF_8_CUTIN, 24);
+		ScriptManager.AddFunc(FF_TEGAMI_CUTIN, 27);
+		ScriptManager.AddFunc(FuncU1, 28);
+		ScriptManager.AddFunc(FuncU2, 29);
+		ScriptManager.AddFunc(FuncU3, 31);
+		ScriptManager.AddFunc(FuncU4, 32);
+		ScriptManager.AddFunc(FuncU5, 33);
 		
-		ScriptManager.AddFunc(D03S06, 37);
+		ScriptManager.AddFunc(FuncU6, 37);
 		ScriptManager.AddFunc(D03S07, 38);
-		ScriptManager.AddFunc(D03S08, 39);
+		ScriptManager.AddFunc(P7_001_P, 39);
 		
-		ScriptManager.AddFunc(D04S01, 40);
-		ScriptManager.AddFunc(D04S01_02, 41);
-		ScriptManager.AddFunc(D04S02, 46);
+		ScriptManager.AddFunc(None, 40);
+		ScriptManager.AddFunc(P8_002_P, 41);
+		ScriptManager.AddFunc(scenario, 46);
 		
-		ScriptManager.AddFunc(TELEPHONE, 47);
-		ScriptManager.AddFunc(WINDOW, 48);
+		ScriptManager.AddFunc(SpeakTelephone, 47);
+		ScriptManager.AddFunc(SpeakWindow, 48);
 		
-		ScriptManager.AddFunc(C_SM_S5_0010, 49);
-		ScriptManager.AddFunc(C_SM_S5_0020, 50);
-		ScriptManager.AddFunc(C_SM_S5_0030, 51);
-		ScriptManager.AddFunc(C_SM_S5_0040, 52);
-		ScriptManager.AddFunc(C_SM_S5_0050, 53);
-		ScriptManager.AddFunc(C_SM_S5_0060, 54);
-		ScriptManager.AddFunc(C_SM_S5_0070, 55);
+		ScriptManager.AddFunc(MailReceiveDouble, 49);
+		ScriptManager.AddFunc(DeskfLog_2begin, 50);
+		ScriptManager.AddFunc(DeskfLog_2next, 51);
+		ScriptManager.AddFunc(DeskfLog_2mid, 52);
+		ScriptManager.AddFunc(DeskfLog_2end, 53);
+		ScriptManager.AddFunc(DeskfLog_2last, 54);
+		ScriptManager.AddFunc(DeskfLog_3end, 55);
 		ScriptManager.AddFunc(C_M_S5_0010, 56);
-		ScriptManager.AddFunc(C_SM_0080, 57);
+		ScriptManager.AddFunc(MailReceiveReturned, 57);
 		ScriptManager.AddFunc(C_M_0020, 58);
-		ScriptManager.AddFunc(C_M_S5_0030, 59);
+		ScriptManager.AddFunc(MailReceiveNo, 59);
 		ScriptManager.AddFunc(C_C_S5_0010, 60);
 		ScriptManager.AddFunc(C_C_S5_0015, 61);
 		ScriptManager.AddFunc(C_C_S5_0020, 62);
-		ScriptManager.AddFunc(C_SM_0090, 63);
+		ScriptManager.AddFunc(MailReceiveIgnore, 63);
 		ScriptManager.AddFunc(C_M_0050, 64);
 		ScriptManager.AddFunc(C_M_0060, 65);
 		ScriptManager.AddFunc(C_M_0070, 66);
 		
-		ScriptManager.AddFunc(C_SM_0100, 67);
+		ScriptManager.AddFunc(MailReceiveLast, 67);
 	}
 	
 	public void Launch()

@@ -110,7 +110,7 @@ public class RMailWindowManager : MonoBehaviour {
 
                 mailTitle[index].GetComponent<MailTitle>().SetDateString(MailManager.GetMailTitleDate(i));
 
-                if (SystemManager.GetLanguage() == SystemManager.Language.JP) {
+                if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE) {
 
                     mailTitle[index].GetComponent<MailTitle>().SetSenderString(MailManager.GetMailTitleSender(i, true));
                     mailTitle[index].GetComponent<MailTitle>().SetSubjectString(MailManager.GetMailTitleSubject(i, true));
@@ -202,7 +202,7 @@ public class RMailWindowManager : MonoBehaviour {
         window = DesktopManager.Instance.mailWindow;
         window._SetWH(1344f, 720f, true);
 
-        if (SystemManager.GetLanguage() == SystemManager.Language.JP) {
+        if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE) {
             date.text = "着信日時";
             sender.text = "差出人";
             subject.text = "件名";

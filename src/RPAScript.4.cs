@@ -1,11 +1,8 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using WindowGeneric = Common.WindowGeneric<int>;
 
-using Silver;
-using Silver.Window;
-using Silver.Tag;
-using Silver.Save;
 
 public partial class RPAScript : MonoBehaviour, ISilverChapter
 {
@@ -133,7 +130,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		
 		yield return null;
 		
-		SolneVik.Window.Destroy("RPA_SCN_TKO_ROOM_D");
+		SolneVik.Window3D.Destroy("RPA_SCN_TKO_ROOM_D");
 		
 		BGMManager.Get("U1BGMM4").FadeOut(120,127);
 		SystemManager.TimeWait(120);
@@ -175,7 +172,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		BGMManager.Create("U1BGM5");
 		BGMManager.Get("U1BGM5").Open();
 		
-		SolneVik.Window.CreateB("RPA_SCN_PSYCHO_N");
+		SolneVik.Window3D.CreateB("RPA_SCN_PSYCHO_N");
 		
 		yield return null;
 		
@@ -183,7 +180,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		
 		// The field is set again after the curtain closes; the scene may reset it while the screen
 		// is hidden.
-		SolneVik.Window.CameraSetField(1024);
+		SolneVik.Window3D.CameraSetField(1024);
 		
 		SystemWindowManager.SetLocation("NO_LOCINFO","NO_LOCINFO","NO_LOCINFO","NO_LOCINFO");
 		
@@ -195,7 +192,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		
 		FlagManager.SetValue(4,3);
 		
-		SolneVik.Window.CameraSetField(1024);
+		SolneVik.Window3D.CameraSetField(1024);
 		
 		SystemWindowManager.CurtainOpenB();
 		
@@ -214,7 +211,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		
 		//カメラのモーションを再生する、WindowGeneric使う
-		SolneVik.Window.CameraPlay(2,0.0f);
+		SolneVik.Window3D.CameraPlay(2,0.0f);
 		WindowGeneric.OpenB();
 		
 		yield return null;
@@ -223,15 +220,15 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		JimakuManager.SetLocation("STRJ_MIDNIGHT","STRJ_TKO_ROOM2_TIME25","JIMAKU_NODISP","JIMAKU_NODISP",false);
 		
 		// The caption is set before the camera is unpaused so both start on the same frame.
-		SolneVik.Window.CameraPause(false);
+		SolneVik.Window3D.CameraPause(false);
 		
-		while(SolneVik.Window.IsCameraMove())
+		while(SolneVik.Window3D.IsCameraMove())
 		{
 			yield return null;
 		}
 		
 		//シーンを切り替えてカメラモーション再生
-		SolneVik.Window.CameraPlay(1,0.0f);
+		SolneVik.Window3D.CameraPlay(1,0.0f);
 		
 		// Both the caption and the second camera move must end before the window closes; the order
 		// of the two waits does not matter since each only polls.
@@ -240,7 +237,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 			yield return null;
 		}
 		
-		while(SolneVik.Window.IsCameraMove())
+		while(SolneVik.Window3D.IsCameraMove())
 		{
 			yield return null;
 		}
@@ -252,21 +249,21 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		
 		// The first set is destroyed only after the window is closed so it is never visible while
 		// torn down.
-		SolneVik.Window.Destroy("RPA_SCN_PSYCHO_N");
+		SolneVik.Window3D.Destroy("RPA_SCN_PSYCHO_N");
 		
 		//二人目作る
-		SolneVik.Window.CreateB("RPA_SCN_TKO_ROOM_N");
+		SolneVik.Window3D.CreateB("RPA_SCN_TKO_ROOM_N");
 		
 		yield return null;
 		
-		SolneVik.Window.CameraSetField(1024);
+		SolneVik.Window3D.CameraSetField(1024);
 		
 		yield return null;
 		
-		SolneVik.Window.CameraPlay(4,0.0f);
+		SolneVik.Window3D.CameraPlay(4,0.0f);
 		// The move is started paused so the first frame is placed before the window opens, then
 		// unpaused once it is shown.
-		SolneVik.Window.CameraPause(true);
+		SolneVik.Window3D.CameraPause(true);
 		
 		WindowGeneric.SetWH(288,232);
 		WindowGeneric.OpenB();
@@ -274,9 +271,9 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		
 		//カメラのモーション再生
-		SolneVik.Window.CameraPause(false);
+		SolneVik.Window3D.CameraPause(false);
 		
-		while(SolneVik.Window.IsCameraMove())
+		while(SolneVik.Window3D.IsCameraMove())
 		{
 			yield return null;
 		}
@@ -319,9 +316,9 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		
 		VisualSceneManager.Destroy("VS_10");
 		
-		SolneVik.Window.CameraPlay(9,0.0f);
+		SolneVik.Window3D.CameraPlay(9,0.0f);
 		
-		while(SolneVik.Window.IsCameraMove())
+		while(SolneVik.Window3D.IsCameraMove())
 		{
 			yield return null;
 		}
@@ -356,10 +353,10 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		
 		//Windowに戻る
-		SolneVik.Window.CameraPlay(8,0.0f);
+		SolneVik.Window3D.CameraPlay(8,0.0f);
 		// Both sides of this condition are the same call, so it waits only while the camera is
 		// moving.
-		while(SolneVik.Window.IsCameraMove() && SolneVik.Window.IsCameraMove())
+		while(SolneVik.Window3D.IsCameraMove() && SolneVik.Window3D.IsCameraMove())
 		{
 			yield return null;
 		}
@@ -470,7 +467,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		
 		yield return null;
 		
-		SolneVik.Window.Destroy("RPA_SCN_TKO_ROOM_N");
+		SolneVik.Window3D.Destroy("RPA_SCN_TKO_ROOM_N");
 		
 		BGMManager.Get("U1BGMP").FadeOut(60,127);
 		SystemManager.TimeWait(60);
@@ -501,13 +498,13 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		FlagManager.SetValue(2,0);
 		
 		//bar
-		SolneVik.Window.CreateB("RPA_SCN_BAR_ROOM");
+		SolneVik.Window3D.CreateB("RPA_SCN_BAR_ROOM");
 		
 		yield return null;
 			
 		WindowGeneric.SetWH(288,232);
 		
-		SolneVik.Window.CameraSetField(1024);
+		SolneVik.Window3D.CameraSetField(1024);
 		
 		SystemWindowManager.SetLocation("NO_LOCINFO","NO_LOCINFO","NO_LOCINFO","NO_LOCINFO");
 		
@@ -541,7 +538,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		
 		BGMManager.Get("U1BGM6").BGM_Play();
 		
-		SolneVik.Window.CameraPlay(6,0.0f);
+		SolneVik.Window3D.CameraPlay(6,0.0f);
 		WindowGeneric.OpenB();
 		
 		yield return null;
@@ -597,7 +594,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		
 		yield return null;
 		
-		SolneVik.Window.Destroy("RPA_SCN_BAR_ROOM");
+		SolneVik.Window3D.Destroy("RPA_SCN_BAR_ROOM");
 		
 		//BGM終了へ
 		BGMManager.Get("U1BGM6").FadeOut(60,127);

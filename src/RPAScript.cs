@@ -6,11 +6,96 @@ using System.Collections;
 public partial class RPAScript : MonoBehaviour, ISilverChapter {
 
     /// <summary>
-    /// Unity runs this as a coroutine on the first frame. Any path that ends in yield break skips
-    /// the closing steps at the bottom (restoring the window size, reopening the generic window and
-    /// enabling the menu), so those steps happen only when no ExecFunc branch is taken.
+    /// Loads the chapter's message data and managers, sizes the flag storage by RPAConst and
+    /// registers each routine under its RPAConst event number.
     /// </summary>
-    IEnumerator Start() {
+    private void Awake() {
+        MessageManager.LoadFromJson("RPAMessage");
+        Instantiate(Resources.Load("Chapter/RPA_FaceManager", typeof(GameObject)) as GameObject);
+        Instantiate(Resources.Load("Desktop/Mail/RPA_MailManager", typeof(GameObject)) as GameObject);
+        MailManager.SetDifferenceNum(RPAConst.D_NUM);
+        Instantiate(Resources.Load("Chapter/PLAC_BG", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
+        FlagManager.Init(RPAConst.FLAG_NUM, RPAConst.VALUE_NUM);
+
+        ScriptManager.AddFunc(PCLogin, RPAConst.EV_CONTACT_PC);
+        ScriptManager.AddFunc(RPALogin, RPAConst.EV_CONTACT_SUI);
+        ScriptManager.AddFunc(TELLogin, RPAConst.EV_CONTACT_TEL);
+        ScriptManager.AddFunc(PlayBranchEvent, RPAConst.EV_CONTACT_WIN);
+        ScriptManager.AddFunc(Noise, RPAConst.EV_NOISE);
+        ScriptManager.AddFunc(OpeningSequence, RPAConst.EV_D01S01);
+        ScriptManager.AddFunc(MailSequence, RPAConst.EV_D01S01_PC);
+        ScriptManager.AddFunc(ClosingSequence, RPAConst.EV_D01S01_SUI);
+        ScriptManager.AddFunc(DebugInitialize_0, RPAConst.EV_D01S02);
+        ScriptManager.AddFunc(DebugInitialize_1, RPAConst.EV_D01S03);
+        ScriptManager.AddFunc(TkoRoomMail, RPAConst.EV_D01S03_PC);
+        ScriptManager.AddFunc(DebugInitialize_2, RPAConst.EV_D02S01);
+        ScriptManager.AddFunc(() => psycho(0), RPAConst.EV_D02S01_PC);
+        ScriptManager.AddFunc(() => hakuStart(0), RPAConst.EV_D02S04_SUI);
+        ScriptManager.AddFunc(() => hakuTalk(0), RPAConst.EV_D02S05);
+        ScriptManager.AddFunc(() => rMail(0), RPAConst.EV_D02S05_PC);
+        ScriptManager.AddFunc(() => bar(0), RPAConst.EV_D02S06);
+        ScriptManager.AddFunc(ErList_KOUEN, RPAConst.EV_D03S02);
+        ScriptManager.AddFunc(ErList_TAKOROOMN, RPAConst.EV_D03S03);
+        ScriptManager.AddFunc(OnPsychoConnect, RPAConst.EV_D04S01);
+        ScriptManager.AddFunc(OnInternetConnect, RPAConst.EV_D04S01_PC);
+        ScriptManager.AddFunc(OnRMail, RPAConst.EV_D04S01_SUI);
+        ScriptManager.AddFunc(OnTMail, RPAConst.EV_D04S01_TEL);
+        ScriptManager.AddFunc(KouenRisou, RPAConst.EV_D04S02);
+        ScriptManager.AddFunc(Psycho, RPAConst.EV_D04S03);
+        ScriptManager.AddFunc(TKORoom, RPAConst.EV_D04S03_SUI);
+        ScriptManager.AddFunc(HomeKatsuyo, RPAConst.EV_D04S03_TEL);
+        ScriptManager.AddFunc(s03_KusabiRadioCall, RPAConst.EV_D12S01_TEL);
+        ScriptManager.AddFunc(s03_322_108, RPAConst.EV_D12S02);
+        ScriptManager.AddFunc(s03_322_111, RPAConst.EV_D12S03);
+        ScriptManager.AddFunc(s03_322_112, RPAConst.EV_D12S04);
+        ScriptManager.AddFunc(EX110, RPAConst.EV_D14S01_PC);
+        ScriptManager.AddFunc(EX111, RPAConst.EV_D14S02);
+        ScriptManager.AddFunc(EX112, RPAConst.EV_D14S03);
+        ScriptManager.AddFunc(EX113, RPAConst.EV_D15S01);
+        ScriptManager.AddFunc(TalkLine1, RPAConst.EV_D01S01_0SUI);
+        ScriptManager.AddFunc(TalkLine2, RPAConst.EV_D01S01_0TEL);
+        ScriptManager.AddFunc(TalkLine3, RPAConst.EV_D01S01_0WIN);
+        ScriptManager.AddFunc(Monologue_0, RPAConst.EV_D02S01_0SUI);
+        ScriptManager.AddFunc(Monologue_1, RPAConst.EV_D02S01_0TEL);
+        ScriptManager.AddFunc(Monologue_2, RPAConst.EV_D02S01_0WIN);
+        ScriptManager.AddFunc(() => hakuEvent(0), RPAConst.EV_D02S05_0SUI);
+        ScriptManager.AddFunc(() => hakuEvent2(0), RPAConst.EV_D02S05_0TEL);
+        ScriptManager.AddFunc(() => hakuEvent3(0), RPAConst.EV_D02S05_0WIN);
+        ScriptManager.AddFunc(OnPsycho, RPAConst.EV_D04S01_0SUI);
+        ScriptManager.AddFunc(OnPsycho2, RPAConst.EV_D04S01_0TEL);
+        ScriptManager.AddFunc(OnPsycho3, RPAConst.EV_D04S01_0WIN);
+        ScriptManager.AddFunc(EX978, RPAConst.EV_D15S01_0SUI);
+        ScriptManager.AddFunc(EX979, RPAConst.EV_D15S01_0TEL);
+        ScriptManager.AddFunc(EX980, RPAConst.EV_D15S01_0WIN);
+    }
+
+    /// <summary>
+    /// Chapter entry point: starts the story at its first scene.
+    /// </summary>
+    public void Launch() {
+        ScriptManager.ExecFunc(RPAConst.EV_D01S01);
+    }
+
+    /// <summary>
+    /// EV_NOISE: SE_DADADADA loops under the scenes until one sets LV_NOISE_FLAG to -1. Each pass
+    /// lasts LV_NOISE_CNT frames, and LV_SE_VOICEID reads 0 during one pass and -1 during the next.
+    /// </summary>
+    IEnumerator Noise() {
+        FlagManager.SetValue(RPAConst.LV_NOISE_FLAG, 0);
+        SoundPlayer.PlayLoopSE("SE_DADADADA", 1f, 1f);
+        while (FlagManager.GetValue(RPAConst.LV_NOISE_FLAG) != -1) {
+            FlagManager.SetValue(RPAConst.LV_SE_VOICEID, FlagManager.GetValue(RPAConst.LV_SE_VOICEID) < 0 ? 0 : -1);
+            for (int frame = 0; frame <= FlagManager.GetValue(RPAConst.LV_NOISE_CNT) && FlagManager.GetValue(RPAConst.LV_NOISE_FLAG) != -1; frame++) yield return null;
+        }
+        SoundPlayer.StopSE("SE_DADADADA");
+    }
+
+    /// <summary>
+    /// The PC contact event. Any path that ends in yield break skips the closing steps at the
+    /// bottom (restoring the window size, reopening the generic window and enabling the menu), so
+    /// those steps happen only when no ExecFunc branch is taken.
+    /// </summary>
+    IEnumerator PCLogin() {
         // The generic window is closed only when RF_HITORIGOTO is unset. It is reopened at the end
         // either way, so on the flag-set path OpenB is called on a window this method never
         // closed.
@@ -29,10 +114,10 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter {
             // This fades out the track that matches L_BGM_CHAPTER. If the value matches none of
             // chapters 3, 1, 5 or 9, nothing fades out and U1BGMP fades in over whatever is
             // playing.
-            if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_3))BGMManager.Get("U1BGMM4").FadeOut(120, 127);
-            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_1))BGMManager.Get("U1BGM").FadeOut(120, 127);
-            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_5))BGMManager.Get("U1BGM5").FadeOut(120, 127);
-            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_9))BGMManager.Get("U1BGM9").FadeOut(120, 127);
+            if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == E_CHAPTER.E_3)BGMManager.Get("U1BGMM4").FadeOut(120, 127);
+            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == E_CHAPTER.E_1)BGMManager.Get("U1BGM").FadeOut(120, 127);
+            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == E_CHAPTER.E_5)BGMManager.Get("U1BGM5").FadeOut(120, 127);
+            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == E_CHAPTER.E_9)BGMManager.Get("U1BGM9").FadeOut(120, 127);
 
             // The fade-in is started right after the fade-out, with the same arguments (120, 127),
             // so the two tracks overlap rather than play one after the other.
@@ -66,10 +151,10 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter {
             // track chosen by the same chain as above fades back in.
             BGMManager.Get("U1BGMP").FadeOut(120, 127);
 
-            if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_3))BGMManager.Get("U1BGMM4").BGM_FadeIn(120, 127);
-            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_1))BGMManager.Get("U1BGM").BGM_FadeIn(120, 127);
-            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_5))BGMManager.Get("U1BGM5").BGM_FadeIn(120, 127);
-            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_9))BGMManager.Get("U1BGM9").BGM_FadeIn(120, 127);
+            if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == E_CHAPTER.E_3)BGMManager.Get("U1BGMM4").BGM_FadeIn(120, 127);
+            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == E_CHAPTER.E_1)BGMManager.Get("U1BGM").BGM_FadeIn(120, 127);
+            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == E_CHAPTER.E_5)BGMManager.Get("U1BGM5").BGM_FadeIn(120, 127);
+            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == E_CHAPTER.E_9)BGMManager.Get("U1BGM9").BGM_FadeIn(120, 127);
 
             SystemManager.TimeWait(60);
 
@@ -211,7 +296,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter {
     }
 
     /// <summary>
-    /// The RPA login sequence. Like Start, any ExecFunc branch ends with yield break and leaves the
+    /// The RPA login sequence. Like PCLogin, any ExecFunc branch ends with yield break and leaves the
     /// menu disabled for the called function to re-enable.
     /// </summary>
     IEnumerator RPALogin() {

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Core;
+using StandardWindowGeneric = Common.WindowGeneric<int>;
 using Common;
 using SolneVik;
 
@@ -135,7 +135,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		BGMManager.Close( "U1BGML" );
 		// Hands control to the next script function instead of re-enabling the menu, so this scene
 		// never returns control to the player by itself.
-		ScriptManager.ExecFunc( FUNC.SCRTYBL );
+		ScriptManager.ExecFunc( (int)FUNC.SCRTYBL );
 		yield return null;
 		yield break;
 	}
@@ -333,7 +333,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		// Destroyed only after the screen fade so the room never vanishes on screen.
 		Window3DGeneric<int>.Destroy( "RSP_U_TKO_ROOM3" );
-		ScriptManager.ExecFunc( FUNC.RSP_VS02 );
+		ScriptManager.ExecFunc( (int)FUNC.RSP_VS02 );
 		yield return null;
 		yield break;
 	}
@@ -442,5 +442,11 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		SilverMenu.Menu.OperateEnable(  );
 		yield return null;
 		yield break;
+	}
+
+	// The routine that EVADV14 starts: the telephone ring, R2_TEL_SE.
+	private static class EVENT
+	{
+		public const int SCRBASE96 = RSPConst.R2_TEL_SE;
 	}
 }

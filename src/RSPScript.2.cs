@@ -15,7 +15,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		// Each call builds a new enumerator, and no step runs until the caller advances it,
 		// usually by passing it to StartCoroutine. Reset is rejected, so a replay needs another
 		// call here rather than the same instance.
-		return new RSPScript.adr ();
+		return RSP_TK_TEL_RING_ON ();
 	}
 
 	[System.Diagnostics.DebuggerHidden]
@@ -23,8 +23,106 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	{
 		// The enumerator is a distinct instance from the one R2_TEL_SE returns, so running both
 		// does not share step positions.
-		return new RSPScript.ads ();
+		return RSP_TK_TEL_RING_ON ();
 	}
+
+	// The other routines that Awake registers, each standing under another name below or in the
+	// other RSPScript files.
+	public IEnumerator DEBUG () { return new zz (); }
+	public IEnumerator R2_START () { return RSPsetup3 (); }
+	public IEnumerator R2_SCENE1_1 () { return TK_TimeSkipB (); }
+	public IEnumerator R2_SCENE1_1_2 () { return func_0 (); }
+	public IEnumerator R2_SCENE1_2 () { return func_1 (); }
+	public IEnumerator R2_START2 () { return RSP_BACK2 (); }
+	public IEnumerator R2_SCENE2_1 () { return func_2 (); }
+	public IEnumerator R2_SCENE2_1_2 () { return func_3 (); }
+	public IEnumerator R2_SCENE2_2 () { return Chapter21 (); }
+	public IEnumerator R2_SCENE2_3 () { return Chapter22 (); }
+	public IEnumerator R2_START3 () { return RSP_TV_Camera (); }
+	public IEnumerator R2_SCENE3_1 () { return Chapter24 (); }
+	public IEnumerator R2_SCENE3_1_2 () { return Chapter25 (); }
+	public IEnumerator R2_SCENE3_1_3 () { return Chapter_Func_14 (); }
+	public IEnumerator R2_SCENE3_1_4 () { return Chapter_Func_17 (); }
+	public IEnumerator R2_SCENE3_2 () { return Chapter_Func_18 (); }
+	public IEnumerator R2_SCENE3_3 () { return Chapter_Func_19 (); }
+	public IEnumerator R2_SCENE3_4 () { return Chapter_Func_20 (); }
+	public IEnumerator R2_SCENE3_5 () { return Chapter_Func_21 (); }
+	public IEnumerator R2_SCENE3_5_2 () { return Chapter_Func_22 (); }
+	public IEnumerator R2_SCENE3_6 () { return SC32_4 (); }
+	public IEnumerator R2_START4 () { return RSP_BACK3 (); }
+	public IEnumerator R2_SCENE4_1 () { return SC32_3 (); }
+	public IEnumerator R2_SCENE4_2 () { return SC32_2 (); }
+	public IEnumerator R2_SCENE4_3 () { return SC32_1 (); }
+	public IEnumerator R2_SCENE4_4 () { return S02T480 (); }
+	public IEnumerator R2_SCENE4_5 () { return S02T490 (); }
+	public IEnumerator R2_SCENE4_5_2 () { return S02T490B (); }
+	public IEnumerator R2_START5 () { return RSPsetup2 (); }
+	public IEnumerator R2_SCENE5_1 () { return S02T500 (); }
+	public IEnumerator R2_SCENE5_1_2 () { return S02T510 (); }
+	public IEnumerator R2_SCENE5_1_3 () { return S02T510B (); }
+	public IEnumerator R2_SCENE5_1_4 () { return S02T520 (); }
+	public IEnumerator R2_SCENE5_2 () { return RSPFUNC_STANDBYB51 (); }
+	public IEnumerator R2_SCENE5_3 () { return RSPFUNC_HQBARIN (); }
+	public IEnumerator R2_START6 () { return RSP_BACK (); }
+	public IEnumerator R2_SCENE6_1 () { return RSPFUNC_BILLMAE (); }
+	public IEnumerator R2_SCENE6_1_2 () { return RSPFUNC_BILLIN (); }
+	public IEnumerator R2_SCENE6_1_3 () { return RSPFUNC_BILLIN2 (); }
+	public IEnumerator R2_SCENE6_2 () { return EVADV02 (); }
+	public IEnumerator R2_SCENE6_3 () { return EVADV09 (); }
+	public IEnumerator R2_SCENE6_3_2 () { return EVADV10 (); }
+	public IEnumerator R2_SCENE6_3_3 () { return EVADV11 (); }
+	public IEnumerator R2_SCENE6_3_4 () { return EVADV12 (); }
+	public IEnumerator R2_START7 () { return RSP_TK_TEL_RING_ON_TK (); }
+	public IEnumerator R2_SCENE7_1 () { return EVADV13 (); }
+	public IEnumerator R2_SCENE7_1_2 () { return EVADV14 (); }
+	public IEnumerator R2_SCENE7_1_3 () { return FuncEvent45 (); }
+	public IEnumerator R2_SCENE7_1_4 () { return FuncEvent49 (); }
+	public IEnumerator R2_SCENE7_2 () { return FuncEvent72 (); }
+	public IEnumerator R2_SCENE7_2_2 () { return FuncEvent722 (); }
+	public IEnumerator R2_SCENE7_2_3 () { return FuncEvent723 (); }
+	public IEnumerator R2_SMAIL_01 () { return FuncEvent745 (); }
+	public IEnumerator R2_SMAIL_02 () { return FuncEvent746 (); }
+	public IEnumerator R2_SMAIL_03 () { return FuncEvent750 (); }
+	public IEnumerator R2_SMAIL_04 () { return FuncEvent751 (); }
+	public IEnumerator R2_SMAIL_05 () { return RSP_PUBLIC_05_NEW (); }
+	public IEnumerator R2_SMAIL_06 () { return RSP_PUBLIC_09_NEW (); }
+	public IEnumerator R2_SMAIL_07 () { return RSP_PUBLIC_07_NEW (); }
+	public IEnumerator R2_SMAIL_08 () { return RSP_PUBLIC_08_NEW (); }
+	public IEnumerator R2_MAIL_01 () { return new aaa (); }
+	public IEnumerator R2_MAIL_02 () { return new aab (); }
+	public IEnumerator R2_MAIL_03 () { return new aac (); }
+	public IEnumerator R2_MAIL_04 () { return new aad (); }
+	public IEnumerator R2_MAIL_05 () { return new aae (); }
+	public IEnumerator R2_MAIL_06 () { return new aaf (); }
+	public IEnumerator R2_MAIL_07 () { return new aag (); }
+	public IEnumerator R2_MAIL_08 () { return new aah (); }
+	public IEnumerator R2_MAIL_09 () { return new aai (); }
+	public IEnumerator R2_MAIL_10 () { return new aaj (); }
+	public IEnumerator R2_MAIL_11 () { return new aak (); }
+	public IEnumerator R2_MAIL_12 () { return new aal (); }
+	public IEnumerator R2_MAIL_13 () { return new aam (); }
+	public IEnumerator R2_MAIL_14 () { return new aan (); }
+	public IEnumerator R2_MAIL_15 () { return new aao (); }
+	public IEnumerator R2_MAIL_16 () { return new aap (); }
+	public IEnumerator R2_MAIL_17 () { return new aaq (); }
+	public IEnumerator R2_MAIL_18 () { return new aar (); }
+	public IEnumerator R2_MAIL_19 () { return new aas (); }
+	public IEnumerator R2_MAIL_20 () { return new aat (); }
+	public IEnumerator R2_MAIL_21 () { return new aau (); }
+	public IEnumerator R2_MAIL_22 () { return new aav (); }
+	public IEnumerator R2_MAIL_23 () { return new aaw (); }
+	public IEnumerator R2_MAIL_24 () { return new aax (); }
+	public IEnumerator R2_MAIL_25 () { return TK_Coming (); }
+	public IEnumerator R2_MAIL_26 () { return TK_Yatsuh (); }
+	public IEnumerator R2_MAIL_27 () { return TK_Bye (); }
+	public IEnumerator R2_MAIL_28 () { return TK_Return (); }
+	public IEnumerator R2_COMPUTER () { return TK_KeyDisp (); }
+	public IEnumerator R2_TELEPHONE () { return RSP_TK_TEL (); }
+	public IEnumerator R2_SUISOU () { return TK_MouseCallBack (); }
+	public IEnumerator R2_DOOR () { return TK_RoomExit (); }
+	public IEnumerator R2_WINDOW () { return TK_MinitCallBack (); }
+	public IEnumerator R2_COM_MANU () { return TK_MailOpen (); }
+	public IEnumerator R2_LOAD () { return TK_RoomLoad (); }
 
 	//
 	// Nested Types
@@ -2011,6 +2109,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		}
 	}
 
+#if false // Left out of the build: the R2_MAIL_25 routine's iterator shell, a second copy without steps of TK_Coming() in RSPScript.3.cs.
 	private sealed partial class aay : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
@@ -2043,4 +2142,5 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 			}
 		}
 	}
+#endif
 }

@@ -13,27 +13,27 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	[AdvFunction]
 	public IEnumerator TK_Coming()
 	{
-		yield return MessageWindowManager.Speak(@"MAIL_S2_0250");
+		MessageWindowManager.Speak(@"MAIL_S2_0250"); yield return null;
 	}
 
 	[AdvFunction]
 	public IEnumerator TK_Yatsuh()
 	{
-		yield return MessageWindowManager.Speak(@"MAIL_S2_0260");
+		MessageWindowManager.Speak(@"MAIL_S2_0260"); yield return null;
 	}
 
 	[AdvFunction]
 	public IEnumerator TK_Bye()
 	{
-		yield return MessageWindowManager.Speak(@"MAIL_S2_0270");
-		yield return MessageWindowManager.Speak(@"MAIL_S2_0271");
+		MessageWindowManager.Speak(@"MAIL_S2_0270"); yield return null;
+		MessageWindowManager.Speak(@"MAIL_S2_0271"); yield return null;
 		yield return null;
 	}
 
 	[AdvFunction]
 	public IEnumerator TK_Return()
 	{
-		yield return MessageWindowManager.Speak(@"MAIL_S2_0280");
+		MessageWindowManager.Speak(@"MAIL_S2_0280"); yield return null;
 
 		if (FlagManager.GetFlag((int)Flag.RSP_TK_MOUSE))
 		{
@@ -167,8 +167,8 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 
 		// The menu is disabled and the generic window is closed before the mouse event runs, so
 		// the player cannot act on the desktop while it plays.
-		yield return SilverMenu.Menu.OperateDisableB();
-		yield return Common.WindowGeneric<int>.CloseB();
+		SilverMenu.Menu.OperateDisableB(); yield return null;
+		Common.WindowGeneric<int>.CloseB(); yield return null;
 
 		MessageWindowManager.SetSrfWinMaxSize(288, 335);
 		BGMManager.Get("U1BGMP").BGM_FadeIn(1, 127);
@@ -185,7 +185,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		}
 
 		BGMManager.Get("U1BGMP").FadeOut(60, 127);
-		yield return Common.WindowGeneric<int>.OpenB();
+		Common.WindowGeneric<int>.OpenB(); yield return null;
 		// Restores the default message window size set aside for the event above.
 		MessageWindowManager.SetSrfWinDefMaxSize();
 
@@ -226,22 +226,22 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 			BGMManager.Get("U1BGM9").BGM_FadeIn(1, 127);
 		}
 		
-		yield return SilverMenu.Menu.OperateEnableB();
+		SilverMenu.Menu.OperateEnableB(); yield return null;
 	}
 
 	[AdvFunction]
 	public IEnumerator TK_MailOpen()
 	{
-		yield return DesktopManager.OpenB();
-		yield return SystemManager.TimeWait(50);
+		DesktopManager.OpenB(); yield return null;
+		SystemManager.TimeWait(50); yield return null;
 
 		DesktopManager.SetRMailAutoDispFlag(false);
-		yield return DesktopManager.RMailDblClickB();
+		DesktopManager.RMailDblClickB(); yield return null;
 
 		// The flag is true only while mail operation is enabled; TK_Return checks it to re-enable
 		// operation after a spoken line.
 		FlagManager.SetFlag((int)Flag.RSP_TK_MOUSE, true);
-		yield return DesktopManager.RMailOperateEnableB();
+		DesktopManager.RMailOperateEnableB(); yield return null;
 
 		FlagManager.SetFlag((int)Flag.RSP_TK_MOUSE, false);
 		DesktopManager.RMailOperateDisable();
@@ -257,18 +257,18 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 			yield break;
 		}
 
-		yield return SilverMenu.Menu.OperateDisableB();
-		yield return MessageWindowManager.Speak(@"SRF_TK_S02T720_0000");
+		SilverMenu.Menu.OperateDisableB(); yield return null;
+		MessageWindowManager.Speak(@"SRF_TK_S02T720_0000"); yield return null;
 
 		Window3DGeneric<int>.CameraPlay(OBJ_TK_MOUSE_CAMNUM.CAM_TKROOM_CL);
-		yield return SystemManager.TimeWait(200);
+		SystemManager.TimeWait(200); yield return null;
 
 		BGMManager.Get("U1BGM9").FadeOut(60, 127);
-		yield return SystemManager.TimeWait(60);
+		SystemManager.TimeWait(60); yield return null;
 
 		// The close style is set before CloseB so the window closes with it.
 		WindowGeneric<int>.SetOpclID(FilmWindowBase.OPCL.WINOPCL_LO_RC);
-		yield return WindowGeneric<int>.CloseB();
+		WindowGeneric<int>.CloseB(); yield return null;
 
 		// The room object is destroyed only after the window has closed, so it is never seen
 		// vanishing on screen.
@@ -280,16 +280,16 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	[AdvFunction]
 	public IEnumerator TK_RoomLoad()
 	{
-		yield return Window3DGeneric<int>.CreateB(@"RSP_U_TKO_ROOM2");
+		Window3DGeneric<int>.CreateB(@"RSP_U_TKO_ROOM2"); yield return null;
 
 		// The camera field is set right after creation, before the screen fades in.
 		Window3DGeneric<int>.CameraSetField(1024);
-		yield return SystemWindowManager.ScreenFadeInB();
+		SystemWindowManager.ScreenFadeInB(); yield return null;
 
 		WindowGeneric<int>.SetWH(288, 232);
 		yield return null;
 
-		yield return WindowGeneric<int>.OpenB();
+		WindowGeneric<int>.OpenB(); yield return null;
 
 		SystemWindowManager.ScreenIn();
 		SystemWindowManager.SetLocation("ADD_24","ADD_D4","ADD_01_3","ADD_01_4");
@@ -333,18 +333,18 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		}
 		else
 		{
-			yield return SilverMenu.Menu.OperateDisableB();
-			yield return MessageWindowManager.Speak(@"SRF_TK_SUI_00002");
-			yield return SilverMenu.Menu.OperateEnableB();
+			SilverMenu.Menu.OperateDisableB(); yield return null;
+			MessageWindowManager.Speak(@"SRF_TK_SUI_00002"); yield return null;
+			SilverMenu.Menu.OperateEnableB(); yield return null;
 		}
 	}
 
 	[AdvFunction]
 	public IEnumerator TK_MinitCallBack()
 	{
-		yield return SilverMenu.Menu.OperateDisableB();
-		yield return MessageWindowManager.Speak(@"SRF_TK_WIN_00002");
-		yield return SilverMenu.Menu.OperateEnableB();
+		SilverMenu.Menu.OperateDisableB(); yield return null;
+		MessageWindowManager.Speak(@"SRF_TK_WIN_00002"); yield return null;
+		SilverMenu.Menu.OperateEnableB(); yield return null;
 	}
 	
 	
@@ -359,8 +359,8 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		// is open and then runs.
 		Window3DGeneric<int>.CameraPause(true);
 		
-		yield return SystemWindowManager.ScreenFadeInB();
-		yield return WindowGeneric<int>.OpenB();
+		SystemWindowManager.ScreenFadeInB(); yield return null;
+		WindowGeneric<int>.OpenB(); yield return null;
 		Window3DGeneric<int>.CameraPause(false);
 		
 		JimakuManager.SetLocation("JIMAKU_24_1","JIMAKU_24_2","JIMAKU_NODISP","JIMAKU_NODISP",false);
@@ -384,12 +384,12 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 			yield return null;
 		}
 
-		yield return WindowGeneric<int>.CloseB();
+		WindowGeneric<int>.CloseB(); yield return null;
 		
 		// The previous scene's 3D object is destroyed and the room is created while the window is
 		// closed, so the swap happens off screen.
 		Window3DGeneric<int>.Destroy(@"RSP_U_TYFOON_BILL");
-		yield return Window3DGeneric<int>.CreateB(@"RSP_U_TKO_ROOM2");
+		Window3DGeneric<int>.CreateB(@"RSP_U_TKO_ROOM2"); yield return null;
 		Window3DGeneric<int>.CameraSetField(1024);
 
 		SystemWindowManager.SetLocation("ADD_24","ADD_D4","ADD_01_3","ADD_01_4");
@@ -403,7 +403,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		// The room image starts fully transparent so the window opens blank, and the chimes play
 		// before the room appears.
 		Window3DGeneric<int>.SetRawImageColor(new Color(1f,1f,1f,0f));
-		yield return WindowGeneric<int>.OpenB();
+		WindowGeneric<int>.OpenB(); yield return null;
 		
 		BGMManager.Create("U1BGM9");
 		BGMManager.Get("U1BGM9").Open();
@@ -412,15 +412,15 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		
 		SoundPlayer.PlayOnceSE(@"SE_CHIMEU1");
-		yield return SystemManager.TimeWait(60);
+		SystemManager.TimeWait(60); yield return null;
 		SoundPlayer.PlayOnceSE(@"SE_CHIMEU1");
-		yield return SystemManager.TimeWait(60);
+		SystemManager.TimeWait(60); yield return null;
 		
 		// A 1-frame fade-out hides the window before the alpha is set to 1, then a 30-frame
 		// fade-in shows the room.
-		yield return WindowGeneric<int>.FadeOut(1);
+		WindowGeneric<int>.FadeOut(1); yield return null;
 		Window3DGeneric<int>.SetRawImageColor(new Color(1f,1f,1f,1f));
-		yield return WindowGeneric<int>.FadeIn(30);
+		WindowGeneric<int>.FadeIn(30); yield return null;
 		
 		Window3DGeneric<int>.CameraPause(false);
 		
@@ -429,7 +429,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 			yield return null;
 		}
 
-		yield return MessageWindowManager.Speak(@"SRF_TK_S02T010_0000");
+		MessageWindowManager.Speak(@"SRF_TK_S02T010_0000"); yield return null;
 		
 		Window3DGeneric<int>.CameraPlay(OBJ_TK_MOUSE_CAMNUM.CAM_TKROOM_MOUSE_BYEBYE);
 
@@ -442,13 +442,13 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 
 		// The lighter sound plays just before the visual scene opens, and the breath sound plays
 		// while it is shown.
-		yield return VisualSceneManager.OpenB("VS01");
+		VisualSceneManager.OpenB("VS01"); yield return null;
 
-		yield return SystemManager.TimeWait(100);
+		SystemManager.TimeWait(100); yield return null;
 		
 		SoundPlayer.PlayOnceSE(@"SE_IKI_HAKU");	//いきはく
 
-		yield return VisualSceneManager.CloseB("VS01");
+		VisualSceneManager.CloseB("VS01"); yield return null;
 		// Destroyed after closing so the next open of VS01 starts fresh.
 		VisualSceneManager.Destroy("VS01");
 		
@@ -463,5 +463,30 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 
 		SilverMenu.Menu.OperateEnable();
 		yield return null;
+	}
+
+	// Flag and value 0, which these routines read under one name: the mail operation flag
+	// (RSPConst.MAIL_SOUSA_FLAG) and the scene value (RSPConst.R2_SCENE_FLAG) are both 0.
+	private enum Flag
+	{
+		RSP_TK_MOUSE = RSPConst.MAIL_SOUSA_FLAG,
+	}
+
+	// The routine that TK_KeyDisp runs on the desktop: the mail operation routine, R2_COM_MANU.
+	private enum Event
+	{
+		RSP_TK_MOUSE = RSPConst.R2_COM_MANU,
+	}
+
+	// Camera shots of the typhoon building (_2) and of the TKO room: the numbers that func_2
+	// plays for the same shots, and the room's door shot, RSPConst.CA_TKO_DOOR.
+	private static class OBJ_TK_MOUSE_CAMNUM
+	{
+		public const int CAM_TKROOM_CL_2 = 1;
+		public const int CAM_TKROOM_KW_2 = 0;
+		public const int CAM_TKROOM_I_ = 3;
+		public const int CAM_TKROOM_MOUSE_BYEBYE = 4;
+		public const int CAM_TKROOM_KW = 2;
+		public const int CAM_TKROOM_CL = RSPConst.CA_TKO_DOOR;
 	}
 }

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using SolneVik;
 using Common;
-using SM;
 
 public partial class RSPScript : MonoBehaviour, ISilverChapter
 {

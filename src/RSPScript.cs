@@ -1,5 +1,4 @@
 using UnityEngine;
-using FFDldc;
 using TELRIMEX;
 
 /// シロ編の2章

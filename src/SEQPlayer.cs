@@ -353,6 +353,16 @@ public class SEQPlayer : MonoBehaviour
         FadeOut(time, vol);
     }
 
+    /// <summary>
+    /// BGM_FadeOut to run as a coroutine: lowers the volume by vol (1 is full volume) over time
+    /// frames and ends when the fade does.
+    /// </summary>
+    public IEnumerator BGM_FadeOutCoroutine(int time, float vol)
+    {
+        StopCoroutineLerp();
+        yield return LerpVolume(FrameCountToSeconds(time), Mathf.Max(Volume - vol, 0f));
+    }
+
     public void SetVol(SByte voll, SByte volr)
     {
         var l = NegativeByteToFloat(voll);

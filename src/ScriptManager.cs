@@ -12,6 +12,17 @@ public class ScriptManager : MonoBehaviour {
 	#region 定数
 	private const float SKIP_TIME = 0.5f;
 	private const float NEXT_TIME = 0.5f;
+
+	/// <summary>
+	/// FlagManager value slots the scripts share: the save point reached, and two user values that
+	/// routines hand over to each other (one writes a number, another waits for it).
+	/// </summary>
+	public const int FLAG_ID_SAVE = 5;
+	public const int FLAG_ID_USERF00 = 6;
+	public const int FLAG_ID_USERF01 = 7;
+
+	/// <summary>アクターの向きを変える速さ(度/秒)</summary>
+	private const float ACTOR_TURN_SPEED = 360f;
 	#endregion
 
 	#region メンバ
@@ -53,6 +64,29 @@ public class ScriptManager : MonoBehaviour {
 	/// entry.
 	/// </summary>
 	HashSet<int> onLoadfuncSet = new HashSet<int>(); 
+
+	/// <summary>
+	/// A figure the scripts number, place and move on the current base: where it stands, which way
+	/// it faces, and the move or turn in progress. An actor not yet placed stands at the origin.
+	/// </summary>
+	class Actor
+	{
+		public Vector3 position = Vector3.zero;
+		public Quaternion rotation = Quaternion.identity;
+		public Vector3 velocity;
+		public float moveTime;
+		public Quaternion turnTo = Quaternion.identity;
+		public bool turning;
+	}
+
+	/// <summary>アクター番号で登録したアクター</summary>
+	private Dictionary<int, Actor> actorDic = new Dictionary<int, Actor>();
+
+	/// <summary>アクターが立っているベースの名前</summary>
+	private string baseName = string.Empty;
+
+	/// <summary>FadeIn・FadeOutの画面フェード中フラグ</summary>
+	private bool fading = false;
 	#endregion
 
 	public static void OnLoadAddFunction(int funcId)
@@ -198,6 +232,8 @@ public class ScriptManager : MonoBehaviour {
 			next = false;
 			nextReq = false;
 		}
+
+		UpdateActors();
 	}
 
 	/// <summary>
@@ -429,5 +465,330 @@ public class ScriptManager : MonoBehaviour {
 	public static int GetTaskParam(int index)
 	{
 		return Instance.taskParam[index];
+	}
+
+	/// <summary>
+	/// Runs sub as a sub-routine of the script now stepping: that script is blocked until sub has
+	/// ended, so a script that yields the result goes on only after it. Call it from a running
+	/// script.
+	/// </summary>
+	public static Coroutine StartSub(Func<IEnumerator> sub)
+	{
+		int funcNo = SetBlock(true);
+		return Instance.StartCoroutine(Instance.SubCoroutine(sub(), funcNo));
+	}
+
+	IEnumerator SubCoroutine(IEnumerator sub, int funcNo)
+	{
+		yield return sub;
+		SetBlock(false, funcNo);
+	}
+
+	/// <summary>
+	/// Goes to the script method name of type: it runs under the number it is registered with, or
+	/// is entered at the end of the list first. The calling script ends itself after this.
+	/// </summary>
+	public static void EntryGoto(Type type, string name)
+	{
+		int funcNum = Instance.FindFunc(type, name);
+		if (funcNum < 0)
+		{
+			var func = Instance.CreateFunc(type, name);
+			if (func == null)
+			{
+				return;
+			}
+			funcNum = AddFunc(func);
+		}
+		EventCall(funcNum);
+	}
+
+	/// <summary>
+	/// Enters the script method name of type under the number funcNum, in place of what was there,
+	/// and starts it.
+	/// </summary>
+	public static void EntryGotoSub(Type type, string name, int funcNum)
+	{
+		var func = Instance.CreateFunc(type, name);
+		if (func == null)
+		{
+			return;
+		}
+		if (funcNum < Instance.FuncList.Count)
+		{
+			Instance.FuncList[funcNum] = func;
+		}
+		else
+		{
+			AddFunc(func, funcNum);
+		}
+		EventCall(funcNum);
+	}
+
+	int FindFunc(Type type, string name)
+	{
+		for (int i = 0, n = FuncList.Count; i < n; ++i)
+		{
+			var func = FuncList[i];
+			if (func != null && func.Method.Name == name && type.IsInstanceOfType(func.Target))
+			{
+				return i;
+			}
+		}
+		return -1;
+	}
+
+	/// <summary>
+	/// Binds the method to the script object of type whose routines are already registered.
+	/// </summary>
+	Func<IEnumerator> CreateFunc(Type type, string name)
+	{
+		var method = type.GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+		if (method != null && method.ReturnType == typeof(IEnumerator))
+		{
+			for (int i = 0, n = FuncList.Count; i < n; ++i)
+			{
+				var func = FuncList[i];
+				if (func != null && type.IsInstanceOfType(func.Target))
+				{
+					return (Func<IEnumerator>)Delegate.CreateDelegate(typeof(Func<IEnumerator>), func.Target, method);
+				}
+			}
+		}
+		Debug.LogError("Script " + type + "." + name + " is nothing.");
+		return null;
+	}
+
+	/// <summary>
+	/// True while a running script is held by a block, as it is while a message is spoken.
+	/// </summary>
+	public static bool IsTalkRock()
+	{
+		foreach (var count in Instance.blockCountDic.Values)
+		{
+			if (count > 0)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Fades the screen out over time seconds: to black for color 0, to white otherwise.
+	/// </summary>
+	public static void FadeOut(float time, int color)
+	{
+		SystemWindowManager.ScreenSetFadeFrame((int)(time * 60));
+		if (color == 0)
+		{
+			SystemWindowManager.ScreenFadeOut();
+		}
+		else
+		{
+			SystemWindowManager.ScreenFlushOutB();
+		}
+		Instance.StartCoroutine(Instance.FadeWait(time));
+	}
+
+	/// <summary>
+	/// Fades the screen back in over time seconds, from black for color 0, from white otherwise.
+	/// </summary>
+	public static void FadeIn(float time, int color)
+	{
+		SystemWindowManager.ScreenSetFadeFrame((int)(time * 60));
+		if (color == 0)
+		{
+			SystemWindowManager.ScreenFadeIn();
+		}
+		else
+		{
+			SystemWindowManager.ScreenFlushIn();
+		}
+		Instance.StartCoroutine(Instance.FadeWait(time));
+	}
+
+	IEnumerator FadeWait(float time)
+	{
+		fading = true;
+		float elapsed = 0;
+		while (elapsed < time)
+		{
+			yield return null;
+			elapsed += Time.deltaTime;
+		}
+		fading = false;
+	}
+
+	public static bool IsFade()
+	{
+		return Instance.fading;
+	}
+
+	/// <summary>
+	/// A figure's motion that waits for the fade-out goes on once the screen fade has ended.
+	/// </summary>
+	public static bool IsMotionWaitFadeOut(string name)
+	{
+		return Instance.fading;
+	}
+
+	/// <summary>
+	/// Covers the background: its overlay turns opaque at once.
+	/// </summary>
+	public static void BG_close()
+	{
+		BackGroundManager.FadeOut(0);
+	}
+
+	/// <summary>
+	/// Names the base the actors now stand on; moves and turns in progress stop, as the actors are
+	/// placed afresh there.
+	/// </summary>
+	public static void SetBase(string name)
+	{
+		Instance.baseName = name;
+		foreach (var actor in Instance.actorDic.Values)
+		{
+			actor.moveTime = 0;
+			actor.turning = false;
+		}
+	}
+
+	Actor GetActor(int actorNo)
+	{
+		Actor actor;
+		if (!actorDic.TryGetValue(actorNo, out actor))
+		{
+			actor = new Actor();
+			actorDic.Add(actorNo, actor);
+		}
+		return actor;
+	}
+
+	/// <summary>
+	/// Places the actor at position at once, ending its move.
+	/// </summary>
+	public static void ActorWarp(int actorNo, Vector3 position)
+	{
+		var actor = Instance.GetActor(actorNo);
+		actor.position = position;
+		actor.moveTime = 0;
+	}
+
+	/// <summary>
+	/// Turns the actor to face rotation, at ACTOR_TURN_SPEED degrees a second.
+	/// </summary>
+	public static void ActorRotation(int actorNo, Quaternion rotation)
+	{
+		var actor = Instance.GetActor(actorNo);
+		actor.turnTo = rotation;
+		actor.turning = true;
+	}
+
+	/// <summary>
+	/// Moves the actor distance units over time seconds, along axis 0 (x), 1 (y) or 2 (z); any
+	/// other axis moves it the way it faces, so a negative distance moves it back.
+	/// </summary>
+	public static void ActorMove(int actorNo, int axis, float distance, float time)
+	{
+		var actor = Instance.GetActor(actorNo);
+		Vector3 dir;
+		switch (axis)
+		{
+			case 0: dir = Vector3.right; break;
+			case 1: dir = Vector3.up; break;
+			case 2: dir = Vector3.forward; break;
+			default: dir = actor.rotation * Vector3.forward; break;
+		}
+		if (time > 0)
+		{
+			actor.velocity = dir * (distance / time);
+			actor.moveTime = time;
+		}
+		else
+		{
+			actor.position += dir * distance;
+			actor.moveTime = 0;
+		}
+	}
+
+	public static bool IsActorMove(int actorNo)
+	{
+		Actor actor;
+		return Instance.actorDic.TryGetValue(actorNo, out actor) && actor.moveTime > 0;
+	}
+
+	/// <summary>
+	/// True while an actor is still turning to the facing ActorRotation gave it.
+	/// </summary>
+	public static bool IsActorFaceTo()
+	{
+		foreach (var actor in Instance.actorDic.Values)
+		{
+			if (actor.turning)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	public static Vector3 GetActorPosition(int actorNo)
+	{
+		return Instance.GetActor(actorNo).position;
+	}
+
+	/// <summary>
+	/// Puts every actor back at the origin facing forward, with no move or turn.
+	/// </summary>
+	public static void ActorPosReset()
+	{
+		foreach (var actor in Instance.actorDic.Values)
+		{
+			actor.position = Vector3.zero;
+			actor.rotation = Quaternion.identity;
+			actor.moveTime = 0;
+			actor.turning = false;
+		}
+	}
+
+	/// <summary>
+	/// How many actors are still moving or turning; 0 once every actor command has been carried out.
+	/// </summary>
+	public static int GetExecState()
+	{
+		int count = 0;
+		foreach (var actor in Instance.actorDic.Values)
+		{
+			if (actor.moveTime > 0 || actor.turning)
+			{
+				++count;
+			}
+		}
+		return count;
+	}
+
+	void UpdateActors()
+	{
+		float dt = Time.deltaTime;
+		foreach (var actor in actorDic.Values)
+		{
+			if (actor.moveTime > 0)
+			{
+				// The last step is cut to the time left, so the move covers exactly its distance.
+				float step = Mathf.Min(dt, actor.moveTime);
+				actor.position += actor.velocity * step;
+				actor.moveTime -= step;
+			}
+			if (actor.turning)
+			{
+				actor.rotation = Quaternion.RotateTowards(actor.rotation, actor.turnTo, ACTOR_TURN_SPEED * dt);
+				if (actor.rotation == actor.turnTo)
+				{
+					actor.turning = false;
+				}
+			}
+		}
 	}
 }

@@ -62,7 +62,7 @@ public class SilverLockonManager : MonoBehaviour
         switch (window)
         {
             case LOCKON_WINDOW.WINDOW_3D:
-                while (Window3DGeneric.GetState() != FilmWindowBase.State.WINDOW_OPENED) yield return null;
+                while (Window3D.GetState() != FilmWindowBase.State.WINDOW_OPENED) yield return null;
                 break;
             case LOCKON_WINDOW.WINDOW_MESSAGE:
                 while (MessageWindowManager.GetState() != FilmWindowBase.State.WINDOW_OPENED) yield return null;
@@ -81,7 +81,7 @@ public class SilverLockonManager : MonoBehaviour
         switch (window)
         {
             case LOCKON_WINDOW.WINDOW_3D:
-                wxy = Window3DGeneric.GetWindowXY();
+                wxy = Window3D.GetWindowXY();
                 break;
             case LOCKON_WINDOW.WINDOW_MESSAGE:
                 wxy = MessageWindowManager.GetWindowXY();
@@ -105,7 +105,7 @@ public class SilverLockonManager : MonoBehaviour
         switch (window)
         {
             case LOCKON_WINDOW.WINDOW_3D:
-                while (Window3DGeneric.GetState() == FilmWindowBase.State.WINDOW_OPENED) yield return null;
+                while (Window3D.GetState() == FilmWindowBase.State.WINDOW_OPENED) yield return null;
                 break;
             case LOCKON_WINDOW.WINDOW_MESSAGE:
                 while (MessageWindowManager.GetState() == FilmWindowBase.State.WINDOW_OPENED) yield return null;

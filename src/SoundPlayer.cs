@@ -304,11 +304,73 @@ public class SoundPlayer : PoolItemList<SoundPlayer>
         return false;
     }
 
+    /// <summary>
+    /// How far away a sound is heard: the distance sets its volume.
+    /// </summary>
+    public enum PLAY_DISTANCE
+    {
+        DISTANCE_MID,
+    }
+
+    private static float GetDistanceVolume( PLAY_DISTANCE distance )
+    {
+        switch ( distance )
+        {
+            case PLAY_DISTANCE.DISTANCE_MID:
+                return 0.5f;
+        }
+        return 1f;
+    }
+
+    /// <summary>
+    /// Loops an SE on a numbered channel, at the volume of its distance. pan runs from -127 (left)
+    /// to 127 (right) as in PanMove, and fadeTime is the fade-in in seconds, 0 for none.
+    /// </summary>
+    public static SoundPlayer PlayLoopSEEx( int channel, string seName, PLAY_DISTANCE distance, int pan, float fadeTime )
+    {
+        var volume = GetDistanceVolume( distance );
+        var soundPlayer = PlayLoopSE( seName, volume );
+
+        if ( soundPlayer != null )
+        {
+            soundPlayer.channel = channel;
+            soundPlayer.Pan = pan / 127f;
+
+            if ( fadeTime > 0 )
+            {
+                soundPlayer.StartCoroutine( soundPlayer.VolumeFade( 0f, volume, fadeTime ) );
+            }
+        }
+
+        return soundPlayer;
+    }
+
+    /// <summary>
+    /// True while a sound plays on the channel; sounds started without a channel play on 0.
+    /// </summary>
+    public static bool IsPlaySEEx( int channel )
+    {
+        foreach ( var kv in nowPlayingDic )
+        {
+            if ( kv.Value.channel == channel )
+            {
+                return true;
+            }
+        }
+
+        return false;
+    }
+
     //====================================================================
     //============= non static ===========================================
     //====================================================================
     //常に最大音量がデフォのボリューム
     private float vol = 1f;
+
+    /// <summary>
+    /// Channel for IsPlaySEEx; set by PlayLoopSEEx, back to 0 when the player returns to the pool.
+    /// </summary>
+    private int channel;
 
     private AudioSource audioSource;
 
@@ -447,6 +509,7 @@ public class SoundPlayer : PoolItemList<SoundPlayer>
 
     private void Clean()
     {
+        channel = 0;
         audioSource.playOnAwake = false;
 
         audioSource.panStereo = 0f;

@@ -7,13 +7,8 @@ using SolneVik;
 /// Chapter scene host. The Vis_ coroutines play cutscenes and the SilverMenu coroutines answer menu
 /// actions. Each one releases or re-enables what it took before it ends.
 /// </summary>
-public class SpeScript : MonoBehaviour, ISilverChapter
+public partial class SpeScript : MonoBehaviour, ISilverChapter
 {
-
-    void Awake()
-    {
-
-    }
 
     #region 映像シーンメソッド
     /// <summary>
@@ -37,7 +32,7 @@ public class SpeScript : MonoBehaviour, ISilverChapter
         // opens.
         yield return null;
         yield return null;
-        Window3DGeneric<int>.CameraPlay();
+        Window3DGeneric<int>.CameraPlay(0);
         Common.WindowGeneric<int>.OpenB();
         yield return null;
 
@@ -53,11 +48,11 @@ public class SpeScript : MonoBehaviour, ISilverChapter
         BGMManager.Get("2BGM").BGM_FadeIn(720, 127);
         // The 3D window closes with the DO_UC open/close style. The style is reset to the default
         // right after, or every later window would use it too.
-        Common.WindowGeneric<int>.SetOpclID(Common.WindowGeneric<int>.OPCL.WINOPCL_DO_UC);
+        Common.WindowGeneric<int>.SetOpclID(FilmWindowBase.OPCL.WINOPCL_DO_UC);
         Common.WindowGeneric<int>.CloseB();
         yield return null;
 
-        Common.WindowGeneric<int>.SetOpclID(Common.WindowGeneric<int>.OPCL.WINOPCL_DEFAULT_ID);
+        Common.WindowGeneric<int>.SetOpclID(FilmWindowBase.OPCL.WINOPCL_DEFAULT_ID);
         // The 3D view is destroyed before the visual scene opens, so only one of them is on screen
         // at a time.
         Window3DGeneric<int>.Destroy("SPE_SPC_CAR_02");
@@ -148,7 +143,7 @@ public class SpeScript : MonoBehaviour, ISilverChapter
         SystemWindowManager.ScreenFadeInB();
         yield return null;
         yield return null;
-        Window3DGeneric<int>.CameraPlay();
+        Window3DGeneric<int>.CameraPlay(0);
         Common.WindowGeneric<int>.OpenB();
         yield return null;
 
@@ -163,17 +158,17 @@ public class SpeScript : MonoBehaviour, ISilverChapter
         SoundPlayer.PlayOnceSE("SE_NIGHT_GAYA", 1f, 1f);
         SoundPlayer.VolumeFadeSE("SE_NIGHT_GAYA", 0, 48, 180);
         
-        Common.WindowGeneric<int>.SetOpclID(Common.WindowGeneric<int>.OPCL.WINOPCL_DO_UC);
+        Common.WindowGeneric<int>.SetOpclID(FilmWindowBase.OPCL.WINOPCL_DO_UC);
         Common.WindowGeneric<int>.CloseB();
         yield return null;
 
-        Common.WindowGeneric<int>.SetOpclID(Common.WindowGeneric<int>.OPCL.WINOPCL_DEFAULT_ID);
+        Common.WindowGeneric<int>.SetOpclID(FilmWindowBase.OPCL.WINOPCL_DEFAULT_ID);
 
         Window3DGeneric<int>.Destroy("SPE_SPC_CAR_04");
         // Both player values are written before the visual scene opens, so they are already set
         // when it shows.
-        FlagManager.SetValue(FlagManager.ConfVariable.PLAYER_FLAG1, 144);
-        FlagManager.SetValue(FlagManager.ConfVariable.PLAYER_FLAG2, 179);
+        FlagManager.SetValue(FlagManager.ID.PLAYER_FLAG1, 144);
+        FlagManager.SetValue(FlagManager.ID.PLAYER_FLAG2, 179);
         VisualSceneManager.OpenB("Vis_Prc8_1_1");
         yield return null;
 
@@ -273,7 +268,7 @@ public class SpeScript : MonoBehaviour, ISilverChapter
     {
         // Any nonzero SYSTEM5 counts as success. Zero gives only the fixed reply and changes no
         // state.
-        if(FlagManager.GetValue(FlagManager.ConfVariable.SYSTEM5) != 0)
+        if(FlagManager.GetValue(FlagManager.ID.SYSTEM5) != 0)
         {
             SoundPlayer.PlayOnce("Sound/SE_SEIKAI");
             MessageWindowManager.Speak("MSG_S2P5S04_0020");
@@ -281,7 +276,7 @@ public class SpeScript : MonoBehaviour, ISilverChapter
 
             // These are set only after the success line has been spoken. FLAG17 and the park key
             // state stay unchanged on the failure branch.
-            FlagManager.SetFlag(FlagManager.ConfFlag.FLAG17, true);
+            FlagManager.SetFlag(FlagManager.ID.FLAG17, true);
             SilverMenu.MenuTool.SetSelectable("TOOL_PARK_KEY", 0);
             SilverMenu.Menu.SetViewPointSymbolDisp(10, 0);
         }
@@ -304,9 +299,9 @@ public class SpeScript : MonoBehaviour, ISilverChapter
     {
         // The key state is read again for each else-if. It cannot change between the checks,
         // because none of them yields before a branch is taken.
-        if (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_IGNITION_KEY) == 2)
+        if (FlagManager.GetValue(FlagManager.ID.PLAYER_IGNITION_KEY) == 2)
         {
-            switch (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_ENGINE_SWITCH))
+            switch (FlagManager.GetValue(FlagManager.ID.PLAYER_ENGINE_SWITCH))
             {
                 case 1:
                     MessageWindowManager.Speak("SRF_DM_S2P02E00_0000");
@@ -330,9 +325,9 @@ public class SpeScript : MonoBehaviour, ISilverChapter
                     break;
             }
         }
-        else if (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_IGNITION_KEY) == 3)
+        else if (FlagManager.GetValue(FlagManager.ID.PLAYER_IGNITION_KEY) == 3)
         {
-            switch (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_ENGINE_SWITCH))
+            switch (FlagManager.GetValue(FlagManager.ID.PLAYER_ENGINE_SWITCH))
             {
                 case 1:
                     MessageWindowManager.Speak("SRF_DM_S2P02E00_0000");
@@ -356,9 +351,9 @@ public class SpeScript : MonoBehaviour, ISilverChapter
                     break;
             }
         }
-        else if (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_IGNITION_KEY) == 4)
+        else if (FlagManager.GetValue(FlagManager.ID.PLAYER_IGNITION_KEY) == 4)
         {
-            switch (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_ENGINE_SWITCH))
+            switch (FlagManager.GetValue(FlagManager.ID.PLAYER_ENGINE_SWITCH))
             {
                 case 1:
                     MessageWindowManager.Speak("SRF_DM_S2P02E00_0000");
@@ -382,9 +377,9 @@ public class SpeScript : MonoBehaviour, ISilverChapter
                     break;
             }
         }
-        else if (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_IGNITION_KEY) == 5)
+        else if (FlagManager.GetValue(FlagManager.ID.PLAYER_IGNITION_KEY) == 5)
         {
-            switch (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_ENGINE_SWITCH))
+            switch (FlagManager.GetValue(FlagManager.ID.PLAYER_ENGINE_SWITCH))
             {
                 case 1:
                     MessageWindowManager.Speak("SRF_DM_S2P02E00_0000");
@@ -408,9 +403,9 @@ public class SpeScript : MonoBehaviour, ISilverChapter
                     break;
             }
         }
-        else if (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_IGNITION_KEY) == 6)
+        else if (FlagManager.GetValue(FlagManager.ID.PLAYER_IGNITION_KEY) == 6)
         {
-            switch (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_ENGINE_SWITCH))
+            switch (FlagManager.GetValue(FlagManager.ID.PLAYER_ENGINE_SWITCH))
             {
                 case 1:
                     MessageWindowManager.Speak("SRF_DM_S2P02E00_0000");
@@ -434,9 +429,9 @@ public class SpeScript : MonoBehaviour, ISilverChapter
                     break;
             }
         }
-        else if (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_IGNITION_KEY) == 7)
+        else if (FlagManager.GetValue(FlagManager.ID.PLAYER_IGNITION_KEY) == 7)
         {
-            switch (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_ENGINE_SWITCH))
+            switch (FlagManager.GetValue(FlagManager.ID.PLAYER_ENGINE_SWITCH))
             {
                 case 1:
                     MessageWindowManager.Speak("SRF_DM_S2P02E00_0000");

@@ -1,12 +1,9 @@
 using UnityEngine;
 using UnityEngine.Events;
 using SolneVik;
-using Spine;
-using Spine.Unity;
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
-using UnityEngine.Serialization;
 using UnityEngine.UI;
 
 public partial class SpeScript : MonoBehaviour, ISilverChapter

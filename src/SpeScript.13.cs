@@ -15,7 +15,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter {
         {
             // Raised before input is disabled, so the parking-lot branch further down sees the
             // move as already under way.
-            FlagManager.SetValue(ConstantID.FLAG_MV_NEXTMOVE, 1);
+            FlagManager.SetFlag(ConstantID.FLAG_MV_NEXTMOVE, true);
             SilverMenu.Menu.SetOperateFlag(0);
             SilverMenu.Menu.OperateDisable();
 

@@ -77,7 +77,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 			Common.WindowGeneric<int>.SetWH(288, 238);
 			yield return null;
 			Common.WindowGeneric<int>.SetOpclID(FilmWindowBase.OPCL.WINOPCL_CENTER_ER);
-			SolneVik.Window3DGeneric<int>.CameraSetViewPoint(2);
+			SolneVik.Window3DGeneric<int>.CameraSetViewPoint(2, 0);
 			Common.WindowGeneric<int>.Open();
 			yield return null;
 			JimakuManager.SetLocation("JIMAKU_NODISP", "JIMAKU_NODISP", "TTL_P_ROOM", "JIMAKU_NODISP", true);
@@ -252,12 +252,12 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 	}
 
 	/// <summary>
-	/// Acts only when the camera has no pending move option. The exit runs in variant 2 only after
+	/// Acts only when the camera was last moved forward. The exit runs in variant 2 only after
 	/// flag 4, which is set on the first talk in EventC03_012; in variants 5 and 6 it runs at once.
 	/// </summary>
 	public IEnumerator EventC03_009()
 	{
-		if (SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_NONE)
+		if (SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD)
 		{
 			SilverMenu.Menu.CameraMoveCancel();
 			if (FlagManager.GetValue(17) == 2)

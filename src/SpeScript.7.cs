@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using SolneVik;
-using Master;
-using Game;
 
 public partial class SpeScript : MonoBehaviour ,ISilverChapter
 {

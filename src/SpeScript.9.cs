@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using SolneVik;
 using Common;
 
-public class SpeScript : MonoBehaviour, ISilverChapter
+public partial class SpeScript : MonoBehaviour, ISilverChapter
 {
     public IEnumerator OpenCommonBill()
     {
@@ -58,7 +58,7 @@ public class SpeScript : MonoBehaviour, ISilverChapter
                 Common.WindowGeneric<int>.CloseB();
                 yield return null;
                 Common.WindowGeneric<int>.SetOpclID(FilmWindowBase.OPCL.WINOPCL_DEFAULT_ID);
-                Window3DGeneric<int>.Destroy("SPE_SPC_24_BILL");
+                Window3DGeneric<int>.Destroy("SPC_24_BILL");
                 break;
             case 2:
             // Any selector other than 0 or 1 shows this bill.

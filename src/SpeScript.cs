@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using DG.Tweening;
+using DATA = MessageManager;
 
 public partial class SpeScript : MonoBehaviour, ISilverChapter {
 
@@ -392,6 +393,38 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter {
 	}
 	public IEnumerator Spc_RoomOut(){
 		yield return FilmWindowManager.StartFilmCoroutine(DATA.GetString("Spc_RoomOut_0"));
+	}
+	/// <summary>
+	/// The openings Start runs as each process begins. Processes 5, 6 and 8 open with their own
+	/// scene; 1, 2 and 4 have none and hand the player control.
+	/// </summary>
+	public IEnumerator Spc_Prc1_Auto(){
+		SilverMenu.Menu.OperateEnableB();
+		yield return null;
+	}
+	public IEnumerator Spc_Prc2_Auto(){
+		SilverMenu.Menu.OperateEnableB();
+		yield return null;
+	}
+	public IEnumerator Spc_Prc4_Auto(){
+		SilverMenu.Menu.OperateEnableB();
+		yield return null;
+	}
+	public IEnumerator Spc_Prc5_Auto(){
+		return S02P05_S07();
+	}
+	public IEnumerator Spc_Prc6_Auto(){
+		return Vis_Prc6_1_1();
+	}
+	public IEnumerator Spc_Prc8_Auto(){
+		return Vis_Prc8_1_1();
+	}
+	/// <summary>
+	/// Shows the 24th precinct building (bill 1 of OpenCommonBill).
+	/// </summary>
+	public IEnumerator Spc_Polic24_sly1(){
+		FlagManager.SetValue(SpeConst.SPCWORK, 1);
+		return OpenCommonBill();
 	}
 	/// <summary>
 	/// Leaves the current chapter state and loads the message window before transiting, so the room

@@ -1,5 +1,4 @@
 using SolneVik;
-using SolneVik.Camera3D;
 using UnityEngine;
 
 /// <summary>

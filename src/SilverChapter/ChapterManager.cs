@@ -304,6 +304,18 @@ namespace SilverChapter
 		}
 
         /// <summary>
+        /// Called when a chapter's scenario begins: the chapter counts as opened and becomes the
+        /// one the chapter menu selects first.
+        /// </summary>
+        public static void ScenarioStart()
+        {
+            var chapter = SystemManager.GetChapter();
+
+            selectedChapter = chapter;
+            OpenChapter(chapter);
+        }
+
+        /// <summary>
         /// Unlock order: clearing a Transmitter chapter opens the next one and its Placebo
         /// counterpart. T06_Danwa opens P06_YAMI, and P06_YAMI opens T07_Whiteout.
         /// </summary>

@@ -1,4 +1,3 @@
-using SilverUtil;
 using UnityEngine;
 
 namespace SilverDebug

@@ -1,7 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using SilverEnums;
-using SilverManager;
 using UnityEngine;
 
 namespace SilverDebug

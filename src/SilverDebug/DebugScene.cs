@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using SolneVik;
 using SilverMenu;
-using SilverUtil;
 
 namespace SilverDebug
 {

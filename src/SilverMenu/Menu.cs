@@ -15,6 +15,10 @@ namespace SilverMenu
         private static Action<bool, Action> onOperateChange;
         //メニュー内のフラグが変化した時知らせるイベント
         private static Action<Flag, int> onFlagChange;
+        //メニューの点滅を知らせるイベント
+        private static Action onBlinkStart;
+        //移動の向き（前、右、後、左）毎の可否
+        static bool[] directionEnable = { true, true, true, true };
 
 
 
@@ -73,6 +77,25 @@ namespace SilverMenu
         }
         public static void CameraMoveCancel() {
             Window3DGeneric<int>.CameraMoveCancel();
+        }
+        //カメラをステージの既定の視点と向きに戻す
+        public static void CameraDefaultDirection() {
+            Window3DGeneric<int>.CameraSetDefaultStageViewPoint();
+        }
+        //移動メニューで各向き（前、右、後、左）への移動を許可するか
+        public static void CameraDirectionEnable(bool forward, bool right, bool back, bool left) {
+            directionEnable[0] = forward;
+            directionEnable[1] = right;
+            directionEnable[2] = back;
+            directionEnable[3] = left;
+        }
+        public static bool GetDirectionEnable(int dirIndex) {
+            return directionEnable[dirIndex];
+        }
+        //コンタクトのコマンドを点滅させる
+        public static void BlinkStart() {
+            if (onBlinkStart != null)
+                onBlinkStart();
         }
         //メニューの操作インターフェイスを無効にする
         public static void OperateDisable () {
@@ -190,6 +213,12 @@ namespace SilverMenu
         static public void OnFlagChangeRemoveListener(Action<Flag, int> listener) {
             onFlagChange -= listener;
         }
+        static public void OnBlinkStartAddListener(Action listener) {
+            onBlinkStart += listener;
+        }
+        static public void OnBlinkStartRemoveListener(Action listener) {
+            onBlinkStart -= listener;
+        }
         #endregion
 
 
@@ -202,6 +231,7 @@ namespace SilverMenu
             onOperateChange = null;
             isEnabledFlag = false;
             SetDefaultFlag();
+            CameraDirectionEnable(true, true, true, true);
 
         }
 
@@ -245,20 +275,15 @@ namespace SilverMenu
             }
 
             /// <summary>
-            /// Like Save, this fills flagList from the current flags and does not write to flagDic.
+            /// Writes the saved flags back and tells the flag listeners.
             /// </summary>
             public void Load() {
-                var flags = new SaveData.FlagPair[flagDic.Count];
-
-                int index = 0;
-                foreach (KeyValuePair<Flag, int> pair in flagDic)
+                for (int i = 0, count = flagList.Length; i < count; i++)
                 {
-
-                    flags[index] = new SaveData.FlagPair(pair.Key, pair.Value);
-
-                    index++;
+                    flagDic[flagList[i].flag] = flagList[i].value;
+                    if (onFlagChange != null)
+                        onFlagChange(flagList[i].flag, flagList[i].value);
                 }
-                flagList = flags;
             }
 
             public struct FlagPair

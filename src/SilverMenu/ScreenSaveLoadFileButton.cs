@@ -1,7 +1,7 @@
 using TELRIMEX;
 using SilverMenu.Internal;
 using SilverSaveLoad;
-using SilverSettings;
+using static SilverSettings;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

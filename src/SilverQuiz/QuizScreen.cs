@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using Renvidex.ThirdPartyAssets;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -177,7 +176,7 @@ namespace SilverQuiz {
             QuizQuestion quizQuestion = quizeDic[tag];
             string qText;
             string[] aText;
-            if (SystemManager.GetLanguage() == SilverMessage.Language.Japanese) {
+            if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE) {
                 qText = quizQuestion.questionJP;
                 aText = quizQuestion.answerJP;
             }

@@ -8,7 +8,7 @@ using SilverMenu;
 using SilverMenu.Internal;
 using SilverChapter;
 using SilverUser;
-using SilverSettings;
+using static SilverSettings;
 using Common;
 using LitJson;
 

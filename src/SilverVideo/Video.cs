@@ -1,5 +1,4 @@
 using Common;
-using LitJSON;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,6 +9,13 @@ namespace SilverVideo
 {
     public partial class Video : WindowGeneric<Video.WindowType>
     {
+        /// <summary>
+        /// Type argument that gives the video its own WindowGeneric window and statics.
+        /// </summary>
+        public class WindowType
+        {
+        }
+
         const string RESOURCE_FOLDER = "video/";
         static MovieTexture movTexture;
         static Coroutine cOpenVideo;

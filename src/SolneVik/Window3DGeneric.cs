@@ -17,6 +17,9 @@ namespace SolneVik
             public Stage.Data data;
             public StageOperator stage;
             public HashSet<GameObject> rootGameObjectSet;
+            // Set by SetCameraMoveEnable and SetCameraRotateCount; CameraMoveTo obeys them.
+            public bool moveEnable = true;
+            public int rotateCount = -1;
         }
 
         private class StageEvent : UnityEvent<int>
@@ -30,6 +33,8 @@ namespace SolneVik
 
         private static GizmoOperator gizmoOperator = new GizmoOperator();
         private static Dictionary<string, StageSettings> sceneDic = new Dictionary<string, StageSettings>();
+        private static Dictionary<string, float> loadProgress = new Dictionary<string, float>();
+        private static FOCUS_MODE focusMode = FOCUS_MODE.FOCUS_ENABLE;
 
         private static Stage.Data stageData;
         private static string visibleScene;
@@ -175,6 +180,7 @@ namespace SolneVik
             AsyncOperation ao = SceneManager.LoadSceneAsync(sceneName, LoadSceneMode.Additive);
             while (!ao.isDone)
             {
+                loadProgress[sceneName] = ao.progress;
                 yield return null;
             }
 
@@ -221,6 +227,7 @@ namespace SolneVik
             {
                 sceneDic[sceneName] = stageSettings;
             }
+            loadProgress.Remove(sceneName);
 
             // The first scene loaded while nothing is visible becomes the shown stage. Later loads
             // stay hidden. SaveData.Load passes false here and sets visibility itself from the
@@ -315,6 +322,10 @@ namespace SolneVik
 
         public static void CameraMoveTo(Camera3D.MoveOption dir, bool eventCheckFlag = true)
         {
+            if (!IsMoveAllowed(dir))
+            {
+                return;
+            }
             camera3D.SetEventCheckFlag(eventCheckFlag);
             camera3D.MoveTo(dir);
         }
@@ -969,6 +980,8 @@ namespace SolneVik
             stage = null;
             gizmoOperator = new GizmoOperator();
             sceneDic = new Dictionary<string, StageSettings>();
+            loadProgress = new Dictionary<string, float>();
+            focusMode = FOCUS_MODE.FOCUS_ENABLE;
             mainScene = default(Scene);
         }
 
@@ -1110,11 +1123,19 @@ namespace SolneVik
 
         public static void FocusOn(Rect lockonRect)
         {
+            if (focusMode == FOCUS_MODE.FOCUS_DISABLE)
+            {
+                return;
+            }
             SilverLockonManager.Lockon(lockonRect);
         }
 
         public static void FocusMoveTo(Rect lockonRect)
         {
+            if (focusMode == FOCUS_MODE.FOCUS_DISABLE)
+            {
+                return;
+            }
             SilverLockonManager.MoveTo(lockonRect);
         }
 
@@ -1161,6 +1182,239 @@ namespace SolneVik
         public static void RenderActive(bool value)
         {
             camera3D.RenderActive(value);
+        }
+
+        //FadeInB・FadeOutBのフレーム数
+        private const int FADE_FRAME = 30;
+
+        //ロックオンフォーカスの表示モード
+        public enum FOCUS_MODE
+        {
+            FOCUS_DISABLE = 0,
+            FOCUS_ENABLE,
+        }
+
+        /// <summary>
+        /// With FOCUS_DISABLE, FocusOn and FocusMoveTo draw no lock-on frame.
+        /// </summary>
+        public static void SetFocusMode(FOCUS_MODE mode)
+        {
+            focusMode = mode;
+            if (mode == FOCUS_MODE.FOCUS_DISABLE)
+            {
+                FocusHide();
+            }
+        }
+
+        /// <summary>
+        /// Loads the stage while the script waits, as CreateB does; GetLoadProgress reports how far
+        /// it has come.
+        /// </summary>
+        public static void LoadB(string sceneName)
+        {
+            CreateB(sceneName);
+        }
+
+        /// <summary>
+        /// 1 once the stage is loaded and registered, the scene load's progress while it loads, and
+        /// 0 for a scene that is not being loaded.
+        /// </summary>
+        public static float GetLoadProgress(string sceneName)
+        {
+            if (sceneDic.ContainsKey(sceneName))
+            {
+                return 1.0f;
+            }
+            float progress;
+            if (loadProgress.TryGetValue(sceneName, out progress))
+            {
+                return progress;
+            }
+            return 0.0f;
+        }
+
+        /// <summary>
+        /// True while the window is open and shows this stage.
+        /// </summary>
+        public static bool IsOpen(string sceneName)
+        {
+            return window != null && visibleScene == sceneName && window.GetState() == FilmWindowBase.State.WINDOW_OPENED;
+        }
+
+        /// <summary>
+        /// Sets the advance value of one direction at the stage's current viewpoint: the camera's
+        /// viewpoint when the stage is shown, its start viewpoint when hidden.
+        /// </summary>
+        public static void SetAdvanceInfo(string sceneName, int direction, int value)
+        {
+            StageSettings setting = sceneDic[sceneName];
+            int viewpointIndex = setting.isVisible ? camera3D.ViewPointNo : setting.data.CurrentViewNo;
+            SetAdvanceEnabled(sceneName, viewpointIndex, direction, value);
+        }
+
+        /// <summary>
+        /// Sets the stage's start viewpoint; a shown stage puts the camera there at once.
+        /// </summary>
+        public static void SetPoint(string sceneName, int viewpointIndex)
+        {
+            StageSettings setting = sceneDic[sceneName];
+            setting.data.CurrentViewNo = viewpointIndex;
+            if (setting.isVisible)
+            {
+                SetStageData(setting);
+                CameraSetViewPoint(viewpointIndex, camera3D.DirNo);
+            }
+        }
+
+        /// <summary>
+        /// Sets the direction the stage starts facing (CameraSetDefaultStageViewPoint uses it).
+        /// </summary>
+        public static void SetCameraDefDir(string sceneName, int dirIndex)
+        {
+            StageSettings setting = sceneDic[sceneName];
+            setting.data.CurrentDir = dirIndex;
+            if (setting.isVisible)
+            {
+                SetStageData(setting);
+            }
+        }
+
+        /// <summary>
+        /// Turns the camera of a shown stage to the direction at its viewpoint. A hidden stage
+        /// faces it when shown.
+        /// </summary>
+        public static void SetCameraDirection(string sceneName, int dirIndex)
+        {
+            StageSettings setting = sceneDic[sceneName];
+            if (setting.isVisible)
+            {
+                CameraSetViewPoint(camera3D.ViewPointNo, dirIndex);
+            }
+            else
+            {
+                setting.data.CurrentDir = dirIndex;
+            }
+        }
+
+        /// <summary>
+        /// false stops CameraMoveTo from moving forward on this stage.
+        /// </summary>
+        public static void SetCameraMoveEnable(string sceneName, bool flag)
+        {
+            sceneDic[sceneName].moveEnable = flag;
+        }
+
+        /// <summary>
+        /// How many more turns (right, back, left) CameraMoveTo makes on this stage; -1, the
+        /// default, is no limit and 0 allows no turn.
+        /// </summary>
+        public static void SetCameraRotateCount(string sceneName, int count)
+        {
+            sceneDic[sceneName].rotateCount = count;
+        }
+
+        private static bool IsMoveAllowed(Camera3D.MoveOption dir)
+        {
+            StageSettings setting;
+            if (visibleScene == null || !sceneDic.TryGetValue(visibleScene, out setting))
+            {
+                return true;
+            }
+            switch (dir)
+            {
+                case Camera3D.MoveOption.MOVE_FORWARD:
+                    return setting.moveEnable;
+                case Camera3D.MoveOption.MOVE_RIGHT:
+                case Camera3D.MoveOption.MOVE_BACK:
+                case Camera3D.MoveOption.MOVE_LEFT:
+                    if (setting.rotateCount == 0)
+                    {
+                        return false;
+                    }
+                    // A turn asked for while the camera still moves is dropped by Camera3D, so it
+                    // does not count.
+                    if (setting.rotateCount > 0 && !camera3D.IsCameraMove())
+                    {
+                        --setting.rotateCount;
+                    }
+                    return true;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Shows the stage and opens the window with its opening motion.
+        /// </summary>
+        public static void Appear(string sceneName)
+        {
+            Visible(sceneName, 1);
+            Open();
+        }
+
+        /// <summary>
+        /// Closes the window with its closing motion when it shows this stage.
+        /// </summary>
+        public static void Disappear(string sceneName)
+        {
+            if (visibleScene == sceneName)
+            {
+                Close();
+            }
+        }
+
+        /// <summary>
+        /// Shows the stage, opens the window and fades it in from black over 30 frames while the
+        /// script waits.
+        /// </summary>
+        public static void FadeInB(string sceneName)
+        {
+            int funcNum = ScriptManager.SetBlock(true, -1);
+            Visible(sceneName, 1);
+            OpenIM();
+            coroutineOperator.StartCoroutine(_FadeIn(() =>
+            {
+                ScriptManager.SetBlock(false, funcNum);
+            }));
+        }
+
+        private static IEnumerator _FadeIn(Action onComplete)
+        {
+            yield return window.BlackIn(FADE_FRAME / 60f);
+            onComplete();
+        }
+
+        /// <summary>
+        /// Fades the window out to black over 30 frames and closes it, while the script waits, when
+        /// it shows this stage.
+        /// </summary>
+        public static void FadeOutB(string sceneName)
+        {
+            int funcNum = ScriptManager.SetBlock(true, -1);
+            window.Active(true);
+            coroutineOperator.StartCoroutine(_FadeOutClose(sceneName, () =>
+            {
+                ScriptManager.SetBlock(false, funcNum);
+            }));
+        }
+
+        /// <summary>
+        /// Asks the stage's view to end: the window fades out and closes without blocking the
+        /// script, and IsOpen turns false once it is closed.
+        /// </summary>
+        public static void ForceExitRequest(string sceneName)
+        {
+            window.Active(true);
+            coroutineOperator.StartCoroutine(_FadeOutClose(sceneName, () => { }));
+        }
+
+        private static IEnumerator _FadeOutClose(string sceneName, Action onComplete)
+        {
+            if (visibleScene == sceneName)
+            {
+                yield return window.BlackOut(FADE_FRAME / 60f);
+                CloseIM();
+            }
+            onComplete();
         }
     }
 }

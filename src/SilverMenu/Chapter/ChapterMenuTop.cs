@@ -255,7 +255,7 @@ namespace SilverMenu.Chapter
 
             if (transmitterCount > 0)
             {
-                if (defaultSelected != SystemManager.Chapter.INVALID)
+                if (defaultSelected != SystemManager.Chapter.NONE)
                 {
                     // FindIndex returns -1 when the default chapter is not in the open Transmitter
                     // list.
@@ -274,7 +274,7 @@ namespace SilverMenu.Chapter
             {
                 // With no default chapter, the value from the Transmitter block is reused; it is
                 // still -1 here because that block only sets it when a default exists.
-                if(defaultSelected == SystemManager.Chapter.INVALID) {
+                if(defaultSelected == SystemManager.Chapter.NONE) {
                     this.right.SetChapters(P, centerSelection);
                 }
                 else {

@@ -30,9 +30,9 @@ namespace SilverMenu.Internal
 
         /// <summary>
         /// Blocks or unblocks under this panel's key, so other blockers on the same button are left
-        /// alone. The except button is skipped.
+        /// alone. The except button is skipped. With no argument it blocks.
         /// </summary>
-        protected void BlockAll(bool value, MenuButtonKey except = null)
+        protected void BlockAll(bool value = true, MenuButtonKey except = null)
         {
             for (int i = 0, cnt = Buttons.Length; i < cnt; ++i)
             {

@@ -41,7 +41,8 @@ namespace SilverMenu.Internal
 				case ButtonEventType.Execute:					
 					// The button's direction index is cast directly to a camera MoveOption, so
 					// both enums must share the same order.
-					Window3DGeneric<int>.CameraMoveTo((Camera3D.MoveOption)EnumToIndex(btn.ID), true);
+					if (Menu.GetDirectionEnable(EnumToIndex(btn.ID)))
+						Window3DGeneric<int>.CameraMoveTo((Camera3D.MoveOption)EnumToIndex(btn.ID), true);
 					break;
 				case ButtonEventType.Up:
 					BlockAll(false);

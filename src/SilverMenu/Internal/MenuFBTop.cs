@@ -261,5 +261,15 @@ namespace SilverMenu.Internal
 			base.SetKeyboardBlock(value);
 			BlockSubmit(value);
 		}
+
+		/// <summary>
+		/// Shows the button's focus visual, which blinks where the visual is set to blink. Nothing
+		/// happens while the menu is hidden, since a hidden visual cannot run its blink.
+		/// </summary>
+		public void BlinkStart(MenuButtonId btnId)
+		{
+			if (gameObject.activeInHierarchy)
+				GetButton(btnId).SetVisualFocus(true);
+		}
 	}
 }

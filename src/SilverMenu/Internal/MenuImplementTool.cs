@@ -14,7 +14,7 @@ namespace SilverMenu.Internal
         [SerializeField]
         Image icon = null;
 
-        MenuTool.ToolInfo toolInfo = null;
+        MenuTool.ToolInfo toolInfo;
 
         Vector2 bounds;
 
@@ -30,7 +30,7 @@ namespace SilverMenu.Internal
         public void SetData(MenuTool.ToolInfo toolInfo)
         {
             // SetData must be called before GetToolInfo is used; until then the stored info is
-            // null.
+            // empty (default).
             this.toolInfo = toolInfo;
             itemTitle.text = toolInfo.title;
             icon.sprite = toolInfo.GetSprite();

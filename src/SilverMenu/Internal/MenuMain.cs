@@ -74,6 +74,7 @@ namespace SilverMenu.Internal
             };
 
             Menu.OnFlagChangeAddListener(OnMenuFlagChange);
+            Menu.OnBlinkStartAddListener(OnMenuBlinkStart);
             MenuContact.AddListener(OnMenuContact);
 
             // The designed position and size are captured before anything moves the box, because
@@ -108,8 +109,8 @@ namespace SilverMenu.Internal
             implement.Visible(false);
             menuBox.gameObject.SetActive(false);
 
-            Window3DGeneric.CameraViewpointListenerAdd(OnCameraEvent);
-            Window3DGeneric.AddToWindowHierarchy(actionInfo.cRectTransform, Vector2.zero);
+            Window3DGeneric<int>.CameraViewpointListenerAdd(OnCameraEvent);
+            Window3DGeneric<int>.AddToWindowHierarchy(actionInfo.cRectTransform, Vector2.zero);
 
             SilverSettings.ApplyCurrentSettings();
 
@@ -133,7 +134,7 @@ namespace SilverMenu.Internal
                     {
                         // Input is ignored while the camera is moving or while the Operate flag is
                         // not 1.
-                        if (!Window3DGeneric.IsCameraMove() && Menu.GetFlagValue(Menu.Flag.Operate) == 1)
+                        if (!Window3DGeneric<int>.IsCameraMove() && Menu.GetFlagValue(Menu.Flag.Operate) == 1)
                         {
                             if (SilverInput.GetButtonUp(keyIdBack))
                             {
@@ -161,7 +162,7 @@ namespace SilverMenu.Internal
                     break;
                 case MenuType.Implement:
                     {
-                        if (!Window3DGeneric.IsCameraMove() && Menu.GetFlagValue(Menu.Flag.Operate) == 1)
+                        if (!Window3DGeneric<int>.IsCameraMove() && Menu.GetFlagValue(Menu.Flag.Operate) == 1)
                         {
                             if (SilverInput.GetButtonUp(keyIdBack))
                             {
@@ -208,7 +209,7 @@ namespace SilverMenu.Internal
 
         void CheckAvailableAction()
         {
-            if (Window3DGeneric.GetCameraContactPointFlag())
+            if (Window3DGeneric<int>.GetCameraContactPointFlag())
             { actionInfo.Show(); }
             else
             { actionInfo.Hide(); }
@@ -441,12 +442,16 @@ namespace SilverMenu.Internal
 
         }
 
+        void OnMenuBlinkStart()
+        { top.BlinkStart(MenuButtonId.c); }
+
         private void OnDestroy()
         {
-            Window3DGeneric.CameraViewpointListenerRemove(OnCameraEvent);
+            Window3DGeneric<int>.CameraViewpointListenerRemove(OnCameraEvent);
             MenuContact.RemoveListener(OnMenuContact);
             Menu.OnOperateChangeRemoveListener(OnMenuOperateChange);
             Menu.OnFlagChangeRemoveListener(OnMenuFlagChange);
+            Menu.OnBlinkStartRemoveListener(OnMenuBlinkStart);
             // Menu.Clear runs after this object's listeners are removed.
             Menu.Clear();
         }

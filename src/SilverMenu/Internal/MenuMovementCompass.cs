@@ -29,7 +29,7 @@ namespace SilverMenu.Internal
 
         void Update()
         {
-            Vector3 angle = Window3DGeneric.GetCameraRotation();
+            Vector3 angle = Window3DGeneric<int>.GetCameraRotation();
             // The camera yaw (y) becomes the UI roll (z). For example, a yaw of 90 with an offset
             // of 30 gives a 120° rotation.
             angle.z = angle.y + offset;

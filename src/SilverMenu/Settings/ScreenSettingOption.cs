@@ -1,5 +1,4 @@
 using SilverMenu.Internal;
-using SilverSettings;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,13 +1,8 @@
-using DORNEFEN.UI;
-using Constants;
 using Common;
 using SilverMenu.Internal;
 using UnityEngine;
-using CommonData;
-using DebugUtility;
 using UnityEngine.EventSystems;
 using DG.Tweening;
-using Gley.LocalizationSystem;
 
 using Button = UnityEngine.UI.Button;
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using DORNEFEN.UI;
-using DebugUtility;
 using SilverMenu.Internal;
 
 using DG.Tweening;

@@ -1,7 +1,4 @@
 using UnityEngine;
-using UnityEngine.Audio;
-using SifScript;
-using SolneVik.Data;
 
 namespace SilverMenu.Settings
 {

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+/// <summary>
+/// Names of this chapter's value slots, within the twelve of FlagManager.Init. BangumiEvent's
+/// callers set slots 7, 8 and 9 by number before they start it. The road scroll takes the slots no
+/// other scene of the chapter keeps a value in (TIMER the document slot 4, which the shed base
+/// clears before use); with none left, the tablet state shares its slot with the scroll step.
+/// </summary>
+public partial class ParScript : MonoBehaviour, ISilverChapter
+{
+    static class FLAG
+    {
+        public const int JIMAKU_LEFT = 7;
+        public const int JIMAKU_RIGHT = 8;
+        public const int BANGUMI = 9;
+
+        public const int IMAGE_0_ANIM_POS = 1;
+        public const int TABLET = 2;
+        public const int IMAGE_0_ANIM_VEC = 2;
+        public const int IMAGE_1_ANIM_POS = 3;
+        public const int TIMER = 4;
+        public const int IMAGE_2_ANIM_POS = 6;
+    }
+}
