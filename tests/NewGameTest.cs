@@ -1,0 +1,42 @@
+using SilverMenu;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+// Job 2: a new game, from the main menu through the language choice and the name entry, to the start
+// of the first chapter (the name entry's OK plays chapter T00 through the "Empty" and "Game" scenes).
+public class NewGameTest
+{
+	[Fact]
+	public void NewGameAsksLanguageAndNameThenStartsTheFirstChapter()
+	{
+		Start.Game();
+		StandIn.RunFrames(60);
+		StandIn.TapKey(KeyCode.Return);
+		StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "Title", 300);
+		StandIn.RunFrames(120);
+		StandIn.TapKey(KeyCode.Return);
+		StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "MainMenu", 600);
+		StandIn.RunFrames(60);
+
+		StandIn.TapButton("SubmitKeyOnly");
+		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "LanguageSelection", 300));
+		StandIn.RunFrames(60);
+		StandIn.TapButton("SubmitKeyOnly");
+		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "NameEntryMenu", 300));
+		Assert.True(ScreenLanguage.IsLanguageSelected());
+		Assert.Equal(SystemManager.Language.ENGLISH, SilverSettings.PropLanguage.GetValue());
+
+		StandIn.RunFrames(60);
+		StandIn.TypeText("Alice");
+		StandIn.RunFrames(5);
+		StandIn.TapButton("SubmitKeyOnly");
+		StandIn.RunFrames(5);
+		StandIn.TapButton("SubmitKeyOnly");
+		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "Empty", 300));
+		Assert.Equal("Alice", SilverUser.UserName.Value);
+		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "Game", 600));
+		StandIn.RunFrames(5);
+		Assert.Equal(SystemManager.Chapter.T00_Lunatic, SystemManager.GetChapter());
+	}
+}
