@@ -583,4 +583,53 @@ public class FaceContact : MonoRectCached
 			{ }
 		}
 	}
+
+	/// <summary>
+	/// Tags of the faces, by name.
+	/// </summary>
+	public static class FaceObject
+	{
+		public const string SUMIO = "SUMIO";
+		public const string KUSABI = "KUSABI";
+		public const string SAKAGUCHI = "SAKAGUCHI";
+		public const string KOUSAKA = "KOUSAKA";
+	}
+
+	/// <summary>
+	/// The viewpoint symbols that mark where a face waits to be met.
+	/// </summary>
+	public static class FACEMASK_MOVETARGET_ID
+	{
+		public const int KOUI = 10;
+	}
+
+	/// <summary>
+	/// Brings in the face of a 3D character: its body, the object named by the tag, stands at x, y,
+	/// z from its parent, and its icon shows at every viewpoint.
+	/// </summary>
+	public static void FaceInGeneric(string faceTag, float x, float y, float z)
+	{
+		GameObject.Find(faceTag).transform.localPosition = new Vector3(x, y, z);
+		SetStayViewPoint(faceTag, -2);
+	}
+
+	/// <summary>
+	/// The face turns to the player: its icon shows at every viewpoint, and the script waits frame
+	/// frames.
+	/// </summary>
+	public static void AutoLookB(string faceTag, int frame)
+	{
+		SetStayViewPoint(faceTag, -2);
+		int block = ScriptManager.SetBlock(true);
+		CoroutineManager.StartCoroutine(WaitFrame(frame, block));
+	}
+
+	static System.Collections.IEnumerator WaitFrame(int frame, int block)
+	{
+		for (int i = 0; i < frame; i++)
+		{
+			yield return null;
+		}
+		ScriptManager.SetBlock(false, block);
+	}
 }

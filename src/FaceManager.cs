@@ -43,6 +43,8 @@ public class FaceManager : MonoBehaviour
         public LOCKONWINDOW window;
 
         public FACE_MODE FaceMode;
+        public int mouthPos;                    // 口の位置
+        public int mouthSpeed;                  // 口の速さ
 
         public FaceData( string _tag )
         {
@@ -71,6 +73,8 @@ public class FaceManager : MonoBehaviour
     private bool frameRedraw;
 
     public string oldTag;
+
+    private int resFrameDisable;
 
 	// Use this for initialization
 	void Awake () {
@@ -543,5 +547,66 @@ public class FaceManager : MonoBehaviour
         GameObject obj = Instantiate(
             Resources.Load("Chapter/" + prefabName,
             typeof(GameObject))as GameObject );
+    }
+
+    // 管理下に顔を追加
+    public static void Create( string tag )
+    {
+        // A tag already held keeps its data; a new one gets the defaults of FaceData.
+        for( int i = 0; i < Instance.faceData.Length; ++i )
+        {
+            if( Instance.faceData[i].tag == tag )
+            {
+                return;
+            }
+        }
+        System.Array.Resize( ref Instance.faceData, Instance.faceData.Length + 1 );
+        Instance.faceData[Instance.faceData.Length - 1] = new FaceData( tag );
+    }
+
+    // 3Dキャラクターの顔を初期化
+    public static void FaceInitGeneric( string tag )
+    {
+        // The face of a 3D character is placed by the film window order, not by a lock-on box.
+        FaceData data = Instance.GetFaceData( tag );
+        data.manualAlloc = false;
+        data.lockOnManual = false;
+        data.window = LOCKONWINDOW.WINDOW_3D;
+        data.FaceMode = FACE_MODE.FACE_NORMAL;
+    }
+
+    // 顔の位置を指定
+    public static void SetFacePosition( string tag, FacePosition pos )
+    {
+        Instance._FaceSetAllocMode( tag, FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_DISABLE );
+        Instance._FaceSetPosID( tag, (int)pos );
+    }
+
+    /// <summary>
+    /// Places the face at a slot by side and place along it, in the order of FilmWindowManager's
+    /// slot ids: side 0 left, 1 right, 2 upper, 3 lower; index 0 to 2 along the side (LU LC LD
+    /// ...). For example 0, 1 is FACE_MESLC_POS.
+    /// </summary>
+    public static void SetFaceIndexPosition( string tag, int side, int index )
+    {
+        Instance._FaceSetAllocMode( tag, FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_DISABLE );
+        Instance._FaceSetPosID( tag, side * 3 + index );
+    }
+
+    // 口の位置・速さを指定（顔データに保持）
+    public static void SetFaceMouthPos( string tag, int pos )
+    {
+        Instance.GetFaceData( tag ).mouthPos = pos;
+    }
+
+    public static void SetFaceMouthSpeed( string tag, int speed )
+    {
+        Instance.GetFaceData( tag ).mouthSpeed = speed;
+    }
+
+    // 顔枠を描かないフレーム数
+    public static void SetResFrameDisable( int frame )
+    {
+        Instance.resFrameDisable = frame;
     }
 }

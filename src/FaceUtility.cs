@@ -10,6 +10,6 @@ public static class FaceUtility
 	/// </summary>
 	public static void SetMotionLayer(string tag, string statePath)
 	{
-		GameObject.Find(tag).GetComponent<Animator>().Play(statePath);
+		GameObject.Find(tag).GetComponent<Animator>().Play(Animator.StringToHash(statePath));
 	}
 }

@@ -1660,4 +1660,53 @@ public class FilmWindowManager : MonoBehaviour
 			onComplete();
 		}
 	}
+
+	FilmWindowBase filmWindow;
+	Animator filmAnimator;
+
+	/// <summary>
+	/// Opens a film window named name at the given priority for the film object at path (a
+	/// "#"-prefixed scene path); the film's Animator plays, looping or not. Ends once opened.
+	/// </summary>
+	public static System.Collections.IEnumerator OpenCoroutine( string path, string name, bool loop, int priority )
+	{
+		FilmWindowBase window = FilmWindowBase.BuildInstance();
+		window.gameObject.name = name;
+		window.SetPriority( priority );
+		GameObject film = GameObject.Find( path.TrimStart( '#' ) );
+		Instance.filmAnimator = film != null ? film.GetComponent<Animator>() : null;
+		if( Instance.filmAnimator != null )
+		{
+			Instance.filmAnimator.speed = 1f;
+			Instance.filmAnimator.Play( 0, -1, 0f );
+		}
+		Instance.filmWindow = window;
+		yield return window._Open();
+	}
+
+	/// <summary>
+	/// Closes the film window that OpenCoroutine opened, if any, and ends once it is closed.
+	/// </summary>
+	public static System.Collections.IEnumerator CloseCoroutine()
+	{
+		FilmWindowBase window = Instance.filmWindow;
+		Instance.filmWindow = null;
+		Instance.filmAnimator = null;
+		if( window != null )
+		{
+			yield return window._Close();
+			Destroy( window.gameObject );
+		}
+	}
+
+	/// <summary>
+	/// Stops (true) or resumes (false) the open film where it stands.
+	/// </summary>
+	public static void Pause( bool pause )
+	{
+		if( Instance.filmAnimator != null )
+		{
+			Instance.filmAnimator.speed = pause ? 0f : 1f;
+		}
+	}
 }

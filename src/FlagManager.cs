@@ -51,8 +51,11 @@ public class FlagManager : MonoBehaviour
     /// <summary>
     /// Names the chapter scripts give to FlagManager slots. Each chapter numbers its own flag and
     /// value slots (FlagManager.Init), so a name means something only in its own chapter. A name
-    /// that ends in its slot number takes that slot; the others take slots their chapter does not
-    /// use by number, and where its table has none left over they share one.
+    /// takes the slot that its chapter's code reads and writes by number for the same thing (for
+    /// RDE, RSP, RKA and RPA the scene progress in values 0 to 3 and flags 0 to 4; Lifecut's map
+    /// and room values 4, 5, 19 to 21 and flags 14, 27, 28). Other names that end in a slot number
+    /// take that slot (the LOCALFLAG_ numbers are hexadecimal); the rest take slots their chapter
+    /// does not use by number, and where its table has none left over they share one.
     /// </summary>
     public static class ID
     {
@@ -68,16 +71,16 @@ public class FlagManager : MonoBehaviour
         public const int G_F0008 = 8; // flag
         public const int G_F0022 = 22; // flag
         public const int G_F0023 = 23; // flag
-        public const int LocalFlag = 18; // value
+        public const int LocalFlag = 0; // value
         public const int STAIR_DIR = 20; // value
         public const int STAIR_FLOOR = 18; // value
-        public const int STAIR_LOCATOR = 2; // value
+        public const int STAIR_LOCATOR = 18; // value
         public const int STAIR_VP = 19; // value
         public const int TARGET_CAMERA = 22; // value
         public const int TUTORIAL_DISP = 21; // value
         public const int YAYOI_NG = 2; // value
         public const int LOCALFLAG_S00P00S00_0000 = 0; // value
-        public const int LOCALFLAG_S00P00S00_0017 = 17; // value
+        public const int LOCALFLAG_S00P00S00_0017 = 23; // value
 
         // Decoyman
         public const int FUKUSE_RUTE = 29; // value
@@ -113,109 +116,109 @@ public class FlagManager : MonoBehaviour
         public const int FLAG_ID_VS_MAN = 1; // flag
 
         // Lifecut
-        public const int FLAG_ID_SYSTEM_NO_41 = 24; // flag
-        public const int FLAG_ID_SYSTEM_NO_42 = 25; // flag
-        public const int Flag = 25; // flag
-        public const int FlagA = 22; // value
-        public const int FlagB = 29; // value
-        public const int FlagC = 8; // value
+        public const int FLAG_ID_SYSTEM_NO_41 = 27; // flag
+        public const int FLAG_ID_SYSTEM_NO_42 = 28; // flag
+        public const int Flag = 27; // flag
+        public const int FlagA = 20; // value
+        public const int FlagB = 19; // value
+        public const int FlagC = 21; // value
         public const int LIF__0X = 16; // value
         public const int LIF__0Y = 11; // value
-        public const int LifMode = 17; // value
-        public const int NextPart = 18; // value
-        public const int Text = 24; // flag
+        public const int LifMode = 5; // value
+        public const int NextPart = 29; // value
+        public const int Text = 28; // flag
         public const int SYS_0023 = 23; // value
         public const int SYS_0024 = 24; // value
         public const int SYS_0025 = 25; // value
         public const int SYS_0026 = 26; // value
-        public const int m_nAftereventFlags = 16; // value
-        public const int m_nEventFlags = 11; // value
-        public const int m_nMonitorFlags = 8; // value
-        public const int ISEVENT = 24; // flag
+        public const int m_nAftereventFlags = 21; // value
+        public const int m_nEventFlags = 19; // value
+        public const int m_nMonitorFlags = 20; // value
+        public const int ISEVENT = 14; // flag
         public const int ISEVENT10 = 10; // flag
         public const int ISEVENT11 = 11; // flag
         public const int ISEVENT12 = 12; // flag
         public const int ISEVENT13 = 13; // flag
         public const int ISEVENT8 = 8; // flag
         public const int ISEVENT9 = 9; // flag
-        public const int MAP_AREA = 17; // value
-        public const int MAP_EDUCENTER = 22; // value
-        public const int MAP_MUSEUMFLOOR = 29; // value
-        public const int MAP_SCHOOLFLOOR = 18; // value
+        public const int MAP_AREA = 4; // value
+        public const int MAP_EDUCENTER = 19; // value
+        public const int MAP_MUSEUMFLOOR = 21; // value
+        public const int MAP_SCHOOLFLOOR = 20; // value
 
         // RDE
         public const int MenuCancel = 0; // flag
-        public const int SystemFlag = 1; // value
-        public const int SF1_SCENARIO = 2; // value
+        public const int SystemFlag = 0; // value
+        public const int SF1_SCENARIO = 0; // value
 
         // RSP
-        public const int SYSTEM = 1; // value
+        public const int SYSTEM = 0; // value
 
         // RPA
-        public const int FRAG_ADVENTURE_39 = 39; // value
-        public const int FRAG_ADVENTURE_40 = 40; // value
-        public const int FRAG_ADVENTURE_58 = 58; // value
-        public const int FRAG_ORDER_HAPPEN = 21; // value
-        public const int FRAG_ORDER_VALUE = 22; // value
-        public const int Central3DCameraArround = 4; // flag
-        public const int Central3DCameraLinear = 5; // flag
-        public const int Central3DCameraLoop = 4; // flag
-        public const int Central3DCameraOneLoop = 6; // flag
-        public const int Central3D = 15; // value
-        public const int Chapter = 6; // value
-        public const int Map = 14; // value
-        public const int Media = 11; // value
-        public const int Scenario = 13; // value
-        public const int SceneWait = 20; // value
-        public const int SeFadeEnable = 19; // value
-        public const int SeFadeFrame = 18; // value
-        public const int SelectResult = 17; // value
-        public const int TyphoonCurrentLocation = 16; // value
+        public const int FRAG_ADVENTURE_39 = 1; // value
+        public const int FRAG_ADVENTURE_40 = 2; // value
+        public const int FRAG_ADVENTURE_58 = 4; // value
+        public const int FRAG_ORDER_HAPPEN = 3; // value
+        public const int FRAG_ORDER_VALUE = 0; // value
+        public const int Central3DCameraArround = 0; // flag
+        public const int Central3DCameraLinear = 1; // flag
+        public const int Central3DCameraLoop = 3; // flag
+        public const int Central3DCameraOneLoop = 2; // flag
+        public const int Central3D = 4; // value
+        public const int Chapter = 3; // value
+        public const int Map = 2; // value
+        public const int Media = 0; // value
+        public const int Scenario = 1; // value
+        public const int SceneWait = 8; // value
+        public const int SeFadeEnable = 12; // value
+        public const int SeFadeFrame = 9; // value
+        public const int SelectResult = 5; // value
+        public const int TyphoonCurrentLocation = 7; // value
 
         // RKA
-        public const int CHAPTER_END_REQ = 5; // flag
-        public const int MESSAGE_RESERVE = 3; // flag
-        public const int UNKNOW_01 = 2; // flag
-        public const int UNKNOW_02 = 1; // flag
-        public const int UNKNOW_03 = 0; // flag
+        public const int CHAPTER_END_REQ = 4; // flag
+        public const int MESSAGE_RESERVE = 0; // flag
+        public const int UNKNOW_01 = 1; // flag
+        public const int UNKNOW_02 = 2; // flag
+        public const int UNKNOW_03 = 3; // flag
         public const int FLAG_0 = 0; // flag
         public const int FLAG_1 = 1; // flag
         public const int FLAG_2 = 2; // flag
         public const int FLAG_3 = 3; // flag
         public const int FLAG_4 = 4; // flag
-        public const int FreeExecute_1 = 3; // flag
-        public const int FreeExecute_2 = 10; // value
-        public const int LocationChalk = 5; // flag
-        public const int LocationTime = 11; // value
-        public const int LocationWindow = 4; // flag
-        public const int WatchingProgramSuccess2 = 2; // value
-        public const int WatchingStartScript = 9; // value
-        public const int MESSAGE_BOX_ANIM_TARGET = 18; // value
-        public const int MESSAGE_LEVEL = 17; // value
-        public const int MESSAGE_WIN_ANIM_TARGET = 19; // value
-        public const int NEWS_LEVEL = 16; // value
-        public const int FLAG_FLOOR_ID = 7; // value
-        public const int FLAG_MAP_ID = 4; // value
-        public const int FLAG_ROOM_ID = 5; // value
-        public const int FLAG_SCENE_ID = 8; // value
-        public const int BtnFolder = 0; // flag
-        public const int BtnMailer = 2; // flag
+        public const int FreeExecute_1 = 4; // flag
+        public const int FreeExecute_2 = 2; // value
+        public const int LocationChalk = 2; // flag
+        public const int LocationTime = 3; // value
+        public const int LocationWindow = 3; // flag
+        public const int WatchingProgramSuccess2 = 1; // value
+        public const int WatchingStartScript = 0; // value
+        public const int MESSAGE_BOX_ANIM_TARGET = 2; // value
+        public const int MESSAGE_LEVEL = 1; // value
+        public const int MESSAGE_WIN_ANIM_TARGET = 3; // value
+        public const int NEWS_LEVEL = 0; // value
+        public const int FLAG_FLOOR_ID = 2; // value
+        public const int FLAG_MAP_ID = 0; // value
+        public const int FLAG_ROOM_ID = 1; // value
+        public const int FLAG_SCENE_ID = 3; // value
+        public const int BtnFolder = 2; // flag
+        public const int BtnMailer = 0; // flag
         public const int BtnMap = 1; // flag
-        public const int BtnMenu = 5; // flag
+        public const int BtnMenu = 3; // flag
         public const int SysMessage = 4; // flag
-        public const int Area = 15; // value
-        public const int City = 13; // value
-        public const int District = 14; // value
-        public const int Ward = 12; // value
-        public const int 浅倉JOB_ポーズ = 20; // value
-        public const int 浅倉JOB_継続時間 = 21; // value
-        public const int 浅倉JOB_セットフレーム = 22; // value
-        public const int 浅倉JOB_周回 = 23; // value
-        public const int 浅倉JOB_ポーズ中 = 4; // flag
-        public const int 浅倉JOB_カメラ移動中 = 3; // flag
+        public const int Area = 3; // value
+        public const int City = 1; // value
+        public const int District = 2; // value
+        public const int Ward = 0; // value
+        public const int 浅倉JOB_ポーズ = 0; // value
+        public const int 浅倉JOB_継続時間 = 1; // value
+        public const int 浅倉JOB_セットフレーム = 2; // value
+        public const int 浅倉JOB_周回 = 3; // value
+        public const int 浅倉JOB_ポーズ中 = 0; // flag
+        public const int 浅倉JOB_カメラ移動中 = 1; // flag
         public const int 浅倉JOB_BR = 2; // flag
-        public const int 浅倉JOB_汎用フラグ = 1; // flag
-        public const int 共通_汎用 = 0; // flag
+        public const int 浅倉JOB_汎用フラグ = 3; // flag
+        public const int 共通_汎用 = 4; // flag
     }
 
     /// <summary>

@@ -187,23 +187,23 @@ public partial class LifScript : MonoBehaviour, ISilverChapter {
       SystemManager.TimeWait(240);
       yield return null;
 
-      // The film window allocation and the face display are turned off only for the two
+      // The message window allocation and the face display are turned off only for the two
       // black-screen lines and restored right after them.
-      FilmWindowManager.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_DISABLE);
+      MessageWindowManager.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_DISABLE);
       FaceManager.SetFaceMode("SAKURA", FaceManager.FACE_MODE.FACE_DISABLE);
-      FilmWindowManager.SetXY(100, 210);
+      MessageWindowManager.SetXY(100, 210);
       MessageWindowManager.Speak("SRF_SK_S05P07S01_0020");
       yield return null;
 
       SystemManager.TimeWait(60);
       yield return null;
 
-      FilmWindowManager.SetXY(60, 210);
+      MessageWindowManager.SetXY(60, 210);
       MessageWindowManager.Speak("SRF_SK_S05P07S01_0025");
       yield return null;
 
       FaceManager.SetFaceMode("SAKURA", FaceManager.FACE_MODE.FACE_NORMAL);
-      FilmWindowManager.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE);
+      MessageWindowManager.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE);
       SystemManager.TimeWait(240);
       yield return null;
 
@@ -302,7 +302,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter {
     Window3DManager.CreateB("LIF_SC_SSQUARE");
     yield return null;
 
-    FilmWindowManager.SetWH(288, 232);
+    WindowManager.SetWH(288, 232);
     BGMManager.Get("5BGMN").Stop();
     BGMManager.Get("5BGMN").Close();
     BGMManager.Close("5BGMN");

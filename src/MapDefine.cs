@@ -50,17 +50,23 @@ namespace MapDefine
 		_59,
 	}
 
+	/// <summary>
+	/// Stored in RKA's scene value 0, so each ward is the scene number it stands for.
+	/// </summary>
 	public enum eWard
 	{
-		Downtown,
-		Uptown,
+		Downtown = 5,
+		Uptown = 6,
 	}
 
+	/// <summary>
+	/// Stored in RKA's scene value 1, the state within the scene.
+	/// </summary>
 	public enum eCity
 	{
-		Center,
-		Ward,
-		Suburb,
+		Center = 1,
+		Ward = 2,
+		Suburb = 3,
 	}
 
 	public enum eDistrict

@@ -333,4 +333,33 @@ public class MessageManager : MonoBehaviour
 		Instance.runningLineCount = 0;
 		Common.WindowGeneric<MessageWindowManager.WindowType>.CloseIM();
 	}
+
+	/// <summary>
+	/// Adds the messages of a block file under MessageData/ to the table beside those already
+	/// loaded, so its tags can be run. A tag already in the table keeps its message unless
+	/// overwrite is set.
+	/// </summary>
+	public static void Instantiate(string name, bool overwrite = false)
+	{
+		TextAsset res = Resources.Load<TextAsset>(RES_MESSAGE_FOLDER + name);
+		JsonData data = JsonMapper.ToObject(res.text);
+		Resources.UnloadAsset(res);
+		List<MessageData> list = new List<MessageData>(Instance.msgDataArray);
+		foreach (DictionaryEntry pair in (IDictionary)data["dic"])
+		{
+			var val = JsonMapper.ToObject<MessageData>(((JsonData)pair.Value).ToJson());
+			var key = pair.Key.ToString();
+			int index;
+			if (!Instance.tag2index.TryGetValue(key, out index))
+			{
+				Instance.tag2index.Add(key, list.Count);
+				list.Add(val);
+			}
+			else if (overwrite)
+			{
+				list[index] = val;
+			}
+		}
+		Instance.msgDataArray = list.ToArray();
+	}
 }

@@ -905,4 +905,21 @@ public partial class MessageWindowManager : Common.WindowGeneric<MessageWindowMa
 		}
 		ScriptManager.SetBlock(false, _block);
 	}
+
+	/// <summary>
+	/// Speaks the tag with the window's effect on its left side, then leaves the side to the
+	/// window's allocation again.
+	/// </summary>
+	public static void Left(string tag)
+	{
+		addTag = null;
+		Instance.StartCoroutine(Instance._Left(tag));
+	}
+
+	private IEnumerator _Left(string tag)
+	{
+		SetFXPos(FilmWindowBase.FX_POS.FX_LEFT);
+		yield return _Speak(tag);
+		SetFXPos(FilmWindowBase.FX_POS.FX_AUTO);
+	}
 }

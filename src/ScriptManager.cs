@@ -21,6 +21,20 @@ public class ScriptManager : MonoBehaviour {
 	public const int FLAG_ID_USERF00 = 6;
 	public const int FLAG_ID_USERF01 = 7;
 
+	/// <summary>Event ids the scripts raise by name (RKAScript's AddFunc numbers).</summary>
+	public static class EVENT
+	{
+		public const int E_CHAPTER_END = 7;
+	}
+
+	/// <summary>Routine ids the scripts hand on to by name (RKAScript's AddFunc numbers).</summary>
+	public enum FUNCTION
+	{
+		FUNC_NEXTCHAPTER_PREPARE = 25,
+		FUNC_CONTINUE_CHECK = 26,
+		FUNC_NEXTROUTE_PREPARE = 27,
+	}
+
 	/// <summary>アクターの向きを変える速さ(度/秒)</summary>
 	private const float ACTOR_TURN_SPEED = 360f;
 	#endregion

@@ -156,4 +156,27 @@ public class SystemManager : MonoBehaviour {
         }
         return null;
     }
+
+    /// <summary>
+    /// The steps chapter scripts share, on this object; made on first use, so every chapter gets
+    /// the same one.
+    /// </summary>
+    public static CommonScript GetCommonScript()
+    {
+        CommonScript common = Instance.GetComponent<CommonScript>();
+        if (common == null)
+        {
+            common = Instance.gameObject.AddComponent<CommonScript>();
+        }
+        return common;
+    }
+
+    /// <summary>
+    /// Where the player came from: PreScene is the scene before the one now played, default (no
+    /// chapter, 0) until one is recorded.
+    /// </summary>
+    public static class SceneManage
+    {
+        public static SceneID PreScene;
+    }
 }

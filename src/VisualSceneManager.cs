@@ -717,4 +717,32 @@ public class VisualSceneManager : MonoBehaviour
     }
 	}
 
+  /// <summary>
+  /// The marker of that name in the visual scenes now created (warp points and the like), or in
+  /// the scene outside them; null when there is none.
+  /// </summary>
+  public static Transform FindPosition(string positionName)
+  {
+    foreach (VSceneData data in Instance.vsceneDic.Values)
+    {
+      foreach (Transform child in data.vsceneObject.GetComponentsInChildren<Transform>(true))
+      {
+        if (child.name == positionName)
+        {
+          return child;
+        }
+      }
+    }
+    GameObject obj = GameObject.Find(positionName);
+    return obj == null ? null : obj.transform;
+  }
+
+  /// <summary>
+  /// FadeOut over time seconds, holding the script until the window is dark.
+  /// </summary>
+  public static void FadeOutB(string prefabName, float time)
+  {
+    FadeOut(prefabName, (int)(time * 60.0f), true);
+  }
+
 }

@@ -400,5 +400,38 @@ namespace SilverChapter
 		private static void GameOver()
 		{
 		}
+
+		/// <summary>
+		/// The scene object of that name, for a script to call its components' methods by name.
+		/// </summary>
+		public static Target Get(string name)
+		{
+			return new Target(GameObject.Find(name));
+		}
+
+		public class Target
+		{
+			readonly GameObject gameObject;
+
+			public Target(GameObject gameObject)
+			{
+				this.gameObject = gameObject;
+			}
+
+			/// <summary>
+			/// Runs the first component method of that name and returns its result; null when the
+			/// object or the method is missing.
+			/// </summary>
+			public object Call(string method, object[] args)
+			{
+				if (gameObject == null) return null;
+				foreach (var component in gameObject.GetComponents<MonoBehaviour>())
+				{
+					var info = component.GetType().GetMethod(method);
+					if (info != null) return info.Invoke(component, args);
+				}
+				return null;
+			}
+		}
 	}
 }

@@ -14,6 +14,19 @@ namespace UnityEngine {
 		int state;
 		float startNormalizedTime;
 		float since;
+		float speedValue = 1f;
+
+		/// <summary>A change keeps the time reached so far and runs on at the new speed.</summary>
+		public float speed {
+			get { return speedValue; }
+			set {
+				if (hasState) {
+					startNormalizedTime = GetCurrentAnimatorStateInfo(0).normalizedTime;
+					since = Time.time;
+				}
+				speedValue = value;
+			}
+		}
 
 		public static int StringToHash(string name) {
 			unchecked {
@@ -51,7 +64,7 @@ namespace UnityEngine {
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) {
 			var info = new AnimatorStateInfo();
 			if (hasState) {
-				info.normalizedTime = startNormalizedTime + (Time.time - since);
+				info.normalizedTime = startNormalizedTime + (Time.time - since) * speedValue;
 			}
 			return info;
 		}

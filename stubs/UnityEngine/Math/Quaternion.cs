@@ -85,6 +85,12 @@ namespace UnityEngine
 			return Normalize(new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t));
 		}
 
+		public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegreesDelta)
+		{
+			float angle = (float)Math.Acos(Mathf.Min(Mathf.Abs(Dot(from, to)), 1f)) * 2f * (180f / Mathf.PI);
+			return angle <= maxDegreesDelta ? to : LerpUnclamped(from, to, maxDegreesDelta / angle);
+		}
+
 		public Vector3 eulerAngles
 		{
 			get
