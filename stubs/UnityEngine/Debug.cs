@@ -22,9 +22,7 @@ namespace UnityEngine
 
 		public static void LogException(Exception exception, Object context)
 		{
-			string where = exception.TargetSite != null && exception.TargetSite.DeclaringType != null
-				? " (at " + exception.TargetSite.DeclaringType.Name + "." + exception.TargetSite.Name + ")" : "";
-			Write("[exception] ", exception.GetType().Name + ": " + exception.Message + where);
+			Write("[exception] ", exception.ToString());
 		}
 	}
 }

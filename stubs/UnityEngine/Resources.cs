@@ -1,6 +1,7 @@
 // Stands in for the Unity engine: Resources, TextAsset and ResourceRequest. Files are read from
-// StandIn.ResourcesRoot; a prefab is a JSON description (PATH.prefab, see Prefabs.cs); what is
-// missing loads as a blank asset of the asked type, named after the path.
+// StandIn.ResourcesRoot; a prefab is a JSON description (PATH.prefab, see Prefabs.cs); missing
+// art, sound, video and prefabs load as a blank asset of the asked type, named after the path; a
+// missing text or data file loads as null, as in Unity.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -85,7 +86,7 @@ namespace UnityEngine
 			if (typeof(TextAsset).IsAssignableFrom(type))
 			{
 				string file = FindFile(path, false);
-				if (file != null) return ReadText(file);
+				return file != null ? ReadText(file) : null;
 			}
 			if (type.IsAbstract) return null;
 			Object blank = (Object)Cloner.New(type);
