@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
-using System.Runtime.CompilerServices;
 using SilverMenu;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -41,13 +39,7 @@ public static class Start
 	public static void Game()
 	{
 		Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N")));
-		// SilverInput makes its reader object once a process, and Reset destroys every object: it
-		// is made once more here, as a new process would.
-		RuntimeHelpers.RunClassConstructor(typeof(SilverInput).TypeHandle);
 		StandIn.Reset();
-		GameObject input = new GameObject("SilverInputMono");
-		UnityEngine.Object.DontDestroyOnLoad(input);
-		input.AddComponent(typeof(SilverInput).GetNestedType("SilverInputMono", BindingFlags.NonPublic));
 		Scenes.RegisterAll();
 		SceneManager.LoadScene("Logo");
 		StandIn.Frame();

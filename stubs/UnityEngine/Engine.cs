@@ -366,7 +366,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in s_Objects.ToArray())
 			{
-				if (go.m_Destroyed || go.m_Transform.m_Parent != null) continue;
+				if (go.m_Destroyed || go.m_Transform.m_Parent != null || go.m_MadeOnce) continue;
 				if (!includeDontDestroy && go.m_Scene == DontDestroyScene) continue;
 				DestroyNow(go);
 			}
@@ -393,7 +393,7 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			DestroyScenes(true);
-			s_Objects.Clear();
+			s_Objects.RemoveAll(go => go.m_Destroyed);
 			s_StartQueue.Clear();
 			s_Destroys.Clear();
 			s_WakeQueue.Clear();

@@ -12,6 +12,8 @@ namespace UnityEngine
 		internal bool m_ActiveSelf = true;
 		internal bool m_IsAsset;
 		internal Scene m_Scene;
+		// Made by a type initializer, once a process: StandIn.Reset keeps it.
+		internal bool m_MadeOnce;
 		string m_Tag = "Untagged";
 
 		public GameObject() : this("New Game Object") { }

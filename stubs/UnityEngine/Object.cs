@@ -128,6 +128,10 @@ namespace UnityEngine
 				return;
 			}
 			go.m_Scene = Engine.DontDestroyScene;
+			foreach (System.Diagnostics.StackFrame f in new System.Diagnostics.StackTrace().GetFrames())
+			{
+				if (f.GetMethod() != null && f.GetMethod().IsConstructor && f.GetMethod().IsStatic) go.m_MadeOnce = true;
+			}
 		}
 
 		public static T FindObjectOfType<T>() where T : Object

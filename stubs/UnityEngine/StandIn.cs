@@ -41,7 +41,8 @@ namespace UnityEngine
 			return buildIndex >= 0;
 		}
 
-		// Destroys every object (DontDestroyOnLoad ones too) and clears time, input, coroutines and
+		// Destroys every object (DontDestroyOnLoad ones too, but not those that a type initializer made,
+		// once a process, like a new process would make them again) and clears time, input, coroutines and
 		// scenes; the registered loaders stay.
 		public static void Reset()
 		{
