@@ -13,6 +13,7 @@ using System.IO;
 using System.Reflection;
 using System.Text.Json;
 using System.Text.Json.Serialization;
+using System.Text.Json.Serialization.Metadata;
 
 namespace UnityEngine
 {
@@ -22,8 +23,15 @@ namespace UnityEngine
 		{
 			IncludeFields = true,
 			PropertyNameCaseInsensitive = true,
-			Converters = { new JsonStringEnumConverter() }
+			Converters = { new JsonStringEnumConverter() },
+			TypeInfoResolver = new DefaultJsonTypeInfoResolver { Modifiers = { MadeAsUnity } }
 		};
+
+		// Unity's serializer makes a [Serializable] class without calling a constructor that takes arguments.
+		static void MadeAsUnity(JsonTypeInfo info)
+		{
+			if (info.Kind == JsonTypeInfoKind.Object && info.Type.IsClass && info.Type.GetConstructor(Type.EmptyTypes) == null) info.CreateObject = () => Cloner.New(info.Type);
+		}
 
 		static readonly Dictionary<string, Type> s_Types = new Dictionary<string, Type>();
 
