@@ -4,7 +4,8 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 // Job 2: a new game, from the main menu through the language choice and the name entry, to the start
-// of the first chapter (the name entry's OK plays chapter T00 through the "Empty" and "Game" scenes).
+// of the first chapter (the name entry's OK plays chapter T00 through the "Empty" and "Game" scenes,
+// where its script is launched on its start event).
 public class NewGameTest
 {
 	[Fact]
@@ -36,7 +37,9 @@ public class NewGameTest
 		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "Empty", 300));
 		Assert.Equal("Alice", SilverUser.UserName.Value);
 		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "Game", 600));
+		Assert.True(StandIn.RunUntil(() => SystemManager.Instance.GetComponent<LunScript>() != null, 600));
 		StandIn.RunFrames(5);
 		Assert.Equal(SystemManager.Chapter.T00_Lunatic, SystemManager.GetChapter());
+		Assert.True(ScriptManager.GetEventState(0));
 	}
 }

@@ -38,10 +38,15 @@ public static class Start
 {
 	public static void Game()
 	{
+		Clean();
+		SceneManager.LoadScene("Logo");
+		StandIn.Frame();
+	}
+
+	public static void Clean()
+	{
 		Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N")));
 		StandIn.Reset();
 		Scenes.RegisterAll();
-		SceneManager.LoadScene("Logo");
-		StandIn.Frame();
 	}
 }
