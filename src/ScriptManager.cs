@@ -414,12 +414,15 @@ public class ScriptManager : MonoBehaviour {
 
 	IEnumerator EventCallCoroutine(int funcNum)
 	{
+		// The routine this loop steps: calling the number again starts a loop of its own, and
+		// this one ends without another step.
+		IEnumerator func = callFuncDic[funcNum];
 		// スクリプトに終了フラグが立つまで実行を繰り返す
 		bool flag = true;
 		while (flag)
 		{
 			// スクリプトが実行中かを監視するメソッドを呼び出すコルーチン
-			if (blockCountDic.ContainsKey(funcNum))
+			if (blockCountDic.ContainsKey(funcNum) && callFuncDic[funcNum] == func)
 			{
 				// 実行対象の関数がブロック中でないなら
 				if (blockCountDic[funcNum] == 0)
@@ -451,8 +454,11 @@ public class ScriptManager : MonoBehaviour {
 		}
 
 		// This also runs after the loop exits, so the id is no longer reported as running.
-		callFuncDic.Remove(funcNum);
-		blockCountDic.Remove(funcNum);
+		if (callFuncDic.ContainsKey(funcNum) && callFuncDic[funcNum] == func)
+		{
+			callFuncDic.Remove(funcNum);
+			blockCountDic.Remove(funcNum);
+		}
 	}
 
 	public static bool GetEventState(int funcNum)
