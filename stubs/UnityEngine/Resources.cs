@@ -1,6 +1,7 @@
 // Stands in for the Unity engine: Resources, TextAsset and ResourceRequest. Files are read from
 // StandIn.ResourcesRoot; a prefab is a JSON description (PATH.prefab, see Prefabs.cs); what is
-// missing loads as a blank asset of the asked type, named after the path.
+// missing loads as a blank asset of the asked type, named after the path (a missing TextAsset
+// loads as null, as in Unity).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -84,8 +85,9 @@ namespace UnityEngine
 			}
 			if (typeof(TextAsset).IsAssignableFrom(type))
 			{
+				// A text or data file that is not there is null, as in Unity.
 				string file = FindFile(path, false);
-				if (file != null) return ReadText(file);
+				return file != null ? ReadText(file) : null;
 			}
 			if (type.IsAbstract) return null;
 			Object blank = (Object)Cloner.New(type);
