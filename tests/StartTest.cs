@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using SilverMenu;
+using SilverSaveLoad;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -38,13 +39,22 @@ public class StartTest
 // What every test of a job does first: a clean engine, data folder and input, and the host's scenes.
 public static class Start
 {
-	public static void Game()
+	// dataPath: the data folder of an earlier start, to start again with its settings and saves.
+	public static void Game(string dataPath = null)
 	{
-		Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N")));
 		// SilverInput makes its reader object once a process, and Reset destroys every object: it
 		// is made once more here, as a new process would.
 		RuntimeHelpers.RunClassConstructor(typeof(SilverInput).TypeHandle);
+		// Reset saves the last start's prefs to its data folder, so the folder changes after it.
 		StandIn.Reset();
+		Environment.SetEnvironmentVariable("GAME_DATA_PATH", dataPath ?? Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N")));
+		// The settings and the save folder are read once a process, from the data folder, by the
+		// static constructors: read once more here, as a new process would.
+		typeof(SilverSettings).GetMethod("Init", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+		RuntimeHelpers.RunClassConstructor(typeof(SaveLoad).TypeHandle);
+		typeof(SaveLoad).GetField("SaveDirectory", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Application.persistentDataPath + "/save");
+		typeof(SaveLoad).GetField("nextNumber", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 1);
+		Directory.CreateDirectory(Application.persistentDataPath + "/save");
 		GameObject input = new GameObject("SilverInputMono");
 		UnityEngine.Object.DontDestroyOnLoad(input);
 		input.AddComponent(typeof(SilverInput).GetNestedType("SilverInputMono", BindingFlags.NonPublic));
