@@ -46,6 +46,67 @@ public class SettingsTest
 		Menus.ToMainMenu();
 		Assert.False(SilverSettings.PropControls.IsWASD());
 	}
+
+	// The rows are reused for the second tab: what was chosen on the first tab, on a bar and on a
+	// row of buttons, is kept through the switch and applied with the second tab's choice on back.
+	[Fact]
+	public void ChoicesOnBothTabsAreAppliedOnBack()
+	{
+		Start.Game();
+		SceneManager.LoadScene("MainMenu");
+		StandIn.RunFrames(60);
+		Menus.Tap("down", 2);
+		Menus.Tap("SubmitKeyOnly");
+		// Up twice from the tab row: the bottom row, then the sound volume's bar.
+		Menus.Tap("up", 2);
+		Menus.Tap("left");
+		Assert.Equal("70", Menus.Shown("s"));
+		// Back to the tab row, and on its right the second tab.
+		Menus.Tap("up", 7);
+		Menus.Tap("right");
+		Menus.Tap("SubmitKeyOnly");
+		Menus.Tap("down", 2);
+		Menus.Tap("left");
+		Assert.Equal("Original", Menus.Shown("txt"));
+		Menus.Tap("movemenuback");
+
+		Assert.Equal(0.7f, SilverSettings.PropSound.GetValue());
+		Assert.True(SilverSettings.PropTextSpeed.IsOriginal());
+	}
+
+	// What the data folder holds, read at the start: a partial set keeps its values and takes the
+	// defaults for the rest; unreadable text, or an index the options no longer offer, gives every
+	// default.
+	[Fact]
+	public void SavedSettingsFallBackToDefaults()
+	{
+		foreach (var (saved, sound) in new[] { ("{\"s\":3}", 0.3f), ("not json", 0.8f), ("{\"s\":3,\"ctrl\":5}", 0.8f) })
+		{
+			Start.Game();
+			PlayerPrefs.SetString("settings", saved);
+			Start.Game(Environment.GetEnvironmentVariable("GAME_DATA_PATH"));
+			Assert.Equal(sound, SilverSettings.PropSound.GetValue());
+			Assert.False(SilverSettings.PropControls.IsWASD());
+		}
+	}
+
+	// Job 2's language choice is the setting the game reads, kept after a restart.
+	[Fact]
+	public void ChosenLanguageIsTheOneTheGameReads()
+	{
+		Start.Game();
+		string data = Environment.GetEnvironmentVariable("GAME_DATA_PATH");
+		SceneManager.LoadScene("LanguageSelection");
+		StandIn.RunFrames(60);
+		Menus.Tap("left");
+		Menus.Tap("SubmitKeyOnly");
+		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "NameEntryMenu", 300));
+
+		Start.Game(data);
+		SceneManager.LoadScene("Game");
+		StandIn.RunFrames(2);
+		Assert.Equal(SystemManager.Language.JAPANESE, SystemManager.GetLanguage());
+	}
 }
 
 // The main menu from the host's start, the keys the menus read, and what a settings row shows.
