@@ -40,13 +40,18 @@ public partial class MapData : MonoBehaviour
         public int routeNum;
 
         /// <summary>
-        /// Allocates fresh arrays, so any layout already written into this MAP_DATA is dropped.
+        /// Allocates fresh arrays, so any layout already written into this MAP_DATA is dropped. The
+        /// slot then draws one blank line, line name and route, the least the mini-map window runs
+        /// through before it closes; a layout sets its own counts.
         /// </summary>
         public void ArySet()
         {
             lineData = new MiniMapLine.LINE_DATA[16];
             lineNameData = new MiniMapLineName.LINE_NAME_DATA[10];
             routeData = new MiniMapRoute.ROUTE_DATA[5];
+            lineNum = 1;
+            lineNameNum = 1;
+            routeNum = 1;
         }
     }
 

@@ -452,8 +452,8 @@ public partial class MapData : MonoBehaviour
 	//------------------------------
     /// <summary>
     /// The layouts of areas _05 to _28 and _51 are not in the project. Each of these leaves its
-    /// slot as ArySet prepared it, an empty map: zero size, no start marker, and no route, label
-    /// or line to generate, so the mini-map of such an area shows nothing.
+    /// slot as ArySet prepared it, an empty map: zero size, no start marker, and one blank line,
+    /// line name and route, so the mini-map of such an area shows nothing.
     /// </summary>
     private void Init05()
     {
