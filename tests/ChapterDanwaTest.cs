@@ -1,0 +1,56 @@
+using SilverChapter;
+using Steamworks;
+using UnityEngine;
+using Xunit;
+
+// Job 4, chapter T06 (NiwScript): the talk room opens with KUSABI waiting at its viewpoint; the
+// contact runs the ending, its lines, the two credit rolls and the chapter's clear.
+public class ChapterDanwaTest
+{
+	static void Launch()
+	{
+		Start.Clean();
+		ChapterManager.Reset();
+		ChapterManager.PlayChapter(SystemManager.Chapter.T06_Danwa);
+		Assert.True(StandIn.RunUntil(() => SolneVik.Window3DGeneric<int>.IsLoaded("NIW_DANWA_ROOM") && SilverMenu.Menu.isEnabled, 1200));
+		StandIn.RunFrames(120);
+	}
+
+	[Fact]
+	public void ContactingKusabiPlaysTheEndingToTheChaptersClear()
+	{
+		Launch();
+		Assert.Equal(0, FlagManager.GetValue(0));
+
+		// The in-game menu's contact list holds KUSABI at this viewpoint; choosing him runs routine 2.
+		StandIn.TapButton("c");
+		StandIn.RunFrames(60);
+		StandIn.TapButton("SubmitKeyOnly");
+		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(2), 120));
+		Assert.Equal(10, FlagManager.GetValue(0));
+		Assert.True(StandIn.RunUntil(() => Object.FindObjectOfType<MessageWindowManager>().messageTag == "SRF_KS_0000", 600));
+
+		Assert.True(StandIn.RunUntil(() => !ScriptManager.GetEventState(2), 20000));
+		Assert.True(SteamUserStats.GetAchievement("ACH_TRANSMITTER_6_END", out bool achieved) && achieved);
+		ChapterManager.SaveData progress = new ChapterManager.SaveData();
+		progress.Save();
+		Assert.Contains(SystemManager.Chapter.T06_Danwa, progress.chapterListFinished);
+		Assert.Contains(SystemManager.Chapter.P06_YAMI, progress.chapterListOpened);
+	}
+
+	// Routine 0, the continue hook, replays the ending only while flag 0 holds the talk room's 0.
+	[Fact]
+	public void ContinuingReplaysTheEndingOnlyFromTheTalkRoom()
+	{
+		Launch();
+		FlagManager.SetValue(0, 10);
+		ScriptManager.ExecFunc(0);
+		StandIn.RunFrames(5);
+		Assert.False(ScriptManager.GetEventState(2));
+
+		FlagManager.SetValue(0, 0);
+		ScriptManager.ExecFunc(0);
+		StandIn.RunFrames(5);
+		Assert.True(ScriptManager.GetEventState(2));
+	}
+}

@@ -1,0 +1,71 @@
+using SilverChapter;
+using Steamworks;
+using UnityEngine;
+using Xunit;
+
+// Job 4, chapter T07 (WhiScript): its scenes run 2, 0, 1 and 3 on their own, to the loop under the
+// shelter where the player has the menu; walking on into the loop plays the chapter to its end.
+public class ChapterWhiteoutTest
+{
+	static void LaunchToTheLoop()
+	{
+		Start.Clean();
+		ChapterManager.Reset();
+		ChapterManager.PlayChapter(SystemManager.Chapter.T07_Whiteout);
+		Assert.True(StandIn.RunUntil(() => SystemManager.Instance != null && SystemManager.Instance.GetComponent<WhiScript>() != null, 1200));
+		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(2), 600));
+		Assert.True(StandIn.RunUntil(() => Object.FindObjectOfType<MessageWindowManager>().messageTag == "SRF_SR_S07P03S02_0000", 1200));
+		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(0), 6000));
+		Assert.True(StandIn.RunUntil(() => SolneVik.Window3DGeneric<int>.IsLoaded("WHI_SCN_BAT_ROOM"), 600));
+		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(1), 6000));
+		Assert.True(StandIn.RunUntil(() => SolneVik.Window3DGeneric<int>.IsLoaded("WHI_SCN_LOOP") && SilverMenu.Menu.isEnabled, 6000));
+		StandIn.RunFrames(120);
+		// The entry turned the camera round, to the way on.
+		Assert.Equal(2, SolneVik.Window3DGeneric<int>.GetCameraDirection());
+	}
+
+	[Fact]
+	public void WalkingIntoTheLoopPlaysTheChapterToItsEnd()
+	{
+		LaunchToTheLoop();
+		StandIn.TapButton("m");
+		StandIn.RunFrames(60);
+		StandIn.TapButton("up");
+		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(5), 120));
+		Assert.True(StandIn.RunUntil(() => FlagManager.GetValue(1) == 5, 6000));
+		Assert.True(StandIn.RunUntil(() => Finished(SystemManager.Chapter.T07_Whiteout), 6000));
+		Assert.True(SteamUserStats.GetAchievement("ACH_TRANSMITTER_7_END", out bool achieved) && achieved);
+	}
+
+	static bool Finished(SystemManager.Chapter chapter)
+	{
+		ChapterManager.SaveData progress = new ChapterManager.SaveData();
+		progress.Save();
+		return System.Array.IndexOf(progress.chapterListFinished, chapter) >= 0;
+	}
+
+	// P04_LOOP, the way on's leave event, runs only for a step forward: turning away from the way on
+	// leaves it too, and starts nothing.
+	[Fact]
+	public void TurningAwayFromTheWayOnDoesNotStartTheLoop()
+	{
+		LaunchToTheLoop();
+		StandIn.TapButton("m");
+		StandIn.RunFrames(60);
+		StandIn.TapButton("right");
+		StandIn.RunFrames(120);
+		Assert.Equal(3, SolneVik.Window3DGeneric<int>.GetCameraDirection());
+		Assert.False(ScriptManager.GetEventState(4));
+		Assert.False(ScriptManager.GetEventState(5));
+		Assert.True(SilverMenu.Menu.isEnabled);
+
+		// The poster on the way on gives the flyer, which the implement menu then uses (routine 7).
+		Assert.False(SilverMenu.MenuTool.GetSelectable("TOOL_FLYER"));
+		ScriptManager.ExecFunc(6);
+		Assert.True(StandIn.RunUntil(() => SilverMenu.MenuTool.GetSelectable("TOOL_FLYER"), 120));
+		StandIn.RunFrames(60);
+		Assert.True(SteamUserStats.GetAchievement("ACH_25_WORD", out bool achieved) && achieved);
+		StandIn.TapButton("Submit");
+		Assert.True(StandIn.RunUntil(() => !ScriptManager.GetEventState(6), 300));
+	}
+}
