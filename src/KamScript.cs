@@ -708,6 +708,18 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		yield break;
 	}
 
+	// S4_EV_LOAD enters these two at 2 and 3, the numbers Awake gives S4_EV_MAIN and AK_MCHK; 3 is
+	// the furuya building scene of os, which calls itself again as event 3.
+	public IEnumerator S4_EV_PLA()
+	{
+		return S4_EV_MAIN();
+	}
+
+	public IEnumerator S4_EV_PLAB()
+	{
+		return os();
+	}
+
 
 	public IEnumerator S4_FURUYA()
 	{
