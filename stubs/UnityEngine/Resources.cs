@@ -1,7 +1,7 @@
 // Stands in for the Unity engine: Resources, TextAsset and ResourceRequest. Files are read from
-// StandIn.ResourcesRoot; a prefab is a JSON description (PATH.prefab, see Prefabs.cs); what is
-// missing loads as a blank asset of the asked type, named after the path (a missing TextAsset
-// loads as null, as in Unity).
+// StandIn.ResourcesRoot; a prefab is a JSON description (PATH.prefab, see Prefabs.cs); missing
+// art, sound, video and prefabs load as a blank asset of the asked type, named after the path; a
+// missing text or data file loads as null, as in Unity.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -85,7 +85,6 @@ namespace UnityEngine
 			}
 			if (typeof(TextAsset).IsAssignableFrom(type))
 			{
-				// A text or data file that is not there is null, as in Unity.
 				string file = FindFile(path, false);
 				return file != null ? ReadText(file) : null;
 			}
