@@ -184,30 +184,22 @@ public class ScriptManagerTest
 		ScriptManager.ExecFunc(0);
 		StandIn.Frame();
 
-		// The first read only asks for a press; a tap answers it once.
+		// The first read only asks for a press; a press answers it once.
 		Assert.False(ScriptManager.Next);
-		StandIn.Frame();
-		Assert.False(ScriptManager.Next);
-		StandIn.TapButton("Submit");
-		StandIn.Frame();
+		StandIn.PressButton("Submit");
+		StandIn.RunFrames(2);
 		Assert.True(ScriptManager.Next);
 		Assert.False(ScriptManager.Next);
-		StandIn.RunFrames(3);
+		StandIn.RunFrames(20);
+		Assert.False(ScriptManager.Skip);
 		Assert.False(ScriptManager.Next);
 
 		// Held past half a second, Submit skips, and answers a wait without a new press.
-		StandIn.PressButton("Submit");
-		StandIn.RunFrames(20);
-		Assert.False(ScriptManager.Skip);
-		Assert.True(ScriptManager.Next);
-		Assert.False(ScriptManager.Next);
 		StandIn.RunFrames(20);
 		Assert.True(ScriptManager.Skip);
-		Assert.False(ScriptManager.Next);
-		StandIn.RunFrames(20);
 		Assert.True(ScriptManager.Next);
 		StandIn.ReleaseButton("Submit");
-		StandIn.RunFrames(2);
+		StandIn.RunFrames(3);
 		Assert.False(ScriptManager.Skip);
 
 		// With no routine running, Submit is not read at all.

@@ -130,7 +130,7 @@ namespace UnityEngine
 			go.m_Scene = Engine.DontDestroyScene;
 			foreach (System.Diagnostics.StackFrame f in new System.Diagnostics.StackTrace().GetFrames())
 			{
-				if (f.GetMethod() != null && f.GetMethod().IsConstructor && f.GetMethod().IsStatic) go.m_MadeOnce = true;
+				if (f.GetMethod() is System.Reflection.ConstructorInfo && f.GetMethod().IsStatic) go.m_MadeOnce = true;
 			}
 		}
 
