@@ -42,6 +42,14 @@ public static class Start
 	// dataPath: the data folder of an earlier start, to start again with its settings and saves.
 	public static void Game(string dataPath = null)
 	{
+		Clean(dataPath);
+		SceneManager.LoadScene("Logo");
+		StandIn.Frame();
+	}
+
+	// The same, up to the first scene, which the test loads itself.
+	public static void Clean(string dataPath = null)
+	{
 		// Reset saves the last start's prefs to its data folder, so the folder changes after it.
 		StandIn.Reset();
 		Environment.SetEnvironmentVariable("GAME_DATA_PATH", dataPath ?? Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N")));
@@ -53,7 +61,5 @@ public static class Start
 		typeof(SaveLoad).GetField("nextNumber", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, 1);
 		Directory.CreateDirectory(Application.persistentDataPath + "/save");
 		Scenes.RegisterAll();
-		SceneManager.LoadScene("Logo");
-		StandIn.Frame();
 	}
 }
