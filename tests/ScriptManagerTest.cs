@@ -219,28 +219,14 @@ public class ScriptManagerTest
 	}
 }
 
-// The Game scene from the host's loader, with the managers that the chapters reach through their
-// static calls (added here where the scene does not hold them yet).
+// The Game scene from the host's loader, with flag and value slots as a chapter's Awake makes them.
 public static class Core
 {
-	public static GameObject Game()
+	public static void Game()
 	{
 		Start.Game();
 		SceneManager.LoadScene("Game");
 		StandIn.Frame();
-		GameObject game = SystemManager.Instance.gameObject;
-		Need<ScriptManager>(game);
-		Need<FlagManager>(game);
-		Need<MessageManager>(game);
 		FlagManager.Init(8, 8);
-		return game;
-	}
-
-	static void Need<T>(GameObject game) where T : Component
-	{
-		if (Object.FindObjectOfType<T>() == null)
-		{
-			game.AddComponent<T>();
-		}
 	}
 }

@@ -10,12 +10,10 @@ public class VideoTest
 {
 	static string state;
 
-	// The Game scene with its video window (added here while the scene does not hold one).
-	static Video Scene()
+	static void Scene()
 	{
 		Core.Game();
 		state = "";
-		return new GameObject("Video", typeof(RectTransform)).AddComponent<Video>();
 	}
 
 	[Fact]
