@@ -77,4 +77,35 @@ public class SaveLoadTest
 		Assert.Empty(Slots());
 		Assert.Empty(Directory.GetFiles(dataPath + "/save"));
 	}
+
+	[Fact]
+	public void SlotsKeepTheirNumbersAndABrokenSlotIsReportedBeforeTheLoadGivesUp()
+	{
+		InTheWoodland();
+		string first = Save();
+		string second = Save();
+		// Overwritten, a slot keeps its id and number; listed, slots come in number order.
+		SaveLoad.SaveMeta firstMeta = Slots()[0];
+		SaveLoad.SaveMeta overwritten = null;
+		ScreenShotManager.BuildScreenShot(4, () => SaveLoad.SaveOverride(first, firstMeta, false, (meta, ok) => overwritten = meta));
+		Assert.True(StandIn.RunUntil(() => overwritten != null, 3000));
+		Assert.Equal(new[] { first, second }, Slots().ConvertAll(meta => meta.id));
+		Assert.Equal(new[] { 2, 3 }, Slots().ConvertAll(meta => meta.number));
+
+		// A chapter's end saves only its summary: it is listed, but its game cannot be loaded.
+		string end = null;
+		SaveLoad.SaveNew(true, (saved, meta, ok) => end = saved);
+		Assert.True(StandIn.RunUntil(() => end != null, 3000));
+		Assert.True(Slots()[2].endOfChapter);
+		bool answered = false;
+		SaveLoad.SaveFile file = null;
+		SaveLoad.Load(end, loaded => { file = loaded; answered = true; });
+		// The load waits on the file error shown until it is acknowledged.
+		StandIn.RunFrames(30);
+		Assert.False(answered);
+		Assert.StartsWith("File error", GameObject.Find("ScreenMessage").transform.Find("text").GetComponent<UnityEngine.UI.Text>().text);
+		StandIn.Click(GameObject.Find("MessageOK"));
+		Assert.True(StandIn.RunUntil(() => answered, 300));
+		Assert.Null(file);
+	}
 }
