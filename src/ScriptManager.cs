@@ -524,8 +524,8 @@ public class ScriptManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Enters the script method name of type under the number funcNum, in place of what was there,
-	/// and starts it.
+	/// Enters the script method name of type under the number funcNum, in place of what was there;
+	/// it runs when that number is next called.
 	/// </summary>
 	public static void EntryGotoSub(Type type, string name, int funcNum)
 	{
@@ -542,7 +542,6 @@ public class ScriptManager : MonoBehaviour {
 		{
 			AddFunc(func, funcNum);
 		}
-		EventCall(funcNum);
 	}
 
 	int FindFunc(Type type, string name)

@@ -140,9 +140,13 @@ public class ScriptManagerTest
 		// routine registered under that name, and enters one not yet registered at the list's end.
 		Assert.Equal(new[] { "sub@10", "caller@11", "named 1@12", "unnamed@13" }, log);
 
-		// EntryGotoSub puts the routine under the number given, in place of what stood there.
+		// EntryGotoSub puts the routine under the number given, in place of what stood there; it
+		// runs when that number is called.
 		log.Clear();
 		ScriptManager.EntryGotoSub(typeof(ScriptManagerTest), "Unnamed", 0);
+		Frames(1);
+		Assert.Empty(log);
+		ScriptManager.ExecFunc(0);
 		Frames(1);
 		Assert.Equal(new[] { "unnamed@" + frame }, log);
 	}
