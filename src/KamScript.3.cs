@@ -516,6 +516,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 			Common.WindowGeneric<MessageWindowManager.WindowType>.SetFXPos(FilmWindowBase.FX_POS.FX_AUTO);
 			VisualSceneManager.CloseB("VS_FURA");
 			yield return null;
+			VisualSceneManager.Destroy("VS_FURA");
 			FaceContact.FaceRelease("NAKATEGAWA");
 			FaceContact.FaceRelease("MORIKAWA");
 			FaceContact.FaceRelease("CHIDURU");
