@@ -128,13 +128,24 @@ namespace UnityEngine
 		}
 
 		// The value a copy holds: plain values as they are, engine objects inside the copied tree
-		// re-pointed, arrays, lists and [Serializable] classes copied; other objects keep the copy's own.
+		// re-pointed, arrays, lists and [Serializable] classes and structs copied; other objects keep the copy's own.
 		static bool Convert(object value, Type declared, Dictionary<object, object> map, out object result)
 		{
 			result = value;
 			if (value == null) return !declared.IsValueType;
 			Type type = value.GetType();
-			if (type.IsValueType || value is string) return true;
+			if (value is string) return true;
+			if (type.IsValueType)
+			{
+				// A [Serializable] struct of the project is copied field by field, so that the objects
+				// it points at are re-pointed too.
+				if (type.IsSerializable && !type.IsPrimitive && !type.IsEnum && type.Assembly != typeof(Object).Assembly && !(type.Namespace ?? "").StartsWith("System"))
+				{
+					result = New(type);
+					CopyFields(value, result, type, map);
+				}
+				return true;
+			}
 			if (value is Delegate) return false;
 			if (value is Object)
 			{
