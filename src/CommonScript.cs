@@ -27,21 +27,12 @@ public class CommonScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Takes on the message data of another chapter (its short name, "Tyo"); the lines spoken
-	/// after it are read from there.
+	/// Hands the talk over to another party of the story (its short name, "Tyo"): the talk shown
+	/// now is left as by Cmn_LeaveeChapter, and the lines that follow open the window afresh. The
+	/// lines stay in the chapter's own message data, which the scripts go on reading after it.
 	/// </summary>
 	public Coroutine Cmn_Chapter_Change(string chapter){
-		return StartCoroutine(ChapterChange(chapter));
-	}
-
-	private IEnumerator ChapterChange(string chapter){
-		int block = ScriptManager.SetBlock(true);
-		bool loaded = false;
-		MessageManager.LoadFromJson(chapter + "Message", () => { loaded = true; });
-		while(!loaded){
-			yield return null;
-		}
-		ScriptManager.SetBlock(false, block);
+		return Cmn_LeaveeChapter(false);
 	}
 
 	/// <summary>
