@@ -75,7 +75,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
     /// <summary>
     /// Chapter exit. Any flag 0 value other than 10 just re-enables the menu and returns. At 10 it
     /// moves to 11, plays the closing voice, swaps the BGM to the opening video, then starts 3BGM9
-    /// and hands over to routine 10 (ST_24).
+    /// and hands over to routine 10 (BangumiEvent).
     /// </summary>
     public IEnumerator GO_EXIT()
     {
@@ -231,7 +231,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 		
 		BGMManager.Get ( "3BGM9" ).Open();
 		
-		// Flags 7 and 8 are given 77 and 78, and flag 9 ends at 2, before routine 10 (ST_24)
+		// Flags 7 and 8 are given 77 and 78, and flag 9 ends at 2, before routine 10 (BangumiEvent)
 		// starts.
 		FlagManager.SetValue ( 7, 77 );
 			
@@ -481,7 +481,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
         ScriptManager.AddFunc(ST_FU_UP,7);
         ScriptManager.AddFunc(ST_YUKI_CHK, 8);
         ScriptManager.AddFunc(ST_YUKI_CHK_END, 9);
-        ScriptManager.AddFunc(ST_24, 10);
+        ScriptManager.AddFunc(BangumiEvent, 10);
 
         ScriptManager.AddFunc(ST_KK_EV1, 11);
         ScriptManager.AddFunc(ST_KK_DM1, 12);
@@ -539,7 +539,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
         ScriptManager.AddFunc(	S3_HAN_VOICE_S,54);
         ScriptManager.AddFunc(	S3_HAN_VOICE_E,55);
-        ScriptManager.AddFunc(	S3_CURTAIN,56);
+        ScriptManager.AddFunc(	CurtainCloseOpen,56);
 
         ScriptManager.AddFunc(	ST_KK_SM,57);
         ScriptManager.AddFunc(	ST_KK_KS,58);
@@ -1001,8 +1001,8 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
     //------------------------------------------------------------------------------
     public IEnumerator ST_24()
 	{
-		// Routine 10, started by GO_EXIT. It waits for USERF01 40, claims 41, plays the YUKI stop
-		// scene, waits for 42, plays the 11 steps and then sets 44.
+		// It waits for USERF01 40, claims 41, plays the YUKI stop scene, waits for 42, plays the 11
+		// steps and then sets 44.
 		float	i;
 		
 		while ( FlagManager.GetValue ( Script.FLAG_ID_USERF01 ) != 40 )yield return null;
