@@ -268,16 +268,24 @@ namespace UnityEngine
 			}
 		}
 
+		// The behaviours enabled when the pass starts take the message, as in Unity, which adds a
+		// behaviour enabled during a pass to its lists for the next frame: a screen that another's
+		// Update opens does not read the same key press. One disabled or destroyed meanwhile is skipped.
 		internal static void RunMessage(string message)
 		{
-			foreach (GameObject go in s_Objects.ToArray())
+			List<MonoBehaviour> list = new List<MonoBehaviour>();
+			foreach (GameObject go in s_Objects)
 			{
 				if (go.m_Destroyed || !IsLive(go)) continue;
-				foreach (Component c in go.m_Components.ToArray())
+				foreach (Component c in go.m_Components)
 				{
 					MonoBehaviour mb = c as MonoBehaviour;
-					if (mb != null && mb.m_Started && !mb.m_Destroyed && mb.m_Enabled && IsLive(go)) Messages.Call(mb, message);
+					if (mb != null && mb.m_Started && !mb.m_Destroyed && mb.m_Enabled) list.Add(mb);
 				}
+			}
+			foreach (MonoBehaviour mb in list)
+			{
+				if (!mb.m_Destroyed && mb.m_Enabled && IsLive(mb.m_GameObject)) Messages.Call(mb, message);
 			}
 		}
 
