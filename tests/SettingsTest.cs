@@ -109,7 +109,8 @@ public class SettingsTest
 	}
 }
 
-// The main menu from the host's start, the keys the menus read, and what a settings row shows.
+// The main menu from the host's start, a chapter until the in-game menu, the keys the menus read,
+// and what a settings row shows.
 public static class Menus
 {
 	public static void ToMainMenu()
@@ -121,6 +122,17 @@ public static class Menus
 		StandIn.TapKey(KeyCode.Return);
 		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "MainMenu", 600));
 		StandIn.RunFrames(60);
+	}
+
+	// A chapter played from its start until it hands the player the controls (the in-game menu).
+	public static void PlayUntilControls(SystemManager.Chapter chapter)
+	{
+		Start.Clean();
+		SilverChapter.ChapterManager.Reset();
+		SilverChapter.ChapterManager.PlayChapter(chapter);
+		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "Game", 900));
+		Assert.True(StandIn.RunUntil(() => SilverMenu.Menu.isEnabled, 900));
+		StandIn.RunFrames(120);
 	}
 
 	public static void Tap(string button, int times = 1)
