@@ -26,6 +26,7 @@ public class GameMenuTest
 		Menus.Tap("SubmitKeyOnly");
 		Assert.Null(GameObject.Find("ScreenGameMenu"));
 		Menus.Tap("SubmitKeyOnly");
+		Menus.WaitFor(() => GameObject.Find("number") != null);
 		Assert.Single(Directory.GetFiles(Application.persistentDataPath + "/save", "*.meta"));
 		Assert.Single(Directory.GetFiles(Application.persistentDataPath + "/save", "*.data"));
 		Menus.Tap("movemenuback");

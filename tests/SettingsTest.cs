@@ -135,6 +135,13 @@ public static class Menus
 		StandIn.RunFrames(120);
 	}
 
+	// Frames until done, for what waits on a worker thread (the save files are read and written on
+	// one): a millisecond between frames, up to about five seconds.
+	public static void WaitFor(Func<bool> done)
+	{
+		Assert.True(StandIn.RunUntil(() => { System.Threading.Thread.Sleep(1); return done(); }, 5000));
+	}
+
 	public static void Tap(string button, int times = 1)
 	{
 		for (int i = 0; i < times; i++)
