@@ -26,7 +26,7 @@ public class GameMenuTest
 		Menus.Tap("SubmitKeyOnly");
 		Assert.Null(GameObject.Find("ScreenGameMenu"));
 		Menus.Tap("SubmitKeyOnly");
-		Menus.WaitFor(() => GameObject.Find("number") != null);
+		Menus.WaitFor(() => GameObject.Find("SaveFile(Clone)") != null);
 		Assert.Single(Directory.GetFiles(Application.persistentDataPath + "/save", "*.meta"));
 		Assert.Single(Directory.GetFiles(Application.persistentDataPath + "/save", "*.data"));
 		Menus.Tap("movemenuback");

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -20,7 +22,7 @@ public class SaveLoadScreenTest
 		Menus.Tap("down");
 		Menus.Tap("SubmitKeyOnly");
 		Menus.Tap("SubmitKeyOnly");
-		Menus.WaitFor(() => GameObject.Find("number") != null);
+		Menus.WaitFor(() => GameObject.Find("SaveFile(Clone)") != null);
 
 		Start.Game(data);
 		Menus.ToMainMenu();
@@ -39,5 +41,94 @@ public class SaveLoadScreenTest
 		Assert.Equal(SystemManager.Chapter.T02_Spectoram, SystemManager.GetChapter());
 		Assert.NotNull(SystemManager.Instance.GetComponent<SpeScript>());
 		Assert.Equal(1, FlagManager.GetValue(5));
+	}
+
+	// On the save screen a slot is overwritten, and deleted, only once the warning is answered yes
+	// (No is the default); the row for a new file stays.
+	[Fact]
+	public void OverwriteAndDeleteAskFirst()
+	{
+		Menus.PlayUntilControls(SystemManager.Chapter.T02_Spectoram);
+		string save = Application.persistentDataPath + "/save";
+		Menus.Tap("s");
+		Menus.Tap("down");
+		Menus.Tap("SubmitKeyOnly");
+		Menus.Tap("SubmitKeyOnly");
+		Menus.WaitFor(() => GameObject.Find("SaveFile(Clone)") != null);
+		string data = Directory.GetFiles(save, "*.data").Single();
+		string saved = File.ReadAllText(data);
+		FlagManager.SetValue(5, 1);
+
+		Menus.Tap("SubmitKeyOnly");
+		Assert.Equal("Sobreescribir N2", GameObject.Find("YesNoText").GetComponent<Text>().text);
+		Menus.Tap("SubmitKeyOnly");
+		Assert.Equal(saved, File.ReadAllText(data));
+		Menus.Tap("SubmitKeyOnly");
+		Menus.Tap("left");
+		Menus.Tap("SubmitKeyOnly");
+		Menus.WaitFor(() => File.ReadAllText(data) != saved);
+		Assert.Equal(data, Directory.GetFiles(save, "*.data").Single());
+
+		// The delete key ("c") is the focused row's: back onto the row after the question.
+		Menus.Tap("down");
+		Menus.Tap("up");
+		Menus.Tap("c");
+		Assert.Equal("Borrar N2", GameObject.Find("YesNoText").GetComponent<Text>().text);
+		Menus.Tap("SubmitKeyOnly");
+		Assert.True(File.Exists(data));
+		Menus.Tap("down");
+		Menus.Tap("up");
+		Menus.Tap("c");
+		Menus.Tap("left");
+		Menus.Tap("SubmitKeyOnly");
+		Assert.Empty(Directory.GetFiles(save));
+		Assert.Null(GameObject.Find("SaveFile(Clone)"));
+		Assert.NotNull(GameObject.Find("NewFile"));
+	}
+
+	// A slot saved at a chapter's end holds no game to resume: only its summary is written, and
+	// loading it opens the chapter menu (the chapter cleared) without Continue. Deleting it, the last
+	// slot, leaves the load screen empty.
+	[Fact]
+	public void SlotSavedAtAChaptersEndOpensTheChapterMenu()
+	{
+		Menus.PlayUntilControls(SystemManager.Chapter.T02_Spectoram);
+		string data = Environment.GetEnvironmentVariable("GAME_DATA_PATH");
+		SilverChapter.ChapterManager.ScenarioClear();
+		StandIn.RunFrames(30);
+		Assert.Equal("¿ Guardar partida ?", GameObject.Find("YesNoText").GetComponent<Text>().text);
+		Menus.Tap("SubmitKeyOnly");
+		Menus.Tap("SubmitKeyOnly");
+		Menus.WaitFor(() => GameObject.Find("SaveFile(Clone)") != null);
+		Assert.Single(Directory.GetFiles(data + "/save", "*.meta"));
+		Assert.Empty(Directory.GetFiles(data + "/save", "*.data"));
+		Menus.Tap("movemenuback");
+		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "ChapterMenu", 300));
+
+		// Only the slot keeps which chapters are open.
+		Start.Game(data);
+		SilverChapter.ChapterManager.Reset();
+		SceneManager.LoadScene("MainMenu");
+		StandIn.RunFrames(60);
+		Menus.Tap("down");
+		Menus.Tap("SubmitKeyOnly");
+		Menus.WaitFor(() => GameObject.Find("SaveFile(Clone)") != null);
+		Menus.Tap("SubmitKeyOnly");
+		Menus.Tap("SubmitKeyOnly");
+		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "ChapterMenu", 300));
+		StandIn.RunFrames(60);
+		Assert.Null(GameObject.Find("Continue"));
+		Assert.Contains(SystemManager.Chapter.T03_Parade, SilverChapter.ChapterManager.GetChapterList(SilverChapter.Section.Transmitter));
+
+		SceneManager.LoadScene("MainMenu");
+		StandIn.RunFrames(60);
+		Menus.Tap("down");
+		Menus.Tap("SubmitKeyOnly");
+		Menus.WaitFor(() => GameObject.Find("SaveFile(Clone)") != null);
+		Menus.Tap("c");
+		Menus.Tap("left");
+		Menus.Tap("SubmitKeyOnly");
+		Assert.Empty(Directory.GetFiles(data + "/save"));
+		Assert.NotNull(GameObject.Find("noData"));
 	}
 }

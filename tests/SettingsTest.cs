@@ -127,7 +127,7 @@ public static class Menus
 	// A chapter played from its start until it hands the player the controls (the in-game menu).
 	public static void PlayUntilControls(SystemManager.Chapter chapter)
 	{
-		Start.Clean();
+		Start.Game();
 		SilverChapter.ChapterManager.Reset();
 		SilverChapter.ChapterManager.PlayChapter(chapter);
 		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "Game", 900));
