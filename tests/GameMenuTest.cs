@@ -1,12 +1,11 @@
 using System.IO;
-using SilverChapter;
-using SilverMenu;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
 // Job 7: the in-game menu, in a chapter that hands the player the controls: "s" opens it; its back,
-// save (a new file), settings and chapter select (asked yes or no) each do their part.
+// save (a new file), settings (the language changed) and chapter select (asked yes or no) each do
+// their part.
 public class GameMenuTest
 {
 	[Fact]
@@ -32,11 +31,15 @@ public class GameMenuTest
 		Menus.Tap("movemenuback");
 		Assert.NotNull(GameObject.Find("ScreenGameMenu"));
 
+		// Settings: the language, on the first row, is the game's as soon as the screen is left.
 		Menus.Tap("down");
 		Menus.Tap("SubmitKeyOnly");
 		Assert.NotNull(GameObject.Find("ScreenSettings"));
+		Menus.Tap("down");
+		Menus.Tap("left");
 		Menus.Tap("movemenuback");
 		Assert.NotNull(GameObject.Find("ScreenGameMenu"));
+		Assert.Equal(SystemManager.Language.JAPANESE, SystemManager.GetLanguage());
 
 		Menus.Tap("down");
 		Menus.Tap("SubmitKeyOnly");
