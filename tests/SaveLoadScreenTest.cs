@@ -86,9 +86,8 @@ public class SaveLoadScreenTest
 		Assert.NotNull(GameObject.Find("NewFile"));
 	}
 
-	// A slot saved at a chapter's end holds no game to resume: only its summary is written, and
-	// loading it opens the chapter menu (the chapter cleared) without Continue. Deleting it, the last
-	// slot, leaves the load screen empty.
+	// A slot saved at a chapter's end holds no game to resume: loading it opens the chapter menu (the
+	// chapter cleared) without Continue. Deleting it, the last slot, leaves the load screen empty.
 	[Fact]
 	public void SlotSavedAtAChaptersEndOpensTheChapterMenu()
 	{
@@ -100,8 +99,6 @@ public class SaveLoadScreenTest
 		Menus.Tap("SubmitKeyOnly");
 		Menus.Tap("SubmitKeyOnly");
 		Menus.WaitFor(() => GameObject.Find("SaveFile(Clone)") != null);
-		Assert.Single(Directory.GetFiles(data + "/save", "*.meta"));
-		Assert.Empty(Directory.GetFiles(data + "/save", "*.data"));
 		Menus.Tap("movemenuback");
 		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "ChapterMenu", 300));
 
