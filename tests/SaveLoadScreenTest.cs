@@ -128,4 +128,34 @@ public class SaveLoadScreenTest
 		Assert.Empty(Directory.GetFiles(data + "/save"));
 		Assert.NotNull(GameObject.Find("noData"));
 	}
+
+	// A slot whose game no longer reads: Continue gives up and leaves the chapter menu to choose in
+	// again.
+	[Fact]
+	public void BrokenSlotLeavesTheChapterMenuToChooseAgain()
+	{
+		Menus.PlayUntilControls(SystemManager.Chapter.T02_Spectoram);
+		string data = Environment.GetEnvironmentVariable("GAME_DATA_PATH");
+		Menus.Tap("s");
+		Menus.Tap("down");
+		Menus.Tap("SubmitKeyOnly");
+		Menus.Tap("SubmitKeyOnly");
+		Menus.WaitFor(() => GameObject.Find("SaveFile(Clone)") != null);
+		File.WriteAllText(Directory.GetFiles(data + "/save", "*.data").Single(), "{");
+
+		Start.Game(data);
+		SceneManager.LoadScene("MainMenu");
+		StandIn.RunFrames(60);
+		Menus.Tap("down");
+		Menus.Tap("SubmitKeyOnly");
+		Menus.WaitFor(() => GameObject.Find("SaveFile(Clone)") != null);
+		Menus.Tap("SubmitKeyOnly");
+		Menus.Tap("SubmitKeyOnly");
+		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "ChapterMenu", 300));
+		StandIn.RunFrames(60);
+		Menus.Tap("SubmitKeyOnly");
+		Menus.WaitFor(() => !GameObject.Find("Continue").GetComponent<SilverMenu.MenuButtonSimple>().IsBlocked());
+		StandIn.RunFrames(120);
+		Assert.Equal("ChapterMenu", SceneManager.GetActiveScene().name);
+	}
 }
