@@ -395,20 +395,24 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter {
 		yield return FilmWindowManager.StartFilmCoroutine(DATA.GetString("Spc_RoomOut_0"));
 	}
 	/// <summary>
-	/// The openings Start runs as each process begins. Process 1 opens with Spc_Event_Start, which
-	/// Launch runs as id 1, so its step holds until that ends. Processes 5, 6 and 8 open with their
-	/// own scene; 2 and 4 have none, so their step ends at once and Start goes on to their events.
+	/// The openings Start runs as each process begins. Processes 5, 6 and 8 open with their own
+	/// scene; 1, 2 and 4 have none and hand the player control. Process 1's opening is
+	/// Spc_Event_Start, which Launch runs as id 1, so control waits until that has ended.
 	/// </summary>
 	public IEnumerator Spc_Prc1_Auto(){
 		while(ScriptManager.GetEventState(1)){
 			yield return null;
 		}
+		SilverMenu.Menu.OperateEnableB();
+		yield return null;
 	}
 	public IEnumerator Spc_Prc2_Auto(){
-		yield break;
+		SilverMenu.Menu.OperateEnableB();
+		yield return null;
 	}
 	public IEnumerator Spc_Prc4_Auto(){
-		yield break;
+		SilverMenu.Menu.OperateEnableB();
+		yield return null;
 	}
 	public IEnumerator Spc_Prc5_Auto(){
 		return S02P05_S07();
