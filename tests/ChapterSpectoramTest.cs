@@ -6,8 +6,8 @@ using UnityEngine;
 using Xunit;
 
 // Job 4, chapter T02: launched as the chapter menu does, the opening (routine 1, from Launch) speaks
-// its lines from the chapter's data and leaves the map tool usable; Start's chain waits for it, then
-// runs each process's routines to process 5, where the player takes over in Akira's room.
+// its lines from the chapter's data and leaves the map tool usable; Start's chain waits for it, hands
+// the player the menu and runs each process's routines on to process 5, Akira's room.
 public class ChapterSpectoramTest
 {
 	[Fact]
@@ -81,7 +81,7 @@ static class Spe
 		}, frames);
 	}
 
-	// Process 5 (routine 6) has put up Akira's room and handed the player the menu.
+	// Process 5 (routine 6) has put up Akira's room, with the menu in the player's hands.
 	public static bool InAkirasRoom()
 	{
 		return Until(() => ScriptManager.GetEventState(6) && Menu.isEnabled && SolneVik.Window3DGeneric<int>.IsOpen("SPC_2_AKIRA_ROOM"), 20000);
