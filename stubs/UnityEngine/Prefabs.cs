@@ -5,8 +5,8 @@
 // "type" is a component class name (project or engine); "fields" sets plain values (fields or
 // properties, any access; vectors and colours as {"x":..}, enums by name or number); "refs" points
 // object fields at objects inside the prefab by path ("" = the root; a component-typed field gets
-// that object's component of the field's type; an array of [Serializable] structs or classes is
-// given as a list of {"field":"Child/Path"} objects). A loaded prefab is an asset: it does not wake.
+// that object's component of the field's type; an element {"image": "Path"} of a list of structs sets
+// the element's object fields). A loaded prefab is an asset: it does not wake.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -219,7 +219,10 @@ namespace UnityEngine
 					bool isList = !type.IsArray;
 					Type element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
 					List<object> items = new List<object>();
-					foreach (JsonElement e in p.Value.EnumerateArray()) items.Add(e.ValueKind == JsonValueKind.Object ? Element(root, e, element, file) : Target(root, e.GetString(), element, file));
+					foreach (JsonElement e in p.Value.EnumerateArray())
+					{
+						items.Add(e.ValueKind == JsonValueKind.Object ? Element(root, e, element, file) : Target(root, e.GetString(), element, file));
+					}
 					if (isList)
 					{
 						IList list = (IList)Activator.CreateInstance(type);
@@ -237,17 +240,18 @@ namespace UnityEngine
 			}
 		}
 
-		// An element of a list of [Serializable] structs or classes whose fields point at objects in the prefab.
+		// An element of a list of [Serializable] structs or classes whose fields point at objects:
+		// {"image": "Path"}.
 		static object Element(GameObject root, JsonElement e, Type type, string file)
 		{
-			object value = Cloner.New(type);
+			object item = Cloner.New(type);
 			foreach (JsonProperty p in e.EnumerateObject())
 			{
 				FieldInfo f = FindField(type, p.Name);
 				if (f == null) Debug.LogError(file + ": " + type.Name + " has no field " + p.Name);
-				else f.SetValue(value, Target(root, p.Value.GetString(), f.FieldType, file));
+				else f.SetValue(item, Target(root, p.Value.GetString(), f.FieldType, file));
 			}
-			return value;
+			return item;
 		}
 
 		static object Target(GameObject root, string path, Type type, string file)
