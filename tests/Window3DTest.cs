@@ -99,6 +99,10 @@ public class Window3DTest
 	{
 		Chapter.Game();
 		Assert.Equal(0f, Window3D.GetLoadProgress(STAGE));
+		// Before any stage the menu's questions find no viewpoint: nothing to contact, no way ahead.
+		Assert.False(Window3D.GetCameraContactPointFlag());
+		Assert.Null(Window3D.GetCameraViewportBlockEventIndexList());
+		Assert.Equal(0, Window3D.GetCameraDirectionData().advance);
 		int load = ScriptManager.AddFunc(Chapter.Load);
 		ScriptManager.ExecFunc(load);
 		Assert.False(Window3D.IsLoaded(STAGE));

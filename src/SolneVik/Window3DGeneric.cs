@@ -773,13 +773,16 @@ namespace SolneVik
 
         public static int[] GetCameraViewportBlockEventIndexList()
         {
+            // With no stage shown there is no viewpoint, and so no block to contact.
+            if (visibleScene == null) return null;
             return GetStageBlockEventDataIndexList(camera3D.DirDataIndex);
         }
 
         public static bool GetCameraContactPointFlag()
         {
             // This reports true if any direction at the current viewpoint has a block event with
-            // positive attr, which means a selectable one.
+            // positive attr, which means a selectable one. With no stage shown there is no viewpoint.
+            if (visibleScene == null) return false;
             int[] dirsIndex = GetCameraViewPoint().dirDataNo;
             for (int i = 0, l = dirsIndex.Length; i < l; ++i)
             {
@@ -811,6 +814,8 @@ namespace SolneVik
 
         public static SifData.DirData GetCameraDirectionData()
         {
+            // With no stage shown the direction leads nowhere (advance 0).
+            if (visibleScene == null) return default(SifData.DirData);
             return stageData.GetDirData(camera3D.DirDataIndex);
         }
 
