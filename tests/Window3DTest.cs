@@ -121,6 +121,30 @@ public class Window3DTest
 		Assert.Equal(0f, Window3D.GetLoadProgress(STAGE));
 	}
 
+	[Fact]
+	public void ASavedStageComesBackAtTheCamerasViewpointWithTheScriptsChanges()
+	{
+		Chapter.Open();
+		Window3D.CameraMoveTo(Camera3D.MoveOption.MOVE_FORWARD);
+		Assert.True(Chapter.Moved());
+		Window3D.SetAdvanceEnabled(STAGE, 1, 2, 0);
+		Window3DGeneric<int>.SaveData saved = new Window3DGeneric<int>.SaveData();
+		saved.Save();
+		// Written and read as the save file is.
+		saved = LitJson.JsonMapper.ToObject<Window3DGeneric<int>.SaveData>(LitJson.JsonMapper.ToJson(saved));
+
+		Chapter.Game();
+		bool loaded = false;
+		saved.Load(() => loaded = true);
+		Assert.True(StandIn.RunUntil(() => loaded && Window3D.IsOpen(STAGE), 120));
+		Assert.Equal(1, Window3D.GetCameraViewpointIndex());
+		Assert.Equal(Window3D.GetVieportPos(1), Window3D.GetCameraPos());
+		Window3D.CameraMoveTo(Camera3D.MoveOption.MOVE_BACK);
+		Assert.True(Chapter.Moved());
+		Window3D.CameraMoveTo(Camera3D.MoveOption.MOVE_FORWARD);
+		Assert.False(Chapter.Moved());
+	}
+
 	// The game scene, and in it what a chapter does to show a stage: its routines registered (the
 	// one viewpoint 1's arrival runs is routine 0), the stage loaded while it waits, the window
 	// sized and opened, and the camera's animation played to its end at the stage's viewpoint.
