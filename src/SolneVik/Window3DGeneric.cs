@@ -773,6 +773,8 @@ namespace SolneVik
 
         public static int[] GetCameraViewportBlockEventIndexList()
         {
+            // With no stage shown there is no viewpoint, and so no block to contact.
+            if (visibleScene == null) return null;
             return GetStageBlockEventDataIndexList(camera3D.DirDataIndex);
         }
 
@@ -812,6 +814,8 @@ namespace SolneVik
 
         public static SifData.DirData GetCameraDirectionData()
         {
+            // With no stage shown the direction leads nowhere (advance 0).
+            if (visibleScene == null) return default(SifData.DirData);
             return stageData.GetDirData(camera3D.DirDataIndex);
         }
 
