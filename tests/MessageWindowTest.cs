@@ -55,6 +55,96 @@ public class MessageWindowTest
 		}
 		Assert.Equal(new[] { "one WINDOW_OPENED 0", "one/two WINDOW_OPENED 1", "three WINDOW_OPENED 2", "four WINDOW_OPENED 3", " WINDOW_CLOSED 4" }, seen);
 	}
+
+	[Fact]
+	public void TheWindowIsSizedToTheLongestLineOfTheMessagesItShowsUntilItCloses()
+	{
+		Talk.Game();
+		Talk.Message("SRF_SM_S01P06S01_0430", "SUMIO", "short\\k", true, false);
+		Talk.Message("SRF_SM_S01P06S01_0440", "SUMIO", "a much longer line\\nand two\\nmore\\k", false, true);
+		Vector2 all = SizeAtOpen();
+		MessageWindowManager.SetSrfWinSizeMode(MessageWindowManager.WINSIZE.SRF_AUTOWINSIZE_FIRST);
+		Vector2 first = SizeAtOpen();
+		MessageWindowManager.SetSrfWinSizeMode(MessageWindowManager.WINSIZE.SRF_AUTOWINSIZE);
+		MessageWindowManager.SetSrfWinMaxSize(20, 50);
+		Vector2 capped = SizeAtOpen();
+		// Three lines high for the longest block, as wide as its longest line; only the first
+		// message's one line when sized by the first; no more than the maximum set.
+		Assert.Equal(90f, first.y);
+		Assert.Equal(270f, all.y);
+		Assert.True(all.x > first.x);
+		Assert.Equal(new Vector2(120f, 150f), capped);
+	}
+
+	// The window's size as it opens for the first message of two.
+	static Vector2 SizeAtOpen()
+	{
+		List<string> steps = Talk.Run("SRF_SM_S01P06S01_0430", "SRF_SM_S01P06S01_0440");
+		StandIn.RunFrames(60);
+		Vector2 size = new Vector2(MessageWindowManager.GetWidth(), MessageWindowManager.GetHeight());
+		StandIn.TapButton("Submit");
+		StandIn.RunFrames(60);
+		StandIn.TapButton("Submit");
+		Assert.True(StandIn.RunUntil(() => steps.Count == 2 && MessageWindowManager.GetState() == FilmWindowBase.State.WINDOW_CLOSED, 120));
+		return size;
+	}
+
+	[Fact]
+	public void AScrollMessageShowsItsWholeTextUntilSubmitIsPressedAndLetGo()
+	{
+		Talk.Game();
+		Talk.Message("SRF_SM_S01P06S01_0430", "SUMIO", "mail\\nbody", true, true);
+		MessageManager.MessageData data = MessageManager.GetData("SRF_SM_S01P06S01_0430");
+		data.scroll = true;
+		MessageManager.SetData("SRF_SM_S01P06S01_0430", data);
+		List<string> steps = Talk.Run("SRF_SM_S01P06S01_0430");
+		StandIn.RunFrames(60);
+		Text text = MessageWindowManager.Instance.GetComponentInChildren<SilverScrollMail>().GetComponentInChildren<Text>();
+		Assert.Equal("mail\nbody", text.text);
+		Assert.Equal(1f, text.color.a);
+		Assert.Equal(FilmWindowBase.State.WINDOW_OPENED, MessageWindowManager.GetState());
+
+		StandIn.PressButton("SubmitKeyOnly");
+		StandIn.RunFrames(30);
+		Assert.Equal(1f, text.color.a);
+		StandIn.ReleaseButton("SubmitKeyOnly");
+		Assert.True(StandIn.RunUntil(() => steps.Count == 1, 60));
+		Assert.Equal(0f, text.color.a);
+		Assert.Equal(FilmWindowBase.State.WINDOW_CLOSED, MessageWindowManager.GetState());
+	}
+
+	[Fact]
+	public void KeepOpenHoldsTheWindowOpenPastAClosingMessageUntilLetGo()
+	{
+		Talk.Game();
+		Talk.Message("SRF_SM_S01P06S01_0430", "SUMIO", "kept\\k", true, true);
+		List<string> steps = new List<string>();
+		ScriptManager.EventCall(ScriptManager.AddFunc(() => Kept(steps)));
+		StandIn.RunFrames(60);
+		StandIn.TapButton("Submit");
+		StandIn.RunFrames(30);
+		Assert.Equal(new[] { "spoken" }, steps);
+		Assert.Equal(FilmWindowBase.State.WINDOW_OPENED, MessageWindowManager.GetState());
+		Assert.Equal(new[] { "kept" }, Talk.Shown());
+
+		// Let go, the window closes, and the routine goes on once it is closed.
+		Assert.True(StandIn.RunUntil(() => steps.Count == 2, 120));
+		Assert.Equal(FilmWindowBase.State.WINDOW_CLOSED, MessageWindowManager.GetState());
+		Assert.Empty(Talk.Shown());
+	}
+
+	static IEnumerator Kept(List<string> steps)
+	{
+		MessageWindowManager.KeepOpen(true);
+		MessageWindowManager.Speak("SRF_SM_S01P06S01_0430");
+		yield return null;
+		steps.Add("spoken");
+		SystemManager.TimeWait(60);
+		yield return null;
+		MessageWindowManager.KeepOpen(false);
+		yield return null;
+		steps.Add("closed");
+	}
 }
 
 // The Game scene with a chapter's message data, and a routine that speaks as the chapters do.
