@@ -396,9 +396,13 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter {
 	}
 	/// <summary>
 	/// The openings Start runs as each process begins. Processes 5, 6 and 8 open with their own
-	/// scene; 1, 2 and 4 have none and hand the player control.
+	/// scene; 1, 2 and 4 have none and hand the player control. Process 1's opening is
+	/// Spc_Event_Start, which Launch runs as id 1, so control waits until that has ended.
 	/// </summary>
 	public IEnumerator Spc_Prc1_Auto(){
+		while(ScriptManager.GetEventState(1)){
+			yield return null;
+		}
 		SilverMenu.Menu.OperateEnableB();
 		yield return null;
 	}
