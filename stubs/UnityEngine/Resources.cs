@@ -1,7 +1,7 @@
 // Stands in for the Unity engine: Resources, TextAsset and ResourceRequest. Files are read from
 // StandIn.ResourcesRoot; a prefab is a JSON description (PATH.prefab, see Prefabs.cs); missing
 // art, sound, video and prefabs load as a blank asset of the asked type, named after the path; a
-// missing text or data file loads as null, as in Unity.
+// missing text or data file, or anything missing asked for with no type, loads as null, as in Unity.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -74,8 +74,10 @@ namespace UnityEngine
 				string prefab = FindFile(path, true);
 				if (prefab == null && type == typeof(Object))
 				{
+					// Asked for with no type, a missing asset loads as null, as in Unity: there is no
+					// telling which blank to make (VisualSceneManager tries a language variant so).
 					string file = FindFile(path, false);
-					if (file != null) return ReadText(file);
+					return file != null ? ReadText(file) : null;
 				}
 				GameObject go = prefab != null ? Prefabs.Read(prefab, AssetName(path)) : Prefabs.Blank(AssetName(path));
 				if (!typeof(Component).IsAssignableFrom(type)) return go;
