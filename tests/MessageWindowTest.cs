@@ -22,6 +22,7 @@ public class MessageWindowTest
 		StandIn.RunFrames(120);
 		Assert.Equal(FilmWindowBase.State.WINDOW_OPENED, MessageWindowManager.GetState());
 		Assert.Equal(new[] { "Hello" }, Talk.Shown());
+		Assert.Single(MessageWindowManager.Instance.GetComponentsInChildren<SilverCursor>());
 		Assert.Empty(steps);
 
 		StandIn.TapButton("Submit");
@@ -144,6 +145,35 @@ public class MessageWindowTest
 		MessageWindowManager.KeepOpen(false);
 		yield return null;
 		steps.Add("closed");
+	}
+
+	[Fact]
+	public void AFilmsLinesNamedInTheChaptersStringsAreSpokenOneAfterAnother()
+	{
+		Talk.Game();
+		MessageManager.Instance.stringDic["Spc_Line_0"] = new MessageManager.StringData("SRF_SM_S01P06S01_0430", "SRF_SM_S01P06S01_0430");
+		MessageManager.Instance.stringDic["Spc_Line_1"] = new MessageManager.StringData("SRF_SM_S01P06S01_0440", "SRF_SM_S01P06S01_0440");
+		Talk.Message("SRF_SM_S01P06S01_0430", "SUMIO", "first\\k", true, true);
+		Talk.Message("SRF_SM_S01P06S01_0440", "SUMIO", "second\\k", true, true);
+		List<string> steps = new List<string>();
+		ScriptManager.EventCall(ScriptManager.AddFunc(() => Film(steps)));
+		StandIn.RunFrames(60);
+		Assert.Equal(new[] { "first" }, Talk.Shown());
+
+		StandIn.TapButton("Submit");
+		StandIn.RunFrames(60);
+		Assert.Equal(new[] { "second" }, Talk.Shown());
+		Assert.Empty(steps);
+		StandIn.TapButton("Submit");
+		Assert.True(StandIn.RunUntil(() => steps.Count == 1, 120));
+		Assert.Equal(FilmWindowBase.State.WINDOW_CLOSED, MessageWindowManager.GetState());
+	}
+
+	static IEnumerator Film(List<string> steps)
+	{
+		yield return FilmWindowManager.StartFilmCoroutine(MessageManager.GetString("Spc_Line_0"));
+		yield return FilmWindowManager.StartFilmCoroutine(MessageManager.GetString("Spc_Line_1"));
+		steps.Add("done");
 	}
 }
 
