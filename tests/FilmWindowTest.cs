@@ -79,6 +79,39 @@ public class FilmWindowTest
 		Assert.Equal(new Vector2(768f, 168f), message.GetWindowRect().position);
 	}
 
+	[Fact]
+	public void AWindowUnfoldsOverItsFramesAndTheLatestOpenOrCloseWins()
+	{
+		Talk.Game();
+		FilmWindowBase window = Object.FindObjectOfType<SolneVik.Window3D>().GetComponentInChildren<FilmWindowBase>();
+		Window.SetWH(100, 100);
+		Window.SetOpclFrame(30);
+		Window.Open();
+		StandIn.RunFrames(15);
+		Assert.Equal(FilmWindowBase.State.WINDOW_OPEN, window.GetState());
+
+		// Closed half open: it folds up and leaves its corner, and the open never ends.
+		Window.Close();
+		StandIn.RunFrames(29);
+		Assert.Equal(FilmWindowBase.State.WINDOW_CLOSE, window.GetState());
+		StandIn.RunFrames(2);
+		Assert.Equal(FilmWindowBase.State.WINDOW_CLOSED, window.GetState());
+		StandIn.RunFrames(30);
+		Assert.Equal(FilmWindowBase.State.WINDOW_CLOSED, window.GetState());
+		Talk.Message("SRF_SM_S01P06S01_0430", "", "one\\k", true, true);
+		Talk.Run("SRF_SM_S01P06S01_0430");
+		StandIn.RunFrames(60);
+		Assert.Equal(new Vector2(96f, 168f), MessageWindowManager.Instance.GetWindowRect().position);
+
+		// At once, and opening an open window changes nothing.
+		Window.OpenIM();
+		StandIn.RunFrames(1);
+		Assert.Equal(FilmWindowBase.State.WINDOW_OPENED, window.GetState());
+		Window.Open();
+		StandIn.RunFrames(1);
+		Assert.Equal(FilmWindowBase.State.WINDOW_OPENED, window.GetState());
+	}
+
 	static IEnumerator Steps(FilmWindowBase window, List<string> steps)
 	{
 		Window.SetWH(220, 232);
