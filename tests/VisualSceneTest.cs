@@ -13,7 +13,6 @@ public class VisualSceneTest
 	{
 		Talk.Game();
 		SystemManager.SetChapter(SystemManager.Chapter.T03_Parade);
-		VisualSceneManager manager = VisualSceneManager.Instance;
 		List<string> steps = new List<string>();
 		ScriptManager.EventCall(ScriptManager.AddFunc(() => Scene(steps)));
 		StandIn.RunFrames(200);
