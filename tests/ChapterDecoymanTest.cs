@@ -6,7 +6,7 @@ using Xunit;
 // Job 4, chapter T01 (DecScript): its start hands on to the batting room, the film and the woods,
 // where the player leads the others by the radar; a step off the heading the radar asks for ends the
 // walk, and the chapter goes on through its scenes to the detective's room, where the player has
-// the menu again.
+// the menu again, and from its phone on to the KA room.
 public class ChapterDecoymanTest
 {
 	static void Step(string button)
@@ -49,5 +49,23 @@ public class ChapterDecoymanTest
 		Assert.True(StandIn.RunUntil(() => SolneVik.Window3DGeneric<int>.IsLoaded("DEC_SCN_AK_ROOM") && SilverMenu.Menu.isEnabled, 40000));
 		// No notice was needed on the way (value 34 is 0): the walk counts as perfect.
 		Assert.True(SteamUserStats.GetAchievement("ACH_FOREST_PERFECT", out bool achieved) && achieved);
+
+		// The room's blocks, as the menu's contacts run them: the phone (27) is answered only after
+		// the video (26, value 28), which routine 25 lets play (flag 33); then the chapter goes on
+		// through routines 29, 51 and 52 to the KA room's scene (53).
+		Run(27);
+		Assert.True(SolneVik.Window3DGeneric<int>.IsLoaded("DEC_SCN_AK_ROOM"));
+		Run(25);
+		Run(26);
+		Assert.Equal(1, FlagManager.GetValue(28));
+		ScriptManager.ExecFunc(27);
+		Assert.True(StandIn.RunUntil(() => !SolneVik.Window3DGeneric<int>.IsLoaded("DEC_SCN_AK_ROOM"), 1200));
+		Assert.True(StandIn.RunUntil(() => SolneVik.Window3DGeneric<int>.IsLoaded("DEC_SCN_KA_ROOM") && ScriptManager.GetEventState(53), 20000));
+	}
+
+	static void Run(int routine)
+	{
+		ScriptManager.ExecFunc(routine);
+		Assert.True(StandIn.RunUntil(() => !ScriptManager.GetEventState(routine), 3000));
 	}
 }
