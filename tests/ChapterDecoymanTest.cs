@@ -5,7 +5,7 @@ using Xunit;
 
 // Job 4, chapter T01 (DecScript): its start hands on to the batting room, the film and the woods,
 // where the player leads the others by the radar; a step off the heading the radar asks for ends the
-// walk, and the chapter goes on through its scenes to the detective's room, where the player has
+// walk, and the chapter goes on through its scenes to the AK room (STR_HOME), where the player has
 // the menu again, and from its phone on to the KA room.
 public class ChapterDecoymanTest
 {
@@ -41,7 +41,7 @@ public class ChapterDecoymanTest
 		Assert.Equal(0, FlagManager.GetValue(17));
 
 		// Turned east, a step is off the heading: the walk ends (routine 99), the woods go, and the
-		// chapter runs on to the detective's room.
+		// chapter runs on to the AK room (STR_HOME).
 		Step("right");
 		StandIn.TapButton("up");
 		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(99), 120));

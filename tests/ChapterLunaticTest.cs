@@ -3,9 +3,9 @@ using UnityEngine;
 using Xunit;
 
 // Job 4, chapter T00 (LunScript): the password checker, left with its exit, opens the chapter; the
-// opening's road and the tower run on to the tower's first floor (routines 1, 2, 5, 6), where the
-// player has the menu. The stairs up take the player on only once the plate and the control panel
-// have been looked into and the magazine taken.
+// opening's stages (LUN_SCN_DOTE, DOTE2, TOWER) run on to the tower's first floor (routines 1, 2,
+// 5, 6), where the player has the menu. The stairs up take the player on only once the plate and
+// the control panel have been looked into and the magazine taken.
 public class ChapterLunaticTest
 {
 	static void Step(string button)
