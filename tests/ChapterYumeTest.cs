@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using SilverChapter;
+using SilverMenu;
+using UnityEngine;
+using Xunit;
+
+// Job 4, chapter P01 (RDEScript): launched as the chapter menu does, routine 1 hands over to the car
+// and typhoon scenes of routine 2, which speak the tutorial's captions and hand the player the room;
+// the tutorial (routine 3, which the room starts) opens the desktop, delivers and opens the first
+// mail (routine 73) and leaves the story value at 12.
+public class ChapterYumeTest
+{
+	[Fact]
+	public void TheOpeningAndTheTutorialRunOnToTheRoom()
+	{
+		Yume.Launch();
+		Assert.True(Yume.Until(() => ScriptManager.GetEventState(2), 600));
+		Assert.True(Yume.Until(() => !ScriptManager.GetEventState(2) && Menu.isEnabled, 6000));
+		Assert.Equal("SRF_TUTO_0000", Yume.Spoken[0]);
+		Assert.Contains("SRF_TUTO_0010", Yume.Spoken);
+		Assert.True(SolneVik.Window3DGeneric<int>.IsOpen("RDE_U_TKO_ROOM2"));
+		Assert.Equal(0, FlagManager.GetValue(0));
+
+		Yume.Run(3);
+		Assert.Contains("SRF_TUTO_0130", Yume.Spoken);
+		Assert.Contains(73, Yume.Ran);
+		// The tutorial mail is received and read: its value slot (73 less the chapter's 47) is 2.
+		Assert.Equal(2, FlagManager.GetValue(26));
+		Assert.Equal(12, FlagManager.GetValue(0));
+		Assert.True(Menu.isEnabled);
+	}
+
+	// The room's computer, tank and telephone (routines 102, 103, 104) choose the next scene from the
+	// story value: at 12 the telephone has nothing to say yet, the computer delivers the next two
+	// mails into the list the player reads and leaves, and the tank starts scene 1-3 (routine 4),
+	// after which the computer starts scene 1-4 (routine 5).
+	[Fact]
+	public void TheRoomsObjectsChooseTheNextSceneFromTheStoryValue()
+	{
+		Yume.Launch();
+		Yume.Run(3);
+		Assert.Equal(12, FlagManager.GetValue(0));
+
+		Yume.Run(104);
+		Assert.Contains("SRF_TK_TEL_00001", Yume.Spoken);
+		Assert.DoesNotContain(6, Yume.Ran);
+		Assert.Equal(12, FlagManager.GetValue(0));
+
+		// The two mails after the tutorial's (routines 49 and 50, value slots 2 and 3) arrive; the
+		// player opens the newest and goes back down the list to its return.
+		ScriptManager.EventCall(102);
+		Assert.True(Yume.Until(() => RMailWindowManager.GetIsOperate() && RMailWindowManager.GetState() == RMailWindowManager.State.End, 3000));
+		Assert.Equal(1, FlagManager.GetValue(2));
+		Yume.Press("SubmitKeyOnly");
+		Assert.True(Yume.Until(() => Yume.Ran.Contains(50) && !ScriptManager.GetEventState(50), 3000));
+		Assert.Equal(2, FlagManager.GetValue(3));
+		Assert.Equal(1, FlagManager.GetValue(2));
+		for (int i = 0; i < 4; i++) Yume.Press("down");
+		Yume.Press("SubmitKeyOnly");
+		Assert.True(Yume.Until(() => !ScriptManager.GetEventState(102), 3000));
+		Assert.DoesNotContain(4, Yume.Ran);
+
+		Yume.Run(103);
+		Assert.Contains(4, Yume.Ran);
+		Assert.Equal(13, FlagManager.GetValue(0));
+		Yume.Run(102);
+		Assert.Contains(5, Yume.Ran);
+		Assert.Equal(14, FlagManager.GetValue(0));
+	}
+}
+
+// Plays the chapter a frame at a time, keeping the tags of the messages spoken and the routines run.
+static class Yume
+{
+	public static readonly List<string> Spoken = new List<string>();
+	public static readonly HashSet<int> Ran = new HashSet<int>();
+
+	public static void Launch()
+	{
+		Spoken.Clear();
+		Ran.Clear();
+		Start.Clean();
+		ChapterManager.PlayChapter(SystemManager.Chapter.P01_RDE);
+		Assert.True(StandIn.RunUntil(() => SystemManager.Instance != null && SystemManager.Instance.GetComponent<RDEScript>() != null, 600));
+	}
+
+	public static bool Until(Func<bool> done, int frames)
+	{
+		return StandIn.RunUntil(() =>
+		{
+			string tag = MessageWindowManager.Instance.messageTag;
+			if (!string.IsNullOrEmpty(tag) && (Spoken.Count == 0 || Spoken[Spoken.Count - 1] != tag)) Spoken.Add(tag);
+			for (int i = 0; i <= 107; i++) if (ScriptManager.GetEventState(i)) Ran.Add(i);
+			return done();
+		}, frames);
+	}
+
+	// A button pressed as the player does, with time to act on it.
+	public static void Press(string button)
+	{
+		StandIn.TapButton(button);
+		Until(() => false, 60);
+	}
+
+	// Runs a routine as the room starts it, to its end.
+	public static void Run(int routine)
+	{
+		ScriptManager.EventCall(routine);
+		Assert.True(Until(() => !ScriptManager.GetEventState(routine), 20000));
+	}
+}
