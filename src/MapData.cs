@@ -479,9 +479,11 @@ public partial class MapData : MonoBehaviour
     }
     private void Init08()
     {
+        PlainLayout(8);
     }
     private void Init09()
     {
+        PlainLayout(9);
     }
     private void Init10()
     {
@@ -536,12 +538,15 @@ public partial class MapData : MonoBehaviour
     }
     private void Init26()
     {
+        PlainLayout(26);
     }
     private void Init27()
     {
+        PlainLayout(27);
     }
     private void Init28()
     {
+        PlainLayout(28);
     }
     private void Init51()
     {
