@@ -14,9 +14,12 @@ public class CommonScript : MonoBehaviour {
 
 	/// <summary>
 	/// Leaves the talk of a scene: unless keepMessage, the message window and its face close.
+	/// A window already closed (or not yet opened by any line) is left as it is.
 	/// </summary>
 	public Coroutine Cmn_LeaveeChapter(bool keepMessage){
-		MessageWindowManager.KeepOpen(keepMessage);
+		if(keepMessage || MessageWindowManager.Instance.GetWindowBase().GetState() != FilmWindowBase.State.WINDOW_CLOSED){
+			MessageWindowManager.KeepOpen(keepMessage);
+		}
 		return StartCoroutine(WaitMessageClose(keepMessage));
 	}
 

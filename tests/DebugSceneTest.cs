@@ -22,6 +22,16 @@ public class DebugSceneTest
 		Assert.StartsWith("SE_BATTING@", sounds[0]);
 	}
 
+	// Spe's routine 0 leaves the talk before any line has opened the message window, then readies
+	// the window and puts up the room.
+	[Fact]
+	public void SpesDebugSceneRunsRoutineZeroToTheRoom()
+	{
+		Start.Game();
+		SceneManager.LoadScene("DebugChapter_02_Spe");
+		Assert.True(StandIn.RunUntil(() => GameObject.Find("b2_2_room_0101") != null, 300));
+	}
+
 	[Fact]
 	public void TheSoundTestPlaysItsListOneASecondTwice()
 	{
