@@ -70,6 +70,8 @@ public class RMailWindowManager : MonoBehaviour {
 
     private void Awake() {
         Instance = this;
+        // The desktop polls the window's state in the frame this copy is made, before Init.
+        window = DesktopManager.Instance.mailWindow;
     }
 
     private void Start() {
