@@ -128,12 +128,20 @@ namespace UnityEngine
 		}
 
 		// The value a copy holds: plain values as they are, engine objects inside the copied tree
-		// re-pointed, arrays, lists and [Serializable] classes copied; other objects keep the copy's own.
+		// re-pointed, arrays, lists and [Serializable] classes and structs copied; other objects keep the copy's own.
 		static bool Convert(object value, Type declared, Dictionary<object, object> map, out object result)
 		{
 			result = value;
 			if (value == null) return !declared.IsValueType;
 			Type type = value.GetType();
+			if (type.IsValueType && type.IsSerializable && !type.IsPrimitive && !type.IsEnum && type.Assembly != typeof(Object).Assembly && !(type.Namespace ?? "").StartsWith("System"))
+			{
+				// A [Serializable] struct of the project: its fields copied, with its references re-pointed.
+				object copy = New(type);
+				CopyFields(value, copy, type, map);
+				result = copy;
+				return true;
+			}
 			if (type.IsValueType || value is string) return true;
 			if (value is Delegate) return false;
 			if (value is Object)

@@ -5,7 +5,8 @@
 // "type" is a component class name (project or engine); "fields" sets plain values (fields or
 // properties, any access; vectors and colours as {"x":..}, enums by name or number); "refs" points
 // object fields at objects inside the prefab by path ("" = the root; a component-typed field gets
-// that object's component of the field's type). A loaded prefab is an asset: it does not wake.
+// that object's component of the field's type; an array of [Serializable] structs or classes is
+// given as a list of {"field":"Child/Path"} objects). A loaded prefab is an asset: it does not wake.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -218,7 +219,7 @@ namespace UnityEngine
 					bool isList = !type.IsArray;
 					Type element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
 					List<object> items = new List<object>();
-					foreach (JsonElement e in p.Value.EnumerateArray()) items.Add(Target(root, e.GetString(), element, file));
+					foreach (JsonElement e in p.Value.EnumerateArray()) items.Add(e.ValueKind == JsonValueKind.Object ? Element(root, e, element, file) : Target(root, e.GetString(), element, file));
 					if (isList)
 					{
 						IList list = (IList)Activator.CreateInstance(type);
@@ -234,6 +235,19 @@ namespace UnityEngine
 				}
 				else f.SetValue(c, Target(root, p.Value.GetString(), type, file));
 			}
+		}
+
+		// An element of a list of [Serializable] structs or classes whose fields point at objects in the prefab.
+		static object Element(GameObject root, JsonElement e, Type type, string file)
+		{
+			object value = Cloner.New(type);
+			foreach (JsonProperty p in e.EnumerateObject())
+			{
+				FieldInfo f = FindField(type, p.Name);
+				if (f == null) Debug.LogError(file + ": " + type.Name + " has no field " + p.Name);
+				else f.SetValue(value, Target(root, p.Value.GetString(), f.FieldType, file));
+			}
+			return value;
 		}
 
 		static object Target(GameObject root, string path, Type type, string file)
