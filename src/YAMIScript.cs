@@ -104,8 +104,9 @@ public class YAMIScript : MonoBehaviour, ISilverChapter
 	}
 	
 	/// <summary>
-	/// Mails first to last arrive on the desktop and are opened one after another; the menu is
-	/// given back once the last has been read.
+	/// Mails first to last arrive on the desktop, at most four at a time (the most the mail list
+	/// slides in at once), and are opened one after another; then the computer goes on to the next
+	/// mails.
 	/// </summary>
 	private IEnumerator MailEvent(int first, int last)
 	{
@@ -116,12 +117,22 @@ public class YAMIScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		
 		DesktopManager.SetRMailAutoDispFlag(true);
-		DesktopManager.SetReceiveRMailNum(last);
-		DesktopManager.RMailDblClickB();
-		yield return null;
-		
 		for (int mail = first; mail <= last; mail++)
 		{
+			if ((mail - first) % 4 == 0)
+			{
+				DesktopManager.SetReceiveRMailNum(Mathf.Min(4, last - mail + 1));
+				if (mail == first)
+				{
+					DesktopManager.RMailDblClickB();
+				}
+				else
+				{
+					DesktopManager.RMailItemRenew();
+				}
+				yield return null;
+			}
+			
 			MailManager.DblClick(mail + YAMIConst.D_NUM);
 			yield return null;
 			
@@ -132,22 +143,20 @@ public class YAMIScript : MonoBehaviour, ISilverChapter
 		}
 		
 		DesktopManager.SetRMailAutoDispFlag(false);
-		DesktopManager.Close();
+		DesktopManager.RMailCloseB();
 		yield return null;
 		
-		SilverMenu.Menu.OperateEnableB(null);
+		ScriptManager.ExecFunc(YAMIConst.COMPUTER);
 		yield return null;
 	}
 	
 	/// <summary>
-	/// Speaks the mail and marks its value slot as read.
+	/// Speaks the mail. Its value slot is the mail's own (LvNum in the mail list), which the mail
+	/// window sets to 1 when the mail arrives and to 2 when it is opened.
 	/// </summary>
 	private IEnumerator Mail(int mail)
 	{
 		MessageWindowManager.Speak("MAIL_" + mail.ToString("000"));
-		yield return null;
-		
-		FlagManager.SetValue(mail, 1);
 		yield return null;
 	}
 }
