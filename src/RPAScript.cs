@@ -21,6 +21,11 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter {
         ScriptManager.AddFunc(RPALogin, RPAConst.EV_CONTACT_SUI);
         ScriptManager.AddFunc(TELLogin, RPAConst.EV_CONTACT_TEL);
         ScriptManager.AddFunc(PlayBranchEvent, RPAConst.EV_CONTACT_WIN);
+        // The mails, sent mails and memos that the desktop opens run under their own numbers.
+        for (int mail = RPAConst.EV_SMAIL_1; mail <= RPAConst.EV_MAIL_43; mail++) {
+            int num = mail;
+            ScriptManager.AddFunc(() => Mail(num), num);
+        }
         ScriptManager.AddFunc(Noise, RPAConst.EV_NOISE);
         ScriptManager.AddFunc(OpeningSequence, RPAConst.EV_D01S01);
         ScriptManager.AddFunc(MailSequence, RPAConst.EV_D01S01_PC);
@@ -88,6 +93,14 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter {
             for (int frame = 0; frame <= FlagManager.GetValue(RPAConst.LV_NOISE_CNT) && FlagManager.GetValue(RPAConst.LV_NOISE_FLAG) != -1; frame++) yield return null;
         }
         SoundPlayer.StopSE("SE_DADADADA");
+    }
+
+    /// <summary>
+    /// EV_SMAIL_1 to EV_MAIL_43: a mail, sent mail or memo opened on the desktop speaks its text.
+    /// </summary>
+    IEnumerator Mail(int mail) {
+        MessageWindowManager.Speak("MAIL_" + mail.ToString("000"));
+        yield return null;
     }
 
     /// <summary>
