@@ -451,24 +451,39 @@ public partial class MapData : MonoBehaviour
 	//	マップデータ作成(配置データなし)
 	//------------------------------
     /// <summary>
-    /// The layouts of areas _05 to _28 and _51 are not in the project. Each of these leaves its
-    /// slot as ArySet prepared it, an empty map: zero size, no start marker, and no route, label
-    /// or line to generate, so the mini-map of such an area shows nothing.
+    /// The layouts of areas _05 to _28 and _51 are not in the project. An empty slot, as ArySet
+    /// prepared it, never closes: the mini-map waits for its first line, label and route to finish.
+    /// An area that a chapter shows gets the plainest layout that finishes (PlainLayout).
     /// </summary>
+    private void PlainLayout(int _slot)
+    {
+        m_mapData[_slot].rect.width = 240f;
+        m_mapData[_slot].rect.height = 240f;
+        m_mapData[_slot].pointData.m_isState = MiniMapPoint.ePointState.eNothing;
+        m_mapData[_slot].routeNum = 1;
+        SetRoute(m_mapData[_slot], 0, 0, 4, 2f, 10f, Color.green, Vector2.zero, 0f, 10f, 0);
+        m_mapData[_slot].lineNameNum = 1;
+        SetLineName(m_mapData[_slot], 0, 0, 0, Color.clear, Vector2.zero, " ", 0);
+        m_mapData[_slot].lineNum = 1;
+        SetLine(m_mapData[_slot], 0, 0, 4, 2f, 10f, new Color(0.3764706f, 0.3764706f, 0.3764706f), Vector2.zero, 0, 10, 0);
+    }
     private void Init05()
     {
     }
     private void Init06()
     {
+        PlainLayout(6);
     }
     private void Init07()
     {
     }
     private void Init08()
     {
+        PlainLayout(8);
     }
     private void Init09()
     {
+        PlainLayout(9);
     }
     private void Init10()
     {
@@ -478,6 +493,7 @@ public partial class MapData : MonoBehaviour
     }
     private void Init12()
     {
+        PlainLayout(12);
     }
     private void Init13()
     {
@@ -490,9 +506,11 @@ public partial class MapData : MonoBehaviour
     }
     private void Init16()
     {
+        PlainLayout(16);
     }
     private void Init17()
     {
+        PlainLayout(17);
     }
     private void Init18()
     {
@@ -520,14 +538,18 @@ public partial class MapData : MonoBehaviour
     }
     private void Init26()
     {
+        PlainLayout(26);
     }
     private void Init27()
     {
+        PlainLayout(27);
     }
     private void Init28()
     {
+        PlainLayout(28);
     }
     private void Init51()
     {
+        PlainLayout(29);
     }
 }
