@@ -262,7 +262,8 @@ public class DesktopManager : MonoBehaviour {
 
 		while (true)
 		{
-			if (RMailWindowManager.GetWindowState() == FilmWindowBase.State.WINDOW_OPENED)
+			// The mail window itself, which the new mail list takes as its own only in its Init.
+			if (mailWindow.GetState() == FilmWindowBase.State.WINDOW_OPENED)
 			{
 				Debug.Log("*** DeskTop Opened ***");
 				// Delivers the pending mail count once the window is open, then clears it so the
@@ -826,7 +827,8 @@ public class DesktopManager : MonoBehaviour {
 
 		while (true)
 		{
-			if (MemoWindowManager.GetWindowState() == FilmWindowBase.State.WINDOW_OPENED)
+			// The mail window itself, which the new window takes as its own only in its Init.
+			if (mailWindow.GetState() == FilmWindowBase.State.WINDOW_OPENED)
 			{
 				yield return new WaitForSeconds(1f);
 				break;
@@ -1059,7 +1061,8 @@ public class DesktopManager : MonoBehaviour {
 
 		while (true)
 		{
-			if (ChatWindowManager.GetWindowState() == FilmWindowBase.State.WINDOW_OPENED)
+			// The mail window itself, which the new window takes as its own only in its Init.
+			if (mailWindow.GetState() == FilmWindowBase.State.WINDOW_OPENED)
 			{
 				yield return new WaitForSeconds(1f);
 				break;

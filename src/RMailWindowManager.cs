@@ -70,8 +70,6 @@ public class RMailWindowManager : MonoBehaviour {
 
     private void Awake() {
         Instance = this;
-        // The desktop polls the window's state in the frame this copy is made, before Init.
-        window = DesktopManager.Instance.mailWindow;
     }
 
     private void Start() {
