@@ -487,6 +487,7 @@ public partial class MapData : MonoBehaviour
     }
     private void Init10()
     {
+        PlainLayout(10);
     }
     private void Init11()
     {
@@ -514,6 +515,7 @@ public partial class MapData : MonoBehaviour
     }
     private void Init18()
     {
+        PlainLayout(18);
     }
     private void Init19()
     {
