@@ -311,8 +311,9 @@ namespace SilverMenu.Internal
                     {
                         callback.Invoke();
                         // The object is deactivated only after the callback, so the callback still
-                        // runs against an active menu.
-                        gameObject.SetActive(false);
+                        // runs against an active menu; not when the callback enabled the menu again
+                        // (an event that gives it straight back), whose opening runs on this object.
+                        if (!Menu.isEnabled) gameObject.SetActive(false);
                     }));
                 }
             }
