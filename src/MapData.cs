@@ -469,6 +469,7 @@ public partial class MapData : MonoBehaviour
     }
     private void Init05()
     {
+        PlainLayout(5);
     }
     private void Init06()
     {
@@ -476,6 +477,7 @@ public partial class MapData : MonoBehaviour
     }
     private void Init07()
     {
+        PlainLayout(7);
     }
     private void Init08()
     {
@@ -498,12 +500,15 @@ public partial class MapData : MonoBehaviour
     }
     private void Init13()
     {
+        PlainLayout(13);
     }
     private void Init14()
     {
+        PlainLayout(14);
     }
     private void Init15()
     {
+        PlainLayout(15);
     }
     private void Init16()
     {

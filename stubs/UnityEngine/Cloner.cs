@@ -134,15 +134,18 @@ namespace UnityEngine
 			result = value;
 			if (value == null) return !declared.IsValueType;
 			Type type = value.GetType();
-			if (type.IsValueType && type.IsSerializable && !type.IsPrimitive && !type.IsEnum && type.Assembly != typeof(Object).Assembly && !(type.Namespace ?? "").StartsWith("System"))
+			if (value is string) return true;
+			if (type.IsValueType)
 			{
-				// A [Serializable] struct of the project: its fields copied, with its references re-pointed.
-				object copy = New(type);
-				CopyFields(value, copy, type, map);
-				result = copy;
+				// A [Serializable] struct of the project is copied field by field, so that the objects
+				// it points at are re-pointed too.
+				if (type.IsSerializable && !type.IsPrimitive && !type.IsEnum && type.Assembly != typeof(Object).Assembly && !(type.Namespace ?? "").StartsWith("System"))
+				{
+					result = New(type);
+					CopyFields(value, result, type, map);
+				}
 				return true;
 			}
-			if (type.IsValueType || value is string) return true;
 			if (value is Delegate) return false;
 			if (value is Object)
 			{
