@@ -489,6 +489,7 @@ public partial class MapData : MonoBehaviour
     }
     private void Init10()
     {
+        PlainLayout(10);
     }
     private void Init11()
     {
@@ -519,6 +520,7 @@ public partial class MapData : MonoBehaviour
     }
     private void Init18()
     {
+        PlainLayout(18);
     }
     private void Init19()
     {
