@@ -29,7 +29,7 @@ public partial class DecScript : MonoBehaviour , ISilverChapter
 			// Flag 2 is set here, so this whole sequence runs only once; FadeInTrap checks the
 			// same flag and runs only after it is set.
 			FlagManager.SetFlag( 2 , true ) ;
-			Common.WindowGeneric<int>.CloseB() ;
+			Common.Window.CloseB() ;
 			yield return null ;
 			
 			// The room scene is destroyed here and created again later with CreateB, hidden,
@@ -70,20 +70,20 @@ public partial class DecScript : MonoBehaviour , ISilverChapter
 			VisualSceneManager.SetAllocMode( "VS_P07S01" , FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE ) ;
 			SystemWindowManager.SetLocation( "NO_LOCINFO" , "NO_LOCINFO" , "NO_LOCINFO" , "NO_LOCINFO" ) ;
 			SystemWindowManager.ScreenOut() ;
-			Common.WindowGeneric<int>.SetWH( 240 , 224 ) ;
+			Common.Window.SetWH( 240 , 224 ) ;
 			// Each shot sets the window size and camera field, then yields one frame before making
 			// the scene visible, so the first visible frame already uses the new framing.
 			SolneVik.Window3D.CameraSetField( 1024 ) ;
 			yield return null ;
 			SolneVik.Window3D.Visible( "DEC_SCN_24_BILL" , 1 ) ;
 			SolneVik.Window3D.CameraPlay( 3 ) ;
-			Common.WindowGeneric<int>.OpenB() ;
+			Common.Window.OpenB() ;
 			yield return null ;
 			SystemManager.TimeWait( 300 ) ;
 			yield return null ;
 			// カメラ終了
 			
-			Common.WindowGeneric<int>.CloseB() ;
+			Common.Window.CloseB() ;
 			yield return null ;
 			// The building scene is destroyed only after CloseB has yielded, so it is never
 			// removed while still on screen.
@@ -91,12 +91,12 @@ public partial class DecScript : MonoBehaviour , ISilverChapter
 
 			
 			// 病院にカメラ
-			Common.WindowGeneric<int>.SetWH( 240 , 224 ) ;
+			Common.Window.SetWH( 240 , 224 ) ;
 			SolneVik.Window3D.CameraSetField( 1024 ) ;
 			yield return null ;
 			SolneVik.Window3D.Visible( "DEC_SCN_24" , 1 ) ;
 			SolneVik.Window3D.CameraPlay( 5 ) ;
-			Common.WindowGeneric<int>.OpenB() ;
+			Common.Window.OpenB() ;
 			yield return null ;
 			
 			MessageWindowManager.Speak("SRF_NK_S01P07S01_0000");
@@ -179,7 +179,7 @@ public partial class DecScript : MonoBehaviour , ISilverChapter
 			// 解説窓終了
 			VisualSceneManager.CloseB( "VS_P07S01" ) ;
 			yield return null ;
-			Common.WindowGeneric<int>.CloseB() ;
+			Common.Window.CloseB() ;
 			yield return null ;
 			
 			SolneVik.Window3D.Destroy( "DEC_SCN_24" ) ;
@@ -227,7 +227,7 @@ public partial class DecScript : MonoBehaviour , ISilverChapter
 			BGMManager.Close( "1BGM8" ) ;
 
 			// 病室
-			Common.WindowGeneric<int>.SetWH( 288 , 232 ) ;
+			Common.Window.SetWH( 288 , 232 ) ;
 			SolneVik.Window3D.CameraSetField( 1024 ) ;
 			// A short wait before the room becomes visible, so the window resize to 288x232 takes
 			// effect first.
@@ -235,7 +235,7 @@ public partial class DecScript : MonoBehaviour , ISilverChapter
 			yield return null ;
 			SolneVik.Window3D.Visible( "DEC_SCN_KSY_ROOM" , 1 ) ;
 			SolneVik.Window3D.CameraPlay( 3 ) ;
-			Common.WindowGeneric<int>.OpenB() ;
+			Common.Window.OpenB() ;
 			yield return null ;
 			SystemWindowManager.SetLocation( "STR_24WARD" , "STR_AREA_E4" , "STR_IMM_HOSPITAL" , "STR_SHELTER" ) ;
 			SystemWindowManager.ScreenIn() ;
@@ -297,7 +297,7 @@ public partial class DecScript : MonoBehaviour , ISilverChapter
 			yield return null ;
 			MessageWindowManager.Speak("SRF_KS_S01P07S01_0000");
 			yield return null ;
-			Common.WindowGeneric<int>.CloseB() ;
+			Common.Window.CloseB() ;
 			yield return null ;
 			
 			VisualSceneManager.OpenB( "VS_P07S01_2" ) ;
@@ -463,11 +463,11 @@ public partial class DecScript : MonoBehaviour , ISilverChapter
 		// ) has a scene to act on.
 		SolneVik.Window3D.CreateB( "DEC_SCN_BAT_ROOM" ) ;	// 実際はバットルーム？
 		yield return null ;
-		Common.WindowGeneric<int>.SetWH( 288 , 232 ) ;
+		Common.Window.SetWH( 288 , 232 ) ;
 		SolneVik.Window3D.CameraSetField( 1024 ) ;
 		VisualSceneManager.Create( "VS_Mn" ) ;
 		SolneVik.Window3D.CameraPlay( 0 ) ;
-		Common.WindowGeneric<int>.OpenB() ;
+		Common.Window.OpenB() ;
 		yield return null ;
 		
 		JimakuManager.SetLocation( "Ｍｏｎｄａｙ　２２，Ｍａｒ，１９９９" , "０５：４８　ＰＭ" , "ハラキリ　バッティングセンター" , "ミツダン" , true ) ;
@@ -476,7 +476,7 @@ public partial class DecScript : MonoBehaviour , ISilverChapter
 
 		// The window shrinks from 232 to 146 in height, leaving space below it for the message
 		// window placed at (37,206).
-		Common.WindowGeneric<int>.SizeB( 288 , 146 ) ;
+		Common.Window.SizeB( 288 , 146 ) ;
 		yield return null ;
 		
 		
@@ -560,7 +560,7 @@ public partial class DecScript : MonoBehaviour , ISilverChapter
 		VisualSceneManager.CloseB( "VS_Mn" ) ;
 		yield return null ;
 		VisualSceneManager.Destroy( "VS_Mn" ) ;
-		Common.WindowGeneric<int>.CloseB() ;
+		Common.Window.CloseB() ;
 		yield return null ;
 		// The 3D scene is destroyed only after the window's CloseB has yielded.
 		SolneVik.Window3D.Destroy( "DEC_SCN_BAT_ROOM" ) ;

@@ -4,6 +4,7 @@ using UnityEngine;
 
 using Common;
 using SilverVideo;
+using Window3DManager = SolneVik.Window3DGeneric<int>;
 #if UNITY_5_4_OR_NEWER
 using UnityEngine.SceneManagement;
 #endif
@@ -37,14 +38,14 @@ public partial class DecScript : MonoBehaviour, ISilverChapter{
 		SystemWindowManager.SetLocation("STR_24WARD","STR_AREA_C4","STR_HARAKIRI_BC","NO_LOCINFO");
 		SystemWindowManager.ScreenIn();
 		//	背景ロード
-		SolneVik.Window3DGeneric<int>.CreateB("DEC_SCN_BAT_ROOM");
+		Window3DManager.CreateB("DEC_SCN_BAT_ROOM");
 		yield return null;
 		//	ウィンドウ表示
-		Common.WindowGeneric<int>.SetWH(288, 232);
-		SolneVik.Window3DGeneric<int>.CameraSetField(1024);
+		Window.SetWH(288, 232);
+		Window3DManager.CameraSetField(1024);
 		VisualSceneManager.Create("VS_Mn");
-		SolneVik.Window3DGeneric<int>.CameraPlay(0, 0f);
-		Common.WindowGeneric<int>.OpenB();
+		Window3DManager.CameraPlay(0, 0f);
+		Window.OpenB();
 		yield return null;
 		//	時計
 		JimakuManager.SetLocation(
@@ -55,7 +56,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter{
 			true
 		);
 		yield return null;
-		Common.WindowGeneric<int>.SizeB(288, 146);
+		Window.SizeB(288, 146);
 		yield return null;
 		//	台詞
 		MessageWindowManager.SetSrfWinSizeMode(MessageWindowManager.WINSIZE.SRF_MANUALWINSIZE);
@@ -126,10 +127,10 @@ public partial class DecScript : MonoBehaviour, ISilverChapter{
 		VisualSceneManager.CloseB("VS_Mn");
 		yield return null;
 		VisualSceneManager.Destroy("VS_Mn");
-		Common.WindowGeneric<int>.CloseB();
+		Window.CloseB();
 		yield return null;
 		//	背景破棄
-		SolneVik.Window3DGeneric<int>.Destroy("DEC_SCN_BAT_ROOM");
+		Window3DManager.Destroy("DEC_SCN_BAT_ROOM");
 		//	フェードアウト + Location
 		SystemWindowManager.SetLocation("NO_LOCINFO","NO_LOCINFO","NO_LOCINFO","NO_LOCINFO");
 		SystemWindowManager.ScreenOut();

@@ -100,7 +100,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter {
             // next step runs.
             yield return null;
             //ウィンドウを閉じる
-            Common.WindowGeneric<int>.CloseB();
+            Common.Window.CloseB();
             yield return null;
             
             // The enlarged window size applies only to this narration. It is put back by
@@ -273,7 +273,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter {
 
     		// The window reopens and the menu is re-enabled in the reverse of the order they were
     		// shut, leaving the menu usable again.
-    		Common.WindowGeneric<int>.OpenB();
+    		Common.Window.OpenB();
             yield return null;
         	Menu.OperateEnableB(null);
             yield return null;
@@ -329,7 +329,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter {
             yield return null;
         	
         	//ウィンドウを閉じる
-        	Common.WindowGeneric<int>.CloseB();
+        	Common.Window.CloseB();
             yield return null;
             
         	// The same scene name VS20 is shared by every video and the presentation. It is
@@ -365,7 +365,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter {
             // for this lab video.
             FlagManager.SetValue( 14 , FlagManager.GetValue( 14 ) + (1<<3));
         	
-        	Common.WindowGeneric<int>.OpenB();
+        	Common.Window.OpenB();
             yield return null;
         	Menu.OperateEnableB(null);
             yield return null;
@@ -385,7 +385,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter {
             yield return null;
         	
         	//ウィンドウを閉じる
-        	Common.WindowGeneric<int>.CloseB();
+        	Common.Window.CloseB();
             yield return null;
             
         	VisualSceneManager.Create( "VS20" );
@@ -411,7 +411,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter {
             // shelter video as seen and it never plays again.
             FlagManager.SetValue( 14 , FlagManager.GetValue( 14 ) + 2 );
         	
-        	Common.WindowGeneric<int>.OpenB();
+        	Common.Window.OpenB();
             yield return null;
         	Menu.OperateEnableB(null);
             yield return null;
@@ -431,7 +431,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter {
             yield return null;
         	
         	//ウィンドウを閉じる
-        	Common.WindowGeneric<int>.CloseB();
+        	Common.Window.CloseB();
             yield return null;
             
         	VisualSceneManager.Create( "VS20" );
@@ -457,7 +457,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter {
             // only once.
             FlagManager.SetValue( 14 , FlagManager.GetValue( 14 ) + 4 );
         	
-        	Common.WindowGeneric<int>.OpenB();
+        	Common.Window.OpenB();
             yield return null;
         	Menu.OperateEnableB(null);
             yield return null;
@@ -486,7 +486,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter {
             BGMManager.Get("5BGMI").FadeOut( 60 , 127 );
 
             //ウィンドウを閉じる
-            Common.WindowGeneric<int>.CloseB();
+            Common.Window.CloseB();
             yield return null;
 
             // The face lock-on for KUSABI is placed on the visual window before VS20 is created
@@ -561,7 +561,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter {
 
             // The window is resized after the move starts, with a frame to apply before the
             // coroutine ends.
-            Common.WindowGeneric<int>.SizeB(200,232);
+            Common.Window.SizeB(200,232);
             yield return null;
         	yield break;
         }
