@@ -1591,19 +1591,19 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	private sealed partial class wn : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		/// <summary>
-		/// Holds the same state and current fields as the other scene iterators; 0 means not yet
-		/// started and -1 means finished.
+		/// Holds the step (dnn) and the current value (dno) that MoveNext in RDEScript.3.cs reads;
+		/// step 0 means not yet started and -1 means finished.
 		/// </summary>
-		internal int state;
+		internal int dnn;
 
-		internal object current;
+		internal object dno;
 
 		object IEnumerator<object>.Current
 		{
 			[System.Diagnostics.DebuggerHidden]
 			get
 			{
-				return this.current;
+				return this.dno;
 			}
 		}
 
@@ -1612,7 +1612,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			[System.Diagnostics.DebuggerHidden]
 			get
 			{
-				return this.current;
+				return this.dno;
 			}
 		}
 	}

@@ -18,8 +18,8 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			// The current step is read into num and the state is set to -1 before any work runs.
 			// If Speak or the flag check throws, the enumerator is left finished. A later MoveNext
 			// then returns false instead of repeating the step.
-			uint num = (uint)state;
-			state = -1;
+			uint num = (uint)dnn;
+			dnn = -1;
 			switch (num)
 			{
 			case 0u:
@@ -27,8 +27,8 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 				{
 					"MAIL_S1_0161"
 				});
-				current = null;
-				state = 1;
+				dno = null;
+				dnn = 1;
 				return true;
 			// This step runs on the frame after Speak. The flag is therefore read one frame after
 			// the message is queued, not at the moment the routine starts.
@@ -40,13 +40,13 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 				{
 					DesktopManager.RMailOperateEnableB();
 				}
-				current = null;
-				state = 2;
+				dno = null;
+				dnn = 2;
 				return true;
 			// Reaching this step means every yield has been consumed. The state stays at -1, so
 			// any further MoveNext call falls through the switch and returns false.
 			case 2u:
-				state = -1;
+				dnn = -1;
 				break;
 			}
 			return false;
@@ -57,7 +57,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		{
 			// Setting the state to -1 makes every later MoveNext return false without speaking, so
 			// a disposed routine cannot replay its lines.
-			state = -1;
+			dnn = -1;
 		}
 
 		[DebuggerHidden]
