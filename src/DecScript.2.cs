@@ -250,4 +250,184 @@ public partial class DecScript : MonoBehaviour, ISilverChapter{
 		ScriptManager.ExecFunc(4);
 		yield return null;
 	}
+#if false // Left out of the build: these routines drive a touch-button layer (ButtonManager, Gadget, HandPoint, PageManager, EventPlayer...) that no file of the project holds.
+
+	//!	スミオ合流イベント
+	public IEnumerator P06S01_SUMIO_JOIN_EVENT(){
+		//	随男を起こす
+		ScriptManager.ExecFunc((int)FLG.test);
+		yield return null;
+		ScriptManager.ExecFunc((int)FLG.P06S01_SUMIO_MES_EVENT);
+		yield return null;
+	}
+
+	//!	ムービー再生2
+	public IEnumerator P06S01_SUMIO_MES_EVENT(){
+		VisualSceneManager.Create("VS_P06S01HR");
+		yield return null;
+		Window.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_PSEUDO);
+		Window.SetXY(248, 34);
+		VisualSceneManager.OpenB("VS_P06S01HR");
+		yield return null;
+		VisualSceneManager.SetFadeRGB("VS_P06S01HR", 0, 192, 0, 0);
+		VisualSceneManager.SetFadeSpeed("VS_P06S01HR", 0, 4);
+		yield return null;
+		while(VisualSceneManager.IsFade("VS_P06S01HR", 0)){
+			yield return null;
+		}
+		Window.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE);
+		VisualSceneManager.SetFadeRGB("VS_P06S01HR", 0, 128, 128, 128);
+		VisualSceneManager.SetFadeSpeed("VS_P06S01HR", 0, 2);
+		yield return null;
+		while(VisualSceneManager.IsFade("VS_P06S01HR", 0)){
+			yield return null;
+		}
+		//宰男	「…どうしたォ…まってない！　でるぞォ…」
+		//随男	「ぼくが　目を離しちゃったから　宿にいないや……」
+		//宰男	「あのオス…待ちきれねェな」
+		//随男	「良かった　やっぱり外にいた！　今日は きれいだから」
+		//宰男	「急がねェと退却の残り時間もねェぞォ」
+		//随男	「外で満月が見たかったんだね　……どうしたの？」
+		//宰男	「月なんざァ　どこでもえェ…　急ぐぞォ」
+		//変音	「…………」
+		//随男	「っ………！？」
+		yield return null;
+		//	パラメータ設定
+		Gadget gadget_KS	= ButtonManager.GetGadget(HandPoint.KS_SELECT);
+		Gadget gadget_MN	= ButtonManager.GetGadget(HandPoint.MN_SELECT);
+		CutinGadget cutin_SK	= (CutinGadget)ButtonManager.GetGadget(HandPoint.CUTIN_TP03);
+		const int AUTO_SIZE=163;
+		const int KS_SIZE=85;
+		const int MN_SIZE=113;
+		const int SK_SIZE=243;
+		const int SIZE=45;
+		ButtonManager.EraseFromEveryone(gadget_KS.handPoint);
+		ButtonManager.EraseFromEveryone(gadget_MN.handPoint);
+		ButtonManager.EraseFromEveryone(cutin_SK.handPoint);
+		//	それぞれを配置していく
+		yield return StartCoroutine(W5X_02GIM_APPEAR_KS(gadget_KS, PaperBasePath.UP	, SIZE,		KS_SIZE, AUTO_SIZE));
+		yield return null;
+		yield return StartCoroutine(W5X_02GIM_APPEAR_MN(gadget_MN, PaperBasePath.DOWN, SIZE,		MN_SIZE, KS_SIZE));
+		yield return null;
+		yield return StartCoroutine(W5X_02GIM_APPEAR_SK(cutin_SK, PaperBasePath.UP	, SIZE,	SIZE,	SK_SIZE,	KS_SIZE));
+		yield return null;
+		//	指カーソル
+		yield return StartCoroutine(W5X_02GIM_HAND(gadget_KS, PaperBasePath.UP, KS_SIZE));
+		SoundPlayer.PlayOnceVOICE(Codec.VoiceEntry("XA_HP_W5X03NR_0990"),1f, 1f);
+		yield return null;
+		MessageWindowManager.Speak("SRF_NR_W5X_02GIM_0000");
+		yield return null;
+		MessageWindowManager.SetSrfWinSizeMode(MessageWindowManager.WINSIZE.SRF_AUTOWINSIZE);
+		Window.SetFXPos(FilmWindowBase.FX_POS.FX_AUTO);
+		Window.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE);
+		VisualSceneManager.CloseB("VS_P06S01HR");
+		ScriptManager.ExecFunc((int)FLG.P06S01_KAMUI_FADE_EVENT);
+		yield return null;
+	}
+
+	//!	駅前・路地裏
+	public IEnumerator P06S02_EVENT(){
+		//	画面タッチポイントをすべて消す
+		ButtonManager.EraseFromEveryone(HandPoint.HP_OPTION);
+		ButtonManager.EraseFromEveryone(HandPoint.HP_DEATH);
+		ButtonManager.EraseFromEveryone(HandPoint.HP_START);
+		ButtonManager.EraseFromEveryone(HandPoint.HP_RESULT);
+		yield return null;
+		yield return StartCoroutine("EventPlayer", "デク前半_モーション_モーション_n052.event");
+		yield return null;
+		//	モーション終了
+		StartCoroutine("P06S02_SKPOINT_EVENT");
+	}
+
+	//!	協力依頼
+	public IEnumerator P07S01_EVENT(){
+		//	画面タッチポイントをすべて消す
+		ButtonManager.EraseFromEveryone(HandPoint.HP_OPTION);
+		ButtonManager.EraseFromEveryone(HandPoint.HP_DEATH);
+		ButtonManager.EraseFromEveryone(HandPoint.HP_START);
+		ButtonManager.EraseFromEveryone(HandPoint.HP_RESULT);
+		yield return null;
+		//	バックログを開けないようにする
+		PageManager.SetScriptWindowClose(true);
+		//	モーション
+		yield return StartCoroutine("EventPlayer", "デク前半_モーション_モーション_n063.event");
+		yield return null;
+		//	コルーチン（選択肢）
+		StartCoroutine("P07S01_KAMUIPOINT_EVENT");
+		StartCoroutine("P07S01_SKPOINT_EVENT");
+	}
+
+	//!	カムイボタンの表示
+	public IEnumerator P07S01_KAMUIPOINT_EVENT(){
+		//	選択肢表示
+		CutinGadget cutin_AK2	= (CutinGadget)ButtonManager.GetGadget(HandPoint.CUTIN_TP10);
+		ButtonManager.DrawEveryone(cutin_AK2.handPoint);
+		yield return null;
+		//	終了までここで待つ
+		while(ButtonManager.HasReturnValue(cutin_AK2.handPoint)==false) yield return null;
+		//	終了！！
+		ButtonManager.EraseFromEveryone(cutin_AK2.handPoint);
+		//	次のコルーチンへ
+		ScriptManager.ExecFunc((int)FLG.P07S01_KAMUI_FADE_EVENT);
+	}
+
+	#region KAMUI_FADE
+	//!	カムイボタンを押したら
+	public IEnumerator P07S01_KAMUI_FADE_EVENT(){
+		//	プレイステータス（通常）
+		DataUtility.ChangePlayStatus(PLAY_STATUSS.NORMAL_STATUS);
+		//	状態表格納
+		GameIndex.StackPlayStatus();
+
+		yield return null;
+		StartCoroutine("EventPlayer", "デク前半_モーション_モーション_n065.event"); //モーション終了
+		yield return null;
+	}
+	#endregion KAMUI_FADE
+
+	//!	スカウトポイントの表示
+	public IEnumerator P07S01_SKPOINT_EVENT(){
+		//	選択肢表示
+		CutinGadget cutin_SK	= (CutinGadget)ButtonManager.GetGadget(HandPoint.CUTIN_TP03);
+		CutinGadget cutin_SK2	= (CutinGadget)ButtonManager.GetGadget(HandPoint.CUTIN_TP04);
+		DecideGadget dec_P01S02	= (DecideGadget)ButtonManager.GetGadget(HandPoint.DEC_P06S02);
+		ButtonManager.DrawEveryone(cutin_SK.handPoint);
+		ButtonManager.DrawEveryone(cutin_SK2.handPoint);
+		ButtonManager.DrawEveryone(dec_P01S02.handPoint);
+		yield return null;
+		while(true){
+			//	入力待ち
+			Point point = ButtonManager.GetTappedPoint();
+			if(point!=null){
+				//	スカウト背景を選んだ場合
+				if(point.handPoint==HandPoint.CUTIN_TP04){
+					ButtonManager.EraseFromEveryone(cutin_SK.handPoint);
+					ButtonManager.EraseFromEveryone(cutin_SK2.handPoint);
+					ButtonManager.EraseFromEveryone(dec_P01S02.handPoint);
+					//	カムイフェードを止める
+					ScriptManager.BreakCoroutine((int)FLG.P07S01_KAMUI_FADE_EVENT);
+					//	ムービー再生をしない
+					yield break;
+				}else if(point.handPoint==HandPoint.DEC_P06S02){
+					//	汎用ポイントを選択した場合
+					ButtonManager.EraseFromEveryone(cutin_SK.handPoint);
+					ButtonManager.EraseFromEveryone(cutin_SK2.handPoint);
+					ButtonManager.EraseFromEveryone(dec_P01S02.handPoint);
+					//	カムイフェードを止める
+					ScriptManager.BreakCoroutine((int)FLG.P07S01_KAMUI_FADE_EVENT);
+					//	ムービー再生をしない
+					yield break;
+				}
+			}
+			//	入力なし
+			yield return null;
+		}
+	}
+
+	public IEnumerator test(){
+		ButtonManager.EraseFromEveryone(HandPoint.KS_SELECT);
+		ButtonManager.EraseFromEveryone(HandPoint.MN_SELECT);
+		yield return null;
+	}
+#endif
 }
