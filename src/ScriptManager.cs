@@ -96,9 +96,6 @@ public class ScriptManager : MonoBehaviour {
 	/// <summary>アクター番号で登録したアクター</summary>
 	private Dictionary<int, Actor> actorDic = new Dictionary<int, Actor>();
 
-	/// <summary>アクターが立っているベースの名前</summary>
-	private string baseName = string.Empty;
-
 	/// <summary>FadeIn・FadeOutの画面フェード中フラグ</summary>
 	private bool fading = false;
 	#endregion
@@ -661,12 +658,11 @@ public class ScriptManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Names the base the actors now stand on; moves and turns in progress stop, as the actors are
+	/// The actors now stand on the named base; moves and turns in progress stop, as the actors are
 	/// placed afresh there.
 	/// </summary>
 	public static void SetBase(string name)
 	{
-		Instance.baseName = name;
 		foreach (var actor in Instance.actorDic.Values)
 		{
 			actor.moveTime = 0;
