@@ -275,7 +275,7 @@ public class MessageManager : MonoBehaviour
 	public static string RemoveTagName(string tag)
 	{
 		string name;
-		if (tag == null || !Instance.addedTagDic.TryGetValue(tag, out name))
+		if (!Instance.addedTagDic.TryGetValue(tag, out name))
 		{
 			return string.Empty;
 		}

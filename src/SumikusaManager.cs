@@ -24,7 +24,7 @@ public static class SumikusaManager
 
 	public static void Destroy(string tag)
 	{
-		if (tag != null && instances.ContainsKey(tag))
+		if (instances.ContainsKey(tag))
 		{
 			if (instances[tag] != null)
 			{
