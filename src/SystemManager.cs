@@ -172,8 +172,8 @@ public class SystemManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Where the player came from: PreScene is the scene before the one now played, default (no
-    /// chapter, 0) until one is recorded.
+    /// Where the player came from: PreScene is the scene before the one now played. Nothing in the
+    /// project records it, so it stays default (no chapter, 0).
     /// </summary>
     public static class SceneManage
     {
