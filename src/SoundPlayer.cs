@@ -305,21 +305,11 @@ public class SoundPlayer : PoolItemList<SoundPlayer>
     }
 
     /// <summary>
-    /// How far away a sound is heard: the distance sets its volume.
+    /// How far away a sound is heard: the distance sets its volume (DISTANCE_MID half).
     /// </summary>
     public enum PLAY_DISTANCE
     {
         DISTANCE_MID,
-    }
-
-    private static float GetDistanceVolume( PLAY_DISTANCE distance )
-    {
-        switch ( distance )
-        {
-            case PLAY_DISTANCE.DISTANCE_MID:
-                return 0.5f;
-        }
-        return 1f;
     }
 
     /// <summary>
@@ -328,7 +318,7 @@ public class SoundPlayer : PoolItemList<SoundPlayer>
     /// </summary>
     public static SoundPlayer PlayLoopSEEx( int channel, string seName, PLAY_DISTANCE distance, int pan, float fadeTime )
     {
-        var volume = GetDistanceVolume( distance );
+        var volume = distance == PLAY_DISTANCE.DISTANCE_MID ? 0.5f : 1f;
         var soundPlayer = PlayLoopSE( seName, volume );
 
         if ( soundPlayer != null )
