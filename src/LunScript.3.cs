@@ -289,7 +289,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
             VisualSceneManager.OpenB( "VS12" );
             yield return null;
             
-            BGMManager.Get( "0BGM7" ).Decrescendo( 800, 64 );
+            BGMManager.Get( "0BGM7" ).Decrescendo( 800 );
             
             SystemManager.TimeWait( 60 );
             yield return null;
@@ -344,7 +344,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
             
             SoundPlayer.PlayOnceSE( "SE_GUNKANTU" );
             
-            BGMManager.Get( "0BGM7" ).Crescendo( 1, 64 );
+            BGMManager.Get( "0BGM7" ).Crescendo( 1 );
             
             VisualSceneManager.OpenB( "VS12" );
             yield return null;
@@ -353,7 +353,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
             yield return null;
            
             #region 接触演出
-            BGMManager.Get( "0BGM7" ).Decrescendo( 800, 64 );
+            BGMManager.Get( "0BGM7" ).Decrescendo( 800 );
             
             MessageWindowManager.Speak( "SRF_SA_S00P03S02_0120" );
             yield return null;
@@ -361,7 +361,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
             MessageWindowManager.Speak( "SRF_SA_S00P03S02_0130" );
             yield return null;
             
-            BGMManager.Get( "0BGM7" ).FadeOut( 60, 127 );
+            BGMManager.Get( "0BGM7" ).FadeOut( 60 );
             
             SystemManager.TimeWait( 60 );
             yield return null;
@@ -385,7 +385,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
             Common.WindowGeneric<int>.OpenB();
             yield return null;
             
-            BGMManager.Get( "0BGM5" ).BGM_FadeIn( 60, 127 );
+            BGMManager.Get( "0BGM5" ).BGM_FadeIn();
             
             FaceContact.SetStayViewPoint( "SAKAMOTO", -2 );
             FlagManager.SetValue( FlagManager.ID.TARGET_CAMERA, -2 );

@@ -96,7 +96,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		VisualSceneManager.SetXY("VS01", 256, 56);
 		VisualSceneManager.Open("VS01");
 		yield return null;
-		BGMManager.Get("0BGM0").BGM_FadeIn(1, 127);
+		BGMManager.Get("0BGM0").BGM_FadeIn(1);
 		SystemManager.TimeWait(60);
 		yield return null;
 		MessageWindowManager.Speak("SRF_KS_S00P01S01_0000");
@@ -161,7 +161,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		// The fade-out length is 270 and the wait that follows is 300, so the wait outlasts the
 		// fade by 30 before the track is stopped.
-		BGMManager.Get("0BGM0").FadeOut(270, 127);
+		BGMManager.Get("0BGM0").FadeOut(270);
 		SystemManager.TimeWait(300);
 		yield return null;
 		BGMManager.Get("0BGM0").BGM_Stop();
@@ -263,7 +263,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		FaceManager.SetLockOnFlag("KUSABI", false);
 		VisualSceneManager.WindowAdjustTexSize("VS05", 0);
 		VisualSceneManager.SetAnimation("VS05", 0, 0);
-		BGMManager.Get("0BGM9").FadeOut(200, 127);
+		BGMManager.Get("0BGM9").FadeOut(200);
 		SystemManager.TimeWait(120);
 		yield return null;
 		VisualSceneManager.SetAnimation("VS05", 1, 1);
@@ -300,7 +300,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		}
 		SystemManager.TimeWait(54);
 		yield return null;
-		BGMManager.Get("0BGM9").FadeIn(180, 127);
+		BGMManager.Get("0BGM9").FadeIn(180);
 		MessageWindowManager.Speak("SRF_KS_S00P01S01_0080");
 		yield return null;
 		FaceManager.SetLockOnFlag("KUSABI", false);
@@ -317,7 +317,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		BGMManager.Get("0BGM9").Decrescendo(1000, 127);
 		MessageWindowManager.Speak("SRF_KS_S00P01S01_0090");
 		yield return null;
-		BGMManager.Get("0BGM9").FadeOut(60, 127);
+		BGMManager.Get("0BGM9").FadeOut(60);
 		SystemManager.TimeWait(60);
 		yield return null;
 		BGMManager.Get("0BGM9").BGM_Stop();

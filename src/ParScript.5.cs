@@ -180,7 +180,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			yield return null;
 			MessageWindowManager.Speak("SRF_KK_S03P07S01_0130");
 			yield return null;
-			BGMManager.Get("3BGM5").FadeOut(30, 127);
+			BGMManager.Get("3BGM5").FadeOut();
 			SystemWindowManager.CurtainCloseB();
 			yield return null;
 			SystemWindowManager.CurtainOpenB();
@@ -419,7 +419,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			FaceContact.FaceRelease("KOUSAKA");
 			// The fade and the wait both use 30, so the music has faded before it is stopped and
 			// released.
-			BGMManager.Get("3BGM8").FadeOut(30, 127);
+			BGMManager.Get("3BGM8").FadeOut(30);
 			SystemManager.TimeWait(30);
 			yield return null;
 			BGMManager.Get("3BGM8").BGM_Stop();
@@ -526,7 +526,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			yield return null;
 			MessageWindowManager.Speak("SRF_YM_S03P08S04_0020");
 			yield return null;
-			BGMManager.Get("3BGM3").FadeOut(30, 127);
+			BGMManager.Get("3BGM3").FadeOut();
 			VisualSceneManager.CloseB("VS821");
 			yield return null;
 			VisualSceneManager.Destroy("VS821");

@@ -59,7 +59,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			// value skips all the fades here and still runs it.
 			if (FlagManager.GetValue(0) == 12)
 			{
-				BGMManager.Get("U1BGM0").FadeOut(60, 127);
+				BGMManager.Get("U1BGM0").FadeOut(60);
 				// Mail count 2 is set only while flag 3 is still below 1.
 				if (FlagManager.GetValue(3) < 1)
 				{
@@ -68,11 +68,11 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 			if (FlagManager.GetValue(0) == 14)
 			{
-				BGMManager.Get("U1BGM0").FadeOut(60, 127);
+				BGMManager.Get("U1BGM0").FadeOut(60);
 			}
 			if (FlagManager.GetValue(0) == 22)
 			{
-				BGMManager.Get("U1BGM0").FadeOut(60, 127);
+				BGMManager.Get("U1BGM0").FadeOut(60);
 			}
 			if (FlagManager.GetValue(0) == 81)
 			{
@@ -80,11 +80,11 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 				{
 					DesktopManager.SetReceiveRMailNum(2);
 				}
-				BGMManager.Get("U1BGM0").FadeOut(60, 127);
+				BGMManager.Get("U1BGM0").FadeOut(60);
 			}
 			if (FlagManager.GetValue(0) == 912)
 			{
-				BGMManager.Get("U1BGM0").FadeOut(60, 127);
+				BGMManager.Get("U1BGM0").FadeOut(60);
 			}
 			SilverMenu.Menu.OperateDisableB();
 			yield return null;
@@ -94,7 +94,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		Common.WindowGeneric<int>.CloseB();
 		yield return null;
 		MessageWindowManager.SetSrfWinMaxSize(288, 335);
-		BGMManager.Get("U1BGMP").BGM_FadeIn(1, 127);
+		BGMManager.Get("U1BGMP").BGM_FadeIn(1);
 		// Play event 106 and poll each frame until it reports finished, so the window reopens and
 		// the music switches back only after the event ends.
 		ScriptManager.EventCall(106);
@@ -102,7 +102,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		{
 			yield return null;
 		}
-		BGMManager.Get("U1BGMP").FadeOut(60, 127);
+		BGMManager.Get("U1BGMP").FadeOut(60);
 		Common.WindowGeneric<int>.OpenB();
 		yield return null;
 		MessageWindowManager.SetSrfWinDefMaxSize();
@@ -110,23 +110,23 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		// stay matched.
 		if (FlagManager.GetValue(0) == 12)
 		{
-			BGMManager.Get("U1BGM0").BGM_FadeIn(1, 127);
+			BGMManager.Get("U1BGM0").BGM_FadeIn(1);
 		}
 		if (FlagManager.GetValue(0) == 14)
 		{
-			BGMManager.Get("U1BGM0").BGM_FadeIn(1, 127);
+			BGMManager.Get("U1BGM0").BGM_FadeIn(1);
 		}
 		if (FlagManager.GetValue(0) == 22)
 		{
-			BGMManager.Get("U1BGM0").BGM_FadeIn(1, 127);
+			BGMManager.Get("U1BGM0").BGM_FadeIn(1);
 		}
 		if (FlagManager.GetValue(0) == 81)
 		{
-			BGMManager.Get("U1BGM0").BGM_FadeIn(1, 127);
+			BGMManager.Get("U1BGM0").BGM_FadeIn(1);
 		}
 		if (FlagManager.GetValue(0) == 912)
 		{
-			BGMManager.Get("U1BGM0").BGM_FadeIn(1, 127);
+			BGMManager.Get("U1BGM0").BGM_FadeIn(1);
 		}
 		SilverMenu.Menu.OperateEnableB();
 		yield return null;
@@ -282,7 +282,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		// ROOM5 is created hidden so it does not appear while the desktop memo runs. It is made
 		// visible only after the curtain reopens.
 		SolneVik.Window3DGeneric<int>.Visible("RDE_U_TKO_ROOM5", 0);
-		BGMManager.Get("U1BGM0").FadeOut(60, 127);
+		BGMManager.Get("U1BGM0").FadeOut(60);
 		SilverMenu.Menu.OperateDisableB();
 		yield return null;
 		Common.WindowGeneric<int>.CloseB();
@@ -291,7 +291,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		SolneVik.Window3DGeneric<int>.Destroy("RDE_U_TKO_ROOM2");
 		yield return null;
 		MessageWindowManager.SetSrfWinMaxSize(288, 335);
-		BGMManager.Get("U1BGMP").BGM_FadeIn(1, 127);
+		BGMManager.Get("U1BGMP").BGM_FadeIn(1);
 		DesktopManager.OpenB();
 		yield return null;
 		SystemManager.TimeWait(50);
@@ -303,7 +303,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		{
 			yield return null;
 		}
-		BGMManager.Get("U1BGMP").FadeOut(60, 127);
+		BGMManager.Get("U1BGMP").FadeOut(60);
 		SystemWindowManager.CurtainCloseB();
 		yield return null;
 		SystemWindowManager.CurtainOpenB();
@@ -318,7 +318,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		Common.WindowGeneric<int>.CloseB();
 		yield return null;
-		BGMManager.Get("U1BGMP").BGM_FadeIn(1, 127);
+		BGMManager.Get("U1BGMP").BGM_FadeIn(1);
 		// Mail-write mode applies only while event 80 runs and is reset to NORMAL before event 106
 		// starts.
 		MessageWindowManager.mode = MessageWindowManager.MODE.MAIL_WRITE;
@@ -334,11 +334,11 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		{
 			yield return null;
 		}
-		BGMManager.Get("U1BGMP").FadeOut(60, 127);
+		BGMManager.Get("U1BGMP").FadeOut(60);
 		Common.WindowGeneric<int>.OpenB();
 		yield return null;
 		MessageWindowManager.SetSrfWinDefMaxSize();
-		BGMManager.Get("U1BGM0").BGM_FadeIn(1, 127);
+		BGMManager.Get("U1BGM0").BGM_FadeIn(1);
 		MessageWindowManager.Speak("SRF_TK_S01T050_0000");
 		yield return null;
 		SilverMenu.Menu.OperateEnableB();

@@ -93,7 +93,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 		// is destroyed.
 		Window3DGeneric<int>.SetRawImageColor( new Color( 1.0f , 1.0f , 1.0f , 1.0f ) );
 		Window3DGeneric<int>.Destroy( "RKA_SC_TKOR_N" );
-		BGMManager.Get( "U1BGMF" ).FadeOut( 60, 127 );
+		BGMManager.Get( "U1BGMF" ).FadeOut( 60 );
 		SystemWindowManager.SetLocation( "NO_LOCINFO" , "NO_LOCINFO" , "NO_LOCINFO" , "NO_LOCINFO" );
 		SystemWindowManager.ScreenOutB();
 		SystemWindowManager.ScreenFadeOutB();
@@ -146,8 +146,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 		DesktopManager.RMailOperateDisable();
 		yield return null;
 
-		BGMManager.Get( "U1BGMP" ).FadeOut( 120, 127 );
-		BGMManager.Get( "U1BGMF" ).BGM_FadeIn( 240, 127 );
+		BGMManager.Get( "U1BGMP" ).FadeOut( 120 );
+		BGMManager.Get( "U1BGMF" ).BGM_FadeIn( 240 );
 
 		WindowGeneric<int>.OpenB();
 		yield return null;
@@ -362,9 +362,9 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 		// the music back to U1BGMM5.
 		if( FlagManager.GetFlag( 0 ) == true )
 		{
-			BGMManager.Get( "U1BGMM5" ).FadeOut( 120, 127 );
-			BGMManager.Get( "U1BGM9" ).FadeOut( 120, 127 );
-			BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
+			BGMManager.Get( "U1BGMM5" ).FadeOut( 120 );
+			BGMManager.Get( "U1BGM9" ).FadeOut( 120 );
+			BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
 			DesktopManager.OpenB();
 			yield return null;
 			
@@ -381,8 +381,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 			DesktopManager.RMailOperateDisable();
 			yield return null;
 
-			BGMManager.Get( "U1BGMP" ).FadeOut( 120, 127 );
-			BGMManager.Get( "U1BGMM5" ).BGM_FadeIn( 120, 127 );
+			BGMManager.Get( "U1BGMP" ).FadeOut( 120 );
+			BGMManager.Get( "U1BGMM5" ).BGM_FadeIn( 120 );
 		}
 		else
 		{
@@ -390,7 +390,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 			{
 				if (FlagManager.GetValue(1) == 1)
 				{
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
 					ScriptManager.EventCall( 9 );
 					yield return null;
 					
@@ -410,8 +410,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 					// Each event branch swaps the music to U1BGMP before starting its event, waits
 					// for the event to finish, then calls the next function and stops this
 					// coroutine.
-					BGMManager.Get( "U1BGMM5" ).FadeOut( 120, 127 );
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
+					BGMManager.Get( "U1BGMM5" ).FadeOut( 120 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
 					ScriptManager.EventCall( 17 );
 					yield return null;
 
@@ -422,8 +422,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 
 					// Value 2 with value 1 at 1 runs two events back to back, returning to U1BGMM5
 					// for the second.
-					BGMManager.Get( "U1BGMP" ).FadeOut( 120, 127 );
-					BGMManager.Get( "U1BGMM5" ).BGM_FadeIn( 120, 127 );
+					BGMManager.Get( "U1BGMP" ).FadeOut( 120 );
+					BGMManager.Get( "U1BGMM5" ).BGM_FadeIn( 120 );
 					ScriptManager.EventCall( 18 );
 					yield return null;
 
@@ -440,8 +440,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 			{
 				if (FlagManager.GetValue(1) == 1)
 				{
-					BGMManager.Get( "U1BGMM5" ).FadeOut( 120, 127 );
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
+					BGMManager.Get( "U1BGMM5" ).FadeOut( 120 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
 					ScriptManager.EventCall( 23 );
 					yield return null;
 					
@@ -458,8 +458,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 			{
 				if (FlagManager.GetValue(1) == 1)
 				{
-					BGMManager.Get( "U1BGMM5" ).FadeOut( 120, 127 );
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
+					BGMManager.Get( "U1BGMM5" ).FadeOut( 120 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
 					ScriptManager.EventCall( 28 );
 					yield return null;
 					
@@ -476,8 +476,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 			{
 				if (FlagManager.GetValue(1) == 1)
 				{
-					BGMManager.Get( "U1BGMM5" ).FadeOut( 120, 127 );
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
+					BGMManager.Get( "U1BGMM5" ).FadeOut( 120 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
 					ScriptManager.EventCall( 31 );
 					yield return null;
 					
@@ -491,8 +491,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 				}
 				else if (FlagManager.GetValue(1) == 3)
 				{
-					BGMManager.Get( "U1BGM5" ).FadeOut( 120, 127 );
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
+					BGMManager.Get( "U1BGM5" ).FadeOut( 120 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
 					ScriptManager.EventCall( 35 );
 					yield return null;
 					
@@ -509,8 +509,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 			{
 				if (FlagManager.GetValue(1) == 1)
 				{
-					BGMManager.Get( "U1BGMM5" ).FadeOut( 120, 127 );
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
+					BGMManager.Get( "U1BGMM5" ).FadeOut( 120 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
 					ScriptManager.EventCall( 38 );
 					yield return null;
 					
@@ -527,8 +527,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 			{
 				if (FlagManager.GetValue(1) == 1)
 				{
-					BGMManager.Get( "U1BGMM5" ).FadeOut( 120, 127 );
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
+					BGMManager.Get( "U1BGMM5" ).FadeOut( 120 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
 					ScriptManager.EventCall( 41 );
 					yield return null;
 					
@@ -548,8 +548,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 				// menu.
 				if (FlagManager.GetValue(1) == 1)
 				{
-					BGMManager.Get( "U1BGMM5" ).FadeOut( 120, 127 );
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
+					BGMManager.Get( "U1BGMM5" ).FadeOut( 120 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
 					ScriptManager.EventCall( 46 );
 					yield return null;
 					
@@ -560,8 +560,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 				}
 				else if (FlagManager.GetValue( 1 ) == 4)
 				{
-					BGMManager.Get( "U1BGM5" ).FadeOut( 120, 127 );
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
+					BGMManager.Get( "U1BGM5" ).FadeOut( 120 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
 					ScriptManager.EventCall( 52 );
 					yield return null;
 					
@@ -577,7 +577,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 				{
 					// The value 1 = 5 case shows the mail scene and then also falls through to the
 					// common ending below.
-					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120, 127 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
 					DesktopManager.OpenB();
 					yield return null;
 					
@@ -591,11 +591,11 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 					DesktopManager.RMailOperateDisable();
 					yield return null;
 					
-					BGMManager.Get( "U1BGMP" ).FadeOut( 120, 127 );
+					BGMManager.Get( "U1BGMP" ).FadeOut( 120 );
 				}
 				else if( FlagManager.GetValue( 1 ) == 6 )
 				{
-					BGMManager.Get( "##U1BGMP" ).BGM_FadeIn( 120, 127 );
+					BGMManager.Get( "##U1BGMP" ).BGM_FadeIn( 120 );
 					ScriptManager.EventCall( 58 );
 					yield return null;
 					

@@ -105,7 +105,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 
 		// BGMのフェードアウトを開始
-		BGMManager.Get("U1BGMC").FadeOut(120, 127);
+		BGMManager.Get("U1BGMC").FadeOut(120);
 
 		// カメラを動かす
 		Window3DGeneric<int>.CameraPlay(4, 0.0f);
@@ -453,7 +453,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 
 		// Start the 60-frame fade under the last line, then stop and release SE_KOUTU after it.
-		BGMManager.Get("SE_KOUTU").FadeOut(60, 127);
+		BGMManager.Get("SE_KOUTU").FadeOut(60);
 
 		MessageWindowManager.Speak("SRF_BS_S04T240_0050");
 
@@ -560,7 +560,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 
 		Window3DGeneric<int>.CameraPause(false);
 
-		BGMManager.Get("U1BGM5").BGM_FadeIn(360, 127);
+		BGMManager.Get("U1BGM5").BGM_FadeIn(360);
 
 		JimakuManager.SetLocation("S1_2_1", "S3_3_2", "JIMAKU_NODISP", "JIMAKU_NODISP");
 
@@ -599,9 +599,9 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 
 		// Crossfade: U1BGM5 fades out while U1BGMP fades in, both over 120 frames.
-		BGMManager.Get("U1BGM5").FadeOut(120, 127);
+		BGMManager.Get("U1BGM5").FadeOut(120);
 
-		BGMManager.Get("U1BGMP").BGM_FadeIn(120, 127);
+		BGMManager.Get("U1BGMP").BGM_FadeIn(120);
 
 		// デスクトップを開く
 		DesktopManager.OpenB();

@@ -302,7 +302,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		}
 		SystemManager.TimeWait(120);
 		yield return null;
-		BGMManager.Get("U1BGMM4").BGM_FadeIn(600, 127);
+		BGMManager.Get("U1BGMM4").BGM_FadeIn(600);
 		// Copies value 0 into value 7. MailSequence makes the same copy.
 		FlagManager.SetValue(7, FlagManager.GetValue(0));
 		while (FlagManager.GetValue(5) >= 0)
@@ -411,8 +411,8 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		{
 			yield return null;
 		}
-		BGMManager.Get("U1BGMM4").FadeOut(120, 127);
-		BGMManager.Get("U1BGMP").BGM_FadeIn(120, 127);
+		BGMManager.Get("U1BGMM4").FadeOut(120);
+		BGMManager.Get("U1BGMP").BGM_FadeIn(120);
 		SystemManager.TimeWait(60);
 		yield return null;
 		// The old track is stopped only after a 60 wait, so its 120 fade-out has already started
@@ -447,8 +447,8 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		DesktopManager.SetRMailAutoDispFlag(false);
 		DesktopManager.RMailCloseB();
 		yield return null;
-		BGMManager.Get("U1BGMP").FadeOut(120, 127);
-		BGMManager.Get("U1BGMM4").BGM_FadeIn(120, 127);
+		BGMManager.Get("U1BGMP").FadeOut(120);
+		BGMManager.Get("U1BGMM4").BGM_FadeIn(120);
 		FlagManager.SetValue(7, FlagManager.GetValue(0));
 		SystemManager.TimeWait(60);
 		yield return null;
@@ -493,7 +493,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		FlagManager.SetValue(12, 1);
 		// The sound fades from 127 to 0 over 60, the opposite of the opening's 0 to 127 over 840.
 		SoundPlayer.VolumeFadeSE("SE_DADADADA", 127, 0, 60);
-		BGMManager.Get("U1BGMM4").FadeOut(60, 127);
+		BGMManager.Get("U1BGMM4").FadeOut(60);
 		SystemManager.TimeWait(60);
 		yield return null;
 		FlagManager.SetValue(8, -1);

@@ -175,7 +175,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
         yield return (object)null;
         // The music and the engine loop both fade over 256. The 3D window fades over 30, then the
         // scene waits 250 before teardown.
-        BGMManager.Get("U1BGM3").FadeOut(256, 127);
+        BGMManager.Get("U1BGM3").FadeOut(256);
         SoundPlayer.VolumeFadeSE("SE_CAR_URA", 127, 0, 256);
         Common.WindowGeneric<int>.FadeOut(30);
         yield return (object)null;
@@ -239,7 +239,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
         VisualSceneManager.Create("VS_11");
         // The music fades in over 840, so it is still rising during the establishing shot and the
         // narration.
-        BGMManager.Get("U1BGMA").BGM_FadeIn(840, 127);
+        BGMManager.Get("U1BGMA").BGM_FadeIn(840);
         yield return (object)null;
         SolneVik.Window3DGeneric<int>.CameraPlay(1);
         Common.WindowGeneric<int>.OpenB();
@@ -355,7 +355,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
         // The 3D scene is destroyed only after the window's CloseB frame has passed.
         SolneVik.Window3DGeneric<int>.Destroy("RPA_SCN_ROJIN");
         // The fade-out and the wait are both 120, so the track is stopped once it is silent.
-        BGMManager.Get("U1BGMA").FadeOut(120, 127);
+        BGMManager.Get("U1BGMA").FadeOut(120);
         SystemManager.TimeWait(120);
         yield return (object)null;
         BGMManager.Get("U1BGMA").BGM_Stop();
@@ -422,7 +422,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
         SystemWindowManager.ScreenOut();
         // The music fade of 300 runs while the screen fades out. The wait of 250 then covers the
         // rest before the track is stopped.
-        BGMManager.Get("U1BGM").FadeOut(300, 127);
+        BGMManager.Get("U1BGM").FadeOut(300);
         SystemWindowManager.ScreenFadeOutB();
         yield return (object)null;
         SystemManager.TimeWait(250);

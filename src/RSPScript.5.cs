@@ -50,7 +50,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 			yield return null;
 
 			// BGM再生
-			BGMManager.Get("U1BGMS").BGM_FadeIn(1, 127);
+			BGMManager.Get("U1BGMS").BGM_FadeIn(1);
 		
 			// カメラ再生
 			Window3DGeneric<int>.CameraPlay(0,0.0f);
@@ -201,7 +201,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		// フェードアウト
 		FaceContact.FaceRelease("KUSABI");
 		FaceContact.FaceRelease("SUMIO");
-		BGMManager.Get("U1BGMS").FadeOut(60, 127);
+		BGMManager.Get("U1BGMS").FadeOut(60);
 
 		SystemWindowManager.CurtainCloseB();
 		yield return null;
@@ -351,7 +351,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 			// restores the default after the desktop closes. Every enlarge is paired with a
 			// restore, and a new desktop segment must keep that pairing.
 			MessageWindowManager.SetSrfWinMaxSize(288, 335);
-			BGMManager.Get("U1BGMP").BGM_FadeIn(1, 127);
+			BGMManager.Get("U1BGMP").BGM_FadeIn(1);
 			
 			DesktopManager.OpenB();
 			yield return null;
@@ -366,7 +366,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 			// with the memo. The music fade and text window restore below depend on this.
 			while (DesktopManager.GetMailerState() != DesktopManager.State.Closed) { yield return null; }
 			
-			BGMManager.Get("U1BGMP").FadeOut(60, 127);
+			BGMManager.Get("U1BGMP").FadeOut(60);
 			// テキストウィンドウを元のサイズに戻して開く
 			WindowGeneric<int>.OpenB();
 			yield return null;
@@ -393,7 +393,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 			
 			yield return null;
 			MessageWindowManager.SetSrfWinMaxSize(288, 335);
-			BGMManager.Get("U1BGMP").BGM_FadeIn(1, 127);
+			BGMManager.Get("U1BGMP").BGM_FadeIn(1);
 			
 			DesktopManager.OpenB();
 			yield return null;
@@ -406,7 +406,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 
 			while (DesktopManager.GetMailerState() != DesktopManager.State.Closed) { yield return null; }
 			
-			BGMManager.Get("U1BGMP").FadeOut(60, 127);
+			BGMManager.Get("U1BGMP").FadeOut(60);
 			// テキストウィンドウを元のサイズに戻して開く
 			WindowGeneric<int>.OpenB();
 			yield return null;
@@ -463,7 +463,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 			
 			yield return null;
 			
-			BGMManager.Get("U1BGM9").BGM_FadeIn(1, 127);
+			BGMManager.Get("U1BGM9").BGM_FadeIn(1);
 			
 			// シーンフェードイン
 			SystemWindowManager.ScreenFadeInB();
@@ -549,7 +549,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		// slot 0.
 		FlagManager.SetValue(0, 312);
 		
-		BGMManager.Get("U1BGM9").FadeOut(60, 127);
+		BGMManager.Get("U1BGM9").FadeOut(60);
 		// Menu input is disabled for the whole desktop sequence and only re-enabled at the end of
 		// this method.
 		SilverMenu.Menu.OperateDisableB(null);
@@ -563,7 +563,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		WindowGeneric<int>.CloseB();
 		yield return null;
 		MessageWindowManager.SetSrfWinMaxSize(288, 335);
-		BGMManager.Get("U1BGMP").BGM_FadeIn(1, 127);
+		BGMManager.Get("U1BGMP").BGM_FadeIn(1);
 		DesktopManager.OpenB();
 		yield return null;
 		
@@ -585,13 +585,13 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		DesktopManager.RMailOperateDisable();
 		yield return null;
 		
-		BGMManager.Get("U1BGMP").FadeOut(60, 127);
+		BGMManager.Get("U1BGMP").FadeOut(60);
 		// テキストウィンドウを元のサイズに戻して開く
 		WindowGeneric<int>.OpenB();
 		yield return null;
 		MessageWindowManager.SetSrfWinDefMaxSize();
 
-		BGMManager.Get("U1BGM9").BGM_FadeIn(1, 127);
+		BGMManager.Get("U1BGM9").BGM_FadeIn(1);
 
 		MessageWindowManager.Speak("SRF_TK_S02T220_0000");
 		yield return null;

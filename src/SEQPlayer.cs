@@ -291,7 +291,7 @@ public class SEQPlayer : MonoBehaviour
     /// </summary>
     /// <param name="time"></param>
     /// <param name="vol"></param>
-    public void Crescendo(int time, SByte vol)
+    public void Crescendo(int time, SByte vol = 64)
     {
         // Play goes first: its Stop ends any running fade before the current volume is read.
         Play();
@@ -306,7 +306,7 @@ public class SEQPlayer : MonoBehaviour
     /// </summary>
     /// <param name="time"></param>
     /// <param name="vol"></param>
-    public void Decrescendo(int time, SByte vol)
+    public void Decrescendo(int time, SByte vol = 64)
     {
         FadeOut(time, vol);
     }
@@ -316,7 +316,7 @@ public class SEQPlayer : MonoBehaviour
     /// </summary>
     /// <param name="time"></param>
     /// <param name="vol"></param>
-    public void FadeOut(int time, SByte vol)
+    public void FadeOut(int time = 30, SByte vol = 127)
     {
         SByte oldVol = FloatToNegativeByte(Volume);
         LerpVolume(time, (SByte)(oldVol - vol));
@@ -327,7 +327,7 @@ public class SEQPlayer : MonoBehaviour
     /// </summary>
     /// <param name="time"></param>
     /// <param name="vol"></param>
-    public void FadeIn(int time, SByte vol)
+    public void FadeIn(int time, SByte vol = 127)
     {
         Play();
         //一度Playを経由する
@@ -340,7 +340,7 @@ public class SEQPlayer : MonoBehaviour
     /// </summary>
     /// <param name="time"></param>
     /// <param name="vol"></param>
-    public void BGM_FadeIn(int time, SByte vol)
+    public void BGM_FadeIn(int time = 60, SByte vol = 127)
     {
         BGM_Play();
         // The second Play finds the player already playing, so it neither restarts the clip nor
