@@ -162,7 +162,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		WindowGeneric<int>.CloseB();
 		yield return null;
-		Window3DGeneric<int>.CameraSetViewPoint(1, 0);
+		Window3DGeneric<int>.CameraSetViewPoint(1);
 		WindowGeneric<int>.OpenB();
 		yield return null;
 		SystemWindowManager.SetLocation("STR_24WARD", "STR_AREA_A3", "STR_24PRECINCT", "STR_FELONIOUS2");
@@ -312,7 +312,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		WindowGeneric<int>.SetWH(288, 224);
 		// Block 2 starts unselectable; _event3 switches it back on after the video.
 		Window3DGeneric<int>.SceneSetBlockSelectable("DEC_SCN_AK_ROOM", 2, 0);
-		Window3DGeneric<int>.CameraSetViewPoint(2, 0);
+		Window3DGeneric<int>.CameraSetViewPoint(2);
 		Window3DGeneric<int>.CameraSetField(1024);
 		WindowGeneric<int>.OpenB();
 		yield return null;

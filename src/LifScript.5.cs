@@ -29,7 +29,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 		Common.WindowGeneric<int>.SetWH(288, 232);
 		// Starting the camera and pausing it at once holds the first frame until the window has
 		// finished opening.
-		Window3DGeneric<int>.CameraPlay(0);
+		Window3DGeneric<int>.CameraPlay();
 		Window3DGeneric<int>.CameraPause(true);
 		Common.WindowGeneric<int>.OpenB();
 		yield return null;
@@ -309,7 +309,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 		// The roof scene is loaded hidden while the outdoor view plays and is made visible only
 		// after that window closes.
 		Window3DGeneric<int>.Visible("LIF_SC_24ROOF", 0);
-		Window3DGeneric<int>.CameraPlay(0);
+		Window3DGeneric<int>.CameraPlay();
 		Window3DGeneric<int>.CameraPause(true);
 		Common.WindowGeneric<int>.OpenB();
 		yield return null;
@@ -327,7 +327,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 		Common.WindowGeneric<int>.SetWH(288, 232);
 		Window3DGeneric<int>.Visible("LIF_SC_24ROOF", 1);
 		yield return null;
-		Window3DGeneric<int>.CameraPlay(0);
+		Window3DGeneric<int>.CameraPlay();
 		Common.WindowGeneric<int>.OpenB();
 		yield return null;
 		JimakuManager.SetLocation("S_SAME", "S3_2_2", "S3_2_3", "S3_2_4", false);

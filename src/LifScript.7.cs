@@ -33,7 +33,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
             Common.WindowGeneric<int>.SizeB(150, 256);
             yield return null;
 
-            VisualSceneManager.SetAnimation("VS09", 0, 0);
+            VisualSceneManager.SetAnimation("VS09");
             VisualSceneManager.OpenB("VS09");
             yield return null;
 

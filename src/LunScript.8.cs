@@ -25,20 +25,20 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 		int oldCarAnim = 0;
 		float animSpeed = 0;
 		ModelAnimation.ModelAnimationKeyData[] Keys1 = {
-			new ModelAnimation.ModelAnimationKeyData(0f,0f,0f, 0,0,90,0),
-			new ModelAnimation.ModelAnimationKeyData(60f,0f,-0.025f, 0,1,90,0),
-			new ModelAnimation.ModelAnimationKeyData(120f,0f,0f, 0,0,90f,0)
+			new ModelAnimation.ModelAnimationKeyData(0f,0f,0f, 0,0,90),
+			new ModelAnimation.ModelAnimationKeyData(60f,0f,-0.025f, 0,1,90),
+			new ModelAnimation.ModelAnimationKeyData(120f,0f,0f, 0,0,90f)
 		};
 		ModelAnimation.ModelAnimationKeyData[] Keys2 = {
-			new ModelAnimation.ModelAnimationKeyData(0f,0,0,-50, 0,90,0),
-			new ModelAnimation.ModelAnimationKeyData(260f,0,0,20, 0,90,0),
+			new ModelAnimation.ModelAnimationKeyData(0f,0,0,-50, 0,90),
+			new ModelAnimation.ModelAnimationKeyData(260f,0,0,20, 0,90),
 		};
 		ModelAnimation.ModelAnimationKeyData[] Keys3 = {
-			new ModelAnimation.ModelAnimationKeyData(0f,0,0,0, 0,90,0),
-			new ModelAnimation.ModelAnimationKeyData(260f,0,0,0, 0,90,0)
+			new ModelAnimation.ModelAnimationKeyData(0f,0,0,0, 0,90),
+			new ModelAnimation.ModelAnimationKeyData(260f,0,0,0, 0,90)
 		};
 		ModelAnimation.ModelAnimationKeyData[] Keys4 = {
-			new ModelAnimation.ModelAnimationKeyData(0f,0,0, 0,0,90,0),
+			new ModelAnimation.ModelAnimationKeyData(0f,0,0, 0,0,90),
 			new ModelAnimation.ModelAnimationKeyData(60f,0,-0.025f, 0,0,90,-1.5f),
 			new ModelAnimation.ModelAnimationKeyData(90f,0,-0.0125f, 0,0,90,-1.25f),
 			new ModelAnimation.ModelAnimationKeyData(120f,0,0, 0,0,90,-1f),
@@ -46,14 +46,14 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 			new ModelAnimation.ModelAnimationKeyData(180f,0,0, 0,0,90,-0.5f),
 			new ModelAnimation.ModelAnimationKeyData(210f,0,0, 0,0,90,-0.25f),
 			new ModelAnimation.ModelAnimationKeyData(240f,0,0, 0,0,90,-0f),
-			new ModelAnimation.ModelAnimationKeyData(270f,0,0, 0,0,90,0),
-			new ModelAnimation.ModelAnimationKeyData(300f,0,0, 0,0,90,0),
-			new ModelAnimation.ModelAnimationKeyData(330f,0,0, 0,0,90,0),
-			new ModelAnimation.ModelAnimationKeyData(345f,0,0, 0,0,90,0),
-			new ModelAnimation.ModelAnimationKeyData(360f,0,0, 0,0,90,0),
-			new ModelAnimation.ModelAnimationKeyData(375f,0,0, 0,0,90,0)
+			new ModelAnimation.ModelAnimationKeyData(270f,0,0, 0,0,90),
+			new ModelAnimation.ModelAnimationKeyData(300f,0,0, 0,0,90),
+			new ModelAnimation.ModelAnimationKeyData(330f,0,0, 0,0,90),
+			new ModelAnimation.ModelAnimationKeyData(345f,0,0, 0,0,90),
+			new ModelAnimation.ModelAnimationKeyData(360f,0,0, 0,0,90),
+			new ModelAnimation.ModelAnimationKeyData(375f,0,0, 0,0,90)
 		};
-		ModelAnimation.ModelAnimationKeyData pos3 = new ModelAnimation.ModelAnimationKeyData(0,0,0,0,0,0,0);
+		ModelAnimation.ModelAnimationKeyData pos3 = new ModelAnimation.ModelAnimationKeyData(0,0,0,0,0,0);
 		float peter = 0;
 		// Runs until TASK_3D sets carAnimNo to -2 at the end of the scene; -1 pauses all model
 		// writes but keeps the loop alive.

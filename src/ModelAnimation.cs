@@ -10,7 +10,7 @@ public class ModelAnimation : MonoBehaviour {
 		public float rotY;
 		public float rotZ;
 
-		public ModelAnimationKeyData(float _frame, float _posX, float _posY, float _posZ, float _rotX, float _rotY, float _rotZ) {
+		public ModelAnimationKeyData(float _frame, float _posX, float _posY, float _posZ, float _rotX, float _rotY, float _rotZ = 0) {
 			frame = _frame;
 			posX = _posX;
 			posY = _posY;

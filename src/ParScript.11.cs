@@ -158,7 +158,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		WindowGeneric<Video.WindowType>.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE);
 		VisualSceneManager.Create("VS_SUKASHI");
-		VisualSceneManager.SetAnimation("VS_SUKASHI", 0, 0);
+		VisualSceneManager.SetAnimation("VS_SUKASHI", 0);
 		VisualSceneManager.Open("VS_SUKASHI");
 		yield return null;
 		MessageWindowManager.Speak("SRF_KS_S03P06S03_0120");

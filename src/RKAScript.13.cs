@@ -268,7 +268,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
             WindowGeneric<int>.SetWH(288, 232);
             yield return null;
 
-            Window3DGeneric<int>.CameraSetViewPoint((int)FlagManager.STATUS.VIEW_NORMAL, 0);
+            Window3DGeneric<int>.CameraSetViewPoint((int)FlagManager.STATUS.VIEW_NORMAL);
 
             WindowGeneric<int>.OpenB();
             yield return null;
@@ -283,7 +283,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
             WindowGeneric<int>.SetWH(288, 232);
             yield return null;
 
-            Window3DGeneric<int>.CameraSetViewPoint((int)FlagManager.STATUS.VIEW_NORMAL, 0);
+            Window3DGeneric<int>.CameraSetViewPoint((int)FlagManager.STATUS.VIEW_NORMAL);
 
             WindowGeneric<int>.OpenB();
             yield return null;
@@ -298,7 +298,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
             WindowGeneric<int>.SetWH(288, 232);
             yield return null;
 
-            Window3DGeneric<int>.CameraSetViewPoint((int)FlagManager.STATUS.VIEW_NORMAL, 0);
+            Window3DGeneric<int>.CameraSetViewPoint((int)FlagManager.STATUS.VIEW_NORMAL);
 
             WindowGeneric<int>.OpenB();
             yield return null;
@@ -313,7 +313,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
             WindowGeneric<int>.SetWH(288, 232);
             yield return null;
 
-            Window3DGeneric<int>.CameraSetViewPoint((int)FlagManager.STATUS.VIEW_NORMAL, 0);
+            Window3DGeneric<int>.CameraSetViewPoint((int)FlagManager.STATUS.VIEW_NORMAL);
 
             WindowGeneric<int>.OpenB();
             yield return null;

@@ -246,7 +246,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		{
 			yield return null;
 		}
-		Window3DGeneric<int>.CameraPlay(0);
+		Window3DGeneric<int>.CameraPlay();
 		while (JimakuManager.CheckJimaku())
 		{
 			yield return null;

@@ -32,7 +32,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
         // opens.
         yield return null;
         yield return null;
-        Window3DGeneric<int>.CameraPlay(0);
+        Window3DGeneric<int>.CameraPlay();
         Common.WindowGeneric<int>.OpenB();
         yield return null;
 
@@ -143,7 +143,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
         SystemWindowManager.ScreenFadeInB();
         yield return null;
         yield return null;
-        Window3DGeneric<int>.CameraPlay(0);
+        Window3DGeneric<int>.CameraPlay();
         Common.WindowGeneric<int>.OpenB();
         yield return null;
 

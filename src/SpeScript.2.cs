@@ -77,7 +77,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 			Common.WindowGeneric<int>.SetWH(288, 238);
 			yield return null;
 			Common.WindowGeneric<int>.SetOpclID(FilmWindowBase.OPCL.WINOPCL_CENTER_ER);
-			SolneVik.Window3DGeneric<int>.CameraSetViewPoint(2, 0);
+			SolneVik.Window3DGeneric<int>.CameraSetViewPoint(2);
 			Common.WindowGeneric<int>.Open();
 			yield return null;
 			JimakuManager.SetLocation("JIMAKU_NODISP", "JIMAKU_NODISP", "TTL_P_ROOM", "JIMAKU_NODISP", true);

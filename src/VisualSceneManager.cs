@@ -274,7 +274,7 @@ public class VisualSceneManager : MonoBehaviour
     vsceneDic[prefabName].vscene.StartFade(objNo , speed);
   }
 
-  public static void SetAnimation(string prefabName, int objNo, int animNo)
+  public static void SetAnimation(string prefabName, int objNo = 0, int animNo = 0)
   {
     Instance._SetAnimation(prefabName, objNo, animNo);
   }

@@ -309,7 +309,7 @@ namespace SolneVik
             camera3D.SetAnimCameraField(field);
         }
 
-        public static void CameraPlay(int animNo, float frame = 0)
+        public static void CameraPlay(int animNo = 0, float frame = 0)
         {
             camera3D.PlayCameraAnim(animNo, frame);
         }
@@ -360,7 +360,7 @@ namespace SolneVik
             return camera3D != null && camera3D.IsCameraMove();
         }
 
-        public static void CameraSetViewPoint(int viewPoint, int dirIndex)
+        public static void CameraSetViewPoint(int viewPoint, int dirIndex = 0)
         {
             CameraStop();
             camera3D.SetViewPoint(viewPoint, dirIndex);
