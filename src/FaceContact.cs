@@ -190,7 +190,7 @@ public class FaceContact : MonoRectCached
 		onDone();
 	}
 
-	public static void SetStayViewPoint(string faceTag, int viewPointIndex)
+	public static void SetStayViewPoint(string faceTag, int viewPointIndex = -2)
 	{
 		var fd = GetContactData(faceTag);
 

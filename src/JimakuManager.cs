@@ -34,7 +34,7 @@ public class JimakuManager : MonoBehaviour
     /// Tags are resolved through MessageManager before the coroutine starts. An empty resolved
     /// string skips that line's draw, hide and hold.
     /// </summary>
-    static public void SetLocation(string tag1, string tag2, string tag3, string tag4, bool block = true)
+    static public void SetLocation(string tag1, string tag2, string tag3, string tag4 = "JIMAKU_NODISP", bool block = true)
     {
         Instance.StartCoroutine(Instance._SetLocation(MessageManager.GetString(tag1),MessageManager.GetString(tag2),MessageManager.GetString(tag3),MessageManager.GetString(tag4), block));
     }

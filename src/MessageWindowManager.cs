@@ -219,7 +219,7 @@ public partial class MessageWindowManager : Common.WindowGeneric<MessageWindowMa
 		hideImage.gameObject.SetActive(false);
 	}
 
-	public static void Speak(string tag, string[] _addTag)
+	public static void Speak(string tag, params string[] _addTag)
 	{
 		addTag = _addTag;
 		Instance.StartCoroutine(Instance._Speak(tag));

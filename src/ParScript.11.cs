@@ -97,9 +97,9 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 	{
 		Menu.OperateDisableB();
 		yield return null;
-		FaceContact.SetStayViewPoint(FaceContact.FaceObject.SUMIO, -2);
+		FaceContact.SetStayViewPoint(FaceContact.FaceObject.SUMIO);
 		// Both speakers are held in view before the first line of the exchange.
-		FaceContact.SetStayViewPoint(FaceContact.FaceObject.KUSABI, -2);
+		FaceContact.SetStayViewPoint(FaceContact.FaceObject.KUSABI);
 
 		MessageWindowManager.Speak("SRF_SM_S03P06S03_0050");
 		yield return null;

@@ -467,8 +467,8 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			// above set it to 1. The tool unlocks, the flag 0 value and the advance setting all
 			// have to be in place before Menu.OperateEnableB gives control back.
 			FlagManager.SetValue(9, 0);
-			MenuTool.SetSelectable("TOOL_KNIFE", 1);
-			MenuTool.SetSelectable("TOOL_STUNGUN", 1);
+			MenuTool.SetSelectable("TOOL_KNIFE");
+			MenuTool.SetSelectable("TOOL_STUNGUN");
 			FlagManager.SetValue(0, -1);
 			Window3DGeneric<int>.SetAdvanceEnabled("PAR_GOMI", 3, 1, 0);
 			Menu.OperateEnableB();

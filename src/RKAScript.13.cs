@@ -343,7 +343,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
     public IEnumerator SetMailN1001_AI()
     {
         // All three pages go to one Speak call, so they play as one message sequence.
-        MessageWindowManager.Speak("MAIL_S4_0000", new string[] { "MAIL_S4_0001", "MAIL_S4_0002" });
+        MessageWindowManager.Speak("MAIL_S4_0000", "MAIL_S4_0001", "MAIL_S4_0002");
         yield return null;
 
         // When auto display is on, nothing more is done; otherwise mail operation has to be
@@ -405,7 +405,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
     {
         // Two pages in one call; manual mail enabling follows under the same auto-display rule as
         // the other mails.
-        MessageWindowManager.Speak("MAIL_S4_0120", new string[] { "MAIL_S4_0125" });
+        MessageWindowManager.Speak("MAIL_S4_0120", "MAIL_S4_0125");
         yield return null;
 
         if (DesktopManager.GetRMailAutoDispFlag() == true)
@@ -508,7 +508,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
     {
         // Same three-page layout and auto-display rule as SetMailN1001_AI, but with the 0010 to
         // 0012 keys and an extra trailing frame.
-        MessageWindowManager.Speak("MAIL_S4_0010", new string[] { "MAIL_S4_0011", "MAIL_S4_0012" });
+        MessageWindowManager.Speak("MAIL_S4_0010", "MAIL_S4_0011", "MAIL_S4_0012");
         yield return null;
 
         if (DesktopManager.GetRMailAutoDispFlag() == true)

@@ -110,7 +110,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		// カメラを動かす
 		Window3DGeneric<int>.CameraPlay(4, 0.0f);
 		// Captions are set while camera path 4 plays, so they appear during the move.
-		JimakuManager.SetLocation("S3_1_1", "S3_1_2", "S1_1_3", "JIMAKU_NODISP");
+		JimakuManager.SetLocation("S3_1_1", "S3_1_2", "S1_1_3");
 
 		while(Window3DGeneric<int>.IsCameraMove()) yield return null;
 
@@ -383,7 +383,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 
 		yield return null;
 
-		JimakuManager.SetLocation("S1_2_1", "S3_2_2", "S3_2_3", "JIMAKU_NODISP");
+		JimakuManager.SetLocation("S1_2_1", "S3_2_2", "S3_2_3");
 
 		yield return null;
 
@@ -562,7 +562,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 
 		BGMManager.Get("U1BGM5").BGM_FadeIn(360);
 
-		JimakuManager.SetLocation("S1_2_1", "S3_3_2", "JIMAKU_NODISP", "JIMAKU_NODISP");
+		JimakuManager.SetLocation("S1_2_1", "S3_3_2", "JIMAKU_NODISP");
 
 		yield return null;
 
@@ -590,7 +590,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 
 		yield return null;
 
-		JimakuManager.SetLocation("JIMAKU_NODISP", "JIMAKU_NODISP", "S1_1_3", "JIMAKU_NODISP");
+		JimakuManager.SetLocation("JIMAKU_NODISP", "JIMAKU_NODISP", "S1_1_3");
 
 		yield return null;
 

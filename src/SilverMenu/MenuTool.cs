@@ -66,7 +66,7 @@ namespace SilverMenu {
         /// <summary>
         /// Fires a change event on every call, even if the value is unchanged.
         /// </summary>
-        public static void SetSelectable(string key, int value)
+        public static void SetSelectable(string key, int value = 1)
         {
             var info = GetToolInfo(key);
             info.selectable = value;
