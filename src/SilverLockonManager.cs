@@ -2,6 +2,7 @@ using UnityEngine;
 using Common;
 using System.Collections;
 using SolneVik;
+using Window3DGeneric = SolneVik.Window3DGeneric<int>;
 
 /// <summary>
 /// Singleton that shows a lock-on frame over a window until that window stops being open.
@@ -62,7 +63,7 @@ public class SilverLockonManager : MonoBehaviour
         switch (window)
         {
             case LOCKON_WINDOW.WINDOW_3D:
-                while (Window3D.GetState() != FilmWindowBase.State.WINDOW_OPENED) yield return null;
+                while (Window3DGeneric.GetState() != FilmWindowBase.State.WINDOW_OPENED) yield return null;
                 break;
             case LOCKON_WINDOW.WINDOW_MESSAGE:
                 while (MessageWindowManager.GetState() != FilmWindowBase.State.WINDOW_OPENED) yield return null;
@@ -81,7 +82,7 @@ public class SilverLockonManager : MonoBehaviour
         switch (window)
         {
             case LOCKON_WINDOW.WINDOW_3D:
-                wxy = Window3D.GetWindowXY();
+                wxy = Window3DGeneric.GetWindowXY();
                 break;
             case LOCKON_WINDOW.WINDOW_MESSAGE:
                 wxy = MessageWindowManager.GetWindowXY();
@@ -105,7 +106,7 @@ public class SilverLockonManager : MonoBehaviour
         switch (window)
         {
             case LOCKON_WINDOW.WINDOW_3D:
-                while (Window3D.GetState() == FilmWindowBase.State.WINDOW_OPENED) yield return null;
+                while (Window3DGeneric.GetState() == FilmWindowBase.State.WINDOW_OPENED) yield return null;
                 break;
             case LOCKON_WINDOW.WINDOW_MESSAGE:
                 while (MessageWindowManager.GetState() == FilmWindowBase.State.WINDOW_OPENED) yield return null;

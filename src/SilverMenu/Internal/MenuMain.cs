@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using Common;
 using SolneVik;
+using Window3DGeneric = SolneVik.Window3DGeneric<int>;
 using UnityEngine;
 
 namespace SilverMenu.Internal
@@ -109,8 +110,8 @@ namespace SilverMenu.Internal
             implement.Visible(false);
             menuBox.gameObject.SetActive(false);
 
-            Window3DGeneric<int>.CameraViewpointListenerAdd(OnCameraEvent);
-            Window3DGeneric<int>.AddToWindowHierarchy(actionInfo.cRectTransform, Vector2.zero);
+            Window3DGeneric.CameraViewpointListenerAdd(OnCameraEvent);
+            Window3DGeneric.AddToWindowHierarchy(actionInfo.cRectTransform, Vector2.zero);
 
             SilverSettings.ApplyCurrentSettings();
 
@@ -134,7 +135,7 @@ namespace SilverMenu.Internal
                     {
                         // Input is ignored while the camera is moving or while the Operate flag is
                         // not 1.
-                        if (!Window3DGeneric<int>.IsCameraMove() && Menu.GetFlagValue(Menu.Flag.Operate) == 1)
+                        if (!Window3DGeneric.IsCameraMove() && Menu.GetFlagValue(Menu.Flag.Operate) == 1)
                         {
                             if (SilverInput.GetButtonUp(keyIdBack))
                             {
@@ -162,7 +163,7 @@ namespace SilverMenu.Internal
                     break;
                 case MenuType.Implement:
                     {
-                        if (!Window3DGeneric<int>.IsCameraMove() && Menu.GetFlagValue(Menu.Flag.Operate) == 1)
+                        if (!Window3DGeneric.IsCameraMove() && Menu.GetFlagValue(Menu.Flag.Operate) == 1)
                         {
                             if (SilverInput.GetButtonUp(keyIdBack))
                             {
@@ -209,7 +210,7 @@ namespace SilverMenu.Internal
 
         void CheckAvailableAction()
         {
-            if (Window3DGeneric<int>.GetCameraContactPointFlag())
+            if (Window3DGeneric.GetCameraContactPointFlag())
             { actionInfo.Show(); }
             else
             { actionInfo.Hide(); }
@@ -448,7 +449,7 @@ namespace SilverMenu.Internal
 
         private void OnDestroy()
         {
-            Window3DGeneric<int>.CameraViewpointListenerRemove(OnCameraEvent);
+            Window3DGeneric.CameraViewpointListenerRemove(OnCameraEvent);
             MenuContact.RemoveListener(OnMenuContact);
             Menu.OnOperateChangeRemoveListener(OnMenuOperateChange);
             Menu.OnFlagChangeRemoveListener(OnMenuFlagChange);
