@@ -180,7 +180,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			yield return null;
 			MessageWindowManager.Speak("SRF_KK_S03P07S01_0130");
 			yield return null;
-			BGMManager.Get("3BGM5").FadeOut(30, 127);
+			BGMManager.Get("3BGM5").FadeOut();
 			SystemWindowManager.CurtainCloseB();
 			yield return null;
 			SystemWindowManager.CurtainOpenB();
@@ -419,7 +419,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			FaceContact.FaceRelease("KOUSAKA");
 			// The fade and the wait both use 30, so the music has faded before it is stopped and
 			// released.
-			BGMManager.Get("3BGM8").FadeOut(30, 127);
+			BGMManager.Get("3BGM8").FadeOut(30);
 			SystemManager.TimeWait(30);
 			yield return null;
 			BGMManager.Get("3BGM8").BGM_Stop();
@@ -467,8 +467,8 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			// above set it to 1. The tool unlocks, the flag 0 value and the advance setting all
 			// have to be in place before Menu.OperateEnableB gives control back.
 			FlagManager.SetValue(9, 0);
-			MenuTool.SetSelectable("TOOL_KNIFE", 1);
-			MenuTool.SetSelectable("TOOL_STUNGUN", 1);
+			MenuTool.SetSelectable("TOOL_KNIFE");
+			MenuTool.SetSelectable("TOOL_STUNGUN");
 			FlagManager.SetValue(0, -1);
 			Window3DGeneric<int>.SetAdvanceEnabled("PAR_GOMI", 3, 1, 0);
 			Menu.OperateEnableB();
@@ -526,7 +526,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			yield return null;
 			MessageWindowManager.Speak("SRF_YM_S03P08S04_0020");
 			yield return null;
-			BGMManager.Get("3BGM3").FadeOut(30, 127);
+			BGMManager.Get("3BGM3").FadeOut();
 			VisualSceneManager.CloseB("VS821");
 			yield return null;
 			VisualSceneManager.Destroy("VS821");
