@@ -1,10 +1,7 @@
-using System;
 using System.Collections.Generic;
-using SilverChapter;
 using SilverMenu;
 using SolneVik;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 // Job 4 for T04 Kamuidrome: launched as the chapter menu does, EV_START calls routines 1 to 10, among
@@ -15,8 +12,8 @@ public class ChapterKamuidromeTest
 	[Fact]
 	public void TheLaunchPlaysTheFuruyaAndWardScenesUntilTheFuruyaRoomIsFree()
 	{
-		Launch();
-		List<string> spoken = Play(() => FlagManager.GetValue(1) == 5 && !ScriptManager.GetEventState(3), 20000);
+		Story.Launch<KamScript>(SystemManager.Chapter.T04_Kamuidrome);
+		List<string> spoken = Story.Read(() => FlagManager.GetValue(1) == 5 && !ScriptManager.GetEventState(3), 20000);
 
 		// Both first visits speak from the chapter's message data.
 		Assert.Contains("SRF_FR_S4P02S01_0000", spoken);
@@ -39,38 +36,13 @@ public class ChapterKamuidromeTest
 	{
 		// Flag 1 at 5 (as a resumed game holds it): the furuya building only builds its room, the
 		// ward building plays its fifth scene and hands on to event 3 with flag 1 at 4.
-		Launch();
+		Story.Launch<KamScript>(SystemManager.Chapter.T04_Kamuidrome);
 		FlagManager.SetValue(1, 5);
-		List<string> spoken = Play(() => FlagManager.GetValue(1) == 4 && !ScriptManager.GetEventState(3) && !ScriptManager.GetEventState(6), 12000);
+		List<string> spoken = Story.Read(() => FlagManager.GetValue(1) == 4 && !ScriptManager.GetEventState(3) && !ScriptManager.GetEventState(6), 12000);
 
 		Assert.Contains("SRF_NK_S4P05S01_0150", spoken);
 		Assert.DoesNotContain(spoken, tag => tag.Contains("S4P02") || tag.Contains("S4P03"));
 		Assert.Equal(new[] { 41, 55 }, new[] { FlagManager.GetValue(3), FlagManager.GetValue(4) });
 		Assert.True(Window3DGeneric<int>.IsLoaded("KAM_FURUYA_ROOM"));
-	}
-
-	// The chapter menu's way in: the title between two scenes, then the Game scene with the chapter's
-	// script awake and launched.
-	static void Launch()
-	{
-		Start.Clean();
-		ChapterManager.PlayChapter(SystemManager.Chapter.T04_Kamuidrome);
-		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "Game" && SystemManager.Instance.GetComponent<KamScript>() != null, 900));
-	}
-
-	// Plays as the player reads: Submit every 20 frames until done; the message tags the window shows.
-	static List<string> Play(Func<bool> done, int maxFrames)
-	{
-		List<string> spoken = new List<string>();
-		MessageWindowManager window = UnityEngine.Object.FindObjectOfType<MessageWindowManager>();
-		string last = window.messageTag;
-		for (int frame = 0; frame < maxFrames && !done(); frame++)
-		{
-			if (frame % 20 == 0) StandIn.TapButton("Submit");
-			StandIn.Frame();
-			if (window.messageTag != last) spoken.Add(last = window.messageTag);
-		}
-		Assert.True(done());
-		return spoken;
 	}
 }

@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using SilverChapter;
 using SilverMenu;
 using UnityEngine;
 using Xunit;
@@ -14,18 +11,18 @@ public class ChapterParadeTest
 	[Fact]
 	public void TheMainRoutineGivesTheFirstStageAndThePrecinctSceneFollows()
 	{
-		Par.Launch();
-		Assert.True(Par.Until(() => ScriptManager.GetEventState(0) && ScriptManager.GetEventState(2), 600));
-		Assert.True(Par.Until(() => !ScriptManager.GetEventState(2), 1200));
+		Story.Launch<ParScript>(SystemManager.Chapter.T03_Parade);
+		Assert.True(Story.Until(() => ScriptManager.GetEventState(0) && ScriptManager.GetEventState(2), 600));
+		Assert.True(Story.Until(() => !ScriptManager.GetEventState(2), 1200));
 		Assert.True(Menu.isEnabled);
 		Assert.True(SolneVik.Window3DGeneric<int>.IsLoaded("H21010"));
 
-		Par.Precinct(40, 41, 0);
-		Assert.True(Par.Until(() => Par.Spoken.Contains("SRF_NK_S03P03S01_0000"), 3000));
-		Assert.Equal("SRF_KS_S03P03S01_0000", Par.Spoken[0]);
+		Precinct(40, 41, 0);
+		Assert.True(Story.Until(() => Story.Spoken.Contains("SRF_NK_S03P03S01_0000"), 3000));
+		Assert.Equal("SRF_KS_S03P03S01_0000", Story.Spoken[0]);
 		Assert.True(SolneVik.Window3DGeneric<int>.IsLoaded("PAR__24_ROOM"));
-		Assert.True(Par.Until(() => ScriptManager.GetEventState(56), 600));
-		Assert.True(Par.Until(() => Par.Spoken.Contains("SRF_SM_S03P03S02_0020"), 3000));
+		Assert.True(Story.Until(() => ScriptManager.GetEventState(56), 600));
+		Assert.True(Story.Until(() => Story.Spoken.Contains("SRF_SM_S03P03S02_0020"), 3000));
 		Assert.True(SolneVik.Window3DGeneric<int>.IsLoaded("PAR_SO_HONBU"));
 		Assert.False(SolneVik.Window3DGeneric<int>.IsLoaded("PAR__24_ROOM"));
 	}
@@ -35,47 +32,23 @@ public class ChapterParadeTest
 	[Fact]
 	public void TheProgressValueChoosesThePartOfThePrecinctScene()
 	{
-		Par.Launch();
-		Assert.True(Par.Until(() => SolneVik.Window3DGeneric<int>.IsLoaded("H21010") && !ScriptManager.GetEventState(2), 1800));
+		Story.Launch<ParScript>(SystemManager.Chapter.T03_Parade);
+		Assert.True(Story.Until(() => SolneVik.Window3DGeneric<int>.IsLoaded("H21010") && !ScriptManager.GetEventState(2), 1800));
 
 		BGMManager.Create("3BGM4");
 		BGMManager.Get("3BGM4").Open();
-		Par.Precinct(60, 61, 1);
-		Assert.True(Par.Until(() => !ScriptManager.GetEventState(10), 3000));
-		Assert.Equal("SRF_MR_S03P06S02_0000", Par.Spoken[0]);
-		Assert.Contains("SRF_SM_S03P06S02_0010", Par.Spoken);
-		Assert.DoesNotContain("SRF_KS_S03P03S01_0000", Par.Spoken);
+		Precinct(60, 61, 1);
+		Assert.True(Story.Until(() => !ScriptManager.GetEventState(10), 3000));
+		Assert.Equal("SRF_MR_S03P06S02_0000", Story.Spoken[0]);
+		Assert.Contains("SRF_SM_S03P06S02_0010", Story.Spoken);
+		Assert.DoesNotContain("SRF_KS_S03P03S01_0000", Story.Spoken);
 		Assert.True(Menu.isEnabled);
 		Assert.True(SolneVik.Window3DGeneric<int>.IsLoaded("PAR__24_ROOM"));
-	}
-}
-
-// Plays the chapter a frame at a time, keeping the tags of the messages the window speaks.
-static class Par
-{
-	public static readonly List<string> Spoken = new List<string>();
-
-	public static void Launch()
-	{
-		Spoken.Clear();
-		Start.Clean();
-		ChapterManager.PlayChapter(SystemManager.Chapter.T03_Parade);
-		Assert.True(StandIn.RunUntil(() => SystemManager.Instance != null && SystemManager.Instance.GetComponent<ParScript>() != null, 600));
-	}
-
-	public static bool Until(Func<bool> done, int frames)
-	{
-		return StandIn.RunUntil(() =>
-		{
-			string tag = MessageWindowManager.Instance.messageTag;
-			if (!string.IsNullOrEmpty(tag) && (Spoken.Count == 0 || Spoken[Spoken.Count - 1] != tag)) Spoken.Add(tag);
-			return done();
-		}, frames);
 	}
 
 	// The precinct scene started as its callers start it: the subtitle pair (7, 8) and the progress
 	// value (9), then routine 10.
-	public static void Precinct(int left, int right, int progress)
+	static void Precinct(int left, int right, int progress)
 	{
 		FlagManager.SetValue(7, left);
 		FlagManager.SetValue(8, right);

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using SilverChapter;
 using SilverMenu;
 using UnityEngine;
 using Xunit;
@@ -13,18 +11,18 @@ public class ChapterSpectoramTest
 	[Fact]
 	public void TheOpeningThenEachProcessRunsOnToAkirasRoom()
 	{
-		Spe.Launch();
-		Assert.True(Spe.Until(() => ScriptManager.GetEventState(1), 600));
-		Assert.True(Spe.Until(() => !ScriptManager.GetEventState(1), 3000));
-		Assert.Equal("Spc_Ev_S2_Start_0", Spe.Spoken[0]);
-		Assert.Contains("Spc_Ev_S2_Start_11", Spe.Spoken);
+		Story.Launch<SpeScript>(SystemManager.Chapter.T02_Spectoram);
+		Assert.True(Story.Until(() => ScriptManager.GetEventState(1), 600));
+		Assert.True(Story.Until(() => !ScriptManager.GetEventState(1), 3000));
+		Assert.Equal("Spc_Ev_S2_Start_0", Story.Spoken[0]);
+		Assert.Contains("Spc_Ev_S2_Start_11", Story.Spoken);
 		Assert.True(MenuTool.GetSelectable("TOOL_KICHI_MAP"));
 
 		// Process 1 holds until the opening ends; the talk of the later processes follows it.
-		Assert.True(Spe.InAkirasRoom());
-		Assert.True(Spe.Spoken.IndexOf("Spc_AkiraRoom_0") > Spe.Spoken.IndexOf("Spc_Ev_S2_Start_11"));
-		Assert.Contains("Spc_Typhoon1F_1", Spe.Spoken);
-		Assert.Contains("Spc_RoomKou_1", Spe.Spoken);
+		Assert.True(InAkirasRoom());
+		Assert.True(Story.Spoken.IndexOf("Spc_AkiraRoom_0") > Story.Spoken.IndexOf("Spc_Ev_S2_Start_11"));
+		Assert.Contains("Spc_Typhoon1F_1", Story.Spoken);
+		Assert.Contains("Spc_RoomKou_1", Story.Spoken);
 		Assert.Equal(5, FlagManager.GetValue(SpeConst.WORKNOWPROC));
 		Assert.True(SolneVik.Window3DGeneric<int>.IsOpen("SPC_2_AKIRA_ROOM"));
 	}
@@ -34,63 +32,32 @@ public class ChapterSpectoramTest
 	[Fact]
 	public void AnswerAAndKichisMapChangeWhatTheRoomLeadsTo()
 	{
-		Spe.Launch();
-		Assert.True(Spe.InAkirasRoom());
+		Story.Launch<SpeScript>(SystemManager.Chapter.T02_Spectoram);
+		Assert.True(InAkirasRoom());
 
-		Spe.Run(46);
-		Spe.Run(79);
-		Assert.DoesNotContain("Spc_AkiraRoom_Exit_0", Spe.Spoken);
-		Assert.Contains("Spc_AnsTimeOver_1", Spe.Spoken);
-		Spe.Run(76);
+		Story.Run(46);
+		Story.Run(79);
+		Assert.DoesNotContain("Spc_AkiraRoom_Exit_0", Story.Spoken);
+		Assert.Contains("Spc_AnsTimeOver_1", Story.Spoken);
+		Story.Run(76);
 		Assert.Equal(1, FlagManager.GetValue(14));
-		Spe.Run(46);
-		Spe.Run(79);
-		Assert.Contains("Spc_AkiraRoom_Exit_2", Spe.Spoken);
-		Assert.Contains("Spc_AnsTimeOver_0", Spe.Spoken);
+		Story.Run(46);
+		Story.Run(79);
+		Assert.Contains("Spc_AkiraRoom_Exit_2", Story.Spoken);
+		Assert.Contains("Spc_AnsTimeOver_0", Story.Spoken);
 
 		List<MenuTool.ToolInfo> tools = new List<MenuTool.ToolInfo>();
 		MenuTool.GetActiveTool(tools);
 		MenuTool.ToolInfo map = Assert.Single(tools);
 		Assert.Equal("TOOL_KICHI_MAP", map.key);
-		Spe.Run(map.eventFunctionId);
-		Assert.Contains("Spc_Tool_KichiMap_1", Spe.Spoken);
+		Story.Run(map.eventFunctionId);
+		Assert.Contains("Spc_Tool_KichiMap_1", Story.Spoken);
 		Assert.Equal(1, FlagManager.GetValue(10));
-	}
-}
-
-// Plays the chapter a frame at a time, keeping the tags of the messages the window speaks.
-static class Spe
-{
-	public static readonly List<string> Spoken = new List<string>();
-
-	public static void Launch()
-	{
-		Spoken.Clear();
-		Start.Clean();
-		ChapterManager.PlayChapter(SystemManager.Chapter.T02_Spectoram);
-		Assert.True(StandIn.RunUntil(() => SystemManager.Instance != null && SystemManager.Instance.GetComponent<SpeScript>() != null, 600));
-	}
-
-	public static bool Until(Func<bool> done, int frames)
-	{
-		return StandIn.RunUntil(() =>
-		{
-			string tag = MessageWindowManager.Instance.messageTag;
-			if (!string.IsNullOrEmpty(tag) && (Spoken.Count == 0 || Spoken[Spoken.Count - 1] != tag)) Spoken.Add(tag);
-			return done();
-		}, frames);
 	}
 
 	// Process 5 (routine 6) has put up Akira's room, with the menu in the player's hands.
-	public static bool InAkirasRoom()
+	static bool InAkirasRoom()
 	{
-		return Until(() => ScriptManager.GetEventState(6) && Menu.isEnabled && SolneVik.Window3DGeneric<int>.IsOpen("SPC_2_AKIRA_ROOM"), 20000);
-	}
-
-	// Runs a routine as the stage or the menu starts it, to its end.
-	public static void Run(int routine)
-	{
-		ScriptManager.ExecFunc(routine);
-		Assert.True(Until(() => !ScriptManager.GetEventState(routine), 3000));
+		return Story.Until(() => ScriptManager.GetEventState(6) && Menu.isEnabled && SolneVik.Window3DGeneric<int>.IsOpen("SPC_2_AKIRA_ROOM"), 20000);
 	}
 }

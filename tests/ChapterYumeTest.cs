@@ -1,6 +1,3 @@
-using System;
-using System.Collections.Generic;
-using SilverChapter;
 using SilverMenu;
 using UnityEngine;
 using Xunit;
@@ -14,17 +11,17 @@ public class ChapterYumeTest
 	[Fact]
 	public void TheOpeningAndTheTutorialRunOnToTheRoom()
 	{
-		Yume.Launch();
-		Assert.True(Yume.Until(() => ScriptManager.GetEventState(2), 600));
-		Assert.True(Yume.Until(() => !ScriptManager.GetEventState(2) && Menu.isEnabled, 6000));
-		Assert.Equal("SRF_TUTO_0000", Yume.Spoken[0]);
-		Assert.Contains("SRF_TUTO_0010", Yume.Spoken);
+		Story.Launch<RDEScript>(SystemManager.Chapter.P01_RDE);
+		Assert.True(Story.Until(() => ScriptManager.GetEventState(2), 600));
+		Assert.True(Story.Until(() => !ScriptManager.GetEventState(2) && Menu.isEnabled, 6000));
+		Assert.Equal("SRF_TUTO_0000", Story.Spoken[0]);
+		Assert.Contains("SRF_TUTO_0010", Story.Spoken);
 		Assert.True(SolneVik.Window3DGeneric<int>.IsOpen("RDE_U_TKO_ROOM2"));
 		Assert.Equal(0, FlagManager.GetValue(0));
 
-		Yume.Run(3);
-		Assert.Contains("SRF_TUTO_0130", Yume.Spoken);
-		Assert.Contains(73, Yume.Ran);
+		Story.Run(3);
+		Assert.Contains("SRF_TUTO_0130", Story.Spoken);
+		Assert.Contains(73, Story.Ran);
 		// The tutorial mail is received and read: its value slot (73 less the chapter's 47) is 2.
 		Assert.Equal(2, FlagManager.GetValue(26));
 		Assert.Equal(12, FlagManager.GetValue(0));
@@ -38,75 +35,33 @@ public class ChapterYumeTest
 	[Fact]
 	public void TheRoomsObjectsChooseTheNextSceneFromTheStoryValue()
 	{
-		Yume.Launch();
-		Yume.Run(3);
+		Story.Launch<RDEScript>(SystemManager.Chapter.P01_RDE);
+		Story.Run(3);
 		Assert.Equal(12, FlagManager.GetValue(0));
 
-		Yume.Run(104);
-		Assert.Contains("SRF_TK_TEL_00001", Yume.Spoken);
-		Assert.DoesNotContain(6, Yume.Ran);
+		Story.Run(104);
+		Assert.Contains("SRF_TK_TEL_00001", Story.Spoken);
+		Assert.DoesNotContain(6, Story.Ran);
 		Assert.Equal(12, FlagManager.GetValue(0));
 
 		// The two mails after the tutorial's (routines 49 and 50, value slots 2 and 3) arrive; the
 		// player opens the newest and goes back down the list to its return.
 		ScriptManager.EventCall(102);
-		Assert.True(Yume.Until(() => RMailWindowManager.GetIsOperate() && RMailWindowManager.GetState() == RMailWindowManager.State.End, 3000));
+		Assert.True(Story.Until(() => RMailWindowManager.GetIsOperate() && RMailWindowManager.GetState() == RMailWindowManager.State.End, 3000));
 		Assert.Equal(1, FlagManager.GetValue(2));
-		Yume.Press("SubmitKeyOnly");
-		Assert.True(Yume.Until(() => Yume.Ran.Contains(50) && !ScriptManager.GetEventState(50), 3000));
+		Story.Press("SubmitKeyOnly");
+		Assert.True(Story.Until(() => Story.Ran.Contains(50) && !ScriptManager.GetEventState(50), 3000));
 		Assert.Equal(2, FlagManager.GetValue(3));
 		Assert.Equal(1, FlagManager.GetValue(2));
-		for (int i = 0; i < 4; i++) Yume.Press("down");
-		Yume.Press("SubmitKeyOnly");
-		Assert.True(Yume.Until(() => !ScriptManager.GetEventState(102), 3000));
-		Assert.DoesNotContain(4, Yume.Ran);
+		Story.LeaveMailList();
+		Assert.True(Story.Until(() => !ScriptManager.GetEventState(102), 3000));
+		Assert.DoesNotContain(4, Story.Ran);
 
-		Yume.Run(103);
-		Assert.Contains(4, Yume.Ran);
+		Story.Run(103);
+		Assert.Contains(4, Story.Ran);
 		Assert.Equal(13, FlagManager.GetValue(0));
-		Yume.Run(102);
-		Assert.Contains(5, Yume.Ran);
+		Story.Run(102);
+		Assert.Contains(5, Story.Ran);
 		Assert.Equal(14, FlagManager.GetValue(0));
-	}
-}
-
-// Plays the chapter a frame at a time, keeping the tags of the messages spoken and the routines run.
-static class Yume
-{
-	public static readonly List<string> Spoken = new List<string>();
-	public static readonly HashSet<int> Ran = new HashSet<int>();
-
-	public static void Launch()
-	{
-		Spoken.Clear();
-		Ran.Clear();
-		Start.Clean();
-		ChapterManager.PlayChapter(SystemManager.Chapter.P01_RDE);
-		Assert.True(StandIn.RunUntil(() => SystemManager.Instance != null && SystemManager.Instance.GetComponent<RDEScript>() != null, 600));
-	}
-
-	public static bool Until(Func<bool> done, int frames)
-	{
-		return StandIn.RunUntil(() =>
-		{
-			string tag = MessageWindowManager.Instance.messageTag;
-			if (!string.IsNullOrEmpty(tag) && (Spoken.Count == 0 || Spoken[Spoken.Count - 1] != tag)) Spoken.Add(tag);
-			for (int i = 0; i <= 107; i++) if (ScriptManager.GetEventState(i)) Ran.Add(i);
-			return done();
-		}, frames);
-	}
-
-	// A button pressed as the player does, with time to act on it.
-	public static void Press(string button)
-	{
-		StandIn.TapButton(button);
-		Until(() => false, 60);
-	}
-
-	// Runs a routine as the room starts it, to its end.
-	public static void Run(int routine)
-	{
-		ScriptManager.EventCall(routine);
-		Assert.True(Until(() => !ScriptManager.GetEventState(routine), 20000));
 	}
 }
