@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -18,19 +16,11 @@ public class EffectsTest
 		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "Title", 300));
 		Text prompt = GameObject.Find("StartGameButtonText").GetComponent<Text>();
 
-		TextWriter console = Console.Out;
-		StringWriter output = new StringWriter();
-		Console.SetOut(output);
-		try
+		Play.Output(() =>
 		{
 			Assert.True(StandIn.RunUntil(() => prompt.text == "Por favor Start", 600));
 			Assert.True(StandIn.RunUntil(() => prompt.text == "Pulsa Start", 900));
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
-		Assert.DoesNotContain("[exception]", output.ToString());
+		});
 		Assert.True(GameObject.Find("TitleVideo").GetComponent<GlitchEffectEddit>().enabled);
 	}
 }

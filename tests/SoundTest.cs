@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -8,29 +7,12 @@ using Xunit;
 // that SEQPlayer plays along with it: its text events drive the background, its notes sound.
 public class SoundTest
 {
-	// What the stand-in prints while run goes: a line "[sound] NAME" for each sound started.
-	static string Output(Action run)
-	{
-		TextWriter console = Console.Out;
-		StringWriter output = new StringWriter();
-		Console.SetOut(output);
-		try
-		{
-			run();
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
-		return output.ToString();
-	}
-
 	[Fact]
 	public void BgmAndSoundEffectsPlayAsTheChaptersStartThem()
 	{
 		Core.Game();
 		SEQPlayer bgm = null;
-		string output = Output(() =>
+		string output = Play.Output(() =>
 		{
 			BGMManager.Create("1BGM4");
 			bgm = BGMManager.Get("1BGM4");
@@ -70,7 +52,7 @@ public class SoundTest
 		SEQPlayer bgm = BGMManager.Get("1BGM4");
 		bgm.playMidi = true;
 
-		string output = Output(() =>
+		string output = Play.Output(() =>
 		{
 			start = Time.time;
 			bgm.BGM_Play();
