@@ -20,13 +20,9 @@ public class DebugSceneTest
 		Assert.Equal("SRF_SM_S01P06S01_2010", MessageManager.GetData("SRF_SM_S01P06S01_2010").messageEN);
 		// Routine 0 hands on to the first scene, which starts with its sound.
 		Assert.StartsWith("SE_BATTING@", sounds[0]);
-	}
 
-	// Spe's routine 0 leaves the talk before any line has opened the message window, then readies
-	// the window and puts up the room.
-	[Fact]
-	public void SpesDebugSceneRunsRoutineZeroToTheRoom()
-	{
+		// Spe's routine 0 leaves the talk before any line has opened the message window, then readies
+		// the window and puts up the room.
 		Start.Game();
 		SceneManager.LoadScene("DebugChapter_02_Spe");
 		Assert.True(StandIn.RunUntil(() => GameObject.Find("b2_2_room_0101") != null, 300));
