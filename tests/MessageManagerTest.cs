@@ -7,11 +7,10 @@ using Xunit;
 public class MessageManagerTest
 {
 	[Fact]
-	public void AChaptersMessageFileIsReadByTag()
+	public void AChaptersMessageFileIsReadByTagAndALoadOverFramesReplacesItsMessages()
 	{
 		Core.Game();
 		MessageManager.LoadFromJson("LunMessage");
-
 		MessageManager.MessageData message = MessageManager.GetData("SRF_NT_S00P02S01_0010");
 		Assert.Equal("SRF_NT_S00P02S01_0010", message.messageEN);
 		Assert.True(message.windowOpen);
@@ -19,15 +18,9 @@ public class MessageManagerTest
 		Assert.Single(MessageManager.GetMessageDataUntillWindowClose("SRF_NT_S00P02S01_0010"));
 		Assert.Equal("STR_24WARD", MessageManager.GetString("STR_24WARD"));
 		Assert.Throws<KeyNotFoundException>(() => MessageManager.GetData("NO_SUCH_TAG"));
-	}
 
-	[Fact]
-	public void ALoadOverFramesReplacesTheMessagesAndOnlyTheLatestRequestEnds()
-	{
-		Core.Game();
-		MessageManager.LoadFromJson("LunMessage");
+		// Two loads over frames: the messages are the latest file's, and only its request ends.
 		List<string> done = new List<string>();
-
 		MessageManager.LoadFromJson("RKAMessage", () => done.Add("RKA"));
 		MessageManager.LoadFromJson("DecMessage", () => done.Add("Dec"));
 		Assert.Empty(done);
