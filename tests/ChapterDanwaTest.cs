@@ -9,9 +9,7 @@ public class ChapterDanwaTest
 {
 	static void Launch()
 	{
-		Start.Clean();
-		ChapterManager.Reset();
-		ChapterManager.PlayChapter(SystemManager.Chapter.T06_Danwa);
+		Story.Launch<NiwScript>(SystemManager.Chapter.T06_Danwa);
 		Assert.True(StandIn.RunUntil(() => SolneVik.Window3DGeneric<int>.IsLoaded("NIW_DANWA_ROOM") && SilverMenu.Menu.isEnabled, 1200));
 		StandIn.RunFrames(120);
 	}

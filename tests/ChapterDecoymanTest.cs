@@ -1,4 +1,3 @@
-using SilverChapter;
 using Steamworks;
 using UnityEngine;
 using Xunit;
@@ -20,10 +19,7 @@ public class ChapterDecoymanTest
 	[Fact]
 	public void TheWoodsWalkLeadsToTheTargetAndAWrongHeadingEndsIt()
 	{
-		Start.Clean();
-		ChapterManager.Reset();
-		ChapterManager.PlayChapter(SystemManager.Chapter.T01_Decoyman);
-		Assert.True(StandIn.RunUntil(() => SystemManager.Instance != null && SystemManager.Instance.GetComponent<DecScript>() != null, 1200));
+		Story.Launch<DecScript>(SystemManager.Chapter.T01_Decoyman);
 		Assert.True(StandIn.RunUntil(() => SolneVik.Window3DGeneric<int>.IsLoaded("DEC_SCN_BAT_ROOM"), 1200));
 		Assert.True(StandIn.RunUntil(() => Object.FindObjectOfType<MessageWindowManager>().messageTag == "SRF_MN_S01P01S01_0000", 3000));
 

@@ -1,4 +1,3 @@
-using SilverChapter;
 using UnityEngine;
 using Xunit;
 
@@ -24,10 +23,7 @@ public class ChapterLunaticTest
 	[Fact]
 	public void TheCheckerOpensTheChapterAndTheStairsWaitForTheFirstFloorsClues()
 	{
-		Start.Clean();
-		ChapterManager.Reset();
-		ChapterManager.PlayChapter(SystemManager.Chapter.T00_Lunatic);
-		Assert.True(StandIn.RunUntil(() => SystemManager.Instance != null && SystemManager.Instance.GetComponent<LunScript>() != null, 1200));
+		Story.Launch<LunScript>(SystemManager.Chapter.T00_Lunatic);
 		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(0), 600));
 		StandIn.RunFrames(300);
 		Assert.False(MiniGameManager.GetTaskPwChkerFinish());

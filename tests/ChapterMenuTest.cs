@@ -50,8 +50,9 @@ static class Story
 		Spoken.Clear();
 		Ran.Clear();
 		Start.Clean();
+		ChapterManager.Reset();
 		ChapterManager.PlayChapter(chapter);
-		Assert.True(StandIn.RunUntil(() => SystemManager.Instance != null && SystemManager.Instance.GetComponent<T>() != null, 900));
+		Assert.True(StandIn.RunUntil(() => SystemManager.Instance != null && SystemManager.Instance.GetComponent<T>() != null, 1200));
 	}
 
 	public static bool Until(Func<bool> done, int frames)

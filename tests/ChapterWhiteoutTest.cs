@@ -9,10 +9,7 @@ public class ChapterWhiteoutTest
 {
 	static void LaunchToTheLoop()
 	{
-		Start.Clean();
-		ChapterManager.Reset();
-		ChapterManager.PlayChapter(SystemManager.Chapter.T07_Whiteout);
-		Assert.True(StandIn.RunUntil(() => SystemManager.Instance != null && SystemManager.Instance.GetComponent<WhiScript>() != null, 1200));
+		Story.Launch<WhiScript>(SystemManager.Chapter.T07_Whiteout);
 		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(2), 600));
 		Assert.True(StandIn.RunUntil(() => Object.FindObjectOfType<MessageWindowManager>().messageTag == "SRF_SR_S07P03S02_0000", 1200));
 		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(0), 6000));
