@@ -12,13 +12,7 @@ public class NewGameTest
 	public void NewGameAsksLanguageAndNameThenStartsTheFirstChapter()
 	{
 		Start.Game();
-		StandIn.RunFrames(60);
-		StandIn.TapKey(KeyCode.Return);
-		StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "Title", 300);
-		StandIn.RunFrames(120);
-		StandIn.TapKey(KeyCode.Return);
-		StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "MainMenu", 600);
-		StandIn.RunFrames(60);
+		Menus.ToMainMenu();
 
 		StandIn.TapButton("SubmitKeyOnly");
 		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "LanguageSelection", 300));
