@@ -103,4 +103,12 @@ static class Story
 		ScriptManager.EventCall(routine);
 		Assert.True(Until(() => !ScriptManager.GetEventState(routine), 20000));
 	}
+
+	// Whether the chapter counts as finished in the progress the chapter menu keeps.
+	public static bool Finished(SystemManager.Chapter chapter)
+	{
+		ChapterManager.SaveData progress = new ChapterManager.SaveData();
+		progress.Save();
+		return Array.IndexOf(progress.chapterListFinished, chapter) >= 0;
+	}
 }

@@ -10,7 +10,7 @@ public class ChapterRKATest
 	[Fact]
 	public void TheOpeningThenTheDesktopOfTheDayLeadIntoTheNextScene()
 	{
-		Placebo.Launch(SystemManager.Chapter.P04_RKA);
+		Story.Launch<RKAScript>(SystemManager.Chapter.P04_RKA);
 		Assert.True(Placebo.Until(() => ScriptManager.GetEventState(RKAConst.E_1_1)));
 		Assert.True(Placebo.Until(() => Window3DGeneric<int>.IsLoaded("RKA_SC_PSYCHO_D")));
 		Assert.True(Placebo.Spoken("SRF_TK_S04T010_0000"));
@@ -32,7 +32,7 @@ public class ChapterRKATest
 	[Fact]
 	public void TheAquariumSpeaksTheLineOfTheDayOrItsOwnWhenItHasNone()
 	{
-		Placebo.Launch(SystemManager.Chapter.P04_RKA);
+		Story.Launch<RKAScript>(SystemManager.Chapter.P04_RKA);
 		Assert.True(Placebo.Until(() => SilverMenu.Menu.isEnabled, 12000));
 		Placebo.Contact(RKAConst.E_C_KAME);
 		Assert.True(Placebo.Spoken("SRF_TK_SUI_1010"));

@@ -10,7 +10,7 @@ public class ChapterRLITest
 	[Fact]
 	public void TheOpeningThenTheComputersMailAndTheAquariumLeadIntoTheNextScene()
 	{
-		Placebo.Launch(SystemManager.Chapter.P05_RLI);
+		Story.Launch<RLIScript>(SystemManager.Chapter.P05_RLI);
 		Assert.True(Placebo.Until(() => ScriptManager.GetEventState(2)));
 		Assert.Equal(11, FlagManager.GetValue(0));
 		Assert.True(Placebo.Until(() => Window3DGeneric<int>.IsLoaded("RLI_U_PSYCO")));
@@ -39,7 +39,7 @@ public class ChapterRLITest
 	[Fact]
 	public void TheComputerResumesTheSceneThatTheStepOfTheStoryNames()
 	{
-		Placebo.Launch(SystemManager.Chapter.P05_RLI);
+		Story.Launch<RLIScript>(SystemManager.Chapter.P05_RLI);
 		Assert.True(Placebo.Until(() => SilverMenu.Menu.isEnabled, 12000));
 		FlagManager.SetValue(0, 21);
 		Placebo.Contact(3);

@@ -1,5 +1,4 @@
 using System;
-using SilverChapter;
 using SolneVik;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -12,7 +11,7 @@ public class ChapterRPATest
 	[Fact]
 	public void TheOpeningThenTheComputersMailAndTheAquariumLeadIntoTheNextScenes()
 	{
-		Placebo.Launch(SystemManager.Chapter.P03_RPA);
+		Story.Launch<RPAScript>(SystemManager.Chapter.P03_RPA);
 		Assert.True(Placebo.Until(() => ScriptManager.GetEventState(RPAConst.EV_D01S01)));
 		Assert.True(Placebo.Until(() => Window3DGeneric<int>.IsLoaded("RPA_SCN_PSYCHO_D")));
 		Assert.Equal(1, FlagManager.GetValue(RPAConst.LV_DAY));
@@ -36,7 +35,7 @@ public class ChapterRPATest
 	public void TheWindowPlaysTheEventOfTheDayOrSpeaksWhenItHasNone()
 	{
 		// In the room, once the opening has given the menu to the player.
-		Placebo.Launch(SystemManager.Chapter.P03_RPA);
+		Story.Launch<RPAScript>(SystemManager.Chapter.P03_RPA);
 		Assert.True(Placebo.Until(() => SilverMenu.Menu.isEnabled, 12000));
 		FlagManager.SetFlag(RPAConst.LF_WINDOW_NOEV, true);
 		Placebo.Contact(RPAConst.EV_CONTACT_WIN);
@@ -59,18 +58,10 @@ public class ChapterRPATest
 	}
 }
 
-// What the ch5 chapter tests share: the chapter launched as the chapter menu launches it (or only
-// loaded, its routines registered), its messages read on with Submit as the player reads them, and a
-// contact chosen from the in-game menu.
+// What the ch5 chapter tests share: the chapter only loaded (its routines registered), its messages
+// read on with Submit as the player reads them, and a contact chosen from the in-game menu.
 public static class Placebo
 {
-	public static void Launch(SystemManager.Chapter chapter)
-	{
-		Start.Clean();
-		ChapterManager.PlayChapter(chapter);
-		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "Game", 600));
-	}
-
 	public static void Load(SystemManager.Chapter chapter)
 	{
 		Start.Clean();
@@ -116,12 +107,5 @@ public static class Placebo
 			StandIn.RunFrames(20);
 		}
 		StandIn.TapButton("SubmitKeyOnly");
-	}
-
-	public static SystemManager.Chapter[] Finished()
-	{
-		ChapterManager.SaveData progress = new ChapterManager.SaveData();
-		progress.Save();
-		return progress.chapterListFinished;
 	}
 }

@@ -1,4 +1,3 @@
-using SilverChapter;
 using Steamworks;
 using UnityEngine;
 using Xunit;
@@ -30,15 +29,8 @@ public class ChapterWhiteoutTest
 		StandIn.TapButton("up");
 		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(5), 120));
 		Assert.True(StandIn.RunUntil(() => FlagManager.GetValue(1) == 5, 6000));
-		Assert.True(StandIn.RunUntil(() => Finished(SystemManager.Chapter.T07_Whiteout), 6000));
+		Assert.True(StandIn.RunUntil(() => Story.Finished(SystemManager.Chapter.T07_Whiteout), 6000));
 		Assert.True(SteamUserStats.GetAchievement("ACH_TRANSMITTER_7_END", out bool achieved) && achieved);
-	}
-
-	static bool Finished(SystemManager.Chapter chapter)
-	{
-		ChapterManager.SaveData progress = new ChapterManager.SaveData();
-		progress.Save();
-		return System.Array.IndexOf(progress.chapterListFinished, chapter) >= 0;
 	}
 
 	// P04_LOOP, the way on's leave event, runs only for a step forward: turning away from the way on

@@ -1,5 +1,4 @@
 using System;
-using SilverChapter;
 using SolneVik;
 using UnityEngine;
 using Xunit;
@@ -12,7 +11,7 @@ public class ChapterYAMITest
 	[Fact]
 	public void TheMailsArriveAreReadAndTheComputerGoesOnToTheNext()
 	{
-		Placebo.Launch(SystemManager.Chapter.P06_YAMI);
+		Story.Launch<YAMIScript>(SystemManager.Chapter.P06_YAMI);
 		Assert.True(Placebo.Until(() => ScriptManager.GetEventState(YAMIConst.MAIL_1)));
 
 		// The desktop opens its mail window and the first mail speaks its text from the data.
@@ -39,7 +38,7 @@ public class ChapterYAMITest
 
 		// Then with the fourth; once the twentieth has been read, the chapter ends and counts as finished.
 		Assert.True(Placebo.Until(() => ScriptManager.GetEventState(YAMIConst.MAIL_4), 12000));
-		Assert.True(Placebo.Until(() => Array.IndexOf(Placebo.Finished(), SystemManager.Chapter.P06_YAMI) >= 0, 12000));
+		Assert.True(Placebo.Until(() => Story.Finished(SystemManager.Chapter.P06_YAMI), 12000));
 		Assert.Equal(2, FlagManager.GetValue(YAMIConst.MAIL_020));
 	}
 }
