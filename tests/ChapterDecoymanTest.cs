@@ -49,19 +49,13 @@ public class ChapterDecoymanTest
 		// The room's blocks, as the menu's contacts run them: the phone (27) is answered only after
 		// the video (26, value 28), which routine 25 lets play (flag 33); then the chapter goes on
 		// through routines 29, 51 and 52 to the KA room's scene (53).
-		Run(27);
+		Story.Run(27);
 		Assert.True(SolneVik.Window3DGeneric<int>.IsLoaded("DEC_SCN_AK_ROOM"));
-		Run(25);
-		Run(26);
+		Story.Run(25);
+		Story.Run(26);
 		Assert.Equal(1, FlagManager.GetValue(28));
 		ScriptManager.ExecFunc(27);
 		Assert.True(StandIn.RunUntil(() => !SolneVik.Window3DGeneric<int>.IsLoaded("DEC_SCN_AK_ROOM"), 1200));
 		Assert.True(StandIn.RunUntil(() => SolneVik.Window3DGeneric<int>.IsLoaded("DEC_SCN_KA_ROOM") && ScriptManager.GetEventState(53), 20000));
-	}
-
-	static void Run(int routine)
-	{
-		ScriptManager.ExecFunc(routine);
-		Assert.True(StandIn.RunUntil(() => !ScriptManager.GetEventState(routine), 3000));
 	}
 }

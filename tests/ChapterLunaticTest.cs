@@ -14,12 +14,6 @@ public class ChapterLunaticTest
 		Assert.True(StandIn.RunUntil(() => !SolneVik.Window3DGeneric<int>.IsCameraMove() && !ScriptManager.GetEventState(8), 600));
 	}
 
-	static void Run(int routine)
-	{
-		ScriptManager.ExecFunc(routine);
-		Assert.True(StandIn.RunUntil(() => !ScriptManager.GetEventState(routine), 300));
-	}
-
 	[Fact]
 	public void TheCheckerOpensTheChapterAndTheStairsWaitForTheFirstFloorsClues()
 	{
@@ -50,9 +44,9 @@ public class ChapterLunaticTest
 		Assert.False(SolneVik.Window3DGeneric<int>.IsLoaded("LUN_SCN_TOWER2F"));
 
 		// The plate, the control panel and the magazine, as their blocks run them.
-		Run(11);
-		Run(18);
-		Run(19);
+		Story.Run(11);
+		Story.Run(18);
+		Story.Run(19);
 		Assert.True(SilverMenu.MenuTool.GetSelectable("TOOL_MAGAZINE"));
 		StandIn.TapButton("up");
 		Assert.True(StandIn.RunUntil(() => SolneVik.Window3DGeneric<int>.IsLoaded("LUN_SCN_TOWER2F") && FlagManager.GetValue(3) == 1 && SilverMenu.Menu.isEnabled, 6000));
