@@ -1,4 +1,3 @@
-using SilverChapter;
 using Steamworks;
 using UnityEngine;
 using Xunit;
@@ -20,10 +19,7 @@ public class ChapterDecoymanTest
 	[Fact]
 	public void TheWoodsWalkLeadsToTheTargetAndAWrongHeadingEndsIt()
 	{
-		Start.Clean();
-		ChapterManager.Reset();
-		ChapterManager.PlayChapter(SystemManager.Chapter.T01_Decoyman);
-		Assert.True(StandIn.RunUntil(() => SystemManager.Instance != null && SystemManager.Instance.GetComponent<DecScript>() != null, 1200));
+		Story.Launch<DecScript>(SystemManager.Chapter.T01_Decoyman);
 		Assert.True(StandIn.RunUntil(() => SolneVik.Window3DGeneric<int>.IsLoaded("DEC_SCN_BAT_ROOM"), 1200));
 		Assert.True(StandIn.RunUntil(() => Object.FindObjectOfType<MessageWindowManager>().messageTag == "SRF_MN_S01P01S01_0000", 3000));
 
@@ -53,19 +49,13 @@ public class ChapterDecoymanTest
 		// The room's blocks, as the menu's contacts run them: the phone (27) is answered only after
 		// the video (26, value 28), which routine 25 lets play (flag 33); then the chapter goes on
 		// through routines 29, 51 and 52 to the KA room's scene (53).
-		Run(27);
+		Story.Run(27);
 		Assert.True(SolneVik.Window3DGeneric<int>.IsLoaded("DEC_SCN_AK_ROOM"));
-		Run(25);
-		Run(26);
+		Story.Run(25);
+		Story.Run(26);
 		Assert.Equal(1, FlagManager.GetValue(28));
 		ScriptManager.ExecFunc(27);
 		Assert.True(StandIn.RunUntil(() => !SolneVik.Window3DGeneric<int>.IsLoaded("DEC_SCN_AK_ROOM"), 1200));
 		Assert.True(StandIn.RunUntil(() => SolneVik.Window3DGeneric<int>.IsLoaded("DEC_SCN_KA_ROOM") && ScriptManager.GetEventState(53), 20000));
-	}
-
-	static void Run(int routine)
-	{
-		ScriptManager.ExecFunc(routine);
-		Assert.True(StandIn.RunUntil(() => !ScriptManager.GetEventState(routine), 3000));
 	}
 }

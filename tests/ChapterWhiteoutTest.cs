@@ -1,4 +1,3 @@
-using SilverChapter;
 using Steamworks;
 using UnityEngine;
 using Xunit;
@@ -9,10 +8,7 @@ public class ChapterWhiteoutTest
 {
 	static void LaunchToTheLoop()
 	{
-		Start.Clean();
-		ChapterManager.Reset();
-		ChapterManager.PlayChapter(SystemManager.Chapter.T07_Whiteout);
-		Assert.True(StandIn.RunUntil(() => SystemManager.Instance != null && SystemManager.Instance.GetComponent<WhiScript>() != null, 1200));
+		Story.Launch<WhiScript>(SystemManager.Chapter.T07_Whiteout);
 		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(2), 600));
 		Assert.True(StandIn.RunUntil(() => Object.FindObjectOfType<MessageWindowManager>().messageTag == "SRF_SR_S07P03S02_0000", 1200));
 		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(0), 6000));
@@ -33,15 +29,8 @@ public class ChapterWhiteoutTest
 		StandIn.TapButton("up");
 		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(5), 120));
 		Assert.True(StandIn.RunUntil(() => FlagManager.GetValue(1) == 5, 6000));
-		Assert.True(StandIn.RunUntil(() => Finished(SystemManager.Chapter.T07_Whiteout), 6000));
+		Assert.True(StandIn.RunUntil(() => Story.Finished(SystemManager.Chapter.T07_Whiteout), 6000));
 		Assert.True(SteamUserStats.GetAchievement("ACH_TRANSMITTER_7_END", out bool achieved) && achieved);
-	}
-
-	static bool Finished(SystemManager.Chapter chapter)
-	{
-		ChapterManager.SaveData progress = new ChapterManager.SaveData();
-		progress.Save();
-		return System.Array.IndexOf(progress.chapterListFinished, chapter) >= 0;
 	}
 
 	// P04_LOOP, the way on's leave event, runs only for a step forward: turning away from the way on
