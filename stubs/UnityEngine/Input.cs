@@ -1,4 +1,4 @@
-// Stands in for the Unity engine: Input, fed by the host through StandIn (keys, buttons, axes, mouse, text).
+// Stands in for the Unity engine: Input, fed by the host through StandIn (keys, buttons, text).
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -10,35 +10,25 @@ namespace UnityEngine
 		internal static readonly HashSet<KeyCode> s_KeysUp = new HashSet<KeyCode>();
 		internal static readonly HashSet<string> s_Buttons = new HashSet<string>();
 		internal static readonly HashSet<string> s_ButtonsDown = new HashSet<string>();
-		internal static readonly HashSet<string> s_ButtonsUp = new HashSet<string>();
-		internal static readonly Dictionary<string, float> s_Axes = new Dictionary<string, float>();
 		internal static string s_InputString = "";
-		internal static string s_CompositionString = "";
-		internal static Vector2 s_MouseScrollDelta;
-		internal static string[] s_JoystickNames = new string[0];
 
 		public static bool GetKey(KeyCode key) { return s_Keys.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return s_KeysDown.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return s_KeysUp.Contains(key); }
 
 		public static bool GetButton(string buttonName) { return s_Buttons.Contains(buttonName); }
-		public static bool GetButtonDown(string buttonName) { return s_ButtonsDown.Contains(buttonName); }
-		public static bool GetButtonUp(string buttonName) { return s_ButtonsUp.Contains(buttonName); }
 
-		public static float GetAxis(string axisName)
-		{
-			float v;
-			return s_Axes.TryGetValue(axisName, out v) ? v : 0f;
-		}
+		// The host feeds no axes, mouse wheel, IME composition or joysticks: they stay at rest.
+		public static float GetAxis(string axisName) { return 0f; }
 
 		public static bool anyKeyDown { get { return s_KeysDown.Count > 0 || s_ButtonsDown.Count > 0; } }
 
-		public static Vector2 mouseScrollDelta { get { return s_MouseScrollDelta; } }
+		public static Vector2 mouseScrollDelta { get { return Vector2.zero; } }
 
 		public static string inputString { get { return s_InputString; } }
-		public static string compositionString { get { return s_CompositionString; } }
+		public static string compositionString { get { return ""; } }
 
-		public static string[] GetJoystickNames() { return (string[])s_JoystickNames.Clone(); }
+		public static string[] GetJoystickNames() { return new string[0]; }
 
 		internal static void Reset()
 		{
@@ -47,12 +37,7 @@ namespace UnityEngine
 			s_KeysUp.Clear();
 			s_Buttons.Clear();
 			s_ButtonsDown.Clear();
-			s_ButtonsUp.Clear();
-			s_Axes.Clear();
 			s_InputString = "";
-			s_CompositionString = "";
-			s_MouseScrollDelta = Vector2.zero;
-			s_JoystickNames = new string[0];
 		}
 	}
 }

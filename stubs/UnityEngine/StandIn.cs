@@ -111,16 +111,8 @@ namespace UnityEngine
 		public static void ReleaseButton(string name) { At(1, () => ButtonUp(name)); }
 		public static void TapButton(string name) { At(1, () => ButtonDown(name)); At(2, () => ButtonUp(name)); }
 
-		public static void SetAxis(string name, float value) { At(1, () => Input.s_Axes[name] = value); }
-
-		// The mouse wheel for the next frame only.
-		public static void Scroll(Vector2 delta) { At(1, () => Input.s_MouseScrollDelta = delta); }
-
-		// Text typed during the next frame (Input.inputString), and the IME's text being composed.
+		// Text typed during the next frame (Input.inputString).
 		public static void TypeText(string text) { At(1, () => Input.s_InputString += text); }
-		public static void SetCompositionString(string text) { At(1, () => Input.s_CompositionString = text ?? ""); }
-
-		public static void SetJoystickNames(params string[] names) { Input.s_JoystickNames = names ?? new string[0]; }
 
 		static void At(int framesAhead, Action apply)
 		{
@@ -132,9 +124,7 @@ namespace UnityEngine
 			Input.s_KeysDown.Clear();
 			Input.s_KeysUp.Clear();
 			Input.s_ButtonsDown.Clear();
-			Input.s_ButtonsUp.Clear();
 			Input.s_InputString = "";
-			Input.s_MouseScrollDelta = Vector2.zero;
 			List<KeyValuePair<int, Action>> due = s_InputEvents.FindAll(p => p.Key <= Time.frameCount);
 			s_InputEvents.RemoveAll(p => p.Key <= Time.frameCount);
 			foreach (KeyValuePair<int, Action> p in due) p.Value();
@@ -157,7 +147,7 @@ namespace UnityEngine
 
 		static void ButtonUp(string name)
 		{
-			if (Input.s_Buttons.Remove(name)) Input.s_ButtonsUp.Add(name);
+			Input.s_Buttons.Remove(name);
 		}
 	}
 }

@@ -1,5 +1,5 @@
 // Stands in for the Unity engine: UIBehaviour, the pointer event data and handler interfaces, and
-// EventTrigger. No raycasting: the events come from StandIn.Click, PointerEnter, PointerExit and Scroll.
+// EventTrigger. No raycasting: the events come from StandIn.Click.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;

@@ -2,7 +2,7 @@
 // There is no raycasting: the pointer is put on the object named. Like the other input it takes effect
 // at the start of the next frame. The events go to the handlers as Unity's event system sends them:
 // enter and exit to each object from the one under the pointer up to the first one shared with the
-// old target; down, scroll and click to the first object upward that handles them; up to the object
+// old target; down and click to the first object upward that handles them; up to the object
 // that took the press; click only if that same object handles it. Disabled components get nothing.
 using System;
 using System.Collections.Generic;
@@ -20,33 +20,6 @@ namespace UnityEngine
 		public static void Click(GameObject target)
 		{
 			At(1, () => ClickNow(target));
-		}
-
-		public static void PointerEnter(GameObject target)
-		{
-			At(1, () => { if (Reachable(target)) MovePointer(target); });
-		}
-
-		// The pointer leaves target (and whatever it was over inside it) for empty space.
-		public static void PointerExit(GameObject target)
-		{
-			At(1, () =>
-			{
-				if (s_PointerOver != null && target != null && IsUnder(s_PointerOver.transform, target.transform)) MovePointer(null);
-			});
-		}
-
-		// The mouse wheel over target; a positive delta scrolls up.
-		public static void Scroll(GameObject target, float delta)
-		{
-			At(1, () =>
-			{
-				if (!Reachable(target)) return;
-				MovePointer(target);
-				s_Pointer.scrollDelta = new Vector2(0f, delta);
-				ExecuteHierarchy<IScrollHandler>(target, h => h.OnScroll(s_Pointer));
-				s_Pointer.scrollDelta = Vector2.zero;
-			});
 		}
 
 		// t is ancestor or below it.
