@@ -10,12 +10,11 @@ namespace UnityEngine
 		static readonly List<Coroutine> s_All = new List<Coroutine>();
 		static int s_EndPass;
 
-		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
 		{
 			Coroutine c = new Coroutine();
 			c.m_Owner = owner;
 			c.m_Root = routine;
-			c.m_MethodName = methodName;
 			c.m_Stack.Push(routine);
 			s_All.Add(c);
 			Step(c);
@@ -115,49 +114,6 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			foreach (Coroutine c in s_All) c.m_Done = true;
-			s_All.Clear();
-		}
-	}
-
-	internal static class Invokes
-	{
-		sealed class Entry
-		{
-			internal MonoBehaviour owner;
-			internal string name;
-			internal double due;
-			internal float repeat;
-			internal int frame;
-		}
-
-		static readonly List<Entry> s_All = new List<Entry>();
-
-		internal static void Add(MonoBehaviour owner, string name, float time, float repeat)
-		{
-			s_All.Add(new Entry { owner = owner, name = name, due = Time.s_Time + time, repeat = repeat, frame = Time.frameCount });
-		}
-
-		internal static void Cancel(MonoBehaviour owner, string name)
-		{
-			s_All.RemoveAll(e => ReferenceEquals(e.owner, owner) && (name == null || e.name == name));
-		}
-
-		internal static void Run()
-		{
-			foreach (Entry e in s_All.ToArray())
-			{
-				if (!s_All.Contains(e) || Time.frameCount <= e.frame || Time.s_Time + 1E-07 < e.due) continue;
-				if (e.repeat > 0f) e.due += e.repeat;
-				else s_All.Remove(e);
-				if (e.owner.m_Destroyed) continue;
-				System.Reflection.MethodInfo m = Messages.Find(e.owner.GetType(), e.name, false);
-				if (m == null) Debug.LogError("Trying to Invoke method: " + e.owner.GetType().Name + "." + e.name + " couldn't be called.");
-				else Messages.Invoke(e.owner, m, null);
-			}
-		}
-
-		internal static void Reset()
-		{
 			s_All.Clear();
 		}
 	}

@@ -366,7 +366,6 @@ namespace UnityEngine
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb == null) return;
 			Coroutines.StopOwnedBy(mb);
-			Invokes.Cancel(mb, null);
 		}
 
 		// Destroys every object of the scenes that a single scene load replaces.

@@ -10,20 +10,19 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> s_Cache = new Dictionary<KeyValuePair<Type, string>, MethodInfo>();
 
-		// The script's own method of that name with no parameter (or one, when allowed), in the class or its bases.
-		internal static MethodInfo Find(Type type, string name, bool allowOne)
+		// The script's own method of that name with no parameter, in the class or its bases.
+		static MethodInfo Find(Type type, string name)
 		{
-			KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(type, (allowOne ? "1:" : "0:") + name);
+			KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(type, name);
 			MethodInfo found;
 			if (s_Cache.TryGetValue(key, out found)) return found;
 			for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
 			{
 				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (m.Name != name || m.IsGenericMethodDefinition) continue;
-					int n = m.GetParameters().Length;
-					if (n == 0) { found = m; break; }
-					if (n == 1 && allowOne && found == null) found = m;
+					if (m.Name != name || m.IsGenericMethodDefinition || m.GetParameters().Length != 0) continue;
+					found = m;
+					break;
 				}
 				if (found != null) break;
 			}
@@ -33,25 +32,20 @@ namespace UnityEngine
 
 		internal static void Call(MonoBehaviour mb, string name)
 		{
-			MethodInfo m = Find(mb.GetType(), name, false);
+			MethodInfo m = Find(mb.GetType(), name);
 			if (m == null) return;
-			object result = Invoke(mb, m, null);
-			IEnumerator routine = result as IEnumerator;
-			if (routine != null && name == "Start") mb.StartCoroutine(routine);
-		}
-
-		internal static object Invoke(MonoBehaviour mb, MethodInfo m, object arg)
-		{
+			object result;
 			try
 			{
-				object[] args = m.GetParameters().Length == 1 ? new object[] { arg } : null;
-				return m.Invoke(mb, args);
+				result = m.Invoke(mb, null);
 			}
 			catch (TargetInvocationException e)
 			{
 				Debug.LogException(e.InnerException ?? e, mb);
-				return null;
+				return;
 			}
+			IEnumerator routine = result as IEnumerator;
+			if (routine != null && name == "Start") mb.StartCoroutine(routine);
 		}
 	}
 }

@@ -48,7 +48,6 @@ namespace UnityEngine
 		{
 			Engine.Reset();
 			Coroutines.Reset();
-			Invokes.Reset();
 			s_Operations.Clear();
 			s_InputEvents.Clear();
 			Input.Reset();
@@ -63,7 +62,7 @@ namespace UnityEngine
 		}
 
 		// One frame: scene loads and other operations, Start, Update, coroutines, LateUpdate,
-		// end-of-frame coroutines, Invoke, then the objects destroyed during the frame.
+		// end-of-frame coroutines, then the objects destroyed during the frame.
 		public static void Frame()
 		{
 			Time.Advance();
@@ -77,7 +76,6 @@ namespace UnityEngine
 			Coroutines.Run(false);
 			Engine.RunMessage("LateUpdate");
 			Coroutines.Run(true);
-			Invokes.Run();
 			Engine.RunDestroys();
 			if (QuitRequested && !s_QuitSent)
 			{
