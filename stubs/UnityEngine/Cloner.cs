@@ -12,7 +12,7 @@ namespace UnityEngine
 {
 	internal static class Cloner
 	{
-		internal static Object Clone(Object original, Transform parent, bool worldStays, Vector3? position, Quaternion? rotation)
+		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
 		{
 			if (ReferenceEquals(original, null) || original.m_Destroyed)
 			{
@@ -40,18 +40,13 @@ namespace UnityEngine
 			}
 			copy.name = source.name + "(Clone)";
 			Transform t = copy.m_Transform;
-			if (parent != null)
-			{
-				t.m_Parent = parent;
-				parent.m_Children.Add(t);
-			}
-			if (!parent || !parent.m_GameObject.m_IsAsset) Engine.MakeLive(copy);
+			Engine.MakeLive(copy);
 			if (position.HasValue)
 			{
 				t.position = position.Value;
 				t.rotation = rotation.Value;
 			}
-			else if (parent == null || worldStays)
+			else
 			{
 				t.position = source.m_Transform.position;
 				t.rotation = source.m_Transform.rotation;

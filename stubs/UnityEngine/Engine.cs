@@ -119,10 +119,7 @@ namespace UnityEngine
 			}
 			foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
 			{
-				foreach (Type t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-				{
-					if (t != null && go.GetComponent(t) == null) AddComponent(go, t, fill);
-				}
+				if (go.GetComponent(req.m_Type0) == null) AddComponent(go, req.m_Type0, fill);
 			}
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.m_GameObject = go;

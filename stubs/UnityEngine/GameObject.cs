@@ -101,8 +101,6 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-
 		public T GetComponentInChildren<T>(bool includeInactive)
 		{
 			foreach (Component c in Engine.ComponentsInChildren(this, typeof(T), includeInactive)) return (T)(object)c;

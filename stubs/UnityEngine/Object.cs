@@ -56,52 +56,17 @@ namespace UnityEngine
 		// Instantiate: copies a GameObject (or the GameObject of a component) with its children, or an asset.
 		public static Object Instantiate(Object original)
 		{
-			return Cloner.Clone(original, null, false, null, null);
-		}
-
-		public static Object Instantiate(Object original, Transform parent)
-		{
-			return Cloner.Clone(original, parent, false, null, null);
-		}
-
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-		{
-			return Cloner.Clone(original, parent, instantiateInWorldSpace, null, null);
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			return Cloner.Clone(original, null, true, position, rotation);
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-		{
-			return Cloner.Clone(original, parent, true, position, rotation);
+			return Cloner.Clone(original, null, null);
 		}
 
 		public static T Instantiate<T>(T original) where T : Object
 		{
-			return (T)Cloner.Clone(original, null, false, null, null);
-		}
-
-		public static T Instantiate<T>(T original, Transform parent) where T : Object
-		{
-			return (T)Cloner.Clone(original, parent, false, null, null);
-		}
-
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-		{
-			return (T)Cloner.Clone(original, parent, worldPositionStays, null, null);
+			return (T)Cloner.Clone(original, null, null);
 		}
 
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			return (T)Cloner.Clone(original, null, true, position, rotation);
-		}
-
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-		{
-			return (T)Cloner.Clone(original, parent, true, position, rotation);
+			return (T)Cloner.Clone(original, position, rotation);
 		}
 
 		// Destroy: the object goes at the end of the frame (or after t seconds).

@@ -36,16 +36,12 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value); }
 
-		public static int GetInt(string key) { return GetInt(key, 0); }
-
 		public static int GetInt(string key, int defaultValue)
 		{
 			JsonElement e;
 			int v;
 			return Values.TryGetValue(key, out e) && e.ValueKind == JsonValueKind.Number && e.TryGetInt32(out v) ? v : defaultValue;
 		}
-
-		public static string GetString(string key) { return GetString(key, ""); }
 
 		public static string GetString(string key, string defaultValue)
 		{

@@ -68,10 +68,6 @@ namespace UnityEngine {
 			pixels = new Color[width * height];
 		}
 
-		public Color[] GetPixels() {
-			return (Color[])pixels.Clone();
-		}
-
 		public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight) {
 			var block = new Color[blockWidth * blockHeight];
 			for (int j = 0; j < blockHeight; j++) {

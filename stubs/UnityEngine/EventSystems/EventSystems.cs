@@ -77,7 +77,6 @@ namespace UnityEngine.EventSystems
 		public int pointerId { get; set; }
 		public InputButton button { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 delta { get; set; }
 		public Vector2 scrollDelta { get; set; }
 		public float clickTime { get; set; }
 		public int clickCount { get; set; }
@@ -85,18 +84,8 @@ namespace UnityEngine.EventSystems
 		public GameObject pointerPress { get; set; }
 	}
 
-	public enum MoveDirection
-	{
-		Left,
-		Up,
-		Right,
-		Down,
-		None
-	}
-
 	public class AxisEventData : BaseEventData
 	{
-		public MoveDirection moveDir { get; set; }
 	}
 
 	// The values are Unity's.

@@ -39,18 +39,6 @@ namespace UnityEngine.Events
 	}
 
 	[Serializable]
-	public class UnityEvent : UnityEventBase
-	{
-		public void AddListener(UnityAction call) { AddCall(call); }
-		public void RemoveListener(UnityAction call) { RemoveCall(call); }
-
-		public void Invoke()
-		{
-			foreach (Delegate d in Calls()) ((UnityAction)d)();
-		}
-	}
-
-	[Serializable]
 	public class UnityEvent<T0> : UnityEventBase
 	{
 		public void AddListener(UnityAction<T0> call) { AddCall(call); }

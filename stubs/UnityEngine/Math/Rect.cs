@@ -37,9 +37,6 @@ namespace UnityEngine
 			return other.xMax > xMin && other.xMin < xMax && other.yMax > yMin && other.yMin < yMax;
 		}
 
-		public static bool operator ==(Rect a, Rect b) { return a.Equals(b); }
-		public static bool operator !=(Rect a, Rect b) { return !a.Equals(b); }
-
 		public bool Equals(Rect other) { return m_XMin == other.m_XMin && m_YMin == other.m_YMin && m_Width == other.m_Width && m_Height == other.m_Height; }
 		public override bool Equals(object other) { return other is Rect r && Equals(r); }
 		public override int GetHashCode() { return m_XMin.GetHashCode() ^ (m_Width.GetHashCode() << 2) ^ (m_YMin.GetHashCode() >> 2) ^ (m_Height.GetHashCode() >> 1); }

@@ -163,20 +163,8 @@ namespace UnityEngine.SceneManagement
 			}
 		}
 
-		public static AsyncOperation UnloadSceneAsync(string sceneName) { return UnloadSceneAsync(GetSceneByName(sceneName)); }
-
-		public static AsyncOperation UnloadSceneAsync(Scene scene)
-		{
-			AsyncOperation op = new AsyncOperation();
-			op.m_Finish = () => Unload(scene);
-			return op;
-		}
-
 		[Obsolete("Use SceneManager.UnloadSceneAsync.")]
 		public static bool UnloadScene(string sceneName) { return Unload(GetSceneByName(sceneName)); }
-
-		[Obsolete("Use SceneManager.UnloadSceneAsync.")]
-		public static bool UnloadScene(Scene scene) { return Unload(scene); }
 
 		static bool Unload(Scene scene)
 		{

@@ -20,14 +20,6 @@ namespace UnityEngine
 		{
 		}
 
-		public RectOffset(int left, int right, int top, int bottom)
-		{
-			m_Left = left;
-			m_Right = right;
-			m_Top = top;
-			m_Bottom = bottom;
-		}
-
 		public int left { get { return m_Left; } set { m_Left = value; } }
 		public int right { get { return m_Right; } set { m_Right = value; } }
 		public int top { get { return m_Top; } set { m_Top = value; } }

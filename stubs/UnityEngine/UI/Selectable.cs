@@ -14,12 +14,6 @@ namespace UnityEngine.UI
 
 		[SerializeField] private bool m_Interactable = true;
 
-		public bool interactable
-		{
-			get { return m_Interactable; }
-			set { m_Interactable = value; }
-		}
-
 		public virtual bool IsInteractable()
 		{
 			return m_Interactable;
@@ -76,27 +70,9 @@ namespace UnityEngine.UI
 		}
 	}
 
-	public class Button : Selectable, IPointerClickHandler
+	// Only named by a using alias; nothing makes or calls a button.
+	public class Button : Selectable
 	{
-		[Serializable]
-		public class ButtonClickedEvent : UnityEvent
-		{
-		}
-
-		[SerializeField] private ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
-
-		public ButtonClickedEvent onClick
-		{
-			get { return m_OnClick; }
-			set { m_OnClick = value; }
-		}
-
-		public virtual void OnPointerClick(PointerEventData eventData)
-		{
-			if (eventData.button != PointerEventData.InputButton.Left) return;
-			if (!IsActive() || !IsInteractable()) return;
-			m_OnClick.Invoke();
-		}
 	}
 
 	public class InputField : Selectable
@@ -151,11 +127,6 @@ namespace UnityEngine.UI
 		{
 			get { return m_OnValidateInput; }
 			set { m_OnValidateInput = value; }
-		}
-
-		public bool isFocused
-		{
-			get { return m_HasFocus; }
 		}
 
 		// A set text is cut to the character limit; a change is sent to onValueChanged.
@@ -262,28 +233,13 @@ namespace UnityEngine.UI
 	// The bar is taken as vertical, its value 0 at the bottom and 1 at the top.
 	public class Scrollbar : Selectable
 	{
-		[Serializable]
-		public class ScrollEvent : UnityEvent<float>
-		{
-		}
-
 		[SerializeField] private float m_Value;
 		[SerializeField] private float m_Size = 0.2f;
-		[SerializeField] private int m_NumberOfSteps = 0;
-		[SerializeField] private ScrollEvent m_OnValueChanged = new ScrollEvent();
-
-		private Vector2 m_DragStart;
-		private float m_ValueAtDragStart;
 
 		public float value
 		{
-			get
-			{
-				float v = m_Value;
-				if (m_NumberOfSteps > 1) v = Mathf.Round(v * (m_NumberOfSteps - 1)) / (m_NumberOfSteps - 1);
-				return v;
-			}
-			set { Set(value); }
+			get { return m_Value; }
+			set { m_Value = Mathf.Clamp01(value); }
 		}
 
 		public float size
@@ -292,39 +248,9 @@ namespace UnityEngine.UI
 			set { m_Size = Mathf.Clamp01(value); }
 		}
 
-		public int numberOfSteps
-		{
-			get { return m_NumberOfSteps; }
-			set { m_NumberOfSteps = value; }
-		}
-
-		public ScrollEvent onValueChanged
-		{
-			get { return m_OnValueChanged; }
-			set { m_OnValueChanged = value; }
-		}
-
-		private void Set(float input)
-		{
-			float current = m_Value;
-			m_Value = Mathf.Clamp01(input);
-			if (current == value) return;
-			m_OnValueChanged.Invoke(value);
-		}
-
+		// No pointer drags here, so a drag begun moves nothing.
 		public virtual void OnBeginDrag(PointerEventData eventData)
 		{
-			m_DragStart = eventData.position;
-			m_ValueAtDragStart = m_Value;
-		}
-
-		// The handle follows the pointer over the part of the bar it can travel.
-		public virtual void OnDrag(PointerEventData eventData)
-		{
-			RectTransform rt = transform as RectTransform;
-			float travel = rt != null ? rt.rect.height * (1f - m_Size) : 0f;
-			if (travel <= 0f) return;
-			Set(m_ValueAtDragStart + (eventData.position.y - m_DragStart.y) / travel);
 		}
 	}
 }

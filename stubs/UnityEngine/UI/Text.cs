@@ -78,17 +78,6 @@ namespace UnityEngine.UI
 			}
 		}
 
-		public float lineSpacing
-		{
-			get { return m_LineSpacing; }
-			set
-			{
-				if (m_LineSpacing == value) return;
-				m_LineSpacing = value;
-				SetVerticesDirty();
-			}
-		}
-
 		public TextAnchor alignment
 		{
 			get { return m_Alignment; }
