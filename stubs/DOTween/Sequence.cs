@@ -15,7 +15,6 @@ namespace DG.Tweening
 
 		internal void Add(Tween t, float atTime)
 		{
-			t.isSequenced = true;
 			startTimes.Add(atTime);
 			tweens.Add(t);
 			if (atTime + t.duration > duration)

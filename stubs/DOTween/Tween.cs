@@ -12,7 +12,6 @@ namespace DG.Tweening
 		internal Ease easeType = Ease.OutQuad;
 		internal TweenCallback onComplete;
 		internal float position;
-		internal bool isSequenced;
 		internal bool isComplete;
 		// False once the tween is killed, or completed (tweens kill themselves on completion).
 		internal bool active = true;

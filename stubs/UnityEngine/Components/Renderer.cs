@@ -1,8 +1,7 @@
-// Stands in for the Unity engine: renderers hold their material and values; nothing is drawn.
+// Stands in for the Unity engine: renderers hold their material; nothing is drawn.
 namespace UnityEngine {
 	public class Renderer : Component {
 		Material shared;
-		MaterialPropertyBlock block;
 
 		/// <summary>
 		/// The renderer's own material: on first use a copy of the one it was given (a blank one
@@ -19,9 +18,8 @@ namespace UnityEngine {
 			set { shared = value; }
 		}
 
-		/// <summary>Keeps a copy of the block's values.</summary>
+		/// <summary>Nothing is drawn, so the block's values go nowhere.</summary>
 		public void SetPropertyBlock(MaterialPropertyBlock properties) {
-			block = properties.Copy();
 		}
 	}
 
