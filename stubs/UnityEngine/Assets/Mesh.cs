@@ -4,10 +4,7 @@ using System.Collections.Generic;
 namespace UnityEngine {
 	public enum MeshTopology {
 		Triangles = 0,
-		Quads = 2,
 		Lines = 3,
-		LineStrip = 4,
-		Points = 5,
 	}
 
 	public class Mesh : Object {

@@ -7,7 +7,6 @@ namespace UnityEngine {
 	public enum TextureFormat {
 		RGB24 = 3,
 		RGBA32 = 4,
-		ARGB32 = 5,
 	}
 
 	public class Texture2D : Texture {

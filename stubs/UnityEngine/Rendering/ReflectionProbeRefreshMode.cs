@@ -2,7 +2,5 @@
 namespace UnityEngine.Rendering {
 	public enum ReflectionProbeRefreshMode {
 		OnAwake = 0,
-		EveryFrame = 1,
-		ViaScripting = 2,
 	}
 }

@@ -7,15 +7,9 @@ namespace UnityEngine
 {
 	public enum TextAnchor
 	{
-		UpperLeft,
-		UpperCenter,
-		UpperRight,
-		MiddleLeft,
-		MiddleCenter,
-		MiddleRight,
-		LowerLeft,
-		LowerCenter,
-		LowerRight
+		UpperLeft = 0,
+		MiddleCenter = 4,
+		LowerLeft = 6
 	}
 
 	public sealed class TextGenerator
