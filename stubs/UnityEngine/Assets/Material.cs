@@ -7,7 +7,6 @@ namespace UnityEngine {
 		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
 		readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
 		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
-		readonly Dictionary<string, Vector2> scales = new Dictionary<string, Vector2>();
 
 		/// <summary>The renderer whose own copy this is, if any.</summary>
 		internal Renderer instanceOf;
@@ -22,7 +21,6 @@ namespace UnityEngine {
 			colors = new Dictionary<string, Color>(source.colors);
 			textures = new Dictionary<string, Texture>(source.textures);
 			offsets = new Dictionary<string, Vector2>(source.offsets);
-			scales = new Dictionary<string, Vector2>(source.scales);
 		}
 
 		public Color color {
@@ -76,8 +74,8 @@ namespace UnityEngine {
 			offsets[name] = value;
 		}
 
+		/// <summary>Nothing is drawn and nothing reads a scale back, so it goes nowhere.</summary>
 		public void SetTextureScale(string name, Vector2 value) {
-			scales[name] = value;
 		}
 	}
 }

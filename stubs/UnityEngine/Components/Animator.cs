@@ -1,15 +1,12 @@
 // Stands in for the Unity engine: an animator moves nothing; it keeps which state plays and its
 // normalized time, which runs from the state's start at one state length (1 s) per second on the
 // stand-in's clock.
-using System.Collections.Generic;
-
 namespace UnityEngine {
 	public struct AnimatorStateInfo {
 		public float normalizedTime { get; internal set; }
 	}
 
 	public class Animator : Behaviour {
-		readonly HashSet<int> triggers = new HashSet<int>();
 		bool hasState;
 		int state;
 		float startNormalizedTime;
@@ -55,9 +52,8 @@ namespace UnityEngine {
 			since = Time.time;
 		}
 
-		/// <summary>Kept until a transition takes it; the stand-in has no controller to take it.</summary>
+		/// <summary>The stand-in has no controller whose transitions a trigger would take.</summary>
 		public void SetTrigger(int id) {
-			triggers.Add(id);
 		}
 
 		/// <summary>Before any state has played the time is 0.</summary>
