@@ -78,7 +78,7 @@ namespace UnityEngine {
 		public Color32[] GetPixels32() {
 			var result = new Color32[pixels.Length];
 			for (int i = 0; i < pixels.Length; i++) {
-				result[i] = ToColor32(pixels[i]);
+				result[i] = pixels[i];
 			}
 			return result;
 		}
@@ -90,7 +90,7 @@ namespace UnityEngine {
 		public void SetPixels32(Color32[] colors) {
 			int n = Math.Min(colors.Length, pixels.Length);
 			for (int i = 0; i < n; i++) {
-				pixels[i] = new Color(colors[i].r / 255f, colors[i].g / 255f, colors[i].b / 255f, colors[i].a / 255f);
+				pixels[i] = colors[i];
 			}
 		}
 
@@ -126,7 +126,7 @@ namespace UnityEngine {
 				writer.Write(width);
 				writer.Write(height);
 				foreach (var c in pixels) {
-					var c32 = ToColor32(c);
+					Color32 c32 = c;
 					writer.Write(c32.r);
 					writer.Write(c32.g);
 					writer.Write(c32.b);
@@ -161,14 +161,6 @@ namespace UnityEngine {
 			} catch (EndOfStreamException) {
 				return false;
 			}
-		}
-
-		static Color32 ToColor32(Color c) {
-			return new Color32(ToByte(c.r), ToByte(c.g), ToByte(c.b), ToByte(c.a));
-		}
-
-		static byte ToByte(float v) {
-			return (byte)Math.Round(Math.Clamp(v, 0f, 1f) * 255f);
 		}
 	}
 }

@@ -164,10 +164,9 @@ namespace UnityEngine.SceneManagement
 		}
 
 		[Obsolete("Use SceneManager.UnloadSceneAsync.")]
-		public static bool UnloadScene(string sceneName) { return Unload(GetSceneByName(sceneName)); }
-
-		static bool Unload(Scene scene)
+		public static bool UnloadScene(string sceneName)
 		{
+			Scene scene = GetSceneByName(sceneName);
 			if (!scene.IsValid() || scene == Engine.DontDestroyScene) return false;
 			Engine.DestroyScene(scene);
 			s_Scenes.RemoveAll(d => d.handle == scene.m_Handle);

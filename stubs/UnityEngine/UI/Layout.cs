@@ -16,10 +16,6 @@ namespace UnityEngine
 		[SerializeField] private int m_Top;
 		[SerializeField] private int m_Bottom;
 
-		public RectOffset()
-		{
-		}
-
 		public int left { get { return m_Left; } set { m_Left = value; } }
 		public int right { get { return m_Right; } set { m_Right = value; } }
 		public int top { get { return m_Top; } set { m_Top = value; } }

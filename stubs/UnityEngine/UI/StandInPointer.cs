@@ -32,14 +32,9 @@ namespace UnityEngine
 			return false;
 		}
 
-		static bool Reachable(GameObject target)
-		{
-			return target != null && target.activeInHierarchy;
-		}
-
 		static void ClickNow(GameObject target)
 		{
-			if (!Reachable(target)) return;
+			if (target == null || !target.activeInHierarchy) return;
 			MovePointer(target);
 
 			GameObject press = ExecuteHierarchy<IPointerDownHandler>(target, h => h.OnPointerDown(s_Pointer));
