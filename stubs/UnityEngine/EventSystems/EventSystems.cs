@@ -55,11 +55,6 @@ namespace UnityEngine.EventSystems
 		void OnPointerClick(PointerEventData eventData);
 	}
 
-	public interface IScrollHandler : IEventSystemHandler
-	{
-		void OnScroll(PointerEventData eventData);
-	}
-
 	public class BaseEventData
 	{
 	}
@@ -95,11 +90,10 @@ namespace UnityEngine.EventSystems
 		PointerExit = 1,
 		PointerDown = 2,
 		PointerUp = 3,
-		PointerClick = 4,
-		Scroll = 7
+		PointerClick = 4
 	}
 
-	public class EventTrigger : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerDownHandler, IPointerUpHandler, IPointerClickHandler, IScrollHandler
+	public class EventTrigger : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerDownHandler, IPointerUpHandler, IPointerClickHandler
 	{
 		[Serializable]
 		public class TriggerEvent : UnityEvent<BaseEventData>
@@ -138,6 +132,5 @@ namespace UnityEngine.EventSystems
 		public virtual void OnPointerDown(PointerEventData eventData) { Execute(EventTriggerType.PointerDown, eventData); }
 		public virtual void OnPointerUp(PointerEventData eventData) { Execute(EventTriggerType.PointerUp, eventData); }
 		public virtual void OnPointerClick(PointerEventData eventData) { Execute(EventTriggerType.PointerClick, eventData); }
-		public virtual void OnScroll(PointerEventData eventData) { Execute(EventTriggerType.Scroll, eventData); }
 	}
 }

@@ -7,7 +7,7 @@ using UnityEngine.EventSystems;
 namespace UnityEngine.UI
 {
 	[RequireComponent(typeof(RectTransform))]
-	public class ScrollRect : UIBehaviour, IScrollHandler
+	public class ScrollRect : UIBehaviour
 	{
 		[SerializeField] private RectTransform m_Content;
 		[SerializeField] private bool m_Horizontal = true;
