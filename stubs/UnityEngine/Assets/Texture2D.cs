@@ -7,7 +7,6 @@ namespace UnityEngine {
 	public enum TextureFormat {
 		RGB24 = 3,
 		RGBA32 = 4,
-		ARGB32 = 5,
 	}
 
 	public class Texture2D : Texture {
@@ -68,10 +67,6 @@ namespace UnityEngine {
 			pixels = new Color[width * height];
 		}
 
-		public Color[] GetPixels() {
-			return (Color[])pixels.Clone();
-		}
-
 		public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight) {
 			var block = new Color[blockWidth * blockHeight];
 			for (int j = 0; j < blockHeight; j++) {
@@ -83,7 +78,7 @@ namespace UnityEngine {
 		public Color32[] GetPixels32() {
 			var result = new Color32[pixels.Length];
 			for (int i = 0; i < pixels.Length; i++) {
-				result[i] = ToColor32(pixels[i]);
+				result[i] = pixels[i];
 			}
 			return result;
 		}
@@ -95,7 +90,7 @@ namespace UnityEngine {
 		public void SetPixels32(Color32[] colors) {
 			int n = Math.Min(colors.Length, pixels.Length);
 			for (int i = 0; i < n; i++) {
-				pixels[i] = new Color(colors[i].r / 255f, colors[i].g / 255f, colors[i].b / 255f, colors[i].a / 255f);
+				pixels[i] = colors[i];
 			}
 		}
 
@@ -131,7 +126,7 @@ namespace UnityEngine {
 				writer.Write(width);
 				writer.Write(height);
 				foreach (var c in pixels) {
-					var c32 = ToColor32(c);
+					Color32 c32 = c;
 					writer.Write(c32.r);
 					writer.Write(c32.g);
 					writer.Write(c32.b);
@@ -166,14 +161,6 @@ namespace UnityEngine {
 			} catch (EndOfStreamException) {
 				return false;
 			}
-		}
-
-		static Color32 ToColor32(Color c) {
-			return new Color32(ToByte(c.r), ToByte(c.g), ToByte(c.b), ToByte(c.a));
-		}
-
-		static byte ToByte(float v) {
-			return (byte)Math.Round(Math.Clamp(v, 0f, 1f) * 255f);
 		}
 	}
 }

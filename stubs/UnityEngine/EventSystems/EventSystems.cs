@@ -1,5 +1,5 @@
 // Stands in for the Unity engine: UIBehaviour, the pointer event data and handler interfaces, and
-// EventTrigger. No raycasting: the events come from StandIn.Click, PointerEnter, PointerExit and Scroll.
+// EventTrigger. No raycasting: the events come from StandIn.Click.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
@@ -55,11 +55,6 @@ namespace UnityEngine.EventSystems
 		void OnPointerClick(PointerEventData eventData);
 	}
 
-	public interface IScrollHandler : IEventSystemHandler
-	{
-		void OnScroll(PointerEventData eventData);
-	}
-
 	public class BaseEventData
 	{
 	}
@@ -77,7 +72,6 @@ namespace UnityEngine.EventSystems
 		public int pointerId { get; set; }
 		public InputButton button { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 delta { get; set; }
 		public Vector2 scrollDelta { get; set; }
 		public float clickTime { get; set; }
 		public int clickCount { get; set; }
@@ -85,18 +79,8 @@ namespace UnityEngine.EventSystems
 		public GameObject pointerPress { get; set; }
 	}
 
-	public enum MoveDirection
-	{
-		Left,
-		Up,
-		Right,
-		Down,
-		None
-	}
-
 	public class AxisEventData : BaseEventData
 	{
-		public MoveDirection moveDir { get; set; }
 	}
 
 	// The values are Unity's.
@@ -106,11 +90,10 @@ namespace UnityEngine.EventSystems
 		PointerExit = 1,
 		PointerDown = 2,
 		PointerUp = 3,
-		PointerClick = 4,
-		Scroll = 7
+		PointerClick = 4
 	}
 
-	public class EventTrigger : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerDownHandler, IPointerUpHandler, IPointerClickHandler, IScrollHandler
+	public class EventTrigger : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerDownHandler, IPointerUpHandler, IPointerClickHandler
 	{
 		[Serializable]
 		public class TriggerEvent : UnityEvent<BaseEventData>
@@ -149,6 +132,5 @@ namespace UnityEngine.EventSystems
 		public virtual void OnPointerDown(PointerEventData eventData) { Execute(EventTriggerType.PointerDown, eventData); }
 		public virtual void OnPointerUp(PointerEventData eventData) { Execute(EventTriggerType.PointerUp, eventData); }
 		public virtual void OnPointerClick(PointerEventData eventData) { Execute(EventTriggerType.PointerClick, eventData); }
-		public virtual void OnScroll(PointerEventData eventData) { Execute(EventTriggerType.Scroll, eventData); }
 	}
 }

@@ -7,15 +7,9 @@ namespace UnityEngine
 {
 	public enum TextAnchor
 	{
-		UpperLeft,
-		UpperCenter,
-		UpperRight,
-		MiddleLeft,
-		MiddleCenter,
-		MiddleRight,
-		LowerLeft,
-		LowerCenter,
-		LowerRight
+		UpperLeft = 0,
+		MiddleCenter = 4,
+		LowerLeft = 6
 	}
 
 	public sealed class TextGenerator
@@ -74,17 +68,6 @@ namespace UnityEngine.UI
 			{
 				if (m_FontSize == value) return;
 				m_FontSize = value;
-				SetVerticesDirty();
-			}
-		}
-
-		public float lineSpacing
-		{
-			get { return m_LineSpacing; }
-			set
-			{
-				if (m_LineSpacing == value) return;
-				m_LineSpacing = value;
 				SetVerticesDirty();
 			}
 		}
