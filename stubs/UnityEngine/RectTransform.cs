@@ -4,48 +4,18 @@ namespace UnityEngine
 {
 	public sealed class RectTransform : Transform
 	{
-		Vector2 m_AnchoredPosition = Vector2.zero;
-		Vector2 m_SizeDelta = new Vector2(100f, 100f);
-		Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f);
-		Vector2 m_AnchorMax = new Vector2(0.5f, 0.5f);
-		Vector2 m_Pivot = new Vector2(0.5f, 0.5f);
-
-		public Vector2 anchoredPosition
-		{
-			get { return m_AnchoredPosition; }
-			set { m_AnchoredPosition = value; }
-		}
-
-		public Vector2 sizeDelta
-		{
-			get { return m_SizeDelta; }
-			set { m_SizeDelta = value; }
-		}
-
-		public Vector2 anchorMin
-		{
-			get { return m_AnchorMin; }
-			set { m_AnchorMin = value; }
-		}
-
-		public Vector2 anchorMax
-		{
-			get { return m_AnchorMax; }
-			set { m_AnchorMax = value; }
-		}
-
-		public Vector2 pivot
-		{
-			get { return m_Pivot; }
-			set { m_Pivot = value; }
-		}
+		public Vector2 anchoredPosition { get; set; } = Vector2.zero;
+		public Vector2 sizeDelta { get; set; } = new Vector2(100f, 100f);
+		public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
+		public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
+		public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
 
 		public Rect rect
 		{
 			get
 			{
 				Vector2 size = Size;
-				return new Rect(-m_Pivot.x * size.x, -m_Pivot.y * size.y, size.x, size.y);
+				return new Rect(-pivot.x * size.x, -pivot.y * size.y, size.x, size.y);
 			}
 		}
 
@@ -61,7 +31,7 @@ namespace UnityEngine
 
 		Vector2 Size
 		{
-			get { return m_SizeDelta + (ParentRect.size) * (m_AnchorMax - m_AnchorMin); }
+			get { return sizeDelta + (ParentRect.size) * (anchorMax - anchorMin); }
 		}
 
 		// Where anchoredPosition (0, 0) lies in the parent's space.
@@ -70,7 +40,7 @@ namespace UnityEngine
 			get
 			{
 				Rect pr = ParentRect;
-				Vector2 anchor = m_AnchorMin + (m_AnchorMax - m_AnchorMin) * (m_Pivot);
+				Vector2 anchor = anchorMin + (anchorMax - anchorMin) * (pivot);
 				return pr.position + (pr.size) * (anchor);
 			}
 		}
@@ -79,12 +49,12 @@ namespace UnityEngine
 		{
 			get
 			{
-				Vector2 p = m_AnchoredPosition + AnchorReference;
+				Vector2 p = anchoredPosition + AnchorReference;
 				return new Vector3(p.x, p.y, m_LocalPosition.z);
 			}
 			set
 			{
-				m_AnchoredPosition = (Vector2)value - AnchorReference;
+				anchoredPosition = (Vector2)value - AnchorReference;
 				m_LocalPosition.z = value.z;
 			}
 		}
