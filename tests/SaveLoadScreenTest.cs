@@ -18,11 +18,7 @@ public class SaveLoadScreenTest
 		string data = Environment.GetEnvironmentVariable("GAME_DATA_PATH");
 		// As the chapter does once the player has gone down its steps.
 		FlagManager.SetValue(5, 1);
-		Menus.Tap("s");
-		Menus.Tap("down");
-		Menus.Tap("SubmitKeyOnly");
-		Menus.Tap("SubmitKeyOnly");
-		Menus.WaitFor(() => GameObject.Find("SaveFile(Clone)") != null);
+		SaveInANewSlot();
 
 		Start.Game(data);
 		Menus.ToMainMenu();
@@ -50,11 +46,7 @@ public class SaveLoadScreenTest
 	{
 		Menus.PlayUntilControls(SystemManager.Chapter.T02_Spectoram);
 		string save = Application.persistentDataPath + "/save";
-		Menus.Tap("s");
-		Menus.Tap("down");
-		Menus.Tap("SubmitKeyOnly");
-		Menus.Tap("SubmitKeyOnly");
-		Menus.WaitFor(() => GameObject.Find("SaveFile(Clone)") != null);
+		SaveInANewSlot();
 		string data = Directory.GetFiles(save, "*.data").Single();
 		string saved = File.ReadAllText(data);
 		FlagManager.SetValue(5, 1);
@@ -105,15 +97,7 @@ public class SaveLoadScreenTest
 		// Only the slot keeps which chapters are open.
 		Start.Game(data);
 		SilverChapter.ChapterManager.Reset();
-		SceneManager.LoadScene("MainMenu");
-		StandIn.RunFrames(60);
-		Menus.Tap("down");
-		Menus.Tap("SubmitKeyOnly");
-		Menus.WaitFor(() => GameObject.Find("SaveFile(Clone)") != null);
-		Menus.Tap("SubmitKeyOnly");
-		Menus.Tap("SubmitKeyOnly");
-		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "ChapterMenu", 300));
-		StandIn.RunFrames(60);
+		LoadTheFirstSlot();
 		Assert.Null(GameObject.Find("Continue"));
 		Assert.Contains(SystemManager.Chapter.T03_Parade, SilverChapter.ChapterManager.GetChapterList(SilverChapter.Section.Transmitter));
 
@@ -136,14 +120,30 @@ public class SaveLoadScreenTest
 	{
 		Menus.PlayUntilControls(SystemManager.Chapter.T02_Spectoram);
 		string data = Environment.GetEnvironmentVariable("GAME_DATA_PATH");
+		SaveInANewSlot();
+		File.WriteAllText(Directory.GetFiles(data + "/save", "*.data").Single(), "{");
+
+		Start.Game(data);
+		LoadTheFirstSlot();
+		Menus.Tap("SubmitKeyOnly");
+		Menus.WaitFor(() => !GameObject.Find("Continue").GetComponent<SilverMenu.MenuButtonSimple>().IsBlocked());
+		StandIn.RunFrames(120);
+		Assert.Equal("ChapterMenu", SceneManager.GetActiveScene().name);
+	}
+
+	// The in-game menu's save, into the row for a new file.
+	static void SaveInANewSlot()
+	{
 		Menus.Tap("s");
 		Menus.Tap("down");
 		Menus.Tap("SubmitKeyOnly");
 		Menus.Tap("SubmitKeyOnly");
 		Menus.WaitFor(() => GameObject.Find("SaveFile(Clone)") != null);
-		File.WriteAllText(Directory.GetFiles(data + "/save", "*.data").Single(), "{");
+	}
 
-		Start.Game(data);
+	// The main menu's load screen, its first slot loaded (yes), on to the chapter menu.
+	static void LoadTheFirstSlot()
+	{
 		SceneManager.LoadScene("MainMenu");
 		StandIn.RunFrames(60);
 		Menus.Tap("down");
@@ -153,9 +153,5 @@ public class SaveLoadScreenTest
 		Menus.Tap("SubmitKeyOnly");
 		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "ChapterMenu", 300));
 		StandIn.RunFrames(60);
-		Menus.Tap("SubmitKeyOnly");
-		Menus.WaitFor(() => !GameObject.Find("Continue").GetComponent<SilverMenu.MenuButtonSimple>().IsBlocked());
-		StandIn.RunFrames(120);
-		Assert.Equal("ChapterMenu", SceneManager.GetActiveScene().name);
 	}
 }

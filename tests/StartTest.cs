@@ -19,15 +19,8 @@ public class StartTest
 		Start.Game();
 		Assert.Equal("Logo", SceneManager.GetActiveScene().name);
 
-		StandIn.RunFrames(60);
-		StandIn.TapKey(KeyCode.Return);
-		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "Title", 300));
-
-		// The title takes a key once the opening has played and the title video shows.
-		StandIn.RunFrames(120);
-		StandIn.TapKey(KeyCode.Return);
-		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "MainMenu", 600));
-		StandIn.RunFrames(60);
+		// A key at the logo, then one at the title once its opening has played.
+		Menus.ToMainMenu();
 
 		foreach (string name in new[] { "NewGame", "Load", "Settings", "Exit" })
 		{
