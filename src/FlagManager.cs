@@ -250,9 +250,9 @@ public class FlagManager : MonoBehaviour
 
         public void Save()
         {
-            // Copies, so flags set while the save is being written stay out of it.
-            flag = (bool[])FlagManager.Instance.flag.Clone();
-            value = (int[])FlagManager.Instance.value.Clone();
+            // Holds the live arrays, not copies, so later flag changes also show up in this save.
+            flag = FlagManager.Instance.flag;
+            value = FlagManager.Instance.value;
         }
 
         public void Load()

@@ -275,15 +275,20 @@ namespace SilverMenu
             }
 
             /// <summary>
-            /// Writes the saved flags back and tells the flag listeners.
+            /// Like Save, this fills flagList from the current flags and does not write to flagDic.
             /// </summary>
             public void Load() {
-                for (int i = 0, count = flagList.Length; i < count; i++)
+                var flags = new SaveData.FlagPair[flagDic.Count];
+
+                int index = 0;
+                foreach (KeyValuePair<Flag, int> pair in flagDic)
                 {
-                    flagDic[flagList[i].flag] = flagList[i].value;
-                    if (onFlagChange != null)
-                        onFlagChange(flagList[i].flag, flagList[i].value);
+
+                    flags[index] = new SaveData.FlagPair(pair.Key, pair.Value);
+
+                    index++;
                 }
+                flagList = flags;
             }
 
             public struct FlagPair
