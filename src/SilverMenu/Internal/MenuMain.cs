@@ -46,6 +46,8 @@ namespace SilverMenu.Internal
         string keyIdCommand, keyIdImplement, keyIdSettings, keyIdMovement;
         bool settingsAvalible;
         string keyIdBack = "movemenuback";
+        // The callback of the latest opening, for an opening asked for while the menu closes.
+        Action openCallback;
 
         protected override void Awake()
         {
@@ -266,6 +268,7 @@ namespace SilverMenu.Internal
             StopAllCoroutines();
             if (value)
             {
+                openCallback = callback;
                 gameObject.SetActive(true);
                 actionInfo.gameObject.SetActive(true);
                 // The current box is kept hidden while the frame animates open, and is only shown
@@ -312,9 +315,11 @@ namespace SilverMenu.Internal
                     {
                         callback.Invoke();
                         // The object is deactivated only after the callback, so the callback still
-                        // runs against an active menu; not when the callback enabled the menu again
-                        // (an event that gives it straight back), whose opening runs on this object.
-                        if (!Menu.isEnabled) gameObject.SetActive(false);
+                        // runs against an active menu.
+                        gameObject.SetActive(false);
+                        // A callback that gave the menu straight back (an event with nothing to do)
+                        // had its opening stopped with this object: it opens again.
+                        if (Menu.isEnabled) OnMenuOperateChange(true, openCallback);
                     }));
                 }
             }
