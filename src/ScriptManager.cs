@@ -418,8 +418,10 @@ public class ScriptManager : MonoBehaviour {
 		bool flag = true;
 		while (flag)
 		{
+			// A routine called again has a loop of its own: this one ends.
+			if (callFuncDic.ContainsKey(funcNum) && callFuncDic[funcNum] != func) yield break;
 			// スクリプトが実行中かを監視するメソッドを呼び出すコルーチン
-			if (blockCountDic.ContainsKey(funcNum) && callFuncDic[funcNum] == func)
+			if (blockCountDic.ContainsKey(funcNum))
 			{
 				// 実行対象の関数がブロック中でないなら
 				if (blockCountDic[funcNum] == 0)
@@ -451,11 +453,10 @@ public class ScriptManager : MonoBehaviour {
 		}
 
 		// This also runs after the loop exits, so the id is no longer reported as running.
-		if (callFuncDic.ContainsKey(funcNum) && callFuncDic[funcNum] == func)
-		{
-			callFuncDic.Remove(funcNum);
-			blockCountDic.Remove(funcNum);
-		}
+		// A routine that called itself again as its last step keeps its new run.
+		if (callFuncDic.ContainsKey(funcNum) && callFuncDic[funcNum] != func) yield break;
+		callFuncDic.Remove(funcNum);
+		blockCountDic.Remove(funcNum);
 	}
 
 	public static bool GetEventState(int funcNum)
