@@ -33,7 +33,7 @@ public class ChatWindowManager : MonoBehaviour
 	{
 		window = DesktopManager.Instance.mailWindow;
 		window._SetWH(1344f, 720f, true);
-		if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE)
+		if (SystemManager.GetLanguage() == SystemManager.LANGUAGE.JPN)
 		{
 			title.text = "チャットルームへ";
 		}
@@ -45,6 +45,8 @@ public class ChatWindowManager : MonoBehaviour
 
 	public static FilmWindowBase.State GetWindowState()
 	{
+		// Until its Init takes it, the window it opens in: the desktop's mail window.
+		if (Instance == null || Instance.window == null) return DesktopManager.Instance.mailWindow.GetState();
 		return Instance.window.GetState();
 	}
 

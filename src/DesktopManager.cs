@@ -137,7 +137,7 @@ public class DesktopManager : MonoBehaviour {
 		DesktopWindowManager.CloseB();
 		while (true)
 		{
-			if (DesktopWindowManager.GetWindowState() == FilmWindowBase.State.WINDOW_CLOSED)
+			if (DesktopWindowManager.GetWindowState() == DesktopWindowManager.State.Closed)
 			{
 				Destroy(winowObj);
 				yield return null;
@@ -262,8 +262,7 @@ public class DesktopManager : MonoBehaviour {
 
 		while (true)
 		{
-			// The mail window itself, which the new mail list takes as its own only in its Init.
-			if (mailWindow.GetState() == FilmWindowBase.State.WINDOW_OPENED)
+			if (RMailWindowManager.GetWindowState() == FilmWindowBase.State.WINDOW_OPENED)
 			{
 				Debug.Log("*** DeskTop Opened ***");
 				// Delivers the pending mail count once the window is open, then clears it so the
@@ -294,7 +293,7 @@ public class DesktopManager : MonoBehaviour {
 
 		while (true)
 		{
-			if (DesktopWindowManager.GetWindowState() == FilmWindowBase.State.WINDOW_CLOSED)
+			if (DesktopWindowManager.GetWindowState() == DesktopWindowManager.State.Closed)
 			{
 				window._SetAllocPos(FilmWindowBase.ALLOC_POS.WINDOW_ALLOC_POS_LU);
 				// Restores the four-corner allocation order used while no mail window is open.
@@ -827,8 +826,7 @@ public class DesktopManager : MonoBehaviour {
 
 		while (true)
 		{
-			// The mail window itself, which the new window takes as its own only in its Init.
-			if (mailWindow.GetState() == FilmWindowBase.State.WINDOW_OPENED)
+			if (MemoWindowManager.GetWindowState() == FilmWindowBase.State.WINDOW_OPENED)
 			{
 				yield return new WaitForSeconds(1f);
 				break;
@@ -1061,8 +1059,7 @@ public class DesktopManager : MonoBehaviour {
 
 		while (true)
 		{
-			// The mail window itself, which the new window takes as its own only in its Init.
-			if (mailWindow.GetState() == FilmWindowBase.State.WINDOW_OPENED)
+			if (ChatWindowManager.GetWindowState() == FilmWindowBase.State.WINDOW_OPENED)
 			{
 				yield return new WaitForSeconds(1f);
 				break;

@@ -72,9 +72,9 @@ public class DesktopWindowManager : MonoBehaviour {
             yield return null;
 
         Close();
-        while (window.GetState() != FilmWindowBase.State.WINDOW_CLOSED)
+        while (window.GetState() != FilmWindowBase.State.NO_WINDOW)
             yield return null;
-        // One extra frame passes after the window reaches WINDOW_CLOSED before script progress is
+        // One extra frame passes after the window reaches NO_WINDOW before script progress is
         // released.
         yield return null;
         ScriptManager.SetBlock(false, funcNum);
@@ -90,7 +90,7 @@ public class DesktopWindowManager : MonoBehaviour {
         isControl = true;
         isClose = false;
 
-        if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE)
+        if (SystemManager.GetLanguage() == LANGUAGE.JAPANESE)
         {
             text[0].text = "受";
             text[1].text = "送";
@@ -206,6 +206,14 @@ public class DesktopWindowManager : MonoBehaviour {
     public static FilmWindowBase.State GetWindowState()
     {
         return Instance.window.GetState();
+    }
+
+    /// <summary>
+    /// The window's states as the desktop names them.
+    /// </summary>
+    public static class State
+    {
+        public const FilmWindowBase.State Closed = FilmWindowBase.State.WINDOW_CLOSED;
     }
 
 

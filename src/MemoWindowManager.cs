@@ -34,7 +34,7 @@ public class MemoWindowManager : MonoBehaviour {
         //初期化
         window._SetWH(1344f, 720f);
         // Any language other than JP gets the English title.
-        if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE) {
+        if (SystemManager.GetLanguage() == SystemManager.Language.JP) {
             title.text = "モリシマ・メモ";
         } else {
             title.text = "Agenda Morishima";
@@ -44,6 +44,8 @@ public class MemoWindowManager : MonoBehaviour {
 
     //--------------------状態返答--------------------
     public static FilmWindowBase.State GetWindowState() {
+        // Until its Init takes it, the window it opens in: the desktop's mail window.
+        if (Instance == null || Instance.window == null) return DesktopManager.Instance.mailWindow.GetState();
         return Instance.window.GetState();
     }
     //--------------------

@@ -110,7 +110,7 @@ public class RMailWindowManager : MonoBehaviour {
 
                 mailTitle[index].GetComponent<MailTitle>().SetDateString(MailManager.GetMailTitleDate(i));
 
-                if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE) {
+                if (SystemManager.GetLanguage() == SystemManager.Language.JP) {
 
                     mailTitle[index].GetComponent<MailTitle>().SetSenderString(MailManager.GetMailTitleSender(i, true));
                     mailTitle[index].GetComponent<MailTitle>().SetSubjectString(MailManager.GetMailTitleSubject(i, true));
@@ -202,7 +202,7 @@ public class RMailWindowManager : MonoBehaviour {
         window = DesktopManager.Instance.mailWindow;
         window._SetWH(1344f, 720f, true);
 
-        if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE) {
+        if (SystemManager.GetLanguage() == SystemManager.Language.JP) {
             date.text = "着信日時";
             sender.text = "差出人";
             subject.text = "件名";
@@ -577,6 +577,8 @@ public class RMailWindowManager : MonoBehaviour {
     }
 
     public static FilmWindowBase.State GetWindowState() {
+        // Until its Init takes it, the window it opens in: the desktop's mail window.
+        if (Instance == null || Instance.window == null) return DesktopManager.Instance.mailWindow.GetState();
         return Instance.window.GetState();
     }
 
