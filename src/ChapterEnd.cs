@@ -35,9 +35,9 @@ public class ChapterEnd : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {
-		// The chapter value is offset by 8 before matching, so each case label is the chapter it
-		// shows plus 8 (NONE is T07_Whiteout, P02_RSP is T05_Lifecut); unmatched values leave the
-		// inspector defaults in place.
+		// The chapter value is offset by 8 before matching, so each case label names the chapter
+		// eight steps away, not the one being shown; unmatched values leave the inspector defaults
+		// in place.
 		switch( SystemManager.GetChapter() + 8 ){
 		case SystemManager.Chapter.NONE:
 			fontImage.texture = transmitterFontSprite;

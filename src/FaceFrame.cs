@@ -18,7 +18,7 @@ public class FaceFrame : MonoBehaviour {
 	public const int NAME_POS_LEFT = 2;
 	public const int NAME_POS_RIGHT = 3;
 
-	[SerializeField] private SilverFrame frame;
+	[SerializeField] private SilverLockonCursor frame;
 	[SerializeField] private Text[] Texts;
 
 	private RectTransform rectTrans;
@@ -116,7 +116,7 @@ public class FaceFrame : MonoBehaviour {
 			posID = NamePos;
 		}
 
-		string name = SystemManager.GetLanguage() == SystemManager.Language.JAPANESE ? faceData.nameJP : faceData.nameEN;
+		string name = SystemManager.GetLanguage() == LANGUAGE.NIHONGO ? faceData.nameJP : faceData.nameEN;
 
 		StartCoroutine(_Draw(name));
 	}

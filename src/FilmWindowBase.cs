@@ -775,3 +775,16 @@ public class FilmWindowBase : MonoBehaviour
 		}
 	}
 }
+
+/// <summary>
+/// The other names the windows give a closed window: static members, so the enum keeps its values.
+/// </summary>
+public static class FilmWindowBaseNames
+{
+	extension(FilmWindowBase.State)
+	{
+		public static FilmWindowBase.State WINDOW_NONE => FilmWindowBase.State.WINDOW_CLOSED;
+		public static FilmWindowBase.State NO_WINDOW => FilmWindowBase.State.WINDOW_CLOSED;
+		public static FilmWindowBase.State NONE => FilmWindowBase.State.WINDOW_CLOSED;
+	}
+}

@@ -412,7 +412,7 @@ public class HitAndBlowManager : MonoBehaviour
         Close();
 
         //処理：ウィンドウが閉じるまで待つ
-        while (window.GetState() != FilmWindowBase.State.WINDOW_CLOSED)
+        while (window.GetState() != FilmWindowBase.State.WINDOW_NONE)
         {
             yield return null;
         }

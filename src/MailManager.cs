@@ -43,6 +43,12 @@ public class MailManager : MonoBehaviour {
 		Trans,
 		Receive
 	}
+	/// <summary>
+	/// The mail types as the text mail window names them.
+	/// </summary>
+	public static class TMAIL_TYPE{
+		public const MailType RECIEVE = MailType.Receive;
+	}
 	//----->終わり
 
     //--------------------定数--------------------

@@ -125,7 +125,7 @@ public class MessageManager : MonoBehaviour
 			return string.Empty;
 		}
 
-		if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE)
+		if (SystemManager.GetLanguage() == LanguageManager.LANGUAGE.JP)
 		{
 			return Instance.stringDic[tag].stringJP;
 		}

@@ -923,3 +923,14 @@ public partial class MessageWindowManager : Common.WindowGeneric<MessageWindowMa
 		SetFXPos(FilmWindowBase.FX_POS.FX_AUTO);
 	}
 }
+
+/// <summary>
+/// The name the message lines give the window's own mode.
+/// </summary>
+public static class MessageWindowManagerNames
+{
+	extension(MessageWindowManager.MODE)
+	{
+		public static MessageWindowManager.MODE WINDOW => MessageWindowManager.MODE.NORMAL;
+	}
+}

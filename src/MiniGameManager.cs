@@ -162,7 +162,7 @@ public class MiniGameManager : MonoBehaviour
     public static void TASK_PWCHKER(bool _start = false)
     {
         // Only Japanese gets the JP checker. Every other language falls back to the English one.
-        if(SystemManager.GetLanguage() == SystemManager.Language.JAPANESE)
+        if(SystemManager.GetLanguage() == SystemData.Language.Japanese)
         {
             Instance.StartCoroutine(Instance._TASK_PWCHKER_JP(_start));
                }
@@ -188,7 +188,7 @@ public class MiniGameManager : MonoBehaviour
         obj = Instantiate(taskPwchkerPrefabEN);
         window.AddChild(obj.GetComponent<RectTransform>(), true);
 
-        Task_PwchkerEN.TaskPwchker(_start);
+        Task_PwchkerEN2.TaskPwchker(_start);
 
         yield return null;
     }
@@ -197,13 +197,13 @@ public class MiniGameManager : MonoBehaviour
     {
         // Must match the language check in TASK_PWCHKER, otherwise the call reaches a checker that
         // was never created.
-        if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE)
+        if (SystemManager.GetLanguage() == SystemData.Language.Japanese)
         {
             Task_PwchkerJP.IsStart();
         }
         else
         {
-            Task_PwchkerEN.IsStart();
+            Task_PwchkerEN2.IsStart();
         }
 
     }
@@ -211,14 +211,14 @@ public class MiniGameManager : MonoBehaviour
     public static bool GetTaskPwChkerFinish()
     {
 
-        if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE)
+        if (SystemManager.GetLanguage() == SystemData.Language.Japanese)
         {
             return Task_PwchkerJP.GetStateFinish();
 
         }
         else
         {
-            return Task_PwchkerEN.GetStateFinish();
+            return Task_PwchkerEN2.GetStateFinish();
         }
     }
 

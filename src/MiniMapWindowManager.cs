@@ -231,7 +231,7 @@ public class MiniMapWindowManager : MonoBehaviour {
 		yield return new WaitForSeconds (splitWaitWin);
 		Close ();
 		// The script stays blocked until the window has fully closed, not just begun closing.
-		while (m_window.GetState () != FilmWindowBase.State.WINDOW_CLOSED) {
+		while (m_window.GetState () != FilmWindowBase.State.WINDOW_NONE) {
 			yield return null;
 		}
 		yield return null;

@@ -67,3 +67,10 @@ public class SilverFrame : MonoRectCached
 		}
 	}
 }
+
+/// <summary>
+/// The lock-on cursor's frame, as the face frame names it.
+/// </summary>
+public class SilverLockonCursor : SilverFrame
+{
+}

@@ -179,4 +179,30 @@ public class SystemManager : MonoBehaviour {
     {
         public static SceneID PreScene;
     }
+
+    /// <summary>
+    /// The language as the chat window names it.
+    /// </summary>
+    public static class LANGUAGE
+    {
+        public const Language JPN = Language.JAPANESE;
+    }
+}
+
+/// <summary>
+/// The other names that the windows give a language and the chapter menu gives no chapter; static
+/// members, so the enums keep the values that the settings and the chapter list go through.
+/// </summary>
+public static class SystemManagerNames
+{
+    extension(SystemManager.Language)
+    {
+        public static SystemManager.Language JP => SystemManager.Language.JAPANESE;
+        public static SystemManager.Language Japanese => SystemManager.Language.JAPANESE;
+    }
+
+    extension(SystemManager.Chapter)
+    {
+        public static SystemManager.Chapter INVALID => SystemManager.Chapter.NONE;
+    }
 }

@@ -37,7 +37,7 @@ public class TMailWindowManager : MonoBehaviour {
 		window = DesktopManager.Instance.mailWindow;
 		window._SetWH(1344.0f,720.0f,true);
 
-		if(SystemManager.GetLanguage() == SystemManager.Language.JAPANESE) {
+		if(SystemManager.GetLanguage() == LANGUAGE.NIHONGO) {
 			date.text = "送信日時";
 			sender.text = "宛先";
 			subject.text = "件名";
@@ -56,12 +56,12 @@ public class TMailWindowManager : MonoBehaviour {
 	/// </summary>
 	public static void SetTitleData(int _funcnum) {
 		for(int i=0;i<MailManager.GetDataNum();i++) {
-			if(MailManager.GetMailType(i)!=MailManager.MailType.Receive)continue;
+			if(MailManager.GetMailType(i)!=MailManager.TMAIL_TYPE.RECIEVE)continue;
 
 			if(MailManager.GetMailFuncNum(i)==_funcnum) {
 				Instance.sendedDate.text = MailManager.GetMailTitleDate(i);
 
-				if(SystemManager.GetLanguage() == SystemManager.Language.JAPANESE) {
+				if(SystemManager.GetLanguage() == LANGUAGE.NIHONGO) {
 					Instance.sendedSender.text = MailManager.GetMailTitleSender(i,true);
 					Instance.sendedSubject.text = MailManager.GetMailTitleSubject(i,true);
 

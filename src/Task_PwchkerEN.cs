@@ -794,3 +794,10 @@ public class Task_PwchkerEN : MonoBehaviour
     public static void Open() { Instance.StartCoroutine( Instance.window._Open() ); }
     public static void Close() { Instance.StartCoroutine( Instance.window._Close() ); }
 }
+
+/// <summary>
+/// The English password check, as the mini-game manager names it.
+/// </summary>
+public class Task_PwchkerEN2 : Task_PwchkerEN
+{
+}

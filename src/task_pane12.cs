@@ -70,7 +70,7 @@ public class Task_Pane12 : MonoBehaviour
 		yield return this.Disp();
 		this.state = Task_Pane12.State.LoopEnd;
 		Task_Pane12.Close();
-		while (this.window.GetState() != FilmWindowBase.State.WINDOW_CLOSED)
+		while (this.window.GetState() != FilmWindowBase.State.NONE)
 		{
 			yield return null;
 		}

@@ -806,7 +806,7 @@ public class Task_Pwin : MonoBehaviour
             string ans;
 
             // 言葉が一致したか
-            if(SystemManager.GetLanguage() == SystemManager.Language.JAPANESE)
+            if(SystemManager.GetLanguage() == Language.JAPANESE)
             {
                 ans = ansWordsJP[ansIndex];
             } else
@@ -1880,7 +1880,7 @@ public class Task_Pwin : MonoBehaviour
         string word = string.Empty;
 
         // 言語によって分ける
-        if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE)
+        if (SystemManager.GetLanguage() == Language.JAPANESE)
         {
             chCnt = choiceCodeJP.Length;
             wordsCnt = ansWordsJP[ansIndex].Length;
@@ -2175,7 +2175,7 @@ public class Task_Pwin : MonoBehaviour
         autoAnsIndex = 0;
 
         // 言語によって分ける
-        if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE)
+        if (SystemManager.GetLanguage() == Language.JAPANESE)
         {
             symbolTitle.text = symbolTitleNameJP[ansIndex];
             // INPUT_MAX caps both manual input and the length of the auto-answer animation.

@@ -121,7 +121,7 @@ namespace SilverChapter
 		public string GetChapterSelectionTitle(SystemManager.Language language)
 		{
 		    // Every language other than Japanese falls back to titleEN.
-		    if (language == SystemManager.Language.JAPANESE)
+		    if (language == SystemManager.Language.Japanese)
 		        return titleJP;
 		    return titleEN;
 		}

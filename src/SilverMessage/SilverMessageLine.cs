@@ -187,7 +187,7 @@ namespace SilverMessage {
 						while (time > i / frequency && i < chrNum) {
 							teleSeNum = MessageWindowManager.GetChrSENum();
 							if (MessageWindowManager.IsStringWait()) {
-								if (MessageWindowManager.mode == MessageWindowManager.MODE.NORMAL) {
+								if (MessageWindowManager.mode == MessageWindowManager.MODE.WINDOW) {
 									// r cycles through four typing sounds so repeated characters
 									// don't play the same clip.
 									switch (r) {
@@ -224,7 +224,7 @@ namespace SilverMessage {
 							// these waits.
 							while (MessageWindowManager.IsStringWait() && teleSeNum > 0 && !ScriptManager.Skip) {
 								yield return new WaitForSeconds(1 / frequency / (MessageWindowManager.fastMode ? 1.5f : 1));
-								if (MessageWindowManager.mode == MessageWindowManager.MODE.NORMAL) {
+								if (MessageWindowManager.mode == MessageWindowManager.MODE.WINDOW) {
 									switch (r) {
 										case 0:
 											r++;
@@ -284,7 +284,7 @@ namespace SilverMessage {
 		/// </summary>
 		Cmd NextCommand(int charIndex) {
 			if(cmdSetKeyWait.Contains(charIndex)) {
-				if(MessageWindowManager.mode == MessageWindowManager.MODE.NORMAL && MessageWindowManager.IsStringWait()) {
+				if(MessageWindowManager.mode == MessageWindowManager.MODE.WINDOW && MessageWindowManager.IsStringWait()) {
 					SoundPlayer.PlayOnceSE("SE_CURSOR", 1f, 1f);
 				}
 				return Cmd.Key;

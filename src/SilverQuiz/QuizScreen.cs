@@ -176,7 +176,7 @@ namespace SilverQuiz {
             QuizQuestion quizQuestion = quizeDic[tag];
             string qText;
             string[] aText;
-            if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE) {
+            if (SystemManager.GetLanguage() == SilverMessage.Language.Japanese) {
                 qText = quizQuestion.questionJP;
                 aText = quizQuestion.answerJP;
             }

@@ -781,7 +781,8 @@ namespace SolneVik
         public static bool GetCameraContactPointFlag()
         {
             // This reports true if any direction at the current viewpoint has a block event with
-            // positive attr, which means a selectable one. With no stage shown there is no viewpoint.
+            // positive attr, which means a selectable one.
+            // With no stage shown there is no viewpoint.
             if (visibleScene == null) return false;
             int[] dirsIndex = GetCameraViewPoint().dirDataNo;
             for (int i = 0, l = dirsIndex.Length; i < l; ++i)

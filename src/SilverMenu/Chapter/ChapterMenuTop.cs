@@ -255,7 +255,7 @@ namespace SilverMenu.Chapter
 
             if (transmitterCount > 0)
             {
-                if (defaultSelected != SystemManager.Chapter.NONE)
+                if (defaultSelected != SystemManager.Chapter.INVALID)
                 {
                     // FindIndex returns -1 when the default chapter is not in the open Transmitter
                     // list.
@@ -274,7 +274,7 @@ namespace SilverMenu.Chapter
             {
                 // With no default chapter, the value from the Transmitter block is reused; it is
                 // still -1 here because that block only sets it when a default exists.
-                if(defaultSelected == SystemManager.Chapter.NONE) {
+                if(defaultSelected == SystemManager.Chapter.INVALID) {
                     this.right.SetChapters(P, centerSelection);
                 }
                 else {

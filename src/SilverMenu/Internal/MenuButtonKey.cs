@@ -30,7 +30,7 @@ namespace SilverMenu.Internal
 
         /// <summary>
         /// Blocks or unblocks under this panel's key, so other blockers on the same button are left
-        /// alone. The except button is skipped. With no argument it blocks.
+        /// alone. The except button is skipped.
         /// </summary>
         protected void BlockAll(bool value = true, MenuButtonKey except = null)
         {

@@ -41,8 +41,9 @@ namespace SilverMenu.Internal
 				case ButtonEventType.Execute:					
 					// The button's direction index is cast directly to a camera MoveOption, so
 					// both enums must share the same order.
-					if (Menu.GetDirectionEnable(EnumToIndex(btn.ID)))
-						Window3DGeneric<int>.CameraMoveTo((Camera3D.MoveOption)EnumToIndex(btn.ID), true);
+					// A direction that the chapter turned off (Menu.CameraDirectionEnable) does not move.
+					if (!Menu.GetDirectionEnable(EnumToIndex(btn.ID))) break;
+					Window3DGeneric<int>.CameraMoveTo((Camera3D.MoveOption)EnumToIndex(btn.ID), true);
 					break;
 				case ButtonEventType.Up:
 					BlockAll(false);

@@ -1,5 +1,6 @@
 using Common;
 using SolneVik;
+using Window3DGeneric = SolneVik.Window3DGeneric<int>;
 using UnityEngine;
 
 namespace SilverMenu.Internal
@@ -29,7 +30,7 @@ namespace SilverMenu.Internal
 
         void Update()
         {
-            Vector3 angle = Window3DGeneric<int>.GetCameraRotation();
+            Vector3 angle = Window3DGeneric.GetCameraRotation();
             // The camera yaw (y) becomes the UI roll (z). For example, a yaw of 90 with an offset
             // of 30 gives a 120° rotation.
             angle.z = angle.y + offset;
