@@ -1,4 +1,5 @@
-// The start: does only the engine's part. It loads the first scene, "Logo", and runs frames
+// The start: does only the engine's part. It loads the first scene, "Logo" or the scene named as
+// its argument (a debug chapter scene, "SoundPlayerTest"), and runs frames
 // through the engine stand-in (stubs/UnityEngine), feeding it the input typed on standard input,
 // one command a line (see README.md):
 //   wait N          run N frames (60 frames = 1 s)
@@ -17,7 +18,7 @@ public static class Program
 	public static int Main(string[] args)
 	{
 		Scenes.RegisterAll();
-		SceneManager.LoadScene("Logo");
+		SceneManager.LoadScene(args.Length > 0 ? args[0] : "Logo");
 		StandIn.Frame();
 		string line;
 		while (!StandIn.QuitRequested && (line = Console.ReadLine()) != null)
