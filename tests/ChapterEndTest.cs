@@ -72,7 +72,10 @@ public class ChapterEndTest
 	{
 		Play.Game();
 		ScriptManager.EventCall(ScriptManager.AddFunc(Credits));
-		Assert.True(StandIn.RunUntil(() => Play.Result == 1, 600));
+		// The first roll draws the pages of its prefab's list (CREDIT_1_1 ..., then CREDIT_2_1 ...).
+		string first = Play.Output(() => Assert.True(StandIn.RunUntil(() => Play.Result == 1, 900)));
+		Assert.Contains("[text] CreditLetter: C", first);
+		Assert.Contains("[text] CreditLetter: 2", first);
 
 		// The second roll draws its credits letter by letter, page by page, to its music.
 		string output = Play.Output(() => StandIn.RunFrames(60 * 6));
