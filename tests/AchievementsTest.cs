@@ -26,8 +26,7 @@ public class AchievementsTest
 	[Fact]
 	public void TyphoonBuildingIsCompleteOnceEveryViewpointIsReached()
 	{
-		Play.Game();
-		FlagManager.Init(SpeConst.FLAG_NUM, SpeConst.VALUE_NUM);
+		Play.Chapter(SystemManager.Chapter.T02_Spectoram);
 		ScriptManager.EventCall(ScriptManager.AddFunc(FifthFloor));
 		Assert.True(StandIn.RunUntil(() => Play.Result == 1, 300));
 

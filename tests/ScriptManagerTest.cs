@@ -9,7 +9,7 @@ using Xunit;
 // by name (EntryGoto), and the Submit button read as Next and Skip.
 public class ScriptManagerTest
 {
-	static int frame;
+	static int frame, value;
 	static List<string> log = new List<string>();
 
 	static void Step(string what)
@@ -42,26 +42,24 @@ public class ScriptManagerTest
 		// A step a frame; TimeWait(30) holds routine 0 for half a second; routine 1 runs on its
 		// own, sees the value routine 0 set, and the runner is idle once both have ended.
 		Assert.Equal(new[] { "first@0", "wait@1", "after wait@32", "second 7@32", "second end@33" }, log);
-		Assert.True(FlagManager.GetFlag(2));
 		Assert.False(ScriptManager.IsRun());
 	}
 
 	IEnumerator First()
 	{
 		Step("first");
-		FlagManager.SetFlag(2, true);
 		yield return null;
 		Step("wait");
 		SystemManager.TimeWait(30);
 		yield return null;
 		Step("after wait");
-		FlagManager.SetValue(ScriptManager.FLAG_ID_USERF00, 7);
+		value = 7;
 		ScriptManager.ExecFunc(1);
 	}
 
 	IEnumerator Second()
 	{
-		Step("second " + FlagManager.GetValue(ScriptManager.FLAG_ID_USERF00));
+		Step("second " + value);
 		yield return null;
 		Step("second end");
 	}
@@ -231,6 +229,5 @@ public static class Core
 		Start.Game();
 		SceneManager.LoadScene("Game");
 		StandIn.Frame();
-		FlagManager.Init(8, 8);
 	}
 }

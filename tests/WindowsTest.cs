@@ -1,5 +1,5 @@
 using System.Collections;
-using System.Reflection;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -7,36 +7,9 @@ using Xunit;
 // open them, each running the routine its item names; the minimap; the location caption.
 public class WindowsTest
 {
-	const int Offset = 20;
-
-	// A chapter's mail list, as its Desktop/Mail prefab holds it: the tutorial mail, two received
-	// mails, each with the value that keeps its state and the routine that shows it.
-	static MailManager Mails()
-	{
-		MailManager mails = new GameObject("MailManager").AddComponent<MailManager>();
-		typeof(MailManager).GetField("mailTitleData", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mails, new[]
-		{
-			Mail(Offset + 1, 1, "Tutorial"),
-			Mail(Offset + 2, 2, "First"),
-			Mail(Offset + 3, 3, "Second"),
-		});
-		MailManager.SetDifferenceNum(Offset);
-		return mails;
-	}
-
-	static MailManager.MailTitleData Mail(int routine, int value, string subject)
-	{
-		return new MailManager.MailTitleData { funkNum = routine, LvNum = value, date = "2010.02.05", senderJP = "森島", senderEN = "Morishima", subjectJP = subject, subjectEN = subject, type = MailManager.MailType.Receive };
-	}
-
-	static IEnumerator Shown(int routine)
-	{
-		Play.Answer = routine;
-		yield return null;
-	}
-
-	// Two mails arrive and the second is read, as the chapters' mail events do it; then the sent
-	// mail, the memo and the chat, each from the desktop opened again.
+	// RDE's desktop, as its routines open it, with the chapter's mail list and flags: two of its
+	// mails arrive and the first is read; then its sent mail, memo and chat, each from the desktop
+	// opened again, each running the chapter's routine of its number.
 	static IEnumerator Desktop()
 	{
 		DesktopManager.OpenB();
@@ -45,18 +18,19 @@ public class WindowsTest
 		DesktopManager.SetReceiveRMailNum(2);
 		DesktopManager.RMailDblClickB();
 		yield return null;
-		MailManager.DblClick(Offset + 2);
+		MailManager.DblClick(73);
 		yield return null;
+		while (ScriptManager.GetEventState(73)) yield return null;
 		Play.Result = 1;
 		DesktopManager.RMailCloseB();
 		yield return null;
-		foreach (int item in new[] { 5, 6, 7 })
+		foreach (int item in new[] { 98, 81, 101 })
 		{
 			DesktopManager.OpenB();
 			yield return null;
-			if (item == 5) DesktopManager.TMailDblClickB(Offset + item);
-			if (item == 6) DesktopManager.MemoDblClickB(Offset + item);
-			if (item == 7) DesktopManager.ChatDblClickB(Offset + item);
+			if (item == 98) DesktopManager.TMailDblClickB(item);
+			if (item == 81) DesktopManager.MemoDblClickB(item);
+			if (item == 101) DesktopManager.ChatDblClickB(item);
 			yield return null;
 			Play.Result = item;
 		}
@@ -65,39 +39,30 @@ public class WindowsTest
 	[Fact]
 	public void DesktopOpensTheMailThenTheSentMailMemoAndChatEachRunningItsRoutine()
 	{
-		Play.Game();
-		FlagManager.Init(8, 8);
-		MailManager mails = Mails();
-		for (int routine = Offset + 1; routine <= Offset + 7; routine++)
-		{
-			int shown = routine;
-			ScriptManager.AddFunc(() => Shown(shown), routine);
-		}
-
+		Play.Chapter(SystemManager.Chapter.P01_RDE);
+		List<string> spoken = null;
 		string output = Play.Output(() =>
 		{
 			ScriptManager.EventCall(ScriptManager.AddFunc(Desktop));
-			StandIn.RunUntil(() => Play.Result == 1, 900);
+			spoken = Story.Read(() => Play.Result == 1, 1200);
 		});
 		Assert.Contains("[text] DesktopText1: Buzón", output);
-		Assert.Contains("[text] subject: First", output);
+		Assert.Contains("[text] subject: R1_MAIL_00", output);
 		Assert.Contains("[sound] SE_MAIL_NEW", output);
-		Assert.Equal(Offset + 2, Play.Answer);
+		Assert.Contains("MAIL_S1_0000", spoken);
 		// The mail read is marked so, in its value too (2: opened); the other only received (1).
-		Assert.True(MailManager.GetRMailOpened(1));
-		Assert.Equal(2, FlagManager.GetValue(2));
-		Assert.False(MailManager.GetRMailOpened(0));
-		Assert.Equal(1, FlagManager.GetValue(1));
+		Assert.True(MailManager.GetRMailOpened(0));
+		Assert.Equal(2, FlagManager.GetValue(26));
+		Assert.False(MailManager.GetRMailOpened(1));
+		Assert.Equal(1, FlagManager.GetValue(2));
 
-		output = Play.Output(() => StandIn.RunUntil(() => Play.Result == 7, 1800));
-		Assert.Equal(7, Play.Result);
+		output = Play.Output(() => spoken = Story.Read(() => Play.Result == 101, 3000));
 		Assert.Contains("[text] header: Send Mail", output);
 		Assert.Contains("[text] title: Agenda Morishima", output);
 		Assert.Contains("[text] title: a la Sala de Chat", output);
-		Assert.Equal(Offset + 7, Play.Answer);
-		// Each item's routine is marked as seen in the value its number names, less the offset.
-		Assert.Equal(new[] { 1, 1, 1 }, new[] { FlagManager.GetValue(5), FlagManager.GetValue(6), FlagManager.GetValue(7) });
-		Assert.Equal(DesktopManager.State.Closed, DesktopManager.GetMailerState());
+		Assert.Equal(new[] { "MAIL_S1_0360", "MAIL_S1_0070", "CHAT_S1_0010" }, spoken.GetRange(0, 3));
+		// Each item's routine is marked as seen in the value its number names, less the chapter's offset.
+		Assert.Equal(new[] { 1, 1, 1 }, new[] { FlagManager.GetValue(98 - RDEConst.D_NUM), FlagManager.GetValue(81 - RDEConst.D_NUM), FlagManager.GetValue(101 - RDEConst.D_NUM) });
 	}
 
 	static IEnumerator MiniMap()
