@@ -14,8 +14,7 @@ public class FaceWindowTest
 	public void ASpeakersFaceOpensBesideTheMessageWindowAndClosesWithIt()
 	{
 		Talk.Game();
-		Talk.Message("SRF_SM_S01P06S01_0600", "SUMIO", "Hello\\k", true, true);
-		List<string> steps = Talk.Run("SRF_SM_S01P06S01_0600");
+		List<string> steps = Talk.Run("TALK_SUMIO");
 		StandIn.RunFrames(60);
 
 		FilmWindowBase face = FaceWindowManager.Instance.window;
@@ -39,12 +38,9 @@ public class FaceWindowTest
 		Common.WindowGeneric<int>.SetXY(50, 56);
 		Common.WindowGeneric<int>.SetWH(100, 30);
 		Common.WindowGeneric<int>.OpenIM();
-		Talk.Message("SRF_SM_S01P06S01_0600", "SUMIO", "Hello\\k", true, true);
-		Talk.Message("SRF_SM_S01P06S01_0610", "KUSABI", "Hi\\k", true, true);
-		Talk.Message("SRF_SM_S01P06S01_0620", "INOMATA", "Yo\\k", true, true);
 		FaceManager.SetFaceIndexPosition("KUSABI", 1, 2);
 		FaceManager.SetFaceMode("INOMATA", FaceManager.FACE_MODE.FACE_DISABLE);
-		Talk.Run("SRF_SM_S01P06S01_0600", "SRF_SM_S01P06S01_0610", "SRF_SM_S01P06S01_0620");
+		Talk.Run("TALK_SUMIO", "TALK_KUSABI", "TALK_INOMATA");
 		// The slot right of the message window is covered: the face goes below it, the next slot in
 		// the order for a message window in the upper left corner that is on screen.
 		StandIn.RunFrames(60);

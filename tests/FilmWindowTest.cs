@@ -31,10 +31,7 @@ public class FilmWindowTest
 		Talk.Game();
 		FilmWindowBase window3D = Object.FindObjectOfType<SolneVik.Window3D>().GetComponentInChildren<FilmWindowBase>();
 		FilmWindowBase message = MessageWindowManager.Instance.GetWindowBase();
-		Talk.Message("SRF_SM_S01P06S01_0430", "", "one\\k", true, true);
-		Talk.Message("SRF_SM_S01P06S01_0440", "", "two\\k", true, true);
-		Talk.Message("SRF_SM_S01P06S01_0450", "", "three\\k", true, true);
-		Talk.Run("SRF_SM_S01P06S01_0430", "SRF_SM_S01P06S01_0440", "SRF_SM_S01P06S01_0450");
+		Talk.Run("TALK_1", "TALK_2", "TALK_3");
 
 		// The 3D window comes first (priority 0), in the upper left corner; the message window
 		// next, in the lower right (the second corner of the order).
@@ -69,8 +66,7 @@ public class FilmWindowTest
 		Window.SetXY(16, 56);
 		Window.SetWH(100, 30);
 		Window.OpenIM();
-		Talk.Message("SRF_SM_S01P06S01_0430", "", "one\\k", true, true);
-		Talk.Run("SRF_SM_S01P06S01_0430");
+		Talk.Run("TALK_1");
 		StandIn.RunFrames(60);
 
 		// The 3D window stays where it was put, over the upper left corner; the message window still
@@ -98,8 +94,7 @@ public class FilmWindowTest
 		Assert.Equal(FilmWindowBase.State.WINDOW_CLOSED, window.GetState());
 		StandIn.RunFrames(30);
 		Assert.Equal(FilmWindowBase.State.WINDOW_CLOSED, window.GetState());
-		Talk.Message("SRF_SM_S01P06S01_0430", "", "one\\k", true, true);
-		Talk.Run("SRF_SM_S01P06S01_0430");
+		Talk.Run("TALK_1");
 		StandIn.RunFrames(60);
 		Assert.Equal(new Vector2(96f, 168f), MessageWindowManager.Instance.GetWindowRect().position);
 

@@ -39,8 +39,8 @@ public class MessageManagerTest
 	public void StringsFollowTheLanguageChosenInTheSettings()
 	{
 		Core.Game();
-		MessageManager.LoadFromJson("LunMessage");
-		MessageManager.Instance.stringDic["STR_HELLO"] = new MessageManager.StringData("こんにちは", "Hello");
+		// A string of the tests' own data, whose two languages differ (the chapters' strings are their tags).
+		MessageManager.LoadFromJson("TalkMessage");
 
 		SilverSettings.PropLanguage.SetLanguage(SystemManager.Language.JAPANESE);
 		Assert.Equal(SystemManager.Language.JAPANESE, SystemManager.GetLanguage());

@@ -16,8 +16,7 @@ public class MessageWindowTest
 	public void AChapterSpeaksAMessageThatWaitsForSubmitThenGoesOn()
 	{
 		Talk.Game();
-		Talk.Message("SRF_SM_S01P06S01_0600", "SUMIO", "Hello\\k there\\nsecond line\\k", true, true);
-		List<string> steps = Talk.Run("SRF_SM_S01P06S01_0600");
+		List<string> steps = Talk.Run("TALK_HELLO");
 
 		StandIn.RunFrames(120);
 		Assert.Equal(FilmWindowBase.State.WINDOW_OPENED, MessageWindowManager.GetState());
@@ -33,7 +32,7 @@ public class MessageWindowTest
 		StandIn.TapButton("Submit");
 		Assert.True(StandIn.RunUntil(() => steps.Count > 0, 120));
 		Assert.Equal(FilmWindowBase.State.WINDOW_CLOSED, MessageWindowManager.GetState());
-		Assert.Equal(new[] { "after SRF_SM_S01P06S01_0600" }, steps);
+		Assert.Equal(new[] { "after TALK_HELLO" }, steps);
 	}
 
 	[Fact]
@@ -42,11 +41,7 @@ public class MessageWindowTest
 		Talk.Game();
 		// Each message's data: whether it opens the window, closes it, and keeps its text at its end;
 		// a new speaker in the open window starts on a clear window.
-		Talk.Message("SRF_SM_S01P06S01_0430", "SUMIO", "one\\k", true, false, true);
-		Talk.Message("SRF_SM_S01P06S01_0440", "SUMIO", "two\\k", false, false);
-		Talk.Message("SRF_SM_S01P06S01_0450", "SUMIO", "three\\k", false, false, true);
-		Talk.Message("SRF_SM_S01P06S01_0460", "KUSABI", "four\\k", false, true);
-		List<string> steps = Talk.Run("SRF_SM_S01P06S01_0430", "SRF_SM_S01P06S01_0440", "SRF_SM_S01P06S01_0450", "SRF_SM_S01P06S01_0460");
+		List<string> steps = Talk.Run("TALK_ONE", "TALK_TWO", "TALK_THREE", "TALK_FOUR");
 		List<string> seen = new List<string>();
 		for (int i = 0; i < 5; i++)
 		{
@@ -61,8 +56,6 @@ public class MessageWindowTest
 	public void TheWindowIsSizedToTheLongestLineOfTheMessagesItShowsUntilItCloses()
 	{
 		Talk.Game();
-		Talk.Message("SRF_SM_S01P06S01_0430", "SUMIO", "short\\k", true, false);
-		Talk.Message("SRF_SM_S01P06S01_0440", "SUMIO", "a much longer line\\nand two\\nmore\\k", false, true);
 		Vector2 all = SizeAtOpen();
 		MessageWindowManager.SetSrfWinSizeMode(MessageWindowManager.WINSIZE.SRF_AUTOWINSIZE_FIRST);
 		Vector2 first = SizeAtOpen();
@@ -80,7 +73,7 @@ public class MessageWindowTest
 	// The window's size as it opens for the first message of two.
 	static Vector2 SizeAtOpen()
 	{
-		List<string> steps = Talk.Run("SRF_SM_S01P06S01_0430", "SRF_SM_S01P06S01_0440");
+		List<string> steps = Talk.Run("TALK_SHORT", "TALK_LONG");
 		StandIn.RunFrames(60);
 		Vector2 size = new Vector2(MessageWindowManager.GetWidth(), MessageWindowManager.GetHeight());
 		StandIn.TapButton("Submit");
@@ -94,11 +87,7 @@ public class MessageWindowTest
 	public void AScrollMessageShowsItsWholeTextUntilSubmitIsPressedAndLetGo()
 	{
 		Talk.Game();
-		Talk.Message("SRF_SM_S01P06S01_0430", "SUMIO", "mail\\nbody", true, true);
-		MessageManager.MessageData data = MessageManager.GetData("SRF_SM_S01P06S01_0430");
-		data.scroll = true;
-		MessageManager.SetData("SRF_SM_S01P06S01_0430", data);
-		List<string> steps = Talk.Run("SRF_SM_S01P06S01_0430");
+		List<string> steps = Talk.Run("TALK_SCROLL");
 		StandIn.RunFrames(60);
 		Text text = MessageWindowManager.Instance.GetComponentInChildren<SilverScrollMail>().GetComponentInChildren<Text>();
 		Assert.Equal("mail\nbody", text.text);
@@ -118,7 +107,6 @@ public class MessageWindowTest
 	public void KeepOpenHoldsTheWindowOpenPastAClosingMessageUntilLetGo()
 	{
 		Talk.Game();
-		Talk.Message("SRF_SM_S01P06S01_0430", "SUMIO", "kept\\k", true, true);
 		List<string> steps = new List<string>();
 		ScriptManager.EventCall(ScriptManager.AddFunc(() => Kept(steps)));
 		StandIn.RunFrames(60);
@@ -137,7 +125,7 @@ public class MessageWindowTest
 	static IEnumerator Kept(List<string> steps)
 	{
 		MessageWindowManager.KeepOpen(true);
-		MessageWindowManager.Speak("SRF_SM_S01P06S01_0430");
+		MessageWindowManager.Speak("TALK_KEPT");
 		yield return null;
 		steps.Add("spoken");
 		SystemManager.TimeWait(60);
@@ -150,57 +138,36 @@ public class MessageWindowTest
 	[Fact]
 	public void AFilmsLinesNamedInTheChaptersStringsAreSpokenOneAfterAnother()
 	{
+		// Spe's strings and messages: the film of lines in Akira's room, as its routine speaks them.
 		Talk.Game();
-		MessageManager.Instance.stringDic["Spc_Line_0"] = new MessageManager.StringData("SRF_SM_S01P06S01_0430", "SRF_SM_S01P06S01_0430");
-		MessageManager.Instance.stringDic["Spc_Line_1"] = new MessageManager.StringData("SRF_SM_S01P06S01_0440", "SRF_SM_S01P06S01_0440");
-		Talk.Message("SRF_SM_S01P06S01_0430", "SUMIO", "first\\k", true, true);
-		Talk.Message("SRF_SM_S01P06S01_0440", "SUMIO", "second\\k", true, true);
-		List<string> steps = new List<string>();
-		ScriptManager.EventCall(ScriptManager.AddFunc(() => Film(steps)));
-		StandIn.RunFrames(60);
-		Assert.Equal(new[] { "first" }, Talk.Shown());
-
-		StandIn.TapButton("Submit");
-		StandIn.RunFrames(60);
-		Assert.Equal(new[] { "second" }, Talk.Shown());
-		Assert.Empty(steps);
-		StandIn.TapButton("Submit");
-		Assert.True(StandIn.RunUntil(() => steps.Count == 1, 120));
+		MessageManager.LoadFromJson("SpeMessage");
+		int film = ScriptManager.AddFunc(Film);
+		Story.Spoken.Clear();
+		ScriptManager.EventCall(film);
+		Assert.True(Story.Until(() => !ScriptManager.GetEventState(film), 600));
+		Assert.Equal(new[] { "Spc_AkiraRoom_0", "Spc_AkiraRoom_1" }, Story.Spoken);
 		Assert.Equal(FilmWindowBase.State.WINDOW_CLOSED, MessageWindowManager.GetState());
 	}
 
-	static IEnumerator Film(List<string> steps)
+	static IEnumerator Film()
 	{
-		yield return FilmWindowManager.StartFilmCoroutine(MessageManager.GetString("Spc_Line_0"));
-		yield return FilmWindowManager.StartFilmCoroutine(MessageManager.GetString("Spc_Line_1"));
-		steps.Add("done");
+		yield return FilmWindowManager.StartFilmCoroutine(MessageManager.GetString("Spc_AkiraRoom_0"));
+		yield return FilmWindowManager.StartFilmCoroutine(MessageManager.GetString("Spc_AkiraRoom_1"));
 	}
 }
 
-// The Game scene with a chapter's message data, and a routine that speaks as the chapters do.
+// The Game scene with a chapter's strings and faces, the messages of the tests (their own data,
+// TalkMessage: speakers, key waits, lines, windows left open, which the chapters' data, each
+// message its tag and closing at once, never shows), and a routine that speaks as the chapters do.
 public static class Talk
 {
 	public static void Game()
 	{
 		Core.Game();
 		MessageManager.LoadFromJson("DecMessage");
+		MessageManager.LoadFromJson("TalkMessage");
 		UnityEngine.Object.Instantiate(Resources.Load("Chapter/Dec_FaceManager", typeof(GameObject)) as GameObject);
 		SilverSettings.PropLanguage.SetLanguage(SystemManager.Language.ENGLISH);
-	}
-
-	// Gives a tag of the chapter's data the speaker, text and window flags of a message.
-	public static void Message(string tag, string speaker, string text, bool open, bool close, bool keepText = false)
-	{
-		MessageManager.MessageData data = MessageManager.GetData(tag);
-		data.chrName = speaker;
-		data.messageEN = text;
-		data.windowOpen = open;
-		data.windowClose = close;
-		data.messageEndClear = keepText;
-		// No wait between characters or lines: the text shows at once up to each key wait.
-		data.pitchList = new[] { 0 };
-		data.intervalList = new[] { 0, 0 };
-		MessageManager.SetData(tag, data);
 	}
 
 	// Speaks each tag in turn from a routine of the script runner, noting each step it goes on to.

@@ -66,8 +66,7 @@ public class VisualSceneTest
 		FaceManager.SetLockOnH("KOTOBUKI", 120);
 		FaceManager.SetLockOnFlag("KOTOBUKI", true);
 		FaceManager.SetLockOnWindow("KOTOBUKI", FaceManager.LOCKONWINDOW.WINDOW_VISUAL);
-		Talk.Message("SRF_SM_S01P06S01_0600", "KOTOBUKI", "Hi\\k", true, true);
-		Talk.Run("SRF_SM_S01P06S01_0600");
+		Talk.Run("TALK_KOTOBUKI");
 		StandIn.RunFrames(60);
 
 		// The frame stands over the scene's window at the offset set, y up; no face window opens.
