@@ -1,38 +1,18 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
 using Common;
 using SilverSaveLoad;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
-// Job 6: a slot saved in a chapter (its flags and values, the routines to run again, the chapter),
-// listed, loaded in a later start, where the chapter resumes with them, and deleted.
+// Job 6, the save files' rules (the save, load and delete from the menus are SaveLoadScreenTest's):
+// slots keep their numbers, a chapter's end saves only its summary, a broken slot is reported.
 public class SaveLoadTest
 {
-	// The Decoyman chapter as ChapterManager starts it, part way through its woodland scene: the
-	// scene's routine has marked value 1 (the scene is set up) and asks to run again on a load.
-	static void InTheWoodland()
-	{
-		Core.Game();
-		SystemManager.SetChapter(SystemManager.Chapter.T01_Decoyman);
-		SystemManager.LoadChapterData();
-		StandIn.Frame();
-		FlagManager.SetValue(1, 100);
-		FlagManager.SetValue(17, 2);
-		FlagManager.SetFlag(22, true);
-		ScriptManager.OnLoadAddFunction(DecConst.P01S04_MOVESTART_EVENT);
-	}
-
 	// As the game menu saves: the screen shot first, then a new slot.
 	static string Save()
 	{
 		string id = null;
 		ScreenShotManager.BuildScreenShot(4, () => SaveLoad.SaveNew(false, (saved, meta, ok) => id = saved));
-		StandIn.Frame();
-		// The game goes on while the slot is written.
-		FlagManager.SetValue(17, 3);
 		Assert.True(StandIn.RunUntil(() => id != null, 3000));
 		return id;
 	}
@@ -46,42 +26,9 @@ public class SaveLoadTest
 	}
 
 	[Fact]
-	public void ASavedSlotLoadsBackItsChapterAndFlagsAndIsDeleted()
-	{
-		InTheWoodland();
-		string dataPath = Application.persistentDataPath;
-		string id = Save();
-		SaveLoad.SaveMeta slot = Assert.Single(Slots());
-		Assert.Equal(id, slot.id);
-		Assert.Equal(SystemManager.Chapter.T01_Decoyman, slot.chapterId);
-
-		// A later start: the slot is loaded and restored, as the chapter menu's continue does.
-		Start.Game(dataPath);
-		SaveLoad.SaveFile file = null;
-		SaveLoad.Load(Assert.Single(Slots()).id, loaded => file = loaded);
-		Assert.True(StandIn.RunUntil(() => file != null, 3000));
-		bool restored = false;
-		file.Restore(() => restored = true);
-		Assert.True(StandIn.RunUntil(() => restored, 3000));
-
-		Assert.Equal("Game", SceneManager.GetActiveScene().name);
-		Assert.Equal(SystemManager.Chapter.T01_Decoyman, SystemManager.GetChapter());
-		Assert.Equal(100, FlagManager.GetValue(1));
-		Assert.Equal(2, FlagManager.GetValue(17));
-		Assert.True(FlagManager.GetFlag(22));
-		// The woodland routine has run again and taken up the saved scene at once (its radar), not
-		// set it up anew (its 3D stage first).
-		Assert.NotNull(UnityEngine.Object.FindObjectOfType<SilverRadar.Radar>());
-
-		Assert.True(SaveLoad.Delete(id));
-		Assert.Empty(Slots());
-		Assert.Empty(Directory.GetFiles(dataPath + "/save"));
-	}
-
-	[Fact]
 	public void SlotsKeepTheirNumbersAndABrokenSlotIsReportedBeforeTheLoadGivesUp()
 	{
-		InTheWoodland();
+		Play.Chapter(SystemManager.Chapter.T01_Decoyman);
 		string first = Save();
 		string second = Save();
 		// Overwritten, a slot keeps its id and number; listed, slots come in number order.
