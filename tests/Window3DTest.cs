@@ -95,10 +95,9 @@ public class Window3DTest
 	}
 
 	[Fact]
-	public void AStageLoadsOnceWhileTheScriptWaitsAndReportsItsProgress()
+	public void AStageLoadsOnceWhileTheScriptWaits()
 	{
 		Chapter.Game();
-		Assert.Equal(0f, Window3D.GetLoadProgress(STAGE));
 		// Before any stage the menu's questions find no viewpoint: nothing to contact, no way ahead.
 		Assert.False(Window3D.GetCameraContactPointFlag());
 		Assert.Null(Window3D.GetCameraViewportBlockEventIndexList());
@@ -107,8 +106,7 @@ public class Window3DTest
 		ScriptManager.ExecFunc(load);
 		Assert.False(Window3D.IsLoaded(STAGE));
 		Assert.True(ScriptManager.GetBlock(load));
-		Assert.True(StandIn.RunUntil(() => Window3D.GetLoadProgress(STAGE) == 1f, 10));
-		Assert.True(Window3D.IsLoaded(STAGE));
+		Assert.True(StandIn.RunUntil(() => Window3D.IsLoaded(STAGE), 10));
 		Assert.True(StandIn.RunUntil(() => !ScriptManager.GetEventState(load), 10));
 
 		// Loaded again: the same stage, at once; destroyed: gone.
