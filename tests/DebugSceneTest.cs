@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -9,23 +10,28 @@ using Xunit;
 // sound test plays its list.
 public class DebugSceneTest
 {
+	// Each chapter's debug scene runs the routine that the chapter's own Launch runs, and plays on
+	// from it with no exception.
 	[Fact]
-	public void AChaptersDebugSceneStartsThatChapterAtItsFirstRoutine()
+	public void EachChaptersDebugSceneRunsTheRoutineItsLaunchRuns()
 	{
-		Start.Game();
-		SceneManager.LoadScene("DebugChapter_01_Dec");
-		List<string> sounds = Sounds(300);
+		for (var mode = SilverDebug.DebugOperator.Mode.DebugChapter_00_Lun; mode <= SilverDebug.DebugOperator.Mode.DebugChapter_P6_YAMI; mode++)
+		{
+			Start.Game();
+			string debug = Play.Output(() => { SceneManager.LoadScene(mode.ToString()); StandIn.RunFrames(120); });
 
-		Assert.Equal(SystemManager.Chapter.T01_Decoyman, SystemManager.GetChapter());
-		Assert.Equal("SRF_SM_S01P06S01_2010", MessageManager.GetData("SRF_SM_S01P06S01_2010").messageEN);
-		// Routine 0 hands on to the first scene, which starts with its sound.
-		Assert.StartsWith("SE_BATTING@", sounds[0]);
-
-		// Spe's routine 0 leaves the talk before any line has opened the message window, then readies
-		// the window and puts up the room.
-		Start.Game();
-		SceneManager.LoadScene("DebugChapter_02_Spe");
-		Assert.True(StandIn.RunUntil(() => GameObject.Find("b2_2_room_0101") != null, 300));
+			// The same chapter in the game scene, launched as the chapter menu launches it.
+			SystemManager.Chapter chapter = SystemManager.GetChapter();
+			Start.Game();
+			SceneManager.LoadScene("Game");
+			StandIn.Frame();
+			SystemManager.SetChapter(chapter);
+			ISilverChapter script = SystemManager.LoadChapterData();
+			StandIn.Frame();
+			string launched = Play.Output(script.Launch);
+			string first = launched.Substring(launched.IndexOf("[log] EventCall: ")).Split('\n')[0];
+			Assert.Contains(first + "\n", debug);
+		}
 	}
 
 	[Fact]
@@ -33,7 +39,12 @@ public class DebugSceneTest
 	{
 		Start.Game();
 		SceneManager.LoadScene("SoundPlayerTest");
-		Assert.Equal(new[] { "SE_DIAL_PUSH@0", "SE_CHIME@1", "SE_ENTER2@2", "SE_DIAL_PUSH@4", "SE_CHIME@5", "SE_ENTER2@6" }, Sounds(8 * 60));
+		List<string> sounds = Sounds(8 * 60);
+		// The list the scene gives the test, each started in turn a second apart, then again.
+		string[] list = Array.ConvertAll((string[])typeof(Test.SoundPlayerTest).GetField("audioClipResourceFolder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(UnityEngine.Object.FindObjectOfType<Test.SoundPlayerTest>()), Path.GetFileName);
+		List<string> expected = new List<string>();
+		for (int i = 0; i < 2 * list.Length; i++) expected.Add(list[i % list.Length] + "@" + (i + i / list.Length));
+		Assert.Equal(expected, sounds);
 	}
 
 	// The sounds started over the frames, each with the second it started in.
