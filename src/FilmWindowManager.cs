@@ -79,6 +79,11 @@ public class FilmWindowManager : MonoBehaviour
 
 	};
 
+	// A window's states by the names LunScript.2 compares GetState with.
+	public static class WINSTATE {
+		public const FilmWindowBase.State WINDOW_STATE_CLOSE = FilmWindowBase.State.WINDOW_CLOSED;
+	}
+
 	public enum WIN_ALLOC {
 		WINDOW_ALLOC_DISABLE = 0,	// 割当無効
 		WINDOW_ALLOC_PSEUDO,		// 仮割当

@@ -50,3 +50,15 @@ public static class LunConst
 	public const int SCN_TOWERROOF_STAIRS = 0;
 	public const int SCN_TOWERROOF_HIDDENROOM = 1;
 }
+
+namespace SolneVik
+{
+	/// <summary>
+	/// The camera's move options as LunScript.3 names them: a normal move is a move forward, the
+	/// move option 0 that LunScript.4's scripts check for.
+	/// </summary>
+	public static class MOVEOPTION_OP
+	{
+		public const Camera3D.MoveOption MOVEOPTION_NORMAL = Camera3D.MoveOption.MOVE_FORWARD;
+	}
+}

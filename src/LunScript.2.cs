@@ -4,8 +4,8 @@ using System.Collections;
 public partial class LunScript : MonoBehaviour , ISilverChapter {
 	
 	/// <summary>
-	/// Flag 0 is set to 9 before TASK_3D2 starts, so that task holds until the intro video is over
-	/// and flag 0 changes. Later writes to flag 0 drive the other waiting tasks.
+	/// Setting flag 0 to 9 before starting TASK_3D2 lets that task's wait for flag 0 &gt;= 9 pass
+	/// at once. Later writes to flag 0 drive the other waiting tasks.
 	/// </summary>
 	public IEnumerator PROCESS2_START_EVENT(){
 		FlagManager.SetValue(0, 9);
@@ -112,7 +112,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter {
 		FlagManager.SetValue(0, 2);
 		// The script waits for the picture window to finish closing before it is resized, so the
 		// new size is not applied to a window that is still closing.
-		while(Common.WindowGeneric<int>.GetState() != FilmWindowBase.State.WINDOW_CLOSED){
+		while(Common.WindowGeneric<int>.GetState() != FilmWindowManager.WINSTATE.WINDOW_STATE_CLOSE){
 			yield return null;
 		}
 		FlagManager.SetValue(0, 3);
@@ -468,6 +468,39 @@ yield return null;}
 		}
 	}
 	
+#if false	// A second copy of the 3D tasks and their helpers: LunScript.8, .9 and .10 hold the copy that builds, which moves the opening's stages and releases its blocks.
+	/// <summary>
+	/// This loop never ends on its own. Flag 3 values 0 to 3 each start one event; any other value
+	/// starts nothing and the loop only yields a frame.
+	/// </summary>
+	public IEnumerator TASK_3D(){
+		
+		while(true){
+			if(FlagManager.GetValue(3) == 0){
+				ScriptManager.EventCall(7);
+			}
+			else if(FlagManager.GetValue(3) == 1){
+				ScriptManager.EventCall(23);
+			}
+			else if(FlagManager.GetValue(3) == 2){
+				ScriptManager.EventCall(38);
+			}
+			else if(FlagManager.GetValue(3) == 3){
+				ScriptManager.EventCall(53);
+			}
+			
+
+
+			// The loop waits until the started event ends, so the same event is not started again
+			// on every frame.
+			while(ScriptManager.EventIsActive()==true){
+				yield return null;
+			}
+			yield return null;
+		}
+	}
+	
+	
 	//メソッド
 	
 	private IEnumerator BankMove(){
@@ -479,7 +512,10 @@ yield return null;}
 		SilverMenu.Menu.OperateEnableB();
 yield return null;}
 	
-	public IEnumerator MAGAZINE_USE_EVENT(){
+	private IEnumerator CloneLightRotation(){
+yield return null;}
+	
+	private IEnumerator CarAnimation(){
 
 		SilverMenu.Menu.OperateDisableB();
 
@@ -504,7 +540,61 @@ yield return null;}
 		
 	}
 
-	public IEnumerator IN_SPEAK_EVENT(){
+	public IEnumerator TASK_3D2(){
+		
+		// This passes at once when flag 0 is already 9 or more, as PROCESS2_START_EVENT sets it
+		// before starting this task.
+		while(FlagManager.GetValue(0) < 9){
+			yield return null;
+		}
+		ScriptManager.TaskCall(CloneLightRotation());
+		// The PROGRESS timer in slot 0 is also used by TASK_3D3. Starting both at the same time
+		// would share one counter.
+		TimerManager.Wait( 30 , TIMERCALLBACK_ID.PROGRESS , 0 );
+		while(TimerManager.IsCount( TIMERCALLBACK_ID.PROGRESS , 0 )){
+			yield return null;
+		}
+		CarAnimation();
+		yield return null;
+
+		
+	}	//TASK_3D2の記述終わり
+
+	private IEnumerator CarAnimation2(){
+
+		SilverMenu.Menu.OperateDisableB();
+
+		// This waits for flag 0 >= 6.
+		while(FlagManager.GetValue(0) < 6){
+			yield return null;
+		}
+		//出てくる
+		VisualSceneManager.Create("VS08");
+		// Flag 0 is set to 10 here, which also meets any wait for flag 0 >= 9.
+		FlagManager.SetValue(0, 10);
+		yield return null;
+		VisualSceneManager.Destroy("VS08");
+		SilverMenu.Menu.OperateEnableB();
+
+		yield return null;
+	
+	}	//CarAnimation2の記述終わり
+	
+	public IEnumerator TASK_3D3(){
+		
+		while(FlagManager.GetValue(0) < 9){
+			yield return null;
+		}
+		ScriptManager.TaskCall(MoveBank2());
+		TimerManager.Wait( 150 , TIMERCALLBACK_ID.PROGRESS , 0 );
+		while(TimerManager.IsCount( TIMERCALLBACK_ID.PROGRESS , 0 )){
+			yield return null;
+		}
+		CarAnimation2();
+		yield return null;
+		}	//TASK_3D3の記述終わり
+
+	private IEnumerator MoveBank2(){
 		SilverMenu.Menu.OperateDisableB();
 		MessageWindowManager.Speak("SRF_IN_DUMMY");
 		yield return null;
@@ -512,10 +602,10 @@ yield return null;}
 yield return null;}
 
 	/// <summary>
-	/// Starts again the start event of the floor that flag 3 records: 0 the first floor, 1 the
-	/// second, 2 the third and 3 the roof.
+	/// Uses the same flag 3 to event table as TASK_3D, but runs it once without waiting. Keep both
+	/// tables in step.
 	/// </summary>
-	public IEnumerator LOAD_RESTORE_EVENT(){
+	private IEnumerator CarAnimation3(){
 		if(FlagManager.GetValue(3) == 0){
 			ScriptManager.EventCall(7);
 		}
@@ -530,15 +620,26 @@ yield return null;}
 		}
 		yield return null;
 		
-	}
+	}	//CarAnimation3の記述終わり
+#endif
 	
 	public IEnumerator TEST_EVENT(){
 	yield return null;}
 
 	public IEnumerator PROCESS3_START_EVENT(){
+		// Process 3 is the tower: SilverThreadExec enters its first floor (routines 5 and 6).
+		IEnumerator tower = SilverThreadExec();
+		while( tower.MoveNext() ){
+			yield return tower.Current;
+		}
 		yield return null;}
 	
 	public IEnumerator SK_SPEAK_EVENT(){
+		// SAKAMOTO's line for the floor and what has been found there: LUN_TOWEROUT_ENTERMAIN.
+		IEnumerator speak = LUN_TOWEROUT_ENTERMAIN();
+		while( speak.MoveNext() ){
+			yield return speak.Current;
+		}
 		yield return null;}
 	
 	
@@ -562,18 +663,24 @@ yield return null;}
 
 		SystemWindowManager.ScreenFadeInB();
 		yield return null;
-		VisualSceneManager.Create("VS_Z_51");
+		Common.WindowGeneric<int> tmpWindow = new Common.WindowGeneric<int>();
 
-		VisualSceneManager.SetXY("VS_Z_51",162,34);
-		VisualSceneManager.SetWH("VS_Z_51",30,30);
-		VisualSceneManager.SetKeyFrame("VS_Z_51", 0, 0);
-		VisualSceneManager.SetRGBA("VS_Z_51", 0, 128, 128, 128, tmpColor.a);
+		tmpWindow.TextureWidth(512);
+		tmpWindow.TextureHeight(256);
+		tmpWindow.TextureAddFile( 0 , "VS_Z_51" );
 
-		VisualSceneManager.Open("VS_Z_51");
-		VisualSceneManager.FadeIn("VS_Z_51", 0);
-		VisualSceneManager.MoveB("VS_Z_51", 18, 128);
-		VisualSceneManager.FadeIn("VS_Z_51", 1);
-		VisualSceneManager.MoveB("VS_Z_51", 18, 112);
+		// Position and size are set through the static calls; frame and colour are set on this
+		// instance.
+		Common.WindowGeneric<int>.SetXY(162,34);
+		Common.WindowGeneric<int>.SetWH(30,30);
+		tmpWindow.SetImageFrame( 0 );
+		tmpWindow.SetColor( tmpColor );
+
+		tmpWindow.Open();
+		tmpWindow.FadeInB();
+		tmpWindow.MoveRectB( 18 , 128 , 30);
+		tmpWindow.FadeInB(1);
+		tmpWindow.MoveRectB( 18 , 112 , 120 );
 		BGMManager.Create("0BGM0");
 		BGMManager.Get("0BGM0").Open();
 
@@ -599,9 +706,9 @@ yield return null;}
 				tmpColor.a = tmpColor.a * 0.1674921875f + 0.3353125f;
 			}
 			tmpColor.a = (tmpColor.a > 1) ? 1 : tmpColor.a;
-			VisualSceneManager.SetKeyFrame("VS_Z_51", 0, tmpFrame);
-			VisualSceneManager.SetRGBA("VS_Z_51", 0, 128, 128, 128, tmpColor.a);
-			VisualSceneManager.MoveB("VS_Z_51", 18, 112);
+			tmpWindow.SetImageFrame( tmpFrame );
+			tmpWindow.SetColor( tmpColor );
+			tmpWindow.MoveRectB( 18 , 112 , tmpTime );
 			yield return null;
 		}
 		// This loops forever: down from 49 to 0, then up from -1 to 49. Only the upward pass
@@ -618,8 +725,8 @@ yield return null;}
 					tmpColor.a *= 0.502734375f;
 				}
 				tmpColor.a = (tmpColor.a > 1) ? 1 : tmpColor.a;
-				VisualSceneManager.SetRGBA("VS_Z_51", 0, 128, 128, 128, tmpColor.a);
-				VisualSceneManager.MoveB("VS_Z_51", 18, 112);
+				tmpWindow.SetColor( tmpColor );
+				tmpWindow.MoveRectB( 18 , 112 , tmpTime );
 				yield return null;
 			}
 			for(int i = -1; i < 50; i++){
@@ -634,9 +741,9 @@ yield return null;}
 					tmpColor.a = tmpColor.a * 0.1674921875f + 0.3353125f;
 				}
 				tmpColor.a = (tmpColor.a > 1) ? 1 : tmpColor.a;
-				VisualSceneManager.SetKeyFrame("VS_Z_51", 0, tmpFrame) ;
-				VisualSceneManager.SetRGBA("VS_Z_51", 0, 128, 128, 128, tmpColor.a);
-				VisualSceneManager.MoveB("VS_Z_51", 18, 112);
+				tmpWindow.SetImageFrame( tmpFrame ) ;
+				tmpWindow.SetColor( tmpColor );
+				tmpWindow.MoveRectB( 18 , 112 , tmpTime );
 				yield return null;
 			}
 		}

@@ -7,7 +7,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
     {
         // Only acts while the camera is in the normal move option, so this does not fire while the
         // camera is in any other move option.
-        if( SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD )
+        if( SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.MOVEOPTION_OP.MOVEOPTION_NORMAL )
         {
             // Both G_F0001 and G_F0002 must be set before the magazine can be used. If either is
             // missing, the camera move is cancelled and a line is spoken instead.
@@ -222,7 +222,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
     {
         // The lock message shows only while the lock is unopened. Once G_F0005 is set, this
         // handler does nothing but yield.
-        if( SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD && FlagManager.GetFlag( FlagManager.ID.G_F0005 ) == false )
+        if( SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.MOVEOPTION_OP.MOVEOPTION_NORMAL && FlagManager.GetFlag( FlagManager.ID.G_F0005 ) == false )
         {
             SilverMenu.Menu.CameraMoveCancel();
             SilverMenu.Menu.OperateDisableB();
@@ -241,7 +241,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
     private IEnumerator E_1F_LightPower()
     {
         // G_F0008 is set at the end of this cutscene, so it plays only once.
-        if( FlagManager.GetFlag( FlagManager.ID.G_F0008 ) == false && SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD )
+        if( FlagManager.GetFlag( FlagManager.ID.G_F0008 ) == false && SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.MOVEOPTION_OP.MOVEOPTION_NORMAL )
         {
             BGMManager.Create( "0BGM7" );
             
@@ -399,7 +399,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
     
     private IEnumerator E_1F_SerialNoRelease()
     {
-        if( SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD )
+        if( SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.MOVEOPTION_OP.MOVEOPTION_NORMAL )
         {
             // Leaving the serial number clears G_F0007, so E_1F_SerialNo can respond again on the
             // next visit.
@@ -500,7 +500,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
     
     private IEnumerator E_1F_Death()
     {
-        if( SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD )
+        if( SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.MOVEOPTION_OP.MOVEOPTION_NORMAL )
         {
             // While G_F0006 is unset, the camera move is cancelled and the lock message is spoken.
             // Once it is set, event 29 is started without waiting.

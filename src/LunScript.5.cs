@@ -13,7 +13,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 	/// </summary>
 	IEnumerator TASK_3D1(){
 		// Value 9 is set before TASK_3D2 is started, so that task sees 9 from its first frame.
-		FlagManager.SetValue( FlagManager.ID.LOCALFLAG_S00P00S00_0000, 9 );
+		FlagManager.SetValue( FlagManager.LOCALFLAG.LOCALFLAG_S00P00S00_0000, 9 );
 		ScriptManager.TaskCall( TASK_3D2() );
 		SystemManager.TimeWait( 120 );
 		yield return null;
@@ -36,8 +36,8 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		// Flag _0017 is cleared here, and the loop after the narration polls it until it turns
 		// non-zero. Nothing else in this method sets it, so another task must set it or this
 		// script never moves past that loop.
-		FlagManager.SetValue( FlagManager.ID.LOCALFLAG_S00P00S00_0017, 0 );
-		FlagManager.SetValue( FlagManager.ID.LOCALFLAG_S00P00S00_0000, 1 );
+		FlagManager.SetValue( FlagManager.LOCALFLAG.LOCALFLAG_S00P00S00_0017, 0 );
+		FlagManager.SetValue( FlagManager.LOCALFLAG.LOCALFLAG_S00P00S00_0000, 1 );
 		// The narration lines use a custom window size range, max height 370 and min height 380.
 		// The defaults are put back after the last of these lines and before any other speech.
 		MessageWindowManager.SetSrfWinMaxSize( -1, 370 );
@@ -57,7 +57,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		MessageWindowManager.SetSrfWinDefMaxSize();
 		MessageWindowManager.SetSrfWinDefMinSize();
 		// This gate holds the chapter until flag _0017 becomes non-zero.
-		while( FlagManager.GetValue( FlagManager.ID.LOCALFLAG_S00P00S00_0017 ) == 0 ){
+		while( FlagManager.GetValue( FlagManager.LOCALFLAG.LOCALFLAG_S00P00S00_0017 ) == 0 ){
 			yield return null;
 		}
 		MiniMapWindowManager.MiniMap( MapDefine.eMap._02 );
@@ -76,7 +76,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		// animation settings. It is destroyed only at the end of the chapter.
 		VisualSceneManager.Create(	"VS08" );
 		SystemWindowManager.SetLocation(	"STR_24WARD", "STR_AREA_E3", "NO_LOCINFO", "NO_LOCINFO" );
-		FlagManager.SetValue( FlagManager.ID.LOCALFLAG_S00P00S00_0000, 0 );
+		FlagManager.SetValue( FlagManager.LOCALFLAG.LOCALFLAG_S00P00S00_0000, 0 );
 		SystemManager.TimeWait( 240 );
 		yield return null;
 		JimakuManager.SetLocation(	"STRJ_DOTE2_DATE", "STRJ_DOTE2_TIME", "STRJ_DOTE2_PLACE1", "STRJ_DOTE2_PLACE2", true );
@@ -89,7 +89,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		Common.WindowGeneric< int >.Size(	200, 232 );
 		MessageWindowManager.Speak(	"SRF_NT_S00P02S01_0000" );
 		yield return null;
-		FlagManager.SetValue( FlagManager.ID.LOCALFLAG_S00P00S00_0000, 1 );
+		FlagManager.SetValue( FlagManager.LOCALFLAG.LOCALFLAG_S00P00S00_0000, 1 );
 		SystemManager.TimeWait( 60 );
 		yield return null;
 		JimakuManager.SetLocation(	"JIMAKU_NODISP", "JIMAKU_NODISP", "STRJ_CAULI1_PLACE2", "JIMAKU_NODISP", true );
@@ -101,11 +101,11 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		MessageWindowManager.Speak(	"SRF_NT_S00P02S01_0020" );
 		yield return null;
 		//ボタン待ち
-		FlagManager.SetValue( FlagManager.ID.LOCALFLAG_S00P00S00_0000, 2 );
+		FlagManager.SetValue( FlagManager.LOCALFLAG.LOCALFLAG_S00P00S00_0000, 2 );
 		while( Common.WindowGeneric< int >.GetState() != 0 ){
 			yield return null;
 		}
-		FlagManager.SetValue( FlagManager.ID.LOCALFLAG_S00P00S00_0000, 3 );
+		FlagManager.SetValue( FlagManager.LOCALFLAG.LOCALFLAG_S00P00S00_0000, 3 );
 		Common.WindowGeneric< int >.SetWH( 288, 232 );
 		// SetBlock(true, -1) comes right after a _0000 change and is followed by a yield. The same
 		// pattern repeats after most stage changes, so the next line does not run until the stage
@@ -122,7 +122,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		MessageWindowManager.Speak(	"SRF_SA_S00P02S01_0010" );
 		yield return null;
-		FlagManager.SetValue( FlagManager.ID.LOCALFLAG_S00P00S00_0000, 4 );
+		FlagManager.SetValue( FlagManager.LOCALFLAG.LOCALFLAG_S00P00S00_0000, 4 );
 		SystemManager.TimeWait( 30 );
 		yield return null;
 		Common.WindowGeneric< int >.Size(	288, 232 );
@@ -144,7 +144,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		MessageWindowManager.Speak(	"SRF_NT_S00P02S01_0080" );
 		yield return null;
-		FlagManager.SetValue( FlagManager.ID.LOCALFLAG_S00P00S00_0000, 5 );
+		FlagManager.SetValue( FlagManager.LOCALFLAG.LOCALFLAG_S00P00S00_0000, 5 );
 		VisualSceneManager.OpenB(	"VS08" );
 		yield return null;
 		// The lock-on boxes are given in the picture's coordinates, here 14,27 with size 57x33 for
@@ -202,7 +202,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		VisualSceneManager.CloseB(	"VS08" );
 		yield return null;
 		Common.WindowGeneric< int >.SetWH( 280, 232 );
-		FlagManager.SetValue( FlagManager.ID.LOCALFLAG_S00P00S00_0000, 7 );
+		FlagManager.SetValue( FlagManager.LOCALFLAG.LOCALFLAG_S00P00S00_0000, 7 );
 		ScriptManager.SetBlock( true, -1 );
 		yield return null;
 		// TASK_3D3 is started just before the curtain closes, so it runs while the screen is
@@ -213,7 +213,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		Common.WindowGeneric< int >.FadeIn(	0 );
 		SystemWindowManager.SetLocation(	"NO_LOCINFO", "NO_LOCINFO", "NO_LOCINFO", "NO_LOCINFO" );
 		SystemWindowManager.ScreenOut();
-		FlagManager.SetValue( FlagManager.ID.LOCALFLAG_S00P00S00_0000, 6 );
+		FlagManager.SetValue( FlagManager.LOCALFLAG.LOCALFLAG_S00P00S00_0000, 6 );
 		SystemWindowManager.CurtainOpenB();
 		yield return null;
 		SystemManager.TimeWait( 120 );
@@ -224,20 +224,20 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		MessageWindowManager.Speak(	"SRF_KS_S00P02S02_0000" );
 		yield return null;
-		FlagManager.SetValue( FlagManager.ID.LOCALFLAG_S00P00S00_0000, 5 );
+		FlagManager.SetValue( FlagManager.LOCALFLAG.LOCALFLAG_S00P00S00_0000, 5 );
 		SystemManager.TimeWait( 60 );
 		yield return null;
 		SystemWindowManager.CurtainCloseB();
 		yield return null;
-		FlagManager.SetValue( FlagManager.ID.LOCALFLAG_S00P00S00_0000, 7 );
+		FlagManager.SetValue( FlagManager.LOCALFLAG.LOCALFLAG_S00P00S00_0000, 7 );
 		SystemWindowManager.CurtainOpenB();
 		yield return null;
-		FlagManager.SetValue( FlagManager.ID.LOCALFLAG_S00P00S00_0000, 8 );
+		FlagManager.SetValue( FlagManager.LOCALFLAG.LOCALFLAG_S00P00S00_0000, 8 );
 		ScriptManager.SetBlock( true, -1 );
 		yield return null;
 		MessageWindowManager.Speak(	"SRF_NT_S00P02S02_0001" );
 		yield return null;
-		FlagManager.SetValue( FlagManager.ID.LOCALFLAG_S00P00S00_0000, 6 );
+		FlagManager.SetValue( FlagManager.LOCALFLAG.LOCALFLAG_S00P00S00_0000, 6 );
 		ScriptManager.SetBlock( true, -1 );
 		yield return null;
 		// The fade-out starts before the picture opens and lasts 600, so it overlaps the next
@@ -415,7 +415,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		FaceContact.FaceRelease(	"NATSUME" );
 		FaceContact.FaceRelease(	"SAKAMOTO" );
 		FaceContact.FaceRelease(	"INOMATA" );
-		FlagManager.SetValue( FlagManager.ID.LOCALFLAG_S00P00S00_0000, 7 );
+		FlagManager.SetValue( FlagManager.LOCALFLAG.LOCALFLAG_S00P00S00_0000, 7 );
 		ScriptManager.SetBlock( true, -1 );
 		yield return null;
 		// Both tracks are closed on their handles before the manager closes them by name. 0BGM0 is

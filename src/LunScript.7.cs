@@ -393,9 +393,9 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		FlagManager.SetValue(0, 7);
 		VisualSceneManager.CloseB("VS07");
 		yield return null;
-		// The second video opens only once the generic window reports it is closed. This wait has no
+		// The second video opens only once the generic window reports no state. This wait has no
 		// time limit.
-		while (Common.WindowGeneric<int>.GetState() != FilmWindowBase.State.WINDOW_CLOSED)
+		while (Common.WindowGeneric<int>.GetState() != Common.WindowGeneric<int>.STATE.NOWSTATE_NONE)
 		{
 			yield return null;
 		}

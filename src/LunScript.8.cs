@@ -55,7 +55,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 		};
 		ModelAnimation.ModelAnimationKeyData pos3 = new ModelAnimation.ModelAnimationKeyData(0,0,0,0,0,0);
 		float peter = 0;
-		// Runs until TASK_3D sets carAnimNo to -2 at the end of the scene; -1 pauses all model
+		// Runs until Start sets carAnimNo to -2 at the end of the scene; -1 pauses all model
 		// writes but keeps the loop alive.
 		while (this.carAnimNo != -2) {
 			// Any change of carAnimNo restarts the key-frame clock, so each stage plays its key
@@ -109,7 +109,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 					animSpeed = 2000f;
 					pos3 = ModelAnimation.GetAnimData(Keys1, elapsed,true);
 					// Stage 5 moves Z linearly from 0 to 10 over seven seconds, matching the
-					// seven-second final stage in TASK_3D.
+					// seven-second final stage in Start.
 					rotateOfsZ = Mathf.Lerp(0f, 10f, elapsed / 7f);
 					pos3.posZ = rotateOfsZ;
 					break;
@@ -155,6 +155,8 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 	/// 初期化
 	/// </summary>
 	/// <returns></returns>
+	// Written Start, as LunScript.10's task is: one class holds one Start, and Unity would start it by
+	// itself before the opening sets the flags it waits on. Sequence starts it as TASK_3D.
 	public IEnumerator TASK_3D()
 	{
 		SolneVik.Window3DGeneric<int>.CreateB("LUN_SCN_DOTE");
@@ -176,9 +178,8 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 		emitter.PitchMove (0.62992126f, 0.70866144f, 1200);
 		Window3DGeneric<int>.CameraPlay(LunConst.CA_CED1_71,0f) ;
 		this.speed = 0.2f;
-		this.StartCoroutine(this.MoveBank2() );
+		this.StartCoroutine(this.BankMove() );
 		carAnimNo = 0;
-		StartCoroutine(this.StarShake());
 		IEnumerator enum1 = this.CarAnimation();
 		StartCoroutine(enum1);
 		Common.WindowGeneric<int>.OpenB();

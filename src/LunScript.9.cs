@@ -9,7 +9,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter {
 	//-----------------------------------------------------------
 	// 更新処理
 	//-----------------------------------------------------------
-	IEnumerator TASK_3D2 () {
+	IEnumerator Update () {
 		// The loop body ends with yield break, so it runs once; the loop itself never repeats.
 		while( true ) {
 			//-----
@@ -58,9 +58,9 @@ public partial class LunScript : MonoBehaviour, ISilverChapter {
 			// The reference is kept so that StopCoroutine can stop this same instance later.
 			IEnumerator carAnimCoroutine = CarAnimation2();
 			StartCoroutine( carAnimCoroutine );
-			// MoveBank2 is started again later without being stopped here, so it is left to end on
+			// BankMove is started again later without being stopped here, so it is left to end on
 			// its own through speed.
-			StartCoroutine( MoveBank2() );
+			StartCoroutine( BankMove() );
 			// 音再生
 			SoundPlayer carEnginSound = SoundPlayer.PlayLoopSE( "SE_CARENGINKOUAN", 0, 64.0f/127 );
 			// This rises from silence to 90/127 over 5 while the pitch climbs at the same time.
@@ -158,7 +158,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter {
 			// A new instance is created because a stopped iterator is not restarted.
 			carAnimCoroutine = CarAnimation2();
 			StartCoroutine( carAnimCoroutine );
-			StartCoroutine( MoveBank2() );
+			StartCoroutine( BankMove() );
 			#endregion
 			// カメラを2番目
 			#region ■カメラを2番目へ

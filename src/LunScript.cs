@@ -51,7 +51,7 @@ SilverMenu.MenuTool.SetFunctionId("TOOL_MAGAZINE2", (0 - 1));
 // load and speech handlers, not scene steps, so the scene order does not continue past 58.
 ScriptManager.AddFunc(new Func<IEnumerator>(STARTEVENT), 0);
 ScriptManager.AddFunc(new Func<IEnumerator>(PROCESS2_START_EVENT), 1);
-ScriptManager.AddFunc(new Func<IEnumerator>(SilverThreadExec), 2);
+ScriptManager.AddFunc(new Func<IEnumerator>(PROCESS3_START_EVENT), 2);
 ScriptManager.AddFunc(new Func<IEnumerator>(TRANSITION_CREATE_EVENT), 3);
 ScriptManager.AddFunc(new Func<IEnumerator>(TRANSITION_RELEASE_EVENT), 4);
 ScriptManager.AddFunc(new Func<IEnumerator>(P3_1F_CREATE_EVENT), 5);
@@ -113,7 +113,7 @@ ScriptManager.AddFunc(new Func<IEnumerator>(MAGAZINE_USE_EVENT), 60);
 ScriptManager.AddFunc(new Func<IEnumerator>(HANDYCONPANE_USE_EVENT), 61);
 ScriptManager.AddFunc(new Func<IEnumerator>(LOAD_RESTORE_EVENT), 62);
 ScriptManager.AddFunc(new Func<IEnumerator>(P4_FADEOUT_EVENT), 63);
-ScriptManager.AddFunc(new Func<IEnumerator>(LUN_TOWEROUT_ENTERMAIN), 64);
+ScriptManager.AddFunc(new Func<IEnumerator>(SK_SPEAK_EVENT), 64);
 ScriptManager.AddFunc(new Func<IEnumerator>(IN_SPEAK_EVENT), 65);
 ScriptManager.AddFunc(new Func<IEnumerator>(P4_MAGAZINE_GET_EVENT), 66);
 }
@@ -127,164 +127,186 @@ public void Launch()
 ScriptManager.ExecFunc(0);
 }
 
-	// The routines below stand in no file. A floor is built and taken down like the second floor
-	// (E_2F_Init, AreaFinalizeB); the events of the floors give control back to the player.
+// The routines below stand in no file. A floor is built and taken down like the second floor
+// (E_2F_Init, AreaFinalizeB); the events of the floors give control back to the player.
 
-	public IEnumerator P3_1F_CREATE_EVENT()
-	{
-		SolneVik.Window3DGeneric<int>.CreateB("LUN_SCN_TOWER1F");
-		yield return null;
-		Common.WindowGeneric<int>.SetWH(288, 232);
-		SolneVik.Window3DGeneric<int>.CameraSetField(1228);
-		yield return null;
-		// SilverThreadExec keeps the entry view point in value 8 and its direction in value 4.
-		SolneVik.Window3DGeneric<int>.CameraSetViewPoint(FlagManager.GetValue(8), FlagManager.GetValue(4));
-		yield return null;
-	}
+public IEnumerator P3_1F_CREATE_EVENT()
+{
+SolneVik.Window3DGeneric<int>.CreateB("LUN_SCN_TOWER1F");
+yield return null;
+Common.WindowGeneric<int>.SetWH(288, 232);
+SolneVik.Window3DGeneric<int>.CameraSetField(1228);
+yield return null;
+// SilverThreadExec keeps the entry view point in value 8 and its direction in value 4.
+SolneVik.Window3DGeneric<int>.CameraSetViewPoint(FlagManager.GetValue(8), FlagManager.GetValue(4));
+yield return null;
+}
 
-	public IEnumerator P3_1F_RELEASE_EVENT()
-	{
-		yield return null;
-		SolneVik.Window3DGeneric<int>.Destroy("LUN_SCN_TOWER1F");
-		yield return null;
-	}
+public IEnumerator P3_1F_RELEASE_EVENT()
+{
+yield return null;
+SolneVik.Window3DGeneric<int>.Destroy("LUN_SCN_TOWER1F");
+yield return null;
+}
 
-	public IEnumerator P3_1F_RESTORE_EVENT() { yield return null; }
-	public IEnumerator P3_3F_RESTORE_EVENT() { yield return null; }
+public IEnumerator P3_1F_RESTORE_EVENT() { yield return null; }
+public IEnumerator P3_3F_RESTORE_EVENT() { yield return null; }
 
-	/// <summary>
-	/// The magazine on the first floor is used only once both the plate (G_F0001) and the control
-	/// panel (G_F0002) have been looked into; see E_1F_MagazineWin.
-	/// </summary>
-	public IEnumerator P3_1F_PLATE_EVENT()
-	{
-		FlagManager.SetFlag(FlagManager.ID.G_F0001, true);
-		return OperateEnable();
-	}
+/// <summary>
+/// The magazine on the first floor is used only once both the plate (G_F0001) and the control
+/// panel (G_F0002) have been looked into; see E_1F_MagazineWin.
+/// </summary>
+public IEnumerator P3_1F_PLATE_EVENT()
+{
+FlagManager.SetFlag(FlagManager.ID.G_F0001, true);
+return OperateEnable();
+}
 
-	public IEnumerator P3_1F_CONPANE_EVENT()
-	{
-		FlagManager.SetFlag(FlagManager.ID.G_F0002, true);
-		return OperateEnable();
-	}
+public IEnumerator P3_1F_CONPANE_EVENT()
+{
+FlagManager.SetFlag(FlagManager.ID.G_F0002, true);
+return OperateEnable();
+}
 
-	public IEnumerator P3_1F_MAGAZINE_GET_EVENT() { return ItemGet("TOOL_MAGAZINE"); }
-	public IEnumerator P4_MAGAZINE_GET_EVENT() { return ItemGet("TOOL_MAGAZINE2"); }
+public IEnumerator P3_1F_MAGAZINE_GET_EVENT() { return ItemGet("TOOL_MAGAZINE"); }
+public IEnumerator P4_MAGAZINE_GET_EVENT() { return ItemGet("TOOL_MAGAZINE2"); }
 
-	public IEnumerator P3_1F_PLATEPOINT_EVENT() { return OperateEnable(); }
-	public IEnumerator P3_1F_PLATELEAVE_EVENT() { return OperateEnable(); }
-	public IEnumerator P3_1F_DUMMY_EVENT() { return OperateEnable(); }
-	public IEnumerator P3_1F_DUMMY1_EVENT() { return OperateEnable(); }
-	public IEnumerator P3_1F_DUMMY2_EVENT() { return OperateEnable(); }
-	public IEnumerator P3_1F_DUMMY3_EVENT() { return OperateEnable(); }
-	public IEnumerator P3_1F_CONPANEPOINT_EVENT() { return OperateEnable(); }
-	public IEnumerator P3_1F_CONPANELEAVE_EVENT() { return OperateEnable(); }
-	public IEnumerator P3_3F_INOMATA_FIND_EVENT() { return OperateEnable(); }
-	public IEnumerator P3_3F_POINT_FIND_EVENT() { return OperateEnable(); }
-	public IEnumerator P3_3F_SECURITYDOOR_EVENT() { return OperateEnable(); }
-	public IEnumerator P3_3F_SECURITYDOOR_BLOCK_EVENT() { return OperateEnable(); }
-	public IEnumerator P3_3F_ROOFDOOR_EVENT() { return OperateEnable(); }
-	public IEnumerator P3_3F_ROOFDOOR_BLOCK_EVENT() { return OperateEnable(); }
-	public IEnumerator P4_ROOF_STAIRS3F_BLOCK_EVENT() { return OperateEnable(); }
-	public IEnumerator P4_POINT_FIND_EVENT() { return OperateEnable(); }
-	public IEnumerator P4_RYO_ENCOUNTER_EVENT() { return OperateEnable(); }
-	public IEnumerator P4_S14_EVENT() { return OperateEnable(); }
-	public IEnumerator HANDYCONPANE_USE_EVENT() { return OperateEnable(); }
+public IEnumerator P3_1F_PLATEPOINT_EVENT() { return OperateEnable(); }
+public IEnumerator P3_1F_PLATELEAVE_EVENT() { return OperateEnable(); }
+public IEnumerator P3_1F_DUMMY_EVENT() { return OperateEnable(); }
+public IEnumerator P3_1F_DUMMY1_EVENT() { return OperateEnable(); }
+public IEnumerator P3_1F_DUMMY2_EVENT() { return OperateEnable(); }
+public IEnumerator P3_1F_DUMMY3_EVENT() { return OperateEnable(); }
+public IEnumerator P3_1F_CONPANEPOINT_EVENT() { return OperateEnable(); }
+public IEnumerator P3_1F_CONPANELEAVE_EVENT() { return OperateEnable(); }
+public IEnumerator P3_3F_INOMATA_FIND_EVENT() { return OperateEnable(); }
+public IEnumerator P3_3F_POINT_FIND_EVENT() { return OperateEnable(); }
+public IEnumerator P3_3F_SECURITYDOOR_EVENT() { return OperateEnable(); }
+public IEnumerator P3_3F_SECURITYDOOR_BLOCK_EVENT() { return OperateEnable(); }
+public IEnumerator P3_3F_ROOFDOOR_EVENT() { return OperateEnable(); }
+public IEnumerator P3_3F_ROOFDOOR_BLOCK_EVENT() { return OperateEnable(); }
+public IEnumerator P4_ROOF_STAIRS3F_BLOCK_EVENT() { return OperateEnable(); }
+public IEnumerator P4_POINT_FIND_EVENT() { return OperateEnable(); }
+public IEnumerator P4_RYO_ENCOUNTER_EVENT() { return OperateEnable(); }
+public IEnumerator P4_S14_EVENT() { return OperateEnable(); }
+public IEnumerator HANDYCONPANE_USE_EVENT() { return OperateEnable(); }
+public IEnumerator MAGAZINE_USE_EVENT() { return OperateEnable(); }
+public IEnumerator IN_SPEAK_EVENT() { return OperateEnable(); }
+public IEnumerator LOAD_RESTORE_EVENT() { return OperateEnable(); }
 
-	/// <summary>
-	/// Third floor start: value 10 holds the view point and value 6 the direction that
-	/// TOWER2F_LIGHTPOWER_SCRIPT leaves; flag 3 records floor 2, as LOAD_RESTORE_EVENT reads it.
-	/// </summary>
-	public IEnumerator P3_3F_START_EVENT()
-	{
-		ScriptManager.EventCall(3);
-		while (ScriptManager.GetEventState(3))
-		{
-			yield return null;
-		}
-		ScriptManager.EventCall(36);
-		while (ScriptManager.GetEventState(36))
-		{
-			yield return null;
-		}
-		ScriptManager.EventCall(37);
-		SolneVik.Window3DGeneric<int>.CameraSetViewPoint(FlagManager.GetValue(10), FlagManager.GetValue(6));
-		Common.WindowGeneric<int>.OpenB();
-		yield return null;
-		FlagManager.SetValue(3, 2);
-		SilverMenu.Menu.OperateEnableB(null);
-		yield return null;
-	}
+/// <summary>
+/// The second stage's 3D task, which PROCESS2_START_EVENT and TASK_3D1 start: LunScript.9 holds
+/// it as Update (Unity runs no IEnumerator Update); it releases the blocks of slot 1.
+/// </summary>
+public IEnumerator TASK_3D2()
+{
+return Update();
+}
 
-	public IEnumerator P3_3F_STAIRS2F_EVENT() { return ChangeFloor(50, 23); }
-	public IEnumerator P3_3F_STAIRSROOF_EVENT() { return ChangeFloor(50, 53); }
+/// <summary>
+/// The bank that LunScript.8's and .9's tasks start right after setting speed: LunScript.10's
+/// MoveBank2, which scrolls it at that speed. LunScript.2's BankMove, its copy of its own
+/// MoveBank2, stays out with that copy.
+/// </summary>
+private IEnumerator BankMove()
+{
+return MoveBank2();
+}
 
-	public IEnumerator P3_3F_RELEASE_EVENT()
-	{
-		yield return null;
-		SolneVik.Window3DGeneric<int>.Destroy("LUN_SCN_TOWER3F");
-		VisualSceneManager.Destroy("VS14");
-		VisualSceneManager.Destroy("VS15");
-		yield return null;
-	}
+/// <summary>
+/// Third floor start: value 10 holds the view point and value 6 the direction that
+/// TOWER2F_LIGHTPOWER_SCRIPT leaves; value 3 records floor 2, as LUN_TOWEROUT_ENTERMAIN reads it.
+/// </summary>
+public IEnumerator P3_3F_START_EVENT()
+{
+ScriptManager.EventCall(3);
+while (ScriptManager.GetEventState(3))
+{
+yield return null;
+}
+ScriptManager.EventCall(36);
+while (ScriptManager.GetEventState(36))
+{
+yield return null;
+}
+ScriptManager.EventCall(37);
+SolneVik.Window3DGeneric<int>.CameraSetViewPoint(FlagManager.GetValue(10), FlagManager.GetValue(6));
+Common.WindowGeneric<int>.OpenB();
+yield return null;
+FlagManager.SetValue(3, 2);
+SilverMenu.Menu.OperateEnableB(null);
+yield return null;
+}
 
-	public IEnumerator P4_ROOF_CREATE_EVENT()
-	{
-		SolneVik.Window3DGeneric<int>.CreateB("LUN_SCN_TOWERROOF");
-		yield return null;
-		Common.WindowGeneric<int>.SetWH(288, 232);
-		SolneVik.Window3DGeneric<int>.CameraSetField(1228);
-		yield return null;
-	}
+public IEnumerator P3_3F_STAIRS2F_EVENT() { return ChangeFloor(50, 23); }
+public IEnumerator P3_3F_STAIRSROOF_EVENT() { return ChangeFloor(50, 53); }
 
-	public IEnumerator P4_ROOF_RELEASE_EVENT()
-	{
-		yield return null;
-		SolneVik.Window3DGeneric<int>.Destroy("LUN_SCN_TOWERROOF");
-		yield return null;
-	}
+public IEnumerator P3_3F_RELEASE_EVENT()
+{
+yield return null;
+SolneVik.Window3DGeneric<int>.Destroy("LUN_SCN_TOWER3F");
+VisualSceneManager.Destroy("VS14");
+VisualSceneManager.Destroy("VS15");
+yield return null;
+}
 
-	public IEnumerator P4_FADEOUT_EVENT()
-	{
-		SystemWindowManager.ScreenFadeOutB();
-		yield return null;
-	}
+public IEnumerator P4_ROOF_CREATE_EVENT()
+{
+SolneVik.Window3DGeneric<int>.CreateB("LUN_SCN_TOWERROOF");
+yield return null;
+Common.WindowGeneric<int>.SetWH(288, 232);
+SolneVik.Window3DGeneric<int>.CameraSetField(1228);
+yield return null;
+}
 
-	/// <summary>
-	/// Leaves a floor as the second floor's stairs do: fade the window, take the floor down, then
-	/// start the next one.
-	/// </summary>
-	private IEnumerator ChangeFloor(int releaseFunc, int startFunc)
-	{
-		if (SolneVik.Window3DGeneric<int>.CameraGetMoveOption() != SolneVik.Camera3D.MoveOption.MOVE_FORWARD)
-		{
-			yield break;
-		}
-		SilverMenu.Menu.OperateDisableB(null);
-		yield return null;
-		Common.WindowGeneric<int>.FadeOut(30);
-		SystemManager.TimeWait(60);
-		yield return null;
-		ScriptManager.EventCall(releaseFunc);
-		while (ScriptManager.GetEventState(releaseFunc))
-		{
-			yield return null;
-		}
-		ScriptManager.ExecFunc(startFunc);
-		yield return null;
-	}
+public IEnumerator P4_ROOF_RELEASE_EVENT()
+{
+yield return null;
+SolneVik.Window3DGeneric<int>.Destroy("LUN_SCN_TOWERROOF");
+yield return null;
+}
 
-	private IEnumerator ItemGet(string tool)
-	{
-		SilverMenu.MenuTool.SetSelectable(tool, 1);
-		SoundPlayer.PlayOnceSE("SE_ITEM_GET");
-		SilverMenu.Menu.OperateEnableB(null);
-		yield return null;
-	}
+public IEnumerator P4_FADEOUT_EVENT()
+{
+SystemWindowManager.ScreenFadeOutB();
+yield return null;
+}
 
-	private IEnumerator OperateEnable()
-	{
-		SilverMenu.Menu.OperateEnableB(null);
-		yield return null;
-	}
+/// <summary>
+/// Leaves a floor as the second floor's stairs do: fade the window, take the floor down, then
+/// start the next one.
+/// </summary>
+private IEnumerator ChangeFloor(int releaseFunc, int startFunc)
+{
+if (SolneVik.Window3DGeneric<int>.CameraGetMoveOption() != SolneVik.Camera3D.MoveOption.MOVE_FORWARD)
+{
+yield break;
+}
+SilverMenu.Menu.OperateDisableB(null);
+yield return null;
+Common.WindowGeneric<int>.FadeOut(30);
+SystemManager.TimeWait(60);
+yield return null;
+ScriptManager.EventCall(releaseFunc);
+while (ScriptManager.GetEventState(releaseFunc))
+{
+yield return null;
+}
+ScriptManager.ExecFunc(startFunc);
+yield return null;
+}
+
+private IEnumerator ItemGet(string tool)
+{
+SilverMenu.MenuTool.SetSelectable(tool, 1);
+SoundPlayer.PlayOnceSE("SE_ITEM_GET");
+SilverMenu.Menu.OperateEnableB(null);
+yield return null;
+}
+
+private IEnumerator OperateEnable()
+{
+SilverMenu.Menu.OperateEnableB(null);
+yield return null;
+}
 }

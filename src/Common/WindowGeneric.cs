@@ -7,13 +7,13 @@ namespace Common {
     /// Static state is per closed generic type, so each distinct T gets its own window, canvas and
     /// instance; all static members act on the most recently awakened component for that T.
     /// </summary>
-    public abstract class WindowGeneric<T> : MonoBehaviour {
+    public class WindowGeneric<T> : MonoBehaviour {
         protected static MonoBehaviour coroutineOperator = null;
         protected static FilmWindowBase window = null;
         protected static RawImage canvasRawImage = null;
         protected static WindowGeneric<T> instance = null;
 
-        protected WindowGeneric () { }
+        public WindowGeneric () { }
 
         /// <summary>
         /// Must run before any static call for this T, since every static member dereferences
@@ -287,5 +287,31 @@ namespace Common {
         public static void FXSetActive (bool flag) {
             WindowGeneric<T>.window.FXSetActive (flag);
         }
+
+        /// <summary>
+        /// The states by the names LunScript.7 compares GetState with: no state is a closed window.
+        /// </summary>
+        public static class STATE {
+            public const FilmWindowBase.State NOWSTATE_NONE = FilmWindowBase.State.WINDOW_CLOSED;
+        }
+
+        // An image window that a script builds with new (LunScript's PROCESS4_START_EVENT) keeps the
+        // texture it is given and the frame, colour and place it shows it at; the place and size of
+        // the film window are set through the static calls.
+        int textureWidth, textureHeight, imageFrame;
+        readonly System.Collections.Generic.Dictionary<int, string> textureFiles = new System.Collections.Generic.Dictionary<int, string> ();
+        Color imageColor = Color.white;
+        Vector2 imageXY;
+        bool imageOpen;
+
+        public void TextureWidth (int width) { textureWidth = width; }
+        public void TextureHeight (int height) { textureHeight = height; }
+        public void TextureAddFile (int index, string file) { textureFiles[index] = file; }
+        public void SetImageFrame (int frame) { imageFrame = frame; }
+        public void SetColor (Color color) { imageColor = color; }
+        // The image's own Open (the static Open opens the film window).
+        public void Open (int frame = 0) { imageOpen = true; }
+        public void FadeInB (int frame = 0) { imageOpen = true; }
+        public void MoveRectB (int x, int y, int frame) { imageXY = new Vector2 (x, y); }
     }
 }
