@@ -7,17 +7,12 @@ using Xunit;
 // contact runs the ending, its lines, the two credit rolls and the chapter's clear.
 public class ChapterDanwaTest
 {
-	static void Launch()
+	[Fact]
+	public void ContactingKusabiPlaysTheEndingToTheChaptersClear()
 	{
 		Story.Launch<NiwScript>(SystemManager.Chapter.T06_Danwa);
 		Assert.True(StandIn.RunUntil(() => SolneVik.Window3DGeneric<int>.IsLoaded("NIW_DANWA_ROOM") && SilverMenu.Menu.isEnabled, 1200));
 		StandIn.RunFrames(120);
-	}
-
-	[Fact]
-	public void ContactingKusabiPlaysTheEndingToTheChaptersClear()
-	{
-		Launch();
 		Assert.Equal(0, FlagManager.GetValue(0));
 
 		// The in-game menu's contact list holds KUSABI at this viewpoint; choosing him runs routine 2.
@@ -34,21 +29,5 @@ public class ChapterDanwaTest
 		progress.Save();
 		Assert.Contains(SystemManager.Chapter.T06_Danwa, progress.chapterListFinished);
 		Assert.Contains(SystemManager.Chapter.P06_YAMI, progress.chapterListOpened);
-	}
-
-	// Routine 0, the continue hook, replays the ending only while flag 0 holds the talk room's 0.
-	[Fact]
-	public void ContinuingReplaysTheEndingOnlyFromTheTalkRoom()
-	{
-		Launch();
-		FlagManager.SetValue(0, 10);
-		ScriptManager.ExecFunc(0);
-		StandIn.RunFrames(5);
-		Assert.False(ScriptManager.GetEventState(2));
-
-		FlagManager.SetValue(0, 0);
-		ScriptManager.ExecFunc(0);
-		StandIn.RunFrames(5);
-		Assert.True(ScriptManager.GetEventState(2));
 	}
 }

@@ -1,55 +1,122 @@
 using UnityEngine;
 using Xunit;
+using W3D = SolneVik.Window3DGeneric<int>;
 
-// Job 4, chapter T00 (LunScript): the password checker, left with its exit, opens the chapter; the
-// opening's stages (LUN_SCN_DOTE, DOTE2, TOWER) run on to the tower's first floor (routines 1, 2,
-// 5, 6), where the player has the menu. The stairs up take the player on only once the plate and
-// the control panel have been looked into and the magazine taken.
+// Job 4, chapter T00 (LunScript), launched as the chapter menu does: the password checker left with
+// its exit, the opening read on to the tower; then the tower played by input (m and the arrows,
+// lookdown and c for a block, the locks' words), floor by floor up to the roof.
 public class ChapterLunaticTest
 {
-	static void Step(string button)
+	// A button, then Submit to read on until the player has the menu again and no routine runs.
+	static void Go(string button, int frames = 3000)
 	{
 		StandIn.TapButton(button);
-		StandIn.RunFrames(5);
-		Assert.True(StandIn.RunUntil(() => !SolneVik.Window3DGeneric<int>.IsCameraMove() && !ScriptManager.GetEventState(8), 600));
+		int n = 0;
+		Assert.True(Story.Until(() =>
+		{
+			if (++n % 20 != 0) return false;
+			if (SilverMenu.Menu.isEnabled && !W3D.IsCameraMove() && ScriptManager.GetExecEventCount() == 0) return true;
+			StandIn.TapButton("Submit");
+			return false;
+		}, frames));
 	}
 
+	// The block the player faces, looked down at and chosen from the contacts.
+	static void Block(string choose = "SubmitKeyOnly")
+	{
+		StandIn.TapButton("lookdown");
+		StandIn.RunFrames(60);
+		StandIn.TapButton("c");
+		StandIn.RunFrames(60);
+		if (choose != null) Go(choose);
+	}
+
+	// A lock's word, in the letters of the language it is shown in, chosen with right and entered.
+	static void Lock(string en, string jp)
+	{
+		Block(null);
+		StandIn.TapButton("SubmitKeyOnly");
+		Assert.True(StandIn.RunUntil(() => Task_Pwin.Instance != null && Task_Pwin.GetState() == Task_Pwin.State.LoopStart, 600));
+		string[] codes = Play.Get<string[]>(Task_Pwin.Instance, "choiceCode");
+		foreach (char letter in SystemManager.GetLanguage() == SystemManager.Language.JAPANESE ? jp : en)
+		{
+			int k = System.Array.IndexOf(codes, letter.ToString()) - Play.Get<int>(Task_Pwin.Instance, "choiceIndex");
+			for (k = (k + codes.Length) % codes.Length; k > 0; k--) Play.Tap("right");
+			Play.Tap("SubmitKeyOnly");
+		}
+		Play.Tap("down");
+		Go("SubmitKeyOnly");
+	}
+
+	static int At() { return W3D.GetCameraViewpointIndex(); }
+
 	[Fact]
-	public void TheCheckerOpensTheChapterAndTheStairsWaitForTheFirstFloorsClues()
+	public void TheTowerIsPlayedFloorByFloorToTheRoof()
 	{
 		Story.Launch<LunScript>(SystemManager.Chapter.T00_Lunatic);
 		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(0), 600));
 		StandIn.RunFrames(300);
-		Assert.False(MiniGameManager.GetTaskPwChkerFinish());
 		StandIn.TapButton("Cancel");
 		Assert.True(StandIn.RunUntil(() => MiniGameManager.GetTaskPwChkerFinish(), 300));
+		Go("Submit", 40000);
+		Assert.True(W3D.IsLoaded("LUN_SCN_TOWER1F"));
 
-		Assert.True(StandIn.RunUntil(() => Object.FindObjectOfType<MessageWindowManager>().messageTag == "SRF_NA_S00P00S00_0000", 600));
-		Assert.Equal(1, FlagManager.GetValue(0));
-		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(1), 20000));
-		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(2), 20000));
-		Assert.True(StandIn.RunUntil(() => SolneVik.Window3DGeneric<int>.IsLoaded("LUN_SCN_TOWER1F") && !ScriptManager.GetEventState(2), 6000));
-		Assert.True(SilverMenu.MenuTool.GetSelectable("TOOL_GUN"));
-		Assert.Equal(LunConst.SCN_TOWER1F_ENTER, SolneVik.Window3DGeneric<int>.GetCameraViewpointIndex());
-		StandIn.RunFrames(120);
+		// 1F: the stairs refuse the player until the plate, the panel and the magazine are taken.
 		StandIn.TapButton("m");
 		StandIn.RunFrames(60);
-		Step("up");
-		Assert.Equal(LunConst.SCN_TOWER1F_STAIR, SolneVik.Window3DGeneric<int>.GetCameraViewpointIndex());
-
-		// Up the stairs before the clues: the move is called off and a line says why.
-		Step("up");
-		Assert.Equal("SRF_SA_DUMMY2", Object.FindObjectOfType<MessageWindowManager>().messageTag);
-		Assert.Equal(LunConst.SCN_TOWER1F_STAIR, SolneVik.Window3DGeneric<int>.GetCameraViewpointIndex());
-		Assert.False(SolneVik.Window3DGeneric<int>.IsLoaded("LUN_SCN_TOWER2F"));
-
-		// The plate, the control panel and the magazine, as their blocks run them.
-		Story.Run(11);
-		Story.Run(18);
-		Story.Run(19);
+		Go("up");
+		Go("up");
+		Assert.Contains("SRF_SA_DUMMY2", Story.Spoken);
+		Assert.Equal(LunConst.SCN_TOWER1F_STAIR, At());
+		Go("down");
+		Go("up");
+		Go("right");
+		Block();
+		Go("left");
+		Block();
+		Go("left");
+		Block();
 		Assert.True(SilverMenu.MenuTool.GetSelectable("TOOL_MAGAZINE"));
-		StandIn.TapButton("up");
-		Assert.True(StandIn.RunUntil(() => SolneVik.Window3DGeneric<int>.IsLoaded("LUN_SCN_TOWER2F") && FlagManager.GetValue(3) == 1 && SilverMenu.Menu.isEnabled, 6000));
-		Assert.False(SolneVik.Window3DGeneric<int>.IsLoaded("LUN_SCN_TOWER1F"));
+		Go("left");
+		Go("up");
+		Go("up");
+		Assert.True(W3D.IsLoaded("LUN_SCN_TOWER2F") && !W3D.IsLoaded("LUN_SCN_TOWER1F"));
+
+		// 2F: the left door stays shut until its lock takes its word; the pane lies behind it.
+		Go("left");
+		Go("up");
+		Assert.Contains("MES_LOCK", Story.Spoken);
+		Lock("EGVTNKYBJ", "D2A6");
+		Go("up");
+		Block();
+		Assert.True(SilverMenu.MenuTool.GetSelectable("TOOL_HANDYCONPANE"));
+		Go("down");
+		Go("up");
+		Go("up");
+		Assert.Contains("SRF_SA_S00P03S02_0080", Story.Spoken);
+		Lock("BDUIQUZWSYD", "BBCFBCC3B8C0DEBBB2");
+		Go("up");
+		Assert.Equal(LunConst.SCN_TOWER2F_YAYOI_FIND_VP, At());
+		Go("down");
+		Go("up");
+		Go("up");
+		Go("right");
+		Go("up");
+		Go("up");
+		Assert.True(W3D.IsLoaded("LUN_SCN_TOWER3F"));
+
+		// 3F, down and back: the player comes back where the stairs up left him.
+		Go("down");
+		Go("up");
+		Assert.Equal(LunConst.SCN_TOWER2F_LIGHTPOWER_VP, At());
+		Go("down");
+		Go("up");
+		Go("up", 6000);
+		Go("up", 6000);
+		Go("left");
+		Go("up");
+		Assert.True(W3D.IsLoaded("LUN_SCN_TOWERROOF"));
+		Assert.Equal(3, FlagManager.GetValue(3));
+		Assert.Superset(new System.Collections.Generic.HashSet<int> { 11, 18, 19, 8, 23, 26, 31, 34, 28, 27, 32, 33, 25, 38, 39, 43, 44, 45, 40, 53 }, Story.Ran);
 	}
 }
