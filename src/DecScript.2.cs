@@ -19,8 +19,8 @@ using UnityEngine.SceneManagement;
 ///////////////////////////////////////////
 public partial class DecScript : MonoBehaviour, ISilverChapter{
 
-	//!	バット小屋
-	public IEnumerator P01S01_EVENT(){
+	//!	金庫室脱出モーションを再生する
+	public IEnumerator P06S01_SHELTER_EXIT_EVENT(){
 
 		#region	SE再生
 		//	banting ロード
@@ -152,7 +152,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter{
 	}
 
 	//!	ムービー再生
-	public IEnumerator P01S02_EVENT(){
+	public IEnumerator P06S01_SM_SPEAK_EVENT(){
 		Video.LoadB("yurikoneo");
 		yield return null;
 		SystemWindowManager.ScreenSetFadeFrame(120);

@@ -54,7 +54,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		ScriptManager.AddFunc(() => this.P02S03_MR_SPEAK_EVENT(), 19);
 		ScriptManager.AddFunc(() => this.P03S01_EVENT(), 20);
 		ScriptManager.AddFunc(() => this._event2(), 21);
-		ScriptManager.AddFunc(() => this._event0(), 22);
+		ScriptManager.AddFunc(() => this.P04S01_EVENT(), 22);
 		ScriptManager.AddFunc(() => this.Prologue(), 23);
 		ScriptManager.AddFunc(() => this._event4(), 24);
 		ScriptManager.AddFunc(() => this._event5(), 25);
@@ -98,7 +98,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		ScriptManager.AddFunc(() => this.CreateShrink(), 63);
 		ScriptManager.AddFunc(() => this.Silver_Chapter(), 64);
 		ScriptManager.AddFunc(() => ((ISilverChapter)this).ScriptMain(), 65);
-		ScriptManager.AddFunc(() => ((ISilverChapter)this).ScriptBranch(string.Empty), 66);
+		ScriptManager.AddFunc(() => this.P06S01_SHELTER_EXIT_EVENT(), 66);
 		ScriptManager.AddFunc(() => this.post_talk_03(), 67);
 		ScriptManager.AddFunc(() => this.post_talk_04(), 68);
 		ScriptManager.AddFunc(() => this.post_talk_05(), 69);
@@ -112,7 +112,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		ScriptManager.AddFunc(() => this.SetViewPointSymbolDispMoveEndRevisit(), 77);
 		ScriptManager.AddFunc(() => this.SetViewPointSymbolDispMoveEnd2(), 78);
 		ScriptManager.AddFunc(() => ((ISilverChapter)this).ScriptMouse(), 79);
-		ScriptManager.AddFunc(() => ((ISilverChapter)this).ScriptContact(string.Empty), 80);
+		ScriptManager.AddFunc(() => this.P06S01_SM_SPEAK_EVENT(), 80);
 		ScriptManager.AddFunc(() => this.Chapter_00(), 81);
 		ScriptManager.AddFunc(() => this.SHELTER_02(), 82);
 		ScriptManager.AddFunc(() => this.DestroyShrink(), 83);
@@ -161,6 +161,12 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		return HandOn(DecConst.P01S01_EVENT);
 	}
 
+	// The batting room and the film stand under other names: P06S01_SHELTER_EXIT_EVENT's steps load
+	// DEC_SCN_BAT_ROOM, speak SRF_*_S01P01S01_* and hand on to 3; P06S01_SM_SPEAK_EVENT's speak
+	// SRF_NR_S01P01S02_* and hand on to 4.
+	public IEnumerator P01S01_EVENT() { return P06S01_SHELTER_EXIT_EVENT(); }
+	public IEnumerator P01S02_EVENT() { return P06S01_SM_SPEAK_EVENT(); }
+
 	// The scenes below stand in no file; each start hands on to the next scene in the chapter's
 	// order, and each event inside them gives control back to the player.
 
@@ -169,6 +175,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 	public IEnumerator P02S01_EVENT() { return HandOn(DecConst.P02S02_EVENT); }
 	public IEnumerator P02S02_EVENT() { return HandOn(DecConst.P02S03_EVENT); }
 	public IEnumerator P02S03_EVENT() { return HandOn(DecConst.P03S01_EVENT); }
+	public IEnumerator P04S01_EVENT() { return HandOn(DecConst.P04S02_EVENT); }
 	public IEnumerator P04S05_EVENT() { return HandOn(DecConst.P05S01_EVENT); }
 	public IEnumerator P05S01_EVENT() { return HandOn(DecConst.P05S02_EVENT); }
 
