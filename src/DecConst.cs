@@ -205,3 +205,58 @@ public static partial class DecConst
     // <summary>TAD Lv4-3 작전실패 이벤트</summary>
     public const int P01S04_OPERATE_FAIL_EVENT = 99;
 }
+
+/// <summary>
+/// The chapter's ids as DecScript_P01S04 names them: DECFUNC its own routines, SCRIPT the scene
+/// that the woods hand on to (P01S05).
+/// </summary>
+public static class F
+{
+    public static class DECFUNC
+    {
+        public const int P01S04_MOVESTART_EVENT = DecConst.P01S04_MOVESTART_EVENT;
+        public const int P01S04_NOTICE_EVENT = DecConst.P01S04_NOTICE_EVENT;
+        public const int P01S04_TARGET_FIND_EVENT = DecConst.P01S04_TARGET_FIND_EVENT;
+        public const int P01S04_KM_APPROACH_EVENT = DecConst.P01S04_KM_APPROACH_EVENT;
+        public const int P01S04_SK_BODY_FIND_EVENT = DecConst.P01S04_SK_BODY_FIND_EVENT;
+        public const int P01S04_IN_MOVE_EVENT = DecConst.P01S04_IN_MOVE_EVENT;
+        public const int P01S04_IN_BODY_FIND_EVENT = DecConst.P01S04_IN_BODY_FIND_EVENT;
+        public const int P01S04_OPERATE_FAIL_EVENT = DecConst.P01S04_OPERATE_FAIL_EVENT;
+    }
+
+    public static class SCRIPT
+    {
+        public const int WORLDMAP_EVENT = DecConst.P01S05_EVENT;
+    }
+}
+
+/// <summary>
+/// A visual scene's animation numbers as DecScript.7 names them.
+/// </summary>
+public static class VisualSceneBase
+{
+    public static class ANIMATION
+    {
+        public const int ANIME_VSCA_PLAY_ONCE = 0;
+        public const int ANIME_VSCA_PLAY_LOOP = 1;
+    }
+}
+
+namespace SolneVik
+{
+    /// <summary>
+    /// The camera's viewpoint numbers and its move option at rest (0), as DecScript names them.
+    /// </summary>
+    public static class CAMERA
+    {
+        public static class VIEWPOINT
+        {
+            public const int V3 = 3;
+        }
+    }
+
+    public static class CLERA_MOVE_OPTION
+    {
+        public const Camera3D.MoveOption CLERA_MOVE_OPTION_NONE = 0;
+    }
+}

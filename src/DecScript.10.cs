@@ -108,9 +108,8 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 
 	IEnumerator ISilverChapter.ScriptBranch(string ElementExec)
 	{
-		// A branch request is ignored unless the camera's move option is the forward move (0), as in
-		// the move-end handlers.
-		if (SolneVik.Window3DGeneric<int>.CameraGetMoveOption() != SolneVik.Camera3D.MoveOption.MOVE_FORWARD)
+		// A branch request is ignored while the camera is still moving.
+		if (SolneVik.Window3DGeneric<int>.CameraGetMoveOption() != SolneVik.CLERA_MOVE_OPTION.CLERA_MOVE_OPTION_NONE)
 		{
 			yield break;
 		}

@@ -69,7 +69,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		// swap happens while nothing is on screen.
 		SolneVik.Window3DGeneric<System.Int32>.Destroy("DEC_SCN_24_BILL");
 		SolneVik.Window3DGeneric<System.Int32>.Visible("DEC_SCN_24", 1);
-		SolneVik.Window3DGeneric<System.Int32>.CameraSetViewPoint(3, 3);
+		SolneVik.Window3DGeneric<System.Int32>.CameraSetViewPoint(SolneVik.CAMERA.VIEWPOINT.V3, 3);
 		Common.WindowGeneric<System.Int32>.OpenB();
 		yield return null;
 
@@ -80,7 +80,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		yield return null;
 
 		VisualSceneManager.Create("VS_P05S04");
-		VisualSceneManager.SetAnimation("VS_P05S04", 0, 0);
+		VisualSceneManager.SetAnimation("VS_P05S04", 0, VisualSceneBase.ANIMATION.ANIME_VSCA_PLAY_ONCE);
 		// Allocation is turned off and the FX position is set to none so that SetXY places this
 		// window exactly at 24, 64. The manager would otherwise move it.
 		VisualSceneManager.SetAllocMode("VS_P05S04", FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_DISABLE);
@@ -169,7 +169,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		
 		VisualSceneManager.SetAllocMode("VS_P05S04", FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE);
-		VisualSceneManager.SetAnimation("VS_P05S04", 0, 1);
+		VisualSceneManager.SetAnimation("VS_P05S04", 0, VisualSceneBase.ANIMATION.ANIME_VSCA_PLAY_LOOP);
 		// The same visual scene is reopened a second time, now looping and with window allocation
 		// enabled. Its FX position was set back to auto while it was closed, so this second
 		// opening uses automatic placement instead of the fixed 24, 64 used for the first.

@@ -42,13 +42,13 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		VisualSceneManager.SetXY("VS_P06S01_SM", 224, 56);
 		// The face lock-on boxes are tied to a visual window. Ayame is tied to the first view and
 		// Sumio to the second, matching the two scenes opened below.
-		FaceManager.SetLockOnFlag("AYAME", flag: true);
+		FaceManager.SetLockOnFlag("AYAME", on: true);
 		FaceManager.SetLockOnX("AYAME", 4);
 		FaceManager.SetLockOnY("AYAME", 26);
 		FaceManager.SetLockOnW("AYAME", 67);
 		FaceManager.SetLockOnH("AYAME", 99);
 		FaceManager.SetLockOnWindow("AYAME", FaceManager.LOCKONWINDOW.WINDOW_VISUAL);
-		FaceManager.SetLockOnFlag("SUMIO", flag: true);
+		FaceManager.SetLockOnFlag("SUMIO", on: true);
 		FaceManager.SetLockOnX("SUMIO", 16);
 		FaceManager.SetLockOnY("SUMIO", 28);
 		FaceManager.SetLockOnW("SUMIO", 59);
@@ -93,8 +93,8 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		VisualSceneManager.SetAllocMode("VS_P06S01_SM", FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE);
 		VisualSceneManager.Destroy("VS_P06S01_AY");
 		VisualSceneManager.Destroy("VS_P06S01_SM");
-		FaceManager.SetLockOnFlag("AYAME", flag: false);
-		FaceManager.SetLockOnFlag("SUMIO", flag: false);
+		FaceManager.SetLockOnFlag("AYAME", on: false);
+		FaceManager.SetLockOnFlag("SUMIO", on: false);
 		WindowGeneric<MessageWindowManager.WindowType>.SetFXPos(FilmWindowBase.FX_POS.FX_AUTO);
 		WindowGeneric<MessageWindowManager.WindowType>.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE);
 		MessageWindowManager.SetSrfWinSizeMode(MessageWindowManager.WINSIZE.SRF_AUTOWINSIZE);
@@ -127,19 +127,19 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		// The three children are locked onto the same visual window with separate boxes. All three
 		// are released once their six lines are done.
-		FaceManager.SetLockOnFlag("KODOMO_A", flag: true);
+		FaceManager.SetLockOnFlag("KODOMO_A", on: true);
 		FaceManager.SetLockOnWindow("KODOMO_A", FaceManager.LOCKONWINDOW.WINDOW_VISUAL);
 		FaceManager.SetLockOnX("KODOMO_A", 33);
 		FaceManager.SetLockOnY("KODOMO_A", 62);
 		FaceManager.SetLockOnW("KODOMO_A", 80);
 		FaceManager.SetLockOnH("KODOMO_A", 138);
-		FaceManager.SetLockOnFlag("KODOMO_B", flag: true);
+		FaceManager.SetLockOnFlag("KODOMO_B", on: true);
 		FaceManager.SetLockOnWindow("KODOMO_B", FaceManager.LOCKONWINDOW.WINDOW_VISUAL);
 		FaceManager.SetLockOnX("KODOMO_B", 197);
 		FaceManager.SetLockOnY("KODOMO_B", 48);
 		FaceManager.SetLockOnW("KODOMO_B", 90);
 		FaceManager.SetLockOnH("KODOMO_B", 182);
-		FaceManager.SetLockOnFlag("KODOMO_C", flag: true);
+		FaceManager.SetLockOnFlag("KODOMO_C", on: true);
 		FaceManager.SetLockOnWindow("KODOMO_C", FaceManager.LOCKONWINDOW.WINDOW_VISUAL);
 		FaceManager.SetLockOnX("KODOMO_C", 111);
 		FaceManager.SetLockOnY("KODOMO_C", 48);
@@ -159,9 +159,9 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		VisualSceneManager.CloseB("VS_P06S01");
 		yield return null;
-		FaceManager.SetLockOnFlag("KODOMO_A", flag: false);
-		FaceManager.SetLockOnFlag("KODOMO_B", flag: false);
-		FaceManager.SetLockOnFlag("KODOMO_C", flag: false);
+		FaceManager.SetLockOnFlag("KODOMO_A", on: false);
+		FaceManager.SetLockOnFlag("KODOMO_B", on: false);
+		FaceManager.SetLockOnFlag("KODOMO_C", on: false);
 		VisualSceneManager.SetAnimation("VS_P06S01", 0, 2);
 		VisualSceneManager.WindowAdjustTexSize("VS_P06S01", 2);
 		VisualSceneManager.SetAllocMode("VS_P06S01", FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_DISABLE);
@@ -213,7 +213,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		Window3DGeneric<int>.CreateB("DEC_SCN_SHB_BILL");
 		yield return null;
 		Window3DGeneric<int>.CameraSetField(1024);
-		Window3DGeneric<int>.Visible("DEC_SCN_SHB_BILL", value: 0);
+		Window3DGeneric<int>.Visible("DEC_SCN_SHB_BILL", new_visible: false);
 		yield return null;
 	}
 
@@ -257,7 +257,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		}
 		FilmWindowManager.SetReAllocOrder(FilmWindowManager.ORDER.WALLOC_ORDER_UL_DR_UR_DL);
 		BGMManager.Get("1BGM6").BGM_FadeIn(120, 127);
-		Window3DGeneric<int>.Visible("DEC_SCN_SHB_BILL", value: 1);
+		Window3DGeneric<int>.Visible("DEC_SCN_SHB_BILL", new_visible: true);
 		yield return null;
 		Window3DGeneric<int>.CameraPlay(0, 0f);
 		WindowGeneric<int>.SetWH(288, 232);

@@ -306,7 +306,7 @@ public class DecScript_P01S04
 		}
 		// This is registered so that loading a save reruns this method. P01S04_OPERATE_FAIL_EVENT
 		// removes the registration when the scene ends.
-		ScriptManager.OnLoadAddFunction(DecConst.P01S04_MOVESTART_EVENT);
+		ScriptManager.OnLoadAddFunction(F.DECFUNC.P01S04_MOVESTART_EVENT);
 	}
 
 	void InitRadar()
@@ -748,7 +748,7 @@ public class DecScript_P01S04
 
 		// The walk is started through ScriptManager, so it registers its load hook like a resumed
 		// game does.
-		ScriptManager.ExecFunc(DecConst.P01S04_MOVESTART_EVENT);
+		ScriptManager.ExecFunc(F.DECFUNC.P01S04_MOVESTART_EVENT);
 		yield return null;
 
 		SaveValues();
@@ -771,7 +771,7 @@ public class DecScript_P01S04
 	/// </summary>
 	public void ON_CENTER_ARRIVE_EVENT()
 	{
-		if(Window3DGeneric <int>.CameraGetMoveOption() != Camera3D.MoveOption.MOVE_FORWARD)
+		if(Window3DGeneric <int>.CameraGetMoveOption() != Camera3D.MoveOption.MoveNormal)
 		{
 			return;
 		}
@@ -780,14 +780,14 @@ public class DecScript_P01S04
 		{
 			if(LV_USER_CMND_CNT == 6)
 			{
-				ScriptManager.ExecFunc(DecConst.P01S04_TARGET_FIND_EVENT);
+				ScriptManager.ExecFunc(F.DECFUNC.P01S04_TARGET_FIND_EVENT);
 			}
 		}
 		else if(LV_OPERATION_STATE == 1)
 		{
 			if(LV_USER_CMND_CNT == 5)
 			{
-				ScriptManager.ExecFunc(DecConst.P01S04_KM_APPROACH_EVENT);
+				ScriptManager.ExecFunc(F.DECFUNC.P01S04_KM_APPROACH_EVENT);
 			}
 		}
 		else if(LV_OPERATION_STATE == 3)
@@ -805,14 +805,14 @@ public class DecScript_P01S04
 		{
 			if(LV_USER_CMND_CNT == 2)
 			{
-				ScriptManager.ExecFunc(DecConst.P01S04_SK_BODY_FIND_EVENT);
+				ScriptManager.ExecFunc(F.DECFUNC.P01S04_SK_BODY_FIND_EVENT);
 			}
 		}
 		else if(LV_OPERATION_STATE == 5)
 		{
 			if(LV_USER_CMND_CNT == 2)
 			{
-				ScriptManager.ExecFunc(DecConst.P01S04_IN_MOVE_EVENT);
+				ScriptManager.ExecFunc(F.DECFUNC.P01S04_IN_MOVE_EVENT);
 			}
 		}
 		else if(LV_OPERATION_STATE == 6)
@@ -826,7 +826,7 @@ public class DecScript_P01S04
 			if(LV_USER_CMND_CNT == 2)
 			{
 				P01S04_IN_DISP = true;
-				ScriptManager.ExecFunc(DecConst.P01S04_IN_BODY_FIND_EVENT);
+				ScriptManager.ExecFunc(F.DECFUNC.P01S04_IN_BODY_FIND_EVENT);
 			}
 		}
 		else if(LV_OPERATION_STATE == 7)
@@ -838,7 +838,7 @@ public class DecScript_P01S04
 	public bool ON_CENTER_LEAVE_EVENT()
 	{
 		//パンニング時は案内しない
-		if(Window3DGeneric <int>.CameraGetMoveOption() != Camera3D.MoveOption.MOVE_FORWARD)
+		if(Window3DGeneric <int>.CameraGetMoveOption() != Camera3D.MoveOption.MoveNormal)
 		{
 			return true;
 		}
@@ -871,7 +871,7 @@ public class DecScript_P01S04
 			{
 				Debug.LogWarning("CANCEL");
 				SilverMenu.Menu.CameraMoveCancel();
-				ScriptManager.ExecFunc(DecConst.P01S04_OPERATE_FAIL_EVENT);
+				ScriptManager.ExecFunc(F.DECFUNC.P01S04_OPERATE_FAIL_EVENT);
 				return false;
 			}
 			LV_SK_Z -= MORIRADAR_MOVESPEED;
@@ -888,7 +888,7 @@ public class DecScript_P01S04
 			if(Window3DGeneric <int>.GetCameraDirection() != DIR_EAST)
 			{
 				SilverMenu.Menu.CameraMoveCancel();
-				ScriptManager.ExecFunc(DecConst.P01S04_OPERATE_FAIL_EVENT);
+				ScriptManager.ExecFunc(F.DECFUNC.P01S04_OPERATE_FAIL_EVENT);
 				return false;
 			}
 			LV_RY_Z -= 2; 
@@ -899,7 +899,7 @@ public class DecScript_P01S04
 			if(Window3DGeneric <int>.GetCameraDirection() != DIR_NORTH)
 			{
 				SilverMenu.Menu.CameraMoveCancel();
-				ScriptManager.ExecFunc(DecConst.P01S04_OPERATE_FAIL_EVENT);
+				ScriptManager.ExecFunc(F.DECFUNC.P01S04_OPERATE_FAIL_EVENT);
 				return false;
 			}
 			LV_RY_X -= 1;
@@ -910,7 +910,7 @@ public class DecScript_P01S04
 			if(Window3DGeneric <int>.GetCameraDirection() != DIR_NORTH)
 			{
 				SilverMenu.Menu.CameraMoveCancel();
-				ScriptManager.ExecFunc(DecConst.P01S04_OPERATE_FAIL_EVENT);
+				ScriptManager.ExecFunc(F.DECFUNC.P01S04_OPERATE_FAIL_EVENT);
 				return false;
 			}
 			LV_RY_X += 2;
@@ -952,7 +952,7 @@ public class DecScript_P01S04
 			if(Window3DGeneric <int>.GetCameraDirection() != DIR_WEST)
 			{
 				SilverMenu.Menu.CameraMoveCancel();
-				ScriptManager.ExecFunc(DecConst.P01S04_OPERATE_FAIL_EVENT);
+				ScriptManager.ExecFunc(F.DECFUNC.P01S04_OPERATE_FAIL_EVENT);
 				return false;
 			}
 			// IN moves toward RY along X, 4 at a time, only while it is still west of RY.
@@ -966,14 +966,14 @@ public class DecScript_P01S04
 			if(Window3DGeneric <int>.GetCameraDirection() != DIR_EAST)
 			{
 				SilverMenu.Menu.CameraMoveCancel();
-				ScriptManager.ExecFunc(DecConst.P01S04_OPERATE_FAIL_EVENT);
+				ScriptManager.ExecFunc(F.DECFUNC.P01S04_OPERATE_FAIL_EVENT);
 				return false;
 			}
 			// This only fires when the count is exactly 2. LV_CNT counts how many times
 			// P01S04_NOTICE_EVENT has run.
 			if(this.LV_USER_CMND_CNT == 2)
 			{
-				ScriptManager.ExecFunc(DecConst.P01S04_NOTICE_EVENT);
+				ScriptManager.ExecFunc(F.DECFUNC.P01S04_NOTICE_EVENT);
 			}
 		}
 		return true;
@@ -1096,8 +1096,8 @@ public class DecScript_P01S04
 		}
 
 		// Removing the load hook keeps a later load from re-entering this scene's walk.
-		ScriptManager.OnLoadRemoveFunction(DecConst.P01S04_MOVESTART_EVENT);
-		ScriptManager.ExecFunc(DecConst.P01S05_EVENT);
+		ScriptManager.OnLoadRemoveFunction(F.DECFUNC.P01S04_MOVESTART_EVENT);
+		ScriptManager.ExecFunc(F.SCRIPT.WORLDMAP_EVENT);
 		yield return null;
 
 		SaveValues();

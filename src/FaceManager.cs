@@ -294,6 +294,12 @@ public class FaceManager : MonoBehaviour
         return Instance.GetFaceData( tag).faceSprite;
     }
 
+    // DecScript names the flag on; a call with a plain bool takes the overload below.
+    public static void SetLockOnFlag( string tag, bool? on )
+    {
+        SetLockOnFlag(tag, on.Value);
+    }
+
     // ロックオンフラグを設定
     public static void SetLockOnFlag( string tag, bool flag )
     {

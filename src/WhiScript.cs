@@ -834,12 +834,12 @@ public class WhiScript : MonoBehaviour, ISilverChapter
 	}
 
 	/// <summary>
-	/// Runs only when the camera's move option is MOVE_FORWARD at the moment it starts; otherwise it
+	/// Runs only when the camera's move option is MOVE_FRONT at the moment it starts; otherwise it
 	/// ends at once and does nothing.
 	/// </summary>
 	public IEnumerator P04_LOOP()
 	{
-		if(SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD)
+		if(SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FRONT)
 		{
 			SilverMenu.Menu.OperateDisableB();
 
@@ -1268,7 +1268,7 @@ public class WhiScript : MonoBehaviour, ISilverChapter
 		SystemManager.TimeWait(30);
 
 		yield return null;
-		// Moving back with MOVE_BACK is what P04_LOOP tests against MOVE_FORWARD later on.
+		// Moving back with MOVE_BACK is what P04_LOOP tests against MOVE_FRONT later on.
 		SolneVik.Window3DGeneric<int>.CameraMoveTo(SolneVik.Camera3D.MoveOption.MOVE_BACK, true);
 
 		yield return null;

@@ -100,6 +100,10 @@ namespace SolneVik
 
 			MOVE_UP,
 			MOVE_DOWN,
+
+			// The forward move as DecScript_P01S04 (MoveNormal) and WhiScript (MOVE_FRONT) name it.
+			MoveNormal = MOVE_FORWARD,
+			MOVE_FRONT = MOVE_FORWARD,
 		}
 
 		//カメラの表示方向

@@ -97,6 +97,12 @@ namespace SolneVik
             coroutineOperator.StartCoroutine(Load(sceneName, onComplete));
         }
 
+        // DecScript names the visibility new_visible.
+        public static void Visible(string sceneName, bool new_visible)
+        {
+            Visible(sceneName, new_visible ? 1 : 0);
+        }
+
         public static void Visible(string sceneName, int value)
         {
             bool targetVisibility = (value != 0 ? true : false);
