@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 // Job 4, chapter T07 (WhiScript): its scenes run 2, 0, 1 and 3 on their own, to the loop under the
-// shelter where the player has the menu; walking on into the loop plays the chapter to its end.
+// shelter where the player has the menu.
 public class ChapterWhiteoutTest
 {
 	static void LaunchToTheLoop()
@@ -20,17 +20,31 @@ public class ChapterWhiteoutTest
 		Assert.Equal(2, SolneVik.Window3DGeneric<int>.GetCameraDirection());
 	}
 
+	// The poster on the way on, looked down at and contacted, gives the flyer (routine 6), which the
+	// implement menu then shows again (routine 7); walking on into the loop plays the chapter to its end.
 	[Fact]
-	public void WalkingIntoTheLoopPlaysTheChapterToItsEnd()
+	public void ThePosterGivesTheFlyerAndWalkingIntoTheLoopPlaysTheChapterToItsEnd()
 	{
 		LaunchToTheLoop();
-		StandIn.TapButton("m");
-		StandIn.RunFrames(60);
+		Press("m");
+		Press("lookdown");
+		Press("c");
+		Press("SubmitKeyOnly");
+		Assert.True(ScriptManager.GetEventState(6));
+		Assert.True(SteamUserStats.GetAchievement("ACH_25_WORD", out bool achieved) && achieved);
+		Press("Submit");
+		Assert.True(SilverMenu.MenuTool.GetSelectable("TOOL_FLYER") && !ScriptManager.GetEventState(6));
+		Press("i");
+		Press("SubmitKeyOnly");
+		Assert.True(ScriptManager.GetEventState(7));
+		Press("Submit");
+		Assert.True(!ScriptManager.GetEventState(7) && SilverMenu.Menu.isEnabled);
+
 		StandIn.TapButton("up");
 		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(5), 120));
 		Assert.True(StandIn.RunUntil(() => FlagManager.GetValue(1) == 5, 6000));
 		Assert.True(StandIn.RunUntil(() => Story.Finished(SystemManager.Chapter.T07_Whiteout), 6000));
-		Assert.True(SteamUserStats.GetAchievement("ACH_TRANSMITTER_7_END", out bool achieved) && achieved);
+		Assert.True(SteamUserStats.GetAchievement("ACH_TRANSMITTER_7_END", out achieved) && achieved);
 	}
 
 	// P04_LOOP, the way on's leave event, runs only for a step forward: turning away from the way on
@@ -39,22 +53,16 @@ public class ChapterWhiteoutTest
 	public void TurningAwayFromTheWayOnDoesNotStartTheLoop()
 	{
 		LaunchToTheLoop();
-		StandIn.TapButton("m");
-		StandIn.RunFrames(60);
-		StandIn.TapButton("right");
-		StandIn.RunFrames(120);
+		Press("m");
+		Press("right");
 		Assert.Equal(3, SolneVik.Window3DGeneric<int>.GetCameraDirection());
-		Assert.False(ScriptManager.GetEventState(4));
-		Assert.False(ScriptManager.GetEventState(5));
+		Assert.False(ScriptManager.GetEventState(4) || ScriptManager.GetEventState(5));
 		Assert.True(SilverMenu.Menu.isEnabled);
+	}
 
-		// The poster on the way on gives the flyer, which the implement menu then uses (routine 7).
-		Assert.False(SilverMenu.MenuTool.GetSelectable("TOOL_FLYER"));
-		ScriptManager.ExecFunc(6);
-		Assert.True(StandIn.RunUntil(() => SilverMenu.MenuTool.GetSelectable("TOOL_FLYER"), 120));
-		StandIn.RunFrames(60);
-		Assert.True(SteamUserStats.GetAchievement("ACH_25_WORD", out bool achieved) && achieved);
-		StandIn.TapButton("Submit");
-		Assert.True(StandIn.RunUntil(() => !ScriptManager.GetEventState(6), 300));
+	static void Press(string button)
+	{
+		StandIn.TapButton(button);
+		StandIn.RunFrames(90);
 	}
 }
