@@ -2,12 +2,18 @@ using Steamworks;
 using UnityEngine;
 using Xunit;
 
-// Job 4, chapter T01 (DecScript): its start hands on to the batting room, the film and the woods,
-// where the player leads the others by the radar; a step off the heading the radar asks for ends the
-// walk, and the chapter goes on through its scenes to the AK room (STR_HOME), where the player has
-// the menu again, and from its phone on to the KA room.
+// Job 4, chapter T01 (DecScript), played by input: its start hands on to the batting room, the film
+// and the woods, where the player leads the others by the radar; a step off the heading the radar
+// asks for ends the walk, and the chapter goes on through its scenes to the AK room, the KA room,
+// the precinct and the shelter corridor, whose doors lead into a shelter room.
 public class ChapterDecoymanTest
 {
+	static void Press(string button, int frames = 90)
+	{
+		StandIn.TapButton(button);
+		StandIn.RunFrames(frames);
+	}
+
 	static void Step(string button)
 	{
 		StandIn.TapButton(button);
@@ -16,46 +22,74 @@ public class ChapterDecoymanTest
 		StandIn.RunFrames(30);
 	}
 
+	// The player looks down, opens the contacts and runs the one `down` steps below the first.
+	static void Contact(int down)
+	{
+		Press("m");
+		if (SolneVik.Window3DGeneric<int>.GetCameraLook() != SolneVik.Camera3D.LookOption.DOWN) Press("lookdown");
+		if (Object.FindObjectOfType<SilverMenu.Internal.MenuContactOperator>() == null) Press("c");
+		for (int i = 0; i < down; i++) Press("down");
+		Press("SubmitKeyOnly");
+		StandIn.RunUntil(() => SilverMenu.Menu.isEnabled, 6000);
+		StandIn.RunFrames(60);
+	}
+
+	static void Room(string stage, int routine)
+	{
+		Assert.True(StandIn.RunUntil(() => SolneVik.Window3DGeneric<int>.IsLoaded(stage) && !ScriptManager.GetEventState(routine) && SilverMenu.Menu.isEnabled, 40000));
+		StandIn.RunFrames(60);
+	}
+
 	[Fact]
-	public void TheWoodsWalkLeadsToTheTargetAndAWrongHeadingEndsIt()
+	public void TheRoomsPlayByInputFromTheWoodsToAShelterRoom()
 	{
 		Story.Launch<DecScript>(SystemManager.Chapter.T01_Decoyman);
 		Assert.True(StandIn.RunUntil(() => SolneVik.Window3DGeneric<int>.IsLoaded("DEC_SCN_BAT_ROOM"), 1200));
 		Assert.True(StandIn.RunUntil(() => Object.FindObjectOfType<MessageWindowManager>().messageTag == "SRF_MN_S01P01S01_0000", 3000));
 
 		// The woods: the walk's start marks the scene as begun (value 1 is 100) and hands over the menu.
-		Assert.True(StandIn.RunUntil(() => SolneVik.Window3DGeneric<int>.IsLoaded("DEC_SCN_WOODS") && SilverMenu.Menu.isEnabled, 8000));
+		Room("DEC_SCN_WOODS", 90);
 		Assert.Equal(100, FlagManager.GetValue(1));
-		StandIn.RunFrames(120);
-		StandIn.TapButton("m");
-		StandIn.RunFrames(60);
-
+		Press("m");
 		// Six steps, any way, find the target: the walk's state (value 16) goes to 1 and the radar
 		// points north (value 17).
 		for (int i = 0; i < 6; i++) Step("up");
 		Assert.True(StandIn.RunUntil(() => FlagManager.GetValue(16) == 1 && SilverMenu.Menu.isEnabled, 1200));
 		Assert.Equal(0, FlagManager.GetValue(17));
-
-		// Turned east, a step is off the heading: the walk ends (routine 99), the woods go, and the
-		// chapter runs on to the AK room (STR_HOME).
+		// Turned east, a step is off the heading: the walk ends (routine 99) and the chapter runs on.
 		Step("right");
 		StandIn.TapButton("up");
 		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(99), 120));
-		Assert.True(StandIn.RunUntil(() => !SolneVik.Window3DGeneric<int>.IsLoaded("DEC_SCN_WOODS"), 600));
-		Assert.True(StandIn.RunUntil(() => SolneVik.Window3DGeneric<int>.IsLoaded("DEC_SCN_AK_ROOM") && SilverMenu.Menu.isEnabled, 40000));
 		// No notice was needed on the way (value 34 is 0): the walk counts as perfect.
+		Room("DEC_SCN_AK_ROOM", 24);
 		Assert.True(SteamUserStats.GetAchievement("ACH_FOREST_PERFECT", out bool achieved) && achieved);
 
-		// The room's blocks, as the menu's contacts run them: the phone (27) is answered only after
-		// the video (26, value 28), which routine 25 lets play (flag 33); then the chapter goes on
-		// through routines 29, 51 and 52 to the KA room's scene (53).
-		Story.Run(27);
-		Assert.True(SolneVik.Window3DGeneric<int>.IsLoaded("DEC_SCN_AK_ROOM"));
-		Story.Run(25);
-		Story.Run(26);
+		// The AK room: the mail (25) lets the DVD play (26, value 28), after which the phone rings
+		// and is listed below it (27); answering it runs the chapter on to the KA room.
+		Contact(0);
+		Contact(0);
 		Assert.Equal(1, FlagManager.GetValue(28));
-		ScriptManager.ExecFunc(27);
-		Assert.True(StandIn.RunUntil(() => !SolneVik.Window3DGeneric<int>.IsLoaded("DEC_SCN_AK_ROOM"), 1200));
-		Assert.True(StandIn.RunUntil(() => SolneVik.Window3DGeneric<int>.IsLoaded("DEC_SCN_KA_ROOM") && ScriptManager.GetEventState(53), 20000));
+		Contact(1);
+		// The KA room: the PC (55) lets the closet contact run (56), which unlocks the closet (57).
+		Room("DEC_SCN_KA_ROOM", 53);
+		Contact(0);
+		Contact(1);
+		Assert.True(FlagManager.GetFlag(1));
+		Contact(0);
+		// The precinct: a step on reaches Hachisuka's point (61), which goes on to the shelter
+		// corridor, where a door leads into shelter 1 (routines 67 and 65).
+		Room("DEC_SCN_24", 60);
+		Press("m");
+		Press("up");
+		Room("DEC_SCN_SHB_BILL", 64);
+		Contact(0);
+		Room("DEC_SCN_SH_ROOM", 65);
+		Assert.Equal(1, FlagManager.GetValue(10));
+		// In the room, viewpoint 5 (behind the player) holds the first child scene (76).
+		Press("m");
+		Press("down");
+		StandIn.TapButton("up");
+		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(76), 300));
+		Assert.True(StandIn.RunUntil(() => FlagManager.GetFlag(3) && SilverMenu.Menu.isEnabled, 6000));
 	}
 }
