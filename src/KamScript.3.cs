@@ -426,7 +426,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 			VisualSceneManager.Create("VS_DSITE_S");
 			// The repeat flag on layer 0 keeps the animation looping for the fixed 300-frame wait
 			// below.
-			VisualSceneManager.SetRepeat("VS_DSITE_S", 0, true);
+			VisualSceneManager.SetRepeat("VS_DSITE_S", 0, kind: true);
 			VisualSceneManager.SetAnimation("VS_DSITE_S", 0, 0);
 			BGMManager.Get("4BGM4").BGM_Play();
 			// Allocation is disabled so the panel stays at (80, 120). It is enabled again before
@@ -774,7 +774,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 			// than Japanese gets the _EN file.
 			if (SilverSettings.PropCG.IsHD())
 			{
-				if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE)
+				if (SystemManager.GetLanguage() == Language.Kind.Japanese)
 				{
 					SilverVideo.Video.LoadB("jisatu");
 				}
@@ -783,7 +783,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 					SilverVideo.Video.LoadB("jisatu_EN");
 				}
 			}
-			else if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE)
+			else if (SystemManager.GetLanguage() == Language.Kind.Japanese)
 			{
 				SilverVideo.Video.LoadB("old/jisatu");
 			}
@@ -998,7 +998,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 			SystemWindowManager.SetScreenFadeSpeed(4);
 			if (SilverSettings.PropCG.IsHD())
 			{
-				if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE)
+				if (SystemManager.GetLanguage() == Language.Kind.Japanese)
 				{
 					SilverVideo.Video.LoadB("baian");
 				}
@@ -1007,7 +1007,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 					SilverVideo.Video.LoadB("baian_EN");
 				}
 			}
-			else if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE)
+			else if (SystemManager.GetLanguage() == Language.Kind.Japanese)
 			{
 				SilverVideo.Video.LoadB("old/baian");
 			}
@@ -1169,32 +1169,32 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 			// The counter panel has priority 19 while it is open. The priority is set back to 17
 			// before Destroy so the next instance starts from 17.
 			VisualSceneManager.SetPriority("VS_COUNTER_START", 19);
-			VisualSceneManager.SetRepeat("VS_COUNTER_START", 5, true);
+			VisualSceneManager.SetRepeat("VS_COUNTER_START", 5, kind: true);
 			VisualSceneManager.SetAnimation("VS_COUNTER_START", 0, 0);
-			VisualSceneManager.SetRepeat("VS_COUNTER_START", 0, true);
+			VisualSceneManager.SetRepeat("VS_COUNTER_START", 0, kind: true);
 			// Slots 1 to 5 sit at x 20, 45, 69, 93 and 117, which are 25 then 24 pixels apart, all
 			// at y 108. Each slot is fixed at 144 by 72.
 			VisualSceneManager.SetXY("VS_COUNTER_START", 1, 20, 108);
 			VisualSceneManager.SetAnimation("VS_COUNTER_START", 1, 1);
 			VisualSceneManager.SetFixSize("VS_COUNTER_START", 1, 144f, 72f);
-			VisualSceneManager.SetRepeat("VS_COUNTER_START", 1, true);
+			VisualSceneManager.SetRepeat("VS_COUNTER_START", 1, kind: true);
 			VisualSceneManager.SetXY("VS_COUNTER_START", 2, 45, 108);
 			VisualSceneManager.SetAnimation("VS_COUNTER_START", 2, 1);
 			// Each slot starts from its own key frame (9, 7, 4, 3 for slots 2 to 5). Slot 1 has no
 			// key frame set.
 			VisualSceneManager.SetKeyFrame("VS_COUNTER_START", 2, 9);
 			VisualSceneManager.SetFixSize("VS_COUNTER_START", 2, 144f, 72f);
-			VisualSceneManager.SetRepeat("VS_COUNTER_START", 2, true);
+			VisualSceneManager.SetRepeat("VS_COUNTER_START", 2, kind: true);
 			VisualSceneManager.SetXY("VS_COUNTER_START", 3, 69, 108);
 			VisualSceneManager.SetAnimation("VS_COUNTER_START", 3, 1);
 			VisualSceneManager.SetKeyFrame("VS_COUNTER_START", 3, 7);
 			VisualSceneManager.SetFixSize("VS_COUNTER_START", 3, 144f, 72f);
-			VisualSceneManager.SetRepeat("VS_COUNTER_START", 3, true);
+			VisualSceneManager.SetRepeat("VS_COUNTER_START", 3, kind: true);
 			VisualSceneManager.SetXY("VS_COUNTER_START", 4, 93, 108);
 			VisualSceneManager.SetAnimation("VS_COUNTER_START", 4, 1);
 			VisualSceneManager.SetKeyFrame("VS_COUNTER_START", 4, 4);
 			VisualSceneManager.SetFixSize("VS_COUNTER_START", 4, 144f, 72f);
-			VisualSceneManager.SetRepeat("VS_COUNTER_START", 4, true);
+			VisualSceneManager.SetRepeat("VS_COUNTER_START", 4, kind: true);
 			VisualSceneManager.SetXY("VS_COUNTER_START", 5, 117, 108);
 			VisualSceneManager.SetAnimation("VS_COUNTER_START", 5, 1);
 			VisualSceneManager.SetKeyFrame("VS_COUNTER_START", 5, 3);

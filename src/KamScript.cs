@@ -65,7 +65,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		ScriptManager.AddFunc( AK_MCHK,     3 );
 		ScriptManager.AddFunc( EV_DIVE,     4 );
 		ScriptManager.AddFunc( FR_ROOM,     5 );
-		ScriptManager.AddFunc( Main,        6 );
+		ScriptManager.AddFunc( KYOHAN,      6 );
 		ScriptManager.AddFunc( SPATONIC,    7 );
 		ScriptManager.AddFunc( SPA_END,     8 );
 		ScriptManager.AddFunc( BAT_CENTER,  9 );
@@ -129,19 +129,19 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		// Index 7 (SPATONIC) is skipped in this sequence; the numbers here must match the AddFunc
 		// registrations in Awake.
-		ScriptManager.ExecFunc( 1 );
+		ScriptManager.ExecFunc( 1, false );
 
 		yield return null;
-		ScriptManager.ExecFunc( 2 );
+		ScriptManager.ExecFunc( 2, false );
 
 		yield return null;
-		ScriptManager.ExecFunc( 3 );
+		ScriptManager.ExecFunc( 3, false );
 
 		yield return null;
 		ScriptManager.ExecFunc( 4 );
 
 		yield return null;
-		ScriptManager.ExecFunc( 5 );
+		ScriptManager.ExecFunc( 5, false );
 
 		yield return null;
 		ScriptManager.ExecFunc( 6 );
@@ -150,14 +150,14 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		ScriptManager.ExecFunc( 8 );
 
 		yield return null;
-		ScriptManager.ExecFunc( 9 );
+		ScriptManager.ExecFunc( 9, false );
 
 		yield return null;
-		ScriptManager.ExecFunc( 10 );
+		ScriptManager.ExecFunc( 10, false );
 
 		yield return null;
 		// Routine 1 runs a second time at the end, so S4_EV_LOAD must stay harmless to repeat.
-		ScriptManager.ExecFunc( 1 );
+		ScriptManager.ExecFunc( 1, false );
 
 	}
 
@@ -186,7 +186,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		if( GameStatus.StartupType != GameStatus.StartupTypes.AutoSave
 		&&  GameStatus.StartupType != GameStatus.StartupTypes.CheckPoint )
 		{
-			if( FlagManager.GetFlag( 1 ) == true )
+			if( FlagManager.GetFlag( 1, "st" ) == true )
 			{
 				SpecialCharacterManager.Instantiate( "hbelt", 0, 0 );
 				SpecialCharacterManager.SetMessageTag( "hbelt", "hbelt" );
@@ -203,7 +203,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		if( GameStatus.StartupType != GameStatus.StartupTypes.AutoSave
 		&&  GameStatus.StartupType != GameStatus.StartupTypes.CheckPoint )
 		{
-			if( FlagManager.GetFlag( 1 ) == true )
+			if( FlagManager.GetFlag( 1, "wbr" ) == true )
 			{
 				ScriptManager.EntryGoto( typeof( KamScript ), "ZB_1F_WB" );
 
@@ -215,7 +215,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		SpecialCharacterManager.Setup( "furuya" );
 
 		// Furniture is enabled only while flag "fl" is unset and a special character exists.
-		if( FlagManager.GetFlag( 1 ) == false )
+		if( FlagManager.GetFlag( 1, "fl" ) == false )
 		{
 			if( SpecialCharacterManager.Exists() == true )
 			{
@@ -246,7 +246,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		if( GameStatus.StartupType != GameStatus.StartupTypes.AutoSave
 		&&  GameStatus.StartupType != GameStatus.StartupTypes.CheckPoint )
 		{
-			if( FlagManager.GetFlag( 1 ) == true )
+			if( FlagManager.GetFlag( 1, "st" ) == true )
 			{
 				SpecialCharacterManager.Instantiate( "hbelt", 0, 0 );
 				SpecialCharacterManager.SetMessageTag( "hbelt", "hbelt" );
@@ -279,7 +279,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		if( GameStatus.StartupType != GameStatus.StartupTypes.AutoSave
 		&&  GameStatus.StartupType != GameStatus.StartupTypes.CheckPoint )
 		{
-			if( FlagManager.GetFlag( 1 ) == true )
+			if( FlagManager.GetFlag( 1, "st" ) == true )
 			{
 				SpecialCharacterManager.Instantiate( "hbelt", 0, 0 );
 				SpecialCharacterManager.SetMessageTag( "hbelt", "hbelt" );
@@ -312,7 +312,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		if( GameStatus.StartupType != GameStatus.StartupTypes.AutoSave
 		&&  GameStatus.StartupType != GameStatus.StartupTypes.CheckPoint )
 		{
-			if( FlagManager.GetFlag( 1 ) == true )
+			if( FlagManager.GetFlag( 1, "st" ) == true )
 			{
 				SpecialCharacterManager.Instantiate( "hbelt", 0, 0 );
 				SpecialCharacterManager.SetMessageTag( "hbelt", "hbelt" );
@@ -659,7 +659,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 
 	public IEnumerator ZAKKYO_OUT()
 	{
-	    Sequencer.GetInstance().StartScript( delegate { MessageManager.Run("ak_link_bridge_r_post #se on 以降 ZAKKYO ZB_SEL_1F1");} );
+	    Sequencer.GetInstance().StartScript( delegate { MessageManager.RunAwait("ak_link_bridge_r_post #se on 以降 ZAKKYO ZB_SEL_1F1");} );
 
 		// Polls every frame until the sequencer script started above reports its end.
 		while( Sequencer.GetInstance().IsEndScript() == false )
@@ -670,7 +670,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 
 	public IEnumerator ZAKKYO_IN()
 	{
-	    Sequencer.GetInstance().StartScript( delegate { MessageManager.Run("ak_link_bridge_r_pre #se on 以前 ZAKKYO ZB_SEL_1F4"); } );
+	    Sequencer.GetInstance().StartScript( delegate { MessageManager.RunAwait("ak_link_bridge_r_pre #se on 以前 ZAKKYO ZB_SEL_1F4"); } );
 
 		while( Sequencer.GetInstance().IsEndScript() == false )
 		{
@@ -737,6 +737,24 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		MessageManager.Instantiate( "ak_kyohan", true );
 
 		yield return StartCoroutine( MessageManager.RunCoroutine( "ak_kyohan #naka", messageTag ) );
+	}
+
+	// FlagManager as the floor routines read it: flag 1 by the name of what it stands for there.
+	class FlagManager : global::FlagManager
+	{
+		public static bool GetFlag( int flagNum, string name )
+		{
+			return GetFlag( flagNum );
+		}
+	}
+
+	// The language as the ward building's videos name it.
+	static class Language
+	{
+		public static class Kind
+		{
+			public const SystemManager.Language Japanese = SystemManager.Language.JAPANESE;
+		}
 	}
 
 

@@ -422,9 +422,9 @@ public partial class LifScript : MonoBehaviour , ISilverChapter
     /// </summary>
     public IEnumerator Exec_SC_START()
     {
-        FlagManager.SetValue((int)FlagManager.ID.m_nMonitorFlags, 5);
-        FlagManager.SetValue((int)FlagManager.ID.m_nEventFlags, 2);
-        FlagManager.SetValue((int)FlagManager.ID.m_nAftereventFlags, 1);
+        FlagManager.SetValue((int)FlagManager.SaveFlag.m_nMonitorFlags, 5);
+        FlagManager.SetValue((int)FlagManager.SaveFlag.m_nEventFlags, 2);
+        FlagManager.SetValue((int)FlagManager.SaveFlag.m_nAftereventFlags, 1);
 
         FlagManager.SetValue((int)Define.SystemFlag.m_nMapPos, 5200);
 
@@ -521,8 +521,8 @@ public partial class LifScript : MonoBehaviour , ISilverChapter
             SilverMenu.Menu.OperateEnableB(null);
             yield return null;
 
-            FlagManager.SetFlag((int)FlagManager.ID.FLAG_ID_SYSTEM_NO_41, false);
-            FlagManager.SetFlag((int)FlagManager.ID.FLAG_ID_SYSTEM_NO_42, false);
+            FlagManager.SetFlag((int)FlagManager.FlagID.FLAG_ID_SYSTEM_NO_41, false);
+            FlagManager.SetFlag((int)FlagManager.FlagID.FLAG_ID_SYSTEM_NO_42, false);
         }
 
         yield return null;

@@ -53,38 +53,31 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 				VisualSceneManager.Create("VS15A");
 				VisualSceneManager.FlushIn("VS15A", num, true);
 				VisualSceneManager.Open("VS15A");
-				SystemManager.TimeWait(num2);
-				yield return null;
+				yield return SystemManager.TimeWait(num2);
 				VisualSceneManager.FadeOut("VS15A", num, true);
 				VisualSceneManager.SetAnimation("VS15A", 0, 1);
 				VisualSceneManager.FlushIn("VS15A", num, true);
-				SystemManager.TimeWait(num2);
-				yield return null;
+				yield return SystemManager.TimeWait(num2);
 				VisualSceneManager.FadeOut("VS15A", num, true);
 				VisualSceneManager.SetAnimation("VS15A", 0, 2);
 				VisualSceneManager.FlushIn("VS15A", num, true);
-				SystemManager.TimeWait(num2);
-				yield return null;
+				yield return SystemManager.TimeWait(num2);
 				VisualSceneManager.FadeOut("VS15A", num, true);
 				VisualSceneManager.SetAnimation("VS15A", 0, 3);
 				VisualSceneManager.FlushIn("VS15A", num, true);
-				SystemManager.TimeWait(num2);
-				yield return null;
+				yield return SystemManager.TimeWait(num2);
 				VisualSceneManager.FadeOut("VS15A", num, true);
 				VisualSceneManager.SetAnimation("VS15A", 0, 4);
 				VisualSceneManager.FlushIn("VS15A", num, true);
-				SystemManager.TimeWait(num2);
-				yield return null;
+				yield return SystemManager.TimeWait(num2);
 				VisualSceneManager.FadeOut("VS15A", num, true);
 				VisualSceneManager.SetAnimation("VS15A", 0, 5);
 				VisualSceneManager.FlushIn("VS15A", num, true);
-				SystemManager.TimeWait(num2);
-				yield return null;
+				yield return SystemManager.TimeWait(num2);
 				VisualSceneManager.FadeOut("VS15A", num, true);
 				VisualSceneManager.SetAnimation("VS15A", 0, 6);
 				VisualSceneManager.FlushIn("VS15A", num, true);
-				SystemManager.TimeWait(num2);
-				yield return null;
+				yield return SystemManager.TimeWait(num2);
 				VisualSceneManager.FadeOut("VS15A", num, true);
 				VisualSceneManager.Close("VS15A");
 				WindowGeneric<int>.SizeB(288, 232);
@@ -120,38 +113,31 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 				VisualSceneManager.Create("VS15B");
 				VisualSceneManager.FlushIn("VS15B", num, true);
 				VisualSceneManager.Open("VS15B");
-				SystemManager.TimeWait(num2);
-				yield return null;
+				yield return SystemManager.TimeWait(num2);
 				VisualSceneManager.FadeOut("VS15B", num, true);
 				VisualSceneManager.SetAnimation("VS15B", 0, 1);
 				VisualSceneManager.FlushIn("VS15B", num, true);
-				SystemManager.TimeWait(num2);
-				yield return null;
+				yield return SystemManager.TimeWait(num2);
 				VisualSceneManager.FadeOut("VS15B", num, true);
 				VisualSceneManager.SetAnimation("VS15B", 0, 2);
 				VisualSceneManager.FlushIn("VS15B", num, true);
-				SystemManager.TimeWait(num2);
-				yield return null;
+				yield return SystemManager.TimeWait(num2);
 				VisualSceneManager.FadeOut("VS15B", num, true);
 				VisualSceneManager.SetAnimation("VS15B", 0, 3);
 				VisualSceneManager.FlushIn("VS15B", num, true);
-				SystemManager.TimeWait(num2);
-				yield return null;
+				yield return SystemManager.TimeWait(num2);
 				VisualSceneManager.FadeOut("VS15B", num, true);
 				VisualSceneManager.SetAnimation("VS15B", 0, 4);
 				VisualSceneManager.FlushIn("VS15B", num, true);
-				SystemManager.TimeWait(num2);
-				yield return null;
+				yield return SystemManager.TimeWait(num2);
 				VisualSceneManager.FadeOut("VS15B", num, true);
 				VisualSceneManager.SetAnimation("VS15B", 0, 5);
 				VisualSceneManager.FlushIn("VS15B", num, true);
-				SystemManager.TimeWait(num2);
-				yield return null;
+				yield return SystemManager.TimeWait(num2);
 				VisualSceneManager.FadeOut("VS15B", num, true);
 				VisualSceneManager.SetAnimation("VS15B", 0, 6);
 				VisualSceneManager.FlushIn("VS15B", num, true);
-				SystemManager.TimeWait(num2);
-				yield return null;
+				yield return SystemManager.TimeWait(num2);
 				VisualSceneManager.FadeOut("VS15B", num, true);
 				VisualSceneManager.Close("VS15B");
 				WindowGeneric<int>.SizeB(288, 232);
@@ -171,8 +157,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 				Window3DGeneric<int>.Destroy("LIF_SC_ROKA");
 				Window3DGeneric<int>.Destroy("LIF_SC_ESKA");
 				Window3DGeneric<int>.Destroy("LIF_SC_ODORIBA");
-				SystemManager.TimeWait(60);
-				yield return null;
+				yield return SystemManager.TimeWait(60);
 				Window3DGeneric<int>.CameraMoveTo(Camera3D.MoveOption.MOVE_FORWARD, true);
 				while (Window3DGeneric<int>.IsCameraMove())
 				{
@@ -180,25 +165,20 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 				}
 				BGMManager.Get("5BGM2").Decrescendo(180, 64);
 				SystemWindowManager.SetLocation("S_24WARD", "S_AREAD4", "S_UNDERGROUND", "S_PLATFORM");
-				SystemManager.TimeWait(30);
-				yield return null;
+				yield return SystemManager.TimeWait(30);
 				Window3DGeneric<int>.MotionSetModelFlag(0, 0, false);
 				Window3DGeneric<int>.MotionSetModelFlag(1, 0, true);
 				Window3DGeneric<int>.CameraPlay(10, 0f);
-				SystemManager.TimeWait(30);
-				yield return null;
+				yield return SystemManager.TimeWait(30);
 				JimakuManager.SetLocation("JIMAKU_NODISP", "JIMAKU_NODISP", "S5_2_3C", "S5_2_4C", false);
-				SystemManager.TimeWait(440);
-				yield return null;
+				yield return SystemManager.TimeWait(440);
 				Window3DGeneric<int>.CameraSetViewPoint(0, 3);
 				Window3DGeneric<int>.CameraSetField(819);
 				Window3DGeneric<int>.MotionSetModelFlag(0, 0, true);
 				Window3DGeneric<int>.MotionSetModelFlag(1, 0, false);
-				SystemManager.TimeWait(150);
-				yield return null;
+				yield return SystemManager.TimeWait(150);
 				Window3DGeneric<int>.OpenObstacle(1);
-				SystemManager.TimeWait(120);
-				yield return null;
+				yield return SystemManager.TimeWait(120);
 				// Flag 3 serves as the zoom counter. It starts at 819, the field the platform
 				// camera was set to, and drops by 6 per frame while it is above 300. That gives 87
 				// frames, the last applied field is 303, and the flag is left at 297. Any other
@@ -208,11 +188,9 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 				{
 					Window3DGeneric<int>.CameraSetField(FlagManager.GetValue(3));
 					FlagManager.SetValue(3, FlagManager.GetValue(3) - 6);
-					SystemManager.TimeWait(1);
-					yield return null;
+					yield return SystemManager.TimeWait(1);
 				}
-				SystemManager.TimeWait(30);
-				yield return null;
+				yield return SystemManager.TimeWait(30);
 				FaceManager.SetLockOnWindow("MORIKAWA", FaceManager.LOCKONWINDOW.WINDOW_VISUAL);
 				FaceManager.SetLockOnX("MORIKAWA", 62);
 				FaceManager.SetLockOnY("MORIKAWA", 0);
@@ -224,17 +202,13 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 				VisualSceneManager.Create("VS15");
 				VisualSceneManager.WindowAdjustTexSize("VS15", 1);
 				VisualSceneManager.SetAnimation("VS15", 0, 1);
-				SystemManager.TimeWait(60);
-				yield return null;
+				yield return SystemManager.TimeWait(60);
 				VisualSceneManager.OpenB("VS15");
-				SystemManager.TimeWait(60);
-				yield return null;
-				SystemManager.TimeWait(30);
-				yield return null;
+				yield return SystemManager.TimeWait(60);
+				yield return SystemManager.TimeWait(30);
 				Window3DGeneric<int>.CloseObstacle(1);
 				SoundPlayer.PlayOnceSE("SE_ELEVETORDOORCLOSE", 1f, 1f);
-				SystemManager.TimeWait(90);
-				yield return null;
+				yield return SystemManager.TimeWait(90);
 				MessageWindowManager.Speak("SRF_MR_S05P05S02_0000");
 				MessageWindowManager.Speak("SRF_MR_S05P05S02_0010");
 				// The visual window is closed and the allocation order is set to UL only before
@@ -243,8 +217,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 				Window3DGeneric<int>.CameraSetField(820);
 				FilmWindowManager.SetReAllocOrder(FilmWindowManager.ORDER.WALLOC_ORDER_UL);
 				MessageWindowManager.Speak("SRF_MR_S05P05S02_0020");
-				SystemManager.TimeWait(60);
-				yield return null;
+				yield return SystemManager.TimeWait(60);
 				VisualSceneManager.CloseIM("VS15");
 				BGMManager.Get("5BGM2").FadeOut(60, 64);
 				WindowGeneric<int>.SetXY(16, 56);
@@ -264,8 +237,7 @@ int num3 = 0;
 				while (num3 < 300)
 				{
 					Window3DGeneric<int>.CameraSetField(field--);
-					SystemManager.TimeWait(1);
-					yield return null;
+					yield return SystemManager.TimeWait(1);
 					num3++;
 				}
 				WindowGeneric<int>.CloseIM();
@@ -276,28 +248,23 @@ int num3 = 0;
 				BGMManager.Close("5BGM2");
 				VisualSceneManager.OpenIM("VS15");
 				// Waits for this line to finish before the train sequence starts.
-				MessageWindowManager.Speak("SRF_MR_S05P05S02_0030");
-				yield return null;
+				yield return MessageWindowManager.Speak("SRF_MR_S05P05S02_0030");
 				// TrainTask must start before flag 30 is set to 1, and it waits on that flag. Flag
 				// 30 has to be cleared later or the train coroutine never finishes.
 				StartCoroutine(TrainTask());
 				WindowGeneric<int>.Open();
 				FlagManager.SetValue(30, 1);
 				FlagManager.SetValue(0, 0);
-				SystemManager.TimeWait(10);
-				yield return null;
+				yield return SystemManager.TimeWait(10);
 				MessageWindowManager.KeepOpen(true);
 				WindowGeneric<MessageWindowManager.WindowType>.SetFXPos(FilmWindowBase.FX_POS.FX_RIGHT);
 				MessageWindowManager.Speak("SRF_MR_S05P05S02_0040");
-				SystemManager.TimeWait(60);
-				yield return null;
+				yield return SystemManager.TimeWait(60);
 				MessageWindowManager.KeepOpen(false);
 				WindowGeneric<MessageWindowManager.WindowType>.SetFXPos(FilmWindowBase.FX_POS.FX_AUTO);
-				SystemManager.TimeWait(80);
-				yield return null;
+				yield return SystemManager.TimeWait(80);
 				SoundPlayer.PlayOnceSE("XA_JYU_KOLT45ACP", 1f, 1f);
-				SystemManager.TimeWait(10);
-				yield return null;
+				yield return SystemManager.TimeWait(10);
 				VisualSceneManager.FlushOut("VS15", 1, true);
 				VisualSceneManager.CloseB("VS15");
 				FaceManager.SetLockOnFlag("MORIKAWA", false);
@@ -315,27 +282,21 @@ int num3 = 0;
 				// it in this method, or the block would end before the train has stopped.
 				ScriptManager.SetBlock(true, 114);
 				JimakuManager.SetLocation("JIMAKU_NODISP", "JIMAKU_NODISP", "S5_3_3A", "S5_3_4A", true);
-				SystemManager.TimeWait(60);
-				yield return null;
+				yield return SystemManager.TimeWait(60);
 				Window3DGeneric<int>.MotionSetModelFlag(0, 0, true);
 				Window3DGeneric<int>.MotionSetModelFlag(1, 0, false);
 				Window3DGeneric<int>.CameraSetViewPoint(0, 3);
 				Window3DGeneric<int>.CameraSetField(819);
-				SystemManager.TimeWait(60);
-				yield return null;
+				yield return SystemManager.TimeWait(60);
 				Window3DGeneric<int>.OpenObstacle(2);
-				SystemManager.TimeWait(120);
-				yield return null;
+				yield return SystemManager.TimeWait(120);
 				SoundPlayer.VolumeFadeSE("SE_TARAINSTOP_IDOLING", 96, 0, 60);
-				SystemManager.TimeWait(60);
-				yield return null;
+				yield return SystemManager.TimeWait(60);
 				BGMManager.Create("5BGM7");
 				BGMManager.Get("5BGM7").Open();
 				BGMManager.Get("5BGM7").BGM_Play();
-				SystemManager.TimeWait(180);
-				yield return null;
-				SystemManager.TimeWait(30);
-				yield return null;
+				yield return SystemManager.TimeWait(180);
+				yield return SystemManager.TimeWait(30);
 				Window3DGeneric<int>.CameraMoveTo(Camera3D.MoveOption.MOVE_FORWARD, true);
 				while (Window3DGeneric<int>.IsCameraMove())
 				{

@@ -322,9 +322,9 @@ public partial class LifScript : MonoBehaviour , ISilverChapter {
 		SystemWindowManager.SetLocation( "NO_LOCINFO", "NO_LOCINFO", "NO_LOCINFO", "NO_LOCINFO" );
 	}
 	IEnumerator MoveArea2(){
-		// Runs only when the camera move option is MOVE_FORWARD; any other option ends the
+		// Runs only when the camera move option is MOVE_NEAR_PART; any other option ends the
 		// coroutine without disabling the menu.
-		if(Window3DGeneric.CameraGetMoveOption() != Camera3D.MoveOption.MOVE_FORWARD )
+		if(Window3DGeneric.CameraGetMoveOption() != Camera3D.MoveOption.MOVE_NEAR_PART )
 			yield break;
 		SilverMenu.Menu.OperateDisable();
 		yield return null;

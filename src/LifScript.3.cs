@@ -154,7 +154,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 		string strry;
 
 		// Any language other than Japanese gets the English news video.
-		if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE) {
+		if (SystemManager.GetLanguage() == SystemManager.LANG_JPN) {
 			strry = "houdou";
 		}else{
 			strry = "houdou_EN";

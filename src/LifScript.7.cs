@@ -88,7 +88,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
             FlagManager.SetFlag(4, true);
             // Flag 14 arms the elevator ride in qq and the per-floor dispatch in qu.
             FlagManager.SetFlag(14, true);
-            SilverMenu.Menu.SetViewPointSymbolDisp(18, 0);
+            SilverMenu.Menu.SetViewPointSymbolDisp(18);
         }
     }
 
@@ -125,7 +125,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
             SilverMenu.Menu.OperateDisableB();
             yield return null;
 
-            Window3DGeneric<int>.CameraMoveTo(Camera3D.MoveOption.MOVE_BACK, false);
+            Window3DGeneric<int>.CameraMoveTo(Camera3D.MoveOption.MOVE_BACK, useFrame: false);
             yield return null;
 
             SystemManager.TimeWait(120);
@@ -424,7 +424,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         // The viewpoint must be set before the window opens, so it does not appear at a stale
         // camera position.
         FaceContact.SetStayViewPoint("SAKURA", -2);
-        Window3DGeneric<int>.CameraSetViewPoint(0, 0);
+        Window3DGeneric<int>.CameraSetViewPoint();
         Common.WindowGeneric<int>.OpenB();
         yield return null;
 

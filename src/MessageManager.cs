@@ -292,6 +292,14 @@ public class MessageManager : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The form a sequencer's script speaks with: the tag is spoken as Run speaks it.
+	/// </summary>
+	public static void RunAwait(string tag)
+	{
+		Run(tag);
+	}
+
+	/// <summary>
 	/// Speaks the message tag, followed by the message addTag stands for (or addTag itself when it
 	/// was not added with AddTag), and ends once the line is spoken. The message window holds the
 	/// running script while it speaks, and the line counts as spoken when no script is held.

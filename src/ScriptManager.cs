@@ -300,6 +300,14 @@ public class ScriptManager : MonoBehaviour {
 	}
 
 	/// <summary>
+	/// The form the chapters' openings call with a flag; the routine runs as ExecFunc(funcNum) runs it.
+	/// </summary>
+	public static void ExecFunc(int funcNum, bool flag)
+	{
+		Instance._ExecFunc(funcNum);
+	}
+
+	/// <summary>
 	/// 呼び出し中のスクリプトでブロック状態のフラグを管理、更新する
 	/// funcNoを初期値:-1とできるのは、実行中のスクリプトでのみ使用するという制限を加える意図がある
 	/// </summary>

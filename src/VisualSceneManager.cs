@@ -331,9 +331,9 @@ public class VisualSceneManager : MonoBehaviour
     vsceneDic[prefabName].vscene.SetXY(objNo, x, y);
   }
 
-  public static void SetRepeat(string prefabName, int objNo, bool flag)
+  public static void SetRepeat(string prefabName, int objNo, bool kind)
   {
-    Instance._SetRepeat(prefabName, objNo, flag);
+    Instance._SetRepeat(prefabName, objNo, kind);
   }
 
   public void _SetRepeat(string prefabName, int objNo, bool flag)
