@@ -118,6 +118,30 @@ public class FilmWindowManager : MonoBehaviour
 		Instance = this;
 	}
 
+	/// <summary>
+	/// The allocation mode of the film windows' message window, the one the lines are spoken in.
+	/// </summary>
+	public static void SetAllocMode(WIN_ALLOC alloc)
+	{
+		MessageWindowManager.SetAllocMode(alloc);
+	}
+
+	/// <summary>
+	/// The position of the film windows' message window.
+	/// </summary>
+	public static void SetXY(int x, int y)
+	{
+		MessageWindowManager.SetXY(x, y);
+	}
+
+	/// <summary>
+	/// The size of the film windows' message window.
+	/// </summary>
+	public static void SetWH(int w, int h)
+	{
+		MessageWindowManager.SetWH(w, h);
+	}
+
 	public static void SetReAllocOrder(ORDER _order)
     {
 		Instance._SetReAllocOrder(_order);

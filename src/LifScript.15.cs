@@ -50,14 +50,14 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 		SystemManager.TimeWait(3);
 		yield return null;
 		// Flags 23 to 25 are set to 255 just before both scenes flash in.
-		FlagManager.SetValue(FlagManager.ID.SYS_0023, 255);
-		FlagManager.SetValue(FlagManager.ID.SYS_0024, 255);
-		FlagManager.SetValue(FlagManager.ID.SYS_0025, 255);
+		FlagManager.SetValue(FlagManager.SYS.SYS_0023, 255);
+		FlagManager.SetValue(FlagManager.SYS.SYS_0024, 255);
+		FlagManager.SetValue(FlagManager.SYS.SYS_0025, 255);
 		VisualSceneManager.FlushIn("VS16", 64, false);
 		VisualSceneManager.FlushIn("VS17", 64, false);
 		VisualSceneManager.OpenIM("VS17");
 		BGMManager.Get("5BGMR").BGM_Stop();
-		FlagManager.SetValue(FlagManager.ID.SYS_0026, 0);
+		FlagManager.SetValue(FlagManager.SYS.SYS_0026, 0);
 		SystemManager.TimeWait(8);
 		yield return null;
 		VisualSceneManager.Close("VS16");

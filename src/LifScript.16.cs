@@ -3,7 +3,7 @@ using UnityEngine;
 
 public partial class LifScript : MonoBehaviour, ISilverChapter
 {
-    public IEnumerator E_6_1()
+    public IEnumerator Start()
     {
         BGMManager.Create("SE_AIR");
         BGMManager.Get("SE_AIR").Open();

@@ -187,23 +187,23 @@ public partial class LifScript : MonoBehaviour, ISilverChapter {
       SystemManager.TimeWait(240);
       yield return null;
 
-      // The message window allocation and the face display are turned off only for the two
+      // The film window allocation and the face display are turned off only for the two
       // black-screen lines and restored right after them.
-      MessageWindowManager.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_DISABLE);
+      FilmWindowManager.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_DISABLE);
       FaceManager.SetFaceMode("SAKURA", FaceManager.FACE_MODE.FACE_DISABLE);
-      MessageWindowManager.SetXY(100, 210);
+      FilmWindowManager.SetXY(100, 210);
       MessageWindowManager.Speak("SRF_SK_S05P07S01_0020");
       yield return null;
 
       SystemManager.TimeWait(60);
       yield return null;
 
-      MessageWindowManager.SetXY(60, 210);
+      FilmWindowManager.SetXY(60, 210);
       MessageWindowManager.Speak("SRF_SK_S05P07S01_0025");
       yield return null;
 
       FaceManager.SetFaceMode("SAKURA", FaceManager.FACE_MODE.FACE_NORMAL);
-      MessageWindowManager.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE);
+      FilmWindowManager.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE);
       SystemManager.TimeWait(240);
       yield return null;
 
@@ -302,7 +302,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter {
     Window3DManager.CreateB("LIF_SC_SSQUARE");
     yield return null;
 
-    WindowManager.SetWH(288, 232);
+    FilmWindowManager.SetWH(288, 232);
     BGMManager.Get("5BGMN").Stop();
     BGMManager.Get("5BGMN").Close();
     BGMManager.Close("5BGMN");

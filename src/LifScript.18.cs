@@ -38,9 +38,9 @@ public partial class LifScript : MonoBehaviour, ISilverChapter {
     //移動の開始直後L
     protected IEnumerator MoveStartLApp()
     {
-        // Only a forward move runs the narration. Any other move option ends the coroutine without
+        // Only a standby move runs the narration. Any other move option ends the coroutine without
         // touching the menu or the window.
-        if(SolneVik.Window3DGeneric< int >.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD )
+        if(SolneVik.Window3DGeneric< int >.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_STANDBY )
         {
             //方位設定
             if((FlagManager.GetValue(15) == 1) && (FlagManager.GetValue(10) == 5)) FlagManager.SetValue(27,1);
@@ -475,7 +475,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter {
     protected IEnumerator MoveLastStartLApp()
     {
         //プレゼン移動
-        if( FlagManager.GetValue(15) == 5 && FlagManager.GetValue( 14 ) == 15 && FlagManager.GetValue(10) == 1 && SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD)
+        if( FlagManager.GetValue(15) == 5 && FlagManager.GetValue( 14 ) == 15 && FlagManager.GetValue(10) == 1 && SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_STANDBY)
         {
             Menu.SetViewPointSymbolDisp(2,0);
             //メニュー無効
@@ -549,7 +549,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter {
 
     //移動の開始直前L
     protected IEnumerator MoveStartFinalLApp(){
-        if(SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD )
+        if(SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_STANDBY )
         {
             //道徳マップから目的地までの遷移
             SilverMenu.Menu.CameraMoveCancel();

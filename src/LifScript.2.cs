@@ -34,7 +34,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         ColorManager.SetColor(new Color32(120, 120, 120, 255), new Color32(57, 132, 4, 255), new Color32(0, 0, 0, 255));
         
         // The face manager prefab is created before any scene runs, because scene routines such as
-        // E_10_1 set lock-on data through FaceManager.
+        // USE_COMIC_1 set lock-on data through FaceManager.
         Instantiate(Resources.Load("Chapter/Lif_FaceManager", typeof(GameObject)) as GameObject);
         Instantiate(Resources.Load("Chapter/LIF_BG", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
 
@@ -168,8 +168,11 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         ScriptManager.AddFunc(new Func<IEnumerator>(this.E_5_3_PERIOD), 124);
         ScriptManager.AddFunc(new Func<IEnumerator>(this.GET_COMIC_1), 125);
         ScriptManager.AddFunc(new Func<IEnumerator>(this.GET_COMIC_2), 126);
-        ScriptManager.AddFunc(new Func<IEnumerator>(this.WatchPamphlet1), 127);
-        ScriptManager.AddFunc(new Func<IEnumerator>(this.WatchPamphlet2), 128);
+        ScriptManager.AddFunc(new Func<IEnumerator>(this.USE_COMIC_1), 127);
+        ScriptManager.AddFunc(new Func<IEnumerator>(this.USE_COMIC_2), 128);
+        // Start (LifScript.16.cs) is routine 59, scene 6-1, which ScriptManager runs: the script
+        // stays disabled so that the engine does not also start it as the chapter loads.
+        enabled = false;
     }
 
     public void Launch()
@@ -239,6 +242,8 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     public IEnumerator E_5_2_T() { return EVT_01_000(); }
     public IEnumerator E_5_3() { return EVT_01_002(); }
     public IEnumerator E_5_4() { return Run(); }
+    // Scene 6-1 (its captions S6_1_2 and S6_1_4) is Start.
+    public IEnumerator E_6_1() { return Start(); }
     public IEnumerator E_7_1() { return LifText1(); }
     public IEnumerator E_7_1_LOOP() { return Prologue_CHAPTER(); }
     public IEnumerator E_7_1_TASK() { return Prologue_PAGE(); }
@@ -294,12 +299,15 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     public IEnumerator E_5_3_PERIOD() { return MoveArea1(); }
     public IEnumerator GET_COMIC_1() { return FirstComeComic(); }
     public IEnumerator GET_COMIC_2() { return SecondComeComic(); }
+    // Scene 10-1 (its line SRF_KS_S05P10S01_0000, then scene 108, E_10_2) is the body of USE_COMIC_1.
+    public IEnumerator E_10_1() { return USE_COMIC_1(); }
 
     /// <summary>
-    /// Scene 107: it plays a video in a fixed window, shows a close-up with one spoken line, then
-    /// moves on to scene 108. Every yield gives one frame for the step before it to take effect.
+    /// Uses the magazine item: it plays a video in a fixed window, shows a close-up with one spoken
+    /// line, then moves on to scene 108. Every yield gives one frame for the step before it to take
+    /// effect.
     /// </summary>
-    public IEnumerator E_10_1()
+    public IEnumerator USE_COMIC_1()
     {
         Video.LoadB("mori02");
         yield return null;
@@ -310,10 +318,10 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         yield return null;
         // Automatic window placement is turned off, so the fixed position and size set next are
         // the ones actually used.
-        Video.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_DISABLE);
-        Video.SetXY(-54, 0);
-        Video.SetWH(428, 480);
-        Video.OpenB();
+        Video.WindowType.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_DISABLE);
+        Video.WindowType.SetXY(-54, 0);
+        Video.WindowType.SetWH(428, 480);
+        Video.WindowType.OpenB();
         yield return null;
         SystemWindowManager.ScreenFadeInIM();
         yield return null;
@@ -324,7 +332,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 
         SystemWindowManager.ScreenFadeOutIM();
         yield return null;
-        Video.CloseB();
+        Video.WindowType.CloseB();
         yield return null;
         // The video is unloaded only after its window has closed and a frame has passed. The next
         // step builds the close-up scene on a black screen.
@@ -382,7 +390,8 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         SystemWindowManager.ScreenFadeOutIM();
         yield return null;
 
-        // 108 is registered to E_10_2, the scene that follows.
+        // 108 is registered to E_10_2, so using the magazine always jumps forward to that scene
+        // instead of returning to where the item was used.
         ScriptManager.ExecFunc(108);
         yield return null;
     }

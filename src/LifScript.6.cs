@@ -18,10 +18,10 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         // The game opens on the first floor. FILM_CLOSE_UP_TO_AN later changes the last part of
         // the location to S_6F.
         SystemWindowManager.SetLocation("S_24WARD", "S_AREAA1", "S_IEDUBUILDING", "S_1F");
-        FlagManager.SetValue(FlagManager.ID.MAP_AREA, 7);
-        FlagManager.SetValue(FlagManager.ID.MAP_SCHOOLFLOOR, 3);
-        FlagManager.SetValue(FlagManager.ID.MAP_EDUCENTER, 3);
-        FlagManager.SetValue(FlagManager.ID.MAP_MUSEUMFLOOR, 1);
+        FlagManager.SetValue(FlagManager.ValName.MAP_AREA, 7);
+        FlagManager.SetValue(FlagManager.ValName.MAP_SCHOOLFLOOR, 3);
+        FlagManager.SetValue(FlagManager.ValName.MAP_EDUCENTER, 3);
+        FlagManager.SetValue(FlagManager.ValName.MAP_MUSEUMFLOOR, 1);
 
         // The 3D window is created first and given one frame before the window size, visual scene
         // and camera are set up.
@@ -112,12 +112,12 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 
     public static IEnumerator FILM_CLOSE_UP_TO_AN(bool is_start)
     {
-        FlagManager.SetValue(FlagManager.ID.MAP_AREA, 21);
+        FlagManager.SetValue(FlagManager.ValName.MAP_AREA, 21);
         // MAP_AREA is written twice in a row, so only the second value, 6, stays in effect.
-        FlagManager.SetValue(FlagManager.ID.MAP_AREA, 6);
-        FlagManager.SetValue(FlagManager.ID.MAP_SCHOOLFLOOR, 3);
-        FlagManager.SetValue(FlagManager.ID.MAP_EDUCENTER, 3);
-        FlagManager.SetValue(FlagManager.ID.MAP_MUSEUMFLOOR, 2);
+        FlagManager.SetValue(FlagManager.ValName.MAP_AREA, 6);
+        FlagManager.SetValue(FlagManager.ValName.MAP_SCHOOLFLOOR, 3);
+        FlagManager.SetValue(FlagManager.ValName.MAP_EDUCENTER, 3);
+        FlagManager.SetValue(FlagManager.ValName.MAP_MUSEUMFLOOR, 2);
         // The track is stopped, its instance is closed, and then it is removed by name, in that
         // order.
         BGMManager.Get("5BGM0").Stop();
@@ -174,7 +174,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 
 		// ISEVENT is cleared before the forward move finishes. The conversations later set it back
 		// to true when they end.
-		FlagManager.SetFlag(FlagManager.ID.ISEVENT, false);
+		FlagManager.SetFlag(FlagManager.ValName.ISEVENT, false);
 
 		// This waits for the forward move to finish before the music starts and the menu is
 		// enabled again. If it were removed, the player could act mid-move.
@@ -196,7 +196,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 		// Once ISEVENT8 is set at the end of this conversation, later calls return at once. The
 		// flag is written only after the last step, so aborting partway lets the whole scene
 		// replay.
-		if (FlagManager.GetFlag(FlagManager.ID.ISEVENT8))
+		if (FlagManager.GetFlag(FlagManager.ValName.ISEVENT8))
 		{
 			yield break;
 		}
@@ -335,8 +335,8 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 		
 		// The completion flag is set after the menu is enabled. Skipping those last frames would
 		// leave the event able to run again.
-		FlagManager.SetFlag(FlagManager.ID.ISEVENT8, true);
-		FlagManager.SetFlag(FlagManager.ID.ISEVENT, true);
+		FlagManager.SetFlag(FlagManager.ValName.ISEVENT8, true);
+		FlagManager.SetFlag(FlagManager.ValName.ISEVENT, true);
 		
 		// Sets the view-point symbol for this character. MIKOSHIBA uses 10 and TOKIO uses 6.
 		SilverMenu.Menu.SetViewPointSymbolDisp(3, 0);
@@ -346,7 +346,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     {
 		// This short follow-up line runs only once, guarded by ISEVENT9. It does not check
 		// ISEVENT8, so it can play before the main conversation.
-		if (FlagManager.GetFlag(FlagManager.ID.ISEVENT9))
+		if (FlagManager.GetFlag(FlagManager.ValName.ISEVENT9))
 		{
 			yield break;
 		}
@@ -364,7 +364,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 
 		yield return null;
 		
-		FlagManager.SetFlag(FlagManager.ID.ISEVENT9, true);
+		FlagManager.SetFlag(FlagManager.ValName.ISEVENT9, true);
 	}
 
     /// <summary>
@@ -373,7 +373,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     /// </summary>
     public static IEnumerator MIKOSHIBA_0000(bool is_start)
     {
-		if (FlagManager.GetFlag(FlagManager.ID.ISEVENT10))
+		if (FlagManager.GetFlag(FlagManager.ValName.ISEVENT10))
 		{
 			yield break;
 		}
@@ -451,15 +451,15 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 		SilverMenu.Menu.OperateEnableB();
 		yield return null;
 
-		FlagManager.SetFlag(FlagManager.ID.ISEVENT10, true);
-		FlagManager.SetFlag(FlagManager.ID.ISEVENT, true);
+		FlagManager.SetFlag(FlagManager.ValName.ISEVENT10, true);
+		FlagManager.SetFlag(FlagManager.ValName.ISEVENT, true);
 
 		SilverMenu.Menu.SetViewPointSymbolDisp(10, 0);
 	}
 
     public static IEnumerator MIKOSHIBA_0010(bool is_start)
     {
-		if (FlagManager.GetFlag(FlagManager.ID.ISEVENT11))
+		if (FlagManager.GetFlag(FlagManager.ValName.ISEVENT11))
 		{
 			yield break;
 		}
@@ -476,7 +476,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 
 		yield return null;
 		
-		FlagManager.SetFlag(FlagManager.ID.ISEVENT11, true);
+		FlagManager.SetFlag(FlagManager.ValName.ISEVENT11, true);
 	}
 
     /// <summary>
@@ -484,7 +484,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     /// </summary>
     public static IEnumerator TOKIO_0000(bool is_start)
     {
-		if (FlagManager.GetFlag(FlagManager.ID.ISEVENT12))
+		if (FlagManager.GetFlag(FlagManager.ValName.ISEVENT12))
 		{
 			yield break;
 		}
@@ -582,15 +582,15 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 		SilverMenu.Menu.OperateEnableB();
 		yield return null;
 
-		FlagManager.SetFlag(FlagManager.ID.ISEVENT12, true);
-		FlagManager.SetFlag(FlagManager.ID.ISEVENT, true);
+		FlagManager.SetFlag(FlagManager.ValName.ISEVENT12, true);
+		FlagManager.SetFlag(FlagManager.ValName.ISEVENT, true);
 
 		SilverMenu.Menu.SetViewPointSymbolDisp(6, 0);
 	}
 
     public static IEnumerator TOKIO_0010(bool is_start)
     {
-		if (FlagManager.GetFlag(FlagManager.ID.ISEVENT13))
+		if (FlagManager.GetFlag(FlagManager.ValName.ISEVENT13))
 		{
 			yield break;
 		}
@@ -607,6 +607,6 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 
 		yield return null;
 		
-		FlagManager.SetFlag(FlagManager.ID.ISEVENT13, true);
+		FlagManager.SetFlag(FlagManager.ValName.ISEVENT13, true);
 	}
 }

@@ -61,12 +61,13 @@ public class SystemManager : MonoBehaviour {
         SilverSettings.RemoveListener<SilverSettings.PropLanguage>(UpdateLanguage);
     }
 
-	public static void TimeWait(int waitFrame)
+	public static object TimeWait(int waitFrame)
 	{
 		// The frame count assumes 60 frames per second. For example, 90 frames become 1.5 seconds
 		// of scaled time, so the wait stretches when timeScale is below 1 and never ends while it
 		// is 0.
 		Instance.StartCoroutine (Instance._TimeWait (waitFrame/60f));
+		return null;
 	}
 
 	IEnumerator _TimeWait(float waitTime)
@@ -85,6 +86,11 @@ public class SystemManager : MonoBehaviour {
 
         ScriptManager.SetBlock(false, scriptBlockId);
     }
+
+    /// <summary>
+    /// Japanese, as Lifecut's news video names it.
+    /// </summary>
+    public const Language LANG_JPN = Language.JAPANESE;
 
     public static Language GetLanguage()
     {

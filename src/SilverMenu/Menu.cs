@@ -235,7 +235,7 @@ namespace SilverMenu
 
         }
 
-        public static void SetViewPointSymbolDisp(int viewpointIndex, int value) {
+        public static void SetViewPointSymbolDisp(int viewpointIndex, int value = 0) {
             Window3DGeneric<int>.SetViewPointSymbolDisp(viewpointIndex, value);
         }
         //コンタクトデータ

@@ -10,9 +10,10 @@ namespace SilverVideo
     public partial class Video : WindowGeneric<Video.WindowType>
     {
         /// <summary>
-        /// Type argument that gives the video its own WindowGeneric window and statics.
+        /// Type argument that gives the video its own WindowGeneric window and statics, which
+        /// Video.WindowType.X names as well.
         /// </summary>
-        public class WindowType
+        public abstract class WindowType : WindowGeneric<WindowType>
         {
         }
 

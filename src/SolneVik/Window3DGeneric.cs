@@ -320,13 +320,13 @@ namespace SolneVik
             camera3D.SetCameraField(-1);
         }
 
-        public static void CameraMoveTo(Camera3D.MoveOption dir, bool eventCheckFlag = true)
+        public static void CameraMoveTo(Camera3D.MoveOption dir, bool useFrame = true)
         {
             if (!IsMoveAllowed(dir))
             {
                 return;
             }
-            camera3D.SetEventCheckFlag(eventCheckFlag);
+            camera3D.SetEventCheckFlag(useFrame);
             camera3D.MoveTo(dir);
         }
 
@@ -360,7 +360,7 @@ namespace SolneVik
             return camera3D != null && camera3D.IsCameraMove();
         }
 
-        public static void CameraSetViewPoint(int viewPoint, int dirIndex = 0)
+        public static void CameraSetViewPoint(int viewPoint = 0, int dirIndex = 0)
         {
             CameraStop();
             camera3D.SetViewPoint(viewPoint, dirIndex);
