@@ -39,9 +39,13 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 		yield break;
 	}
 
+	// The first selection done (69): the panel task, EXEC_MINIGAME, which shows the suits still to
+	// find (15 less flag 14, which GO_CENTER and the towers' videos count) and gives the player back
+	// the selection screen as LifasResetProgram2 (68) leaves it: its window order, movement off,
+	// contacts only.
 	public IEnumerator E_7_2_S_CP()
 	{
-		yield break;
+		return EXEC_MINIGAME();
 	}
 
 	public IEnumerator E_7_2_S_IN()

@@ -196,12 +196,11 @@ public class MiniGamesTest
 	public void PanelTaskShowsTheSuitsStillToFindAndClosesOnCancel()
 	{
 		Play.Chapter(SystemManager.Chapter.T05_Lifecut);
-		LifScript lif = SystemManager.Instance.GetComponent<LifScript>();
 
 		// Towers one and three found (flag 14 bits 1 and 4): the panel goes on from spade to diamond
 		// and heart and club, blinking the two still to find, round again until cancelled.
 		FlagManager.SetValue(14, 1 | 4);
-		ScriptManager.EventCall(ScriptManager.AddFunc(lif.EXEC_MINIGAME));
+		ScriptManager.EventCall(LifConst.E_7_2_S_CP);
 		string output = Play.Output(() => StandIn.RunFrames(700));
 		Assert.Contains("[text] symbolTitle: CLUB", output);
 		Assert.Equal(2 | 8, Play.Get<int>(Task_Pane12.Instance, "mode"));
@@ -212,7 +211,7 @@ public class MiniGamesTest
 		// All four found: after the four suits the card shows whole.
 		FlagManager.SetValue(14, 15);
 		StandIn.RunFrames(60);
-		ScriptManager.EventCall(ScriptManager.AddFunc(lif.EXEC_MINIGAME));
+		ScriptManager.EventCall(LifConst.E_7_2_S_CP);
 		output = Play.Output(() => StandIn.RunFrames(500));
 		Assert.Contains("[text] symbolTitle: CARD", output);
 		Play.Tap("Cancel");
