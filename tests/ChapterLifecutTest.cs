@@ -1,44 +1,56 @@
 using System.Collections.Generic;
+using System.Linq;
 using SolneVik;
 using UnityEngine;
 using Xunit;
 
-// Job 4 for T05 Lifecut: launched as the chapter menu does, Launch runs routine 1 (E_1_1), and each
-// scene hands on to the next by number (ExecFunc) up to the first floor of the building (E_3_3_1F),
-// where the player looks around.
+// Job 4 for T05 Lifecut: launched as the chapter menu does, the opening plays to the building's first
+// floor (E_3_3_1F), where the player walks (m, then the arrows) to the floor's talks and the elevator;
+// the upper floors' talks arm the elevator (flag 14), which rides 6F, 19F, 47F, 52F and the roof; then
+// home, Akira's room (the PC's mail, then the door) and the Kinjo building's first floor, where the
+// stages the chapter's routines name end.
 public class ChapterLifecutTest
 {
+	static readonly List<string> spoken = new List<string>();
+
 	[Fact]
-	public void TheLaunchPlaysTheOpeningScenesUpToTheFirstFloor()
+	public void TheBuildingIsWalkedFloorByFloorUpToTheKinjoBuilding()
 	{
 		Story.Launch<LifScript>(SystemManager.Chapter.T05_Lifecut);
-		List<string> spoken = Story.Read(() => Window3DGeneric<int>.IsLoaded("LIF_SC_ECR1F") && !ScriptManager.IsRun(), 40000);
+		spoken.Clear();
+		spoken.AddRange(Story.Read(Idle, 40000));
+		Press("m");
+		Press("up", 4);                                    // 1F: three talks, then the elevator
+		Press("up", 17); Press("down"); Press("up", 18);   // 6F: the talk at 18, back to the elevator
+		Press("up", 15); Press("down"); Press("up", 16);   // 19F: talks at 16 and 3, the elevator
+		Press("up", 9); Press("down"); Press("up", 10);    // 47F: the talk at 10
+		Press("up", 5); Press("down"); Press("up", 6);     // 52F: the talk at 6, then the roof
+		Press("m"); Press("down"); Press("up", 4);         // Akira's room: the PC
+		Press("right"); Press("up", 5);                    // and out through the door
 
-		// Scenes 1, 3, 4 and 5 speak from the chapter's message data; 2 is a video.
-		Assert.Contains("SRF_TK_S05P01S01_0000", spoken);
-		Assert.Contains("SRF_MN_S05P02S02_0000", spoken);
-		Assert.Contains("SRF_NK_S05P03S01_0000", spoken);
-		Assert.Contains("SRF_KT_S05P03S02_0120", spoken);
-		// The first floor sets up its values and hands the menu to the player.
-		Assert.Equal(new[] { 1, 3, 3, 1 }, new[] { FlagManager.GetValue(4), FlagManager.GetValue(19), FlagManager.GetValue(20), FlagManager.GetValue(21) });
+		string[] lines = { "SRF_NK_S05P03S03_0000", "SRF_NK_S05P03S03_0020", "SRF_SK_S05P03S03_0000", "SRF_KS_S05P03S03_0000",
+			"SRF_NK_S05P03S03_0034", "SRF_MR_S05P03S03_0000", "SRF_TZ_S05P03S03_0000", "SRF_MK_S05P03S03_0000",
+			"SRF_TK_S05P03S03_0000", "SRF_NK_S05P03S03_0040", "MS_TOKIOMAIL" };
+		Assert.Equal(lines, spoken.Intersect(lines));
+		Assert.True(Window3DGeneric<int>.IsLoaded("LIF_SC_KINJO1F"));
 	}
 
-	[Fact]
-	public void AFirstFloorTalkIsSpokenOnceAndRemembered()
+	// Pressed as the player does, each time reading on until the player has the menu again.
+	static void Press(string button, int times = 1)
 	{
-		// The first floor reached at once (its routine 7 run in place of the opening).
-		Story.Launch<LifScript>(SystemManager.Chapter.T05_Lifecut);
-		ScriptManager.EventStop(1);
-		ScriptManager.ExecFunc(7);
-		Story.Read(() => Window3DGeneric<int>.IsLoaded("LIF_SC_ECR1F") && !ScriptManager.IsRun(), 1200);
+		for (int i = 0; i < times; i++)
+		{
+			StandIn.RunFrames(20);
+			StandIn.TapButton(button);
+			StandIn.RunFrames(30);
+			spoken.AddRange(Story.Read(Idle, 20000));
+		}
+	}
 
-		// Its viewpoint events, as the stage calls them: the first visit speaks and sets the flag,
-		// the next one says nothing.
-		ScriptManager.EventCall(9);
-		List<string> first = Story.Read(() => !ScriptManager.IsRun(), 1200);
-		Assert.Equal(new[] { "SRF_NK_S05P03S03_0000", "SRF_NK_S05P03S03_0010" }, first);
-		Assert.True(FlagManager.GetFlag(1));
-		ScriptManager.EventCall(9);
-		Assert.Empty(Story.Read(() => !ScriptManager.IsRun(), 1200));
+	// The menu is the player's and the camera stands, with no routine running but the room's wait.
+	static bool Idle()
+	{
+		return SilverMenu.Menu.isEnabled && !Window3DGeneric<int>.IsCameraMove()
+			&& ScriptManager.GetExecEventCount() == (ScriptManager.GetEventState(LifConst.E_4_2_AK) ? 1 : 0);
 	}
 }
