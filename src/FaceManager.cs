@@ -288,6 +288,23 @@ public class FaceManager : MonoBehaviour
         }
     }
 
+    // アニメーションを流す: Close with the script held until the face window has folded
+    public static void CloseB( string tag )
+    {
+        Close( tag );
+        Instance.StartCoroutine( Instance._CloseB( ScriptManager.SetBlock( true ) ) );
+    }
+
+    IEnumerator _CloseB( int block )
+    {
+        yield return null;
+        while( FaceWindowManager.Instance.window.GetState() == FilmWindowBase.State.WINDOW_CLOSE )
+        {
+            yield return null;
+        }
+        ScriptManager.SetBlock( false, block );
+    }
+
     // Spriteを取得
     public static Sprite GetSprite( string tag )
     {
@@ -442,6 +459,12 @@ public class FaceManager : MonoBehaviour
         FaceWindowManager.Instance.window._SetXY(
             SilverCalc.AdjustX(x, true),
             SilverCalc.AdjustY(y, true));
+    }
+
+    // 座標をセット: the face window that shows tag
+    public static void SetXY(string tag, int x, int y)
+    {
+        SetXY(x, y);
     }
 
     // 座標をセット(ウィンドウ周りの関数)

@@ -26,7 +26,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 		}
 		FaceManager.Create("KUSABI");
 		FaceManager.SetResFrameDisable(2011);
-		FaceManager.SetXY(52, 254);
+		FaceManager.SetXY("KUSABI", 52, 254);
 		SilverRAppear.SysY();
 		SilverRAppear.StoId("SRF_KS_S0320010");
 		if (FlagManager.GetValue(11) != 0)
@@ -258,23 +258,23 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 		MessageWindowManager.Speak("SRF_KS_S03P02S01_0100");
 		MessageWindowManager.Speak("SRF_SM_S03P02S01_0110");
 		MessageWindowManager.Speak("SRF_SM_S03P02S01_0120");
-		SolneVik.Window3DGeneric<int>.FadeOutB("ANIM_BODY_KUSABI");
+		SolneVik.Window3DGeneric<int>.FadeOut("ANIM_BODY_KUSABI");
 		MessageWindowManager.Speak("SRF_SM_S03P02S01_0130");
 		MessageWindowManager.Speak("SRF_KS_S03P02S01_0110");
 		MessageWindowManager.Speak("SRF_SM_S03P02S01_0140");
 		MessageWindowManager.Speak("SRF_KS_S03P02S01_0120");
-		SolneVik.Window3DGeneric<int>.CreateB("ANIM_KUSABI_EP3");
+		SolneVik.Window3DGeneric<int>.Create("ANIM_KUSABI_EP3");
 		SolneVik.Window3DGeneric<int>.Appear("ANIM_KUSABI_EP3");
 		MessageWindowManager.Speak("SRF_KS_S03P02S01_0130");
-		SolneVik.Window3DGeneric<int>.CreateB("ANIM_KUSABI_BASE_S");
-		SolneVik.Window3DGeneric<int>.FadeInB("ANIM_KUSABI_BASE_S");
+		SolneVik.Window3DGeneric<int>.Create("ANIM_KUSABI_BASE_S");
+		SolneVik.Window3DGeneric<int>.FadeIn("ANIM_KUSABI_BASE_S");
 		MessageWindowManager.Speak("SRF_KS_S03P02S01_0140");
 		MessageWindowManager.Speak("SRF_SM_S03P02S01_0150");
 		MessageWindowManager.Speak("SRF_KS_S03P02S01_0150");
 		MessageWindowManager.Speak("SRF_SM_S03P02S01_0160");
 		MessageWindowManager.Speak("SRF_KS_S03P02S01_0160");
 		MessageWindowManager.Speak("SRF_SM_S03P02S01_0170");
-		SolneVik.Window3DGeneric<int>.FadeOutB("ANIM_KUSABI_BASE_S");
+		SolneVik.Window3DGeneric<int>.FadeOut("ANIM_KUSABI_BASE_S");
 		SolneVik.Window3DGeneric<int>.Destroy("ANIM_KUSABI_BASE_S");
 		// The advance settings for ANIM_KUSABI_EP3 are changed between lines so that each step
 		// lines up with the line that follows it.
@@ -671,13 +671,13 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 	private void OpenPIT()
 	{
 		// Any open 3D_PAR view is closed before PAR_YUKI_HOME is created.
-		if (SolneVik.Window3DGeneric<int>.IsOpen("3D_PAR"))
+		if (Common.WindowGeneric<int>.IsOpen("3D_PAR"))
 		{
-			Common.WindowGeneric<int>.Close();
+			Common.WindowGeneric<int>.Close("3D_PAR");
 		}
-		SolneVik.Window3DGeneric<int>.CreateB("PAR_YUKI_HOME");
-		SolneVik.Window3DGeneric<int>.SetXY(0, 0);
-		SolneVik.Window3DGeneric<int>.SetWH(428, 480);
+		SolneVik.Window3DGeneric<int>.Create("PAR_YUKI_HOME");
+		SolneVik.Window3DGeneric<int>.SetXY("PAR_YUKI_HOME", 0, 0);
+		SolneVik.Window3DGeneric<int>.SetWH("PAR_YUKI_HOME", 428, 480);
 		SolneVik.Window3DGeneric<int>.SetCameraRotateCount("PAR_YUKI_HOME", 0);
 		// The default direction and the current direction are both 3, and camera movement is off,
 		// so the view opens facing direction 3 and cannot be turned.
@@ -699,8 +699,8 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			SolneVik.Window3DGeneric<int>.ForceExitRequest("PAR_YUKI_HOME");
 			SolneVik.Window3DGeneric<int>.FadeOutB("HPIPSP");
 		}
-		BGMManager.Get("3BGM2").BGM_FadeOut(30, 127);
-		Common.WindowGeneric<int>.CloseB();
+		BGMManager.Get("3BGM2").BGM_FadeOut(30, 1f);
+		Common.WindowGeneric<int>.CloseB("3D_PAR");
 	}
 
 	public bool CheckGameEnd()

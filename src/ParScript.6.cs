@@ -12,10 +12,10 @@ public partial class ParScript : MonoBehaviour, ISilverChapter {
     }
 
     /// <summary>
-    /// Started by PresidentRoomEvent on the highway; flag 7 and animNo are the channel between the
-    /// two, and it drives the car sequences across frames.
+    /// Unity runs an IEnumerator Update as a coroutine, so this drives the scripted sequences
+    /// across frames rather than restarting each frame.
     /// </summary>
-    private IEnumerator HighWayAnim() {
+    private IEnumerator Update() {
         Window3DGeneric<int>.CameraPlay(0);
         Window3DGeneric<int>.CameraPause(true);
 
@@ -124,6 +124,14 @@ public partial class ParScript : MonoBehaviour, ISilverChapter {
 
             yield return null;
         }
+    }
+
+    /// <summary>
+    /// The car sequences PresidentRoomEvent starts on the highway: flag 7 and animNo are the
+    /// channel between the two.
+    /// </summary>
+    private IEnumerator HighWayAnim() {
+        return Update();
     }
 
     private IEnumerator __ScriptLoadEvent_85() {

@@ -75,7 +75,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
     /// <summary>
     /// Chapter exit. Any flag 0 value other than 10 just re-enables the menu and returns. At 10 it
     /// moves to 11, plays the closing voice, swaps the BGM to the opening video, then starts 3BGM9
-    /// and hands over to routine 10 (BangumiEvent).
+    /// and hands over to routine 10 (ST_24).
     /// </summary>
     public IEnumerator GO_EXIT()
     {
@@ -172,7 +172,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 		
         //---------OPENING  DEMO
 
-        if ( SystemManager.GetLanguage() == SystemManager.Language.JAPANESE )
+        if ( SystemManager.GetLanguage() == Language.kJapanese )
         {
             SilverVideo.Video.LoadB ( "cut01_16" );
         } else
@@ -231,7 +231,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 		
 		BGMManager.Get ( "3BGM9" ).Open();
 		
-		// Flags 7 and 8 are given 77 and 78, and flag 9 ends at 2, before routine 10 (BangumiEvent)
+		// Flags 7 and 8 are given 77 and 78, and flag 9 ends at 2, before routine 10 (ST_24)
 		// starts.
 		FlagManager.SetValue ( 7, 77 );
 			
@@ -304,7 +304,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
 		FaceContact.AutoLookB("YUKI",60);
 
-		FaceManager.Close("YUKI");
+		FaceManager.CloseB("YUKI");
 		
 		FaceManager.FaceInitGeneric ( "MIZUKI");
 
@@ -314,7 +314,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
 		FaceContact.AutoLookB("MIZUKI",60);
 
-		FaceManager.Close("MIZUKI");
+		FaceManager.CloseB("MIZUKI");
 
 		while (CameraManager.IsMove() == true)yield return null;
 
@@ -378,7 +378,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 		// this point, and 43 is never written here.
 		FlagManager.SetValue ( Script.FLAG_ID_USERF01, 44 );
 
-		FaceManager.Close("YUKI");
+		FaceManager.CloseB("YUKI");
 		
 		// 床に敷かれているダンボール
 		SolneVik.Window3DGeneric<int>.LoadB ( "PAR_GOMI" );	
@@ -481,7 +481,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
         ScriptManager.AddFunc(ST_FU_UP,7);
         ScriptManager.AddFunc(ST_YUKI_CHK, 8);
         ScriptManager.AddFunc(ST_YUKI_CHK_END, 9);
-        ScriptManager.AddFunc(BangumiEvent, 10);
+        ScriptManager.AddFunc(ST_24, 10);
 
         ScriptManager.AddFunc(ST_KK_EV1, 11);
         ScriptManager.AddFunc(ST_KK_DM1, 12);
@@ -539,7 +539,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
         ScriptManager.AddFunc(	S3_HAN_VOICE_S,54);
         ScriptManager.AddFunc(	S3_HAN_VOICE_E,55);
-        ScriptManager.AddFunc(	CurtainCloseOpen,56);
+        ScriptManager.AddFunc(	S3_CURTAIN,56);
 
         ScriptManager.AddFunc(	ST_KK_SM,57);
         ScriptManager.AddFunc(	ST_KK_KS,58);
@@ -905,7 +905,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
     {
         int i;
 
-        i = FlagManager.GetValue(4);
+        i = ScriptManager.GetFlagValue(4);
 
         yield break;
     }
@@ -1001,8 +1001,8 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
     //------------------------------------------------------------------------------
     public IEnumerator ST_24()
 	{
-		// It waits for USERF01 40, claims 41, plays the YUKI stop scene, waits for 42, plays the 11
-		// steps and then sets 44.
+		// Routine 10, started by GO_EXIT. It waits for USERF01 40, claims 41, plays the YUKI stop
+		// scene, waits for 42, plays the 11 steps and then sets 44.
 		float	i;
 		
 		while ( FlagManager.GetValue ( Script.FLAG_ID_USERF01 ) != 40 )yield return null;
@@ -1023,7 +1023,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
 		FaceContact.AutoLookB("YUKI",60);
 
-		FaceManager.Close("YUKI");
+		FaceManager.CloseB("YUKI");
 		
 		FaceManager.FaceInitGeneric ( "MIZUKI");
 
@@ -1033,7 +1033,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
 		FaceContact.AutoLookB("MIZUKI",60);
 
-		FaceManager.Close("MIZUKI");
+		FaceManager.CloseB("MIZUKI");
 
 		while ( CameraManager.IsMove () == true ) yield return null;
 
@@ -1099,7 +1099,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
 		FlagManager.SetValue ( Script.FLAG_ID_USERF01, 44 );
 
-		FaceManager.Close("YUKI");
+		FaceManager.CloseB("YUKI");
 		
 		// 床に敷かれているダンボール
 		SolneVik.Window3DGeneric<int>.LoadB ( "PAR_GOMI" );
@@ -1123,7 +1123,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
 		FaceContact.AutoLookB ( "MIZUKI", 60);
 
-		FaceManager.Close( "MIZUKI");
+		FaceManager.CloseB( "MIZUKI");
 
         FaceManager.FaceInitGeneric ( "YUKI");
 
@@ -1135,7 +1135,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 	
 		FaceUtility.SetMotionLayer ( "YUKI","Base Layer.FCS_YUKI.FA_POSE_BOX");
 	
-		FaceManager.Close( "YUKI");
+		FaceManager.CloseB( "YUKI");
 
         CameraManager.WipeOut();
 		
@@ -1270,7 +1270,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
 		FaceManager.SetFaceMode ( "YUKI", FaceManager.FACE_MODE.FACE_NORMAL );
 
-		FaceManager.Close ( "YUKI");
+		FaceManager.CloseB ( "YUKI");
 		
 		VisualSceneManager.SetAnimation ( "VS_Y_BACHI",3,0);
 

@@ -354,6 +354,16 @@ public class SEQPlayer : MonoBehaviour
     }
 
     /// <summary>
+    /// BGM_FadeOut with the volume as a fraction: lowers the volume by vol (1 is full volume) over
+    /// time frames.
+    /// </summary>
+    public void BGM_FadeOut(int time, float vol)
+    {
+        StopCoroutineLerp();
+        soundLerp = StartCoroutine(LerpVolume(FrameCountToSeconds(time), Mathf.Max(Volume - vol, 0f)));
+    }
+
+    /// <summary>
     /// BGM_FadeOut to run as a coroutine: lowers the volume by vol (1 is full volume) over time
     /// frames and ends when the fade does.
     /// </summary>

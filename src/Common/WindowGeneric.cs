@@ -127,6 +127,21 @@ namespace Common {
 
         protected virtual void OnClose () { }
 
+        /// <summary>
+        /// The window by the name a chapter gives it (Parade's 3D view is "3D_PAR").
+        /// </summary>
+        public static bool IsOpen (string name) {
+            return WindowGeneric<T>.window.GetState () == FilmWindowBase.State.WINDOW_OPENED;
+        }
+
+        public static void Close (string name) {
+            Close ();
+        }
+
+        public static void CloseB (string name) {
+            CloseB ();
+        }
+
         public static void Move (int x, int y) {
             WindowGeneric<T>.window.Active (true);
             WindowGeneric<T>.coroutineOperator.StartCoroutine (WindowGeneric<T>.window._Move (SilverCalc.AdjustX (x, true), SilverCalc.AdjustY (y, true)));

@@ -870,9 +870,9 @@ namespace SolneVik
             camera3D.CancelMove();
         }
 
-        public static void CameraPause(bool flag)
+        public static void CameraPause(bool pause)
         {
-            camera3D.Pause(flag);
+            camera3D.Pause(pause);
         }
 
         public static void CameraLoop(bool flag)
@@ -1239,11 +1239,56 @@ namespace SolneVik
         }
 
         /// <summary>
-        /// True while the window is open and shows this stage.
+        /// True while the window is open and shows this stage, or is to show it once loaded (FadeIn).
         /// </summary>
         public static bool IsOpen(string sceneName)
         {
-            return window != null && visibleScene == sceneName && window.GetState() == FilmWindowBase.State.WINDOW_OPENED;
+            return window != null && (fadingIn == sceneName || visibleScene == sceneName && window.GetState() == FilmWindowBase.State.WINDOW_OPENED);
+        }
+
+        /// <summary>
+        /// Starts loading the stage without holding the script; the settings made on it while it
+        /// loads take effect once it is loaded.
+        /// </summary>
+        public static void Create(string sceneName)
+        {
+            Create(sceneName, () => { });
+        }
+
+        /// <summary>
+        /// Places and sizes the window that shows the stage.
+        /// </summary>
+        public static void SetXY(string sceneName, int x, int y)
+        {
+            SetXY(x, y);
+        }
+
+        public static void SetWH(string sceneName, int w, int h)
+        {
+            SetWH(w, h);
+        }
+
+        /// <summary>
+        /// Runs set on the stage's settings: at once for a loaded stage, once it is loaded for a
+        /// stage that Create is still loading.
+        /// </summary>
+        private static void SetStage(string sceneName, Action<StageSettings> set)
+        {
+            if (!sceneDic.ContainsKey(sceneName) && loadProgress.ContainsKey(sceneName))
+            {
+                coroutineOperator.StartCoroutine(_SetStage(sceneName, set));
+                return;
+            }
+            set(sceneDic[sceneName]);
+        }
+
+        private static IEnumerator _SetStage(string sceneName, Action<StageSettings> set)
+        {
+            while (!sceneDic.ContainsKey(sceneName))
+            {
+                yield return null;
+            }
+            set(sceneDic[sceneName]);
         }
 
         /// <summary>
@@ -1262,13 +1307,15 @@ namespace SolneVik
         /// </summary>
         public static void SetPoint(string sceneName, int viewpointIndex)
         {
-            StageSettings setting = sceneDic[sceneName];
-            setting.data.CurrentViewNo = viewpointIndex;
-            if (setting.isVisible)
+            SetStage(sceneName, setting =>
             {
-                SetStageData(setting);
-                CameraSetViewPoint(viewpointIndex, camera3D.DirNo);
-            }
+                setting.data.CurrentViewNo = viewpointIndex;
+                if (setting.isVisible)
+                {
+                    SetStageData(setting);
+                    CameraSetViewPoint(viewpointIndex, camera3D.DirNo);
+                }
+            });
         }
 
         /// <summary>
@@ -1276,12 +1323,14 @@ namespace SolneVik
         /// </summary>
         public static void SetCameraDefDir(string sceneName, int dirIndex)
         {
-            StageSettings setting = sceneDic[sceneName];
-            setting.data.CurrentDir = dirIndex;
-            if (setting.isVisible)
+            SetStage(sceneName, setting =>
             {
-                SetStageData(setting);
-            }
+                setting.data.CurrentDir = dirIndex;
+                if (setting.isVisible)
+                {
+                    SetStageData(setting);
+                }
+            });
         }
 
         /// <summary>
@@ -1290,15 +1339,17 @@ namespace SolneVik
         /// </summary>
         public static void SetCameraDirection(string sceneName, int dirIndex)
         {
-            StageSettings setting = sceneDic[sceneName];
-            if (setting.isVisible)
+            SetStage(sceneName, setting =>
             {
-                CameraSetViewPoint(camera3D.ViewPointNo, dirIndex);
-            }
-            else
-            {
-                setting.data.CurrentDir = dirIndex;
-            }
+                if (setting.isVisible)
+                {
+                    CameraSetViewPoint(camera3D.ViewPointNo, dirIndex);
+                }
+                else
+                {
+                    setting.data.CurrentDir = dirIndex;
+                }
+            });
         }
 
         /// <summary>
@@ -1306,7 +1357,7 @@ namespace SolneVik
         /// </summary>
         public static void SetCameraMoveEnable(string sceneName, bool flag)
         {
-            sceneDic[sceneName].moveEnable = flag;
+            SetStage(sceneName, setting => setting.moveEnable = flag);
         }
 
         /// <summary>
@@ -1315,7 +1366,7 @@ namespace SolneVik
         /// </summary>
         public static void SetCameraRotateCount(string sceneName, int count)
         {
-            sceneDic[sceneName].rotateCount = count;
+            SetStage(sceneName, setting => setting.rotateCount = count);
         }
 
         private static bool IsMoveAllowed(Camera3D.MoveOption dir)
@@ -1374,12 +1425,33 @@ namespace SolneVik
         public static void FadeInB(string sceneName)
         {
             int funcNum = ScriptManager.SetBlock(true, -1);
-            Visible(sceneName, 1);
-            OpenIM();
-            coroutineOperator.StartCoroutine(_FadeIn(() =>
+            FadeIn(sceneName, () =>
             {
                 ScriptManager.SetBlock(false, funcNum);
-            }));
+            });
+        }
+
+        /// <summary>
+        /// FadeInB without holding the script. A stage that Create is still loading fades in once
+        /// it is loaded, and counts as open (IsOpen) from this call on.
+        /// </summary>
+        public static void FadeIn(string sceneName)
+        {
+            FadeIn(sceneName, () => { });
+        }
+
+        private static string fadingIn;
+
+        private static void FadeIn(string sceneName, Action onComplete)
+        {
+            fadingIn = sceneName;
+            SetStage(sceneName, setting =>
+            {
+                Visible(sceneName, 1);
+                OpenIM();
+                fadingIn = null;
+                coroutineOperator.StartCoroutine(_FadeIn(onComplete));
+            });
         }
 
         private static IEnumerator _FadeIn(Action onComplete)
@@ -1400,6 +1472,14 @@ namespace SolneVik
             {
                 ScriptManager.SetBlock(false, funcNum);
             }));
+        }
+
+        /// <summary>
+        /// FadeOutB without holding the script.
+        /// </summary>
+        public static void FadeOut(string sceneName)
+        {
+            ForceExitRequest(sceneName);
         }
 
         /// <summary>
