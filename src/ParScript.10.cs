@@ -27,6 +27,22 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
         }
     }
 
+    /// <summary>
+    /// The camera loop the snow tower scene starts and stops by this name.
+    /// </summary>
+    private IEnumerator CameraLoop()
+    {
+        return LoopCameraPlay();
+    }
+
+    /// <summary>
+    /// The VS820 layer scroll the road scene starts and stops by this name.
+    /// </summary>
+    private IEnumerator VS820Anim()
+    {
+        return ScrollVS820();
+    }
+
     // VS820 の各レイヤーを横スクロール
     private IEnumerator ScrollVS820()
     {

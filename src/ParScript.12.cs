@@ -331,7 +331,7 @@ public partial class ParScript : MonoBehaviour ,ISilverChapter
 		// can still be in progress after IsPlay turns false. Waiting for STATE_CLOSE stops the
 		// alloc mode from being restored, and the main window from reopening, while the video
 		// window is still on screen.
-		while (WindowGeneric<Video.WindowType>.GetState() != FilmWindowBase.State.WINDOW_CLOSED)
+		while (WindowGeneric<Video.WindowType>.GetState() != Common.Window.STATE.STATE_CLOSE)
 			yield return null;
 		WindowGeneric<Video.WindowType>.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE);
 

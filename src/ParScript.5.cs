@@ -32,10 +32,10 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 		Window3DGeneric<int>.CameraPlay(1);
 		// Starts the camera while paused and resumes it only after OpenB, so playback begins after
 		// the window has opened.
-		Window3DGeneric<int>.CameraPause(true);
+		Window3DGeneric<int>.CameraPause(pause: true);
 		WindowGeneric<int>.OpenB();
 		yield return null;
-		Window3DGeneric<int>.CameraPause(false);
+		Window3DGeneric<int>.CameraPause(pause: false);
 		Window3DGeneric<int>.SetFrame(701);
 		// Both branches wait on event 56 again and differ only in the caption set. Flag value 9 is
 		// read here before anything in this method changes it.
@@ -314,7 +314,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			yield return null;
 			// Sets flag 7 before HighWayAnim starts, which passes a state to that coroutine. From
 			// here on, flag 7 and animNo are the channel between this method and HighWayAnim.
-			FlagManager.SetFlag(7, true);
+			FlagManager.SetFlag(7, value: true);
 			StartCoroutine(HighWayAnim());
 			WindowGeneric<int>.Open();
 			yield return null;
@@ -361,7 +361,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			yield return null;
 			// Clears flag 7 and sets animNo to 1, then waits for flag 7 to come back true. If
 			// nothing sets flag 7 again, this loop never ends and the scene stalls.
-			FlagManager.SetFlag(7, false);
+			FlagManager.SetFlag(7, value: false);
 			animNo = 1;
 			while (!FlagManager.GetFlag(7))
 			{
@@ -369,7 +369,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			}
 			// Clears flag 7 right away so the later wait for flag 7 needs a new signal and does
 			// not pass on this one.
-			FlagManager.SetFlag(7, false);
+			FlagManager.SetFlag(7, value: false);
 			FlagManager.SetValue(9, 1);
 			ScriptManager.EventCall(54);
 			while (ScriptManager.GetEventState(54))
@@ -410,7 +410,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			{
 				yield return null;
 			}
-			FlagManager.SetFlag(7, false);
+			FlagManager.SetFlag(7, value: false);
 			WindowGeneric<int>.CloseB();
 			yield return null;
 			Window3DGeneric<int>.Destroy("PAR_HIGH_WAY");

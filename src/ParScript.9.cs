@@ -534,9 +534,9 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			SolneVik.Window3DGeneric<int>.CameraPlay(1, 0.0f);
 			JimakuManager.SetLocation("JM66_1", "JM66_2", "JM66_3", "JM66_4", true);
 			yield return null;
-			// LoopCameraPlay runs side by side. The handle is kept so this exact coroutine can be
+			// CameraLoop runs side by side. The handle is kept so this exact coroutine can be
 			// stopped later.
-			IEnumerator mxy = LoopCameraPlay();
+			IEnumerator mxy = CameraLoop();
 			StartCoroutine(mxy);
 			// This waits until the 3D animation reaches frame 1700 before the first line.
 			while (SolneVik.Window3DGeneric<int>.GetFrame() < 1700)
@@ -646,7 +646,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			yield return null;
 			// This hands control back to the player: it sets the progress flags and contact
 			// events, then enables the menu. The coroutine ends here.
-			FlagManager.SetFlag(FlagManager.ID.FLAG_ID_OP_ENTRY_OK, false);
+			FlagManager.SetFlag(FlagManager.FLAG_ID.FLAG_ID_OP_ENTRY_OK, false);
 			FlagManager.SetValue(FLAG.TABLET, 2);
 			FaceContact.SetStayViewPoint("SUMIO", -2);
 			FaceContact.EventId("SUMIO", 59);
@@ -873,9 +873,9 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			VisualSceneManager.SetFixSize("VS820", 1, 288f, 768f);
 			VisualSceneManager.SetFixSize("VS820", 2, 1152f, 768f);
 			VisualSceneManager.SetFixSize("VS820", 3, 768f, 768f);
-			// ScrollVS820 runs side by side while the loop below moves the layers. It is stopped
+			// VS820Anim runs side by side while the loop below moves the layers. It is stopped
 			// after the scene closes.
-			IEnumerator mxz = ScrollVS820();
+			IEnumerator mxz = VS820Anim();
 			StartCoroutine(mxz);
 			VisualSceneManager.Open("VS820");
 			yield return null;
@@ -1094,9 +1094,9 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			yield return null;
 			// These flags and the tablet value are reset before the menu is enabled, so the shed
 			// room starts with them cleared.
-			FlagManager.SetFlag(FlagManager.ID.FLAG_ID_VS_FINGER, false);
-			FlagManager.SetFlag(FlagManager.ID.FLAG_ID_OP_STRING, false);
-			FlagManager.SetFlag(FlagManager.ID.FLAG_ID_VS_MAN, false);
+			FlagManager.SetFlag(FlagManager.FLAG_ID.FLAG_ID_VS_FINGER, false);
+			FlagManager.SetFlag(FlagManager.FLAG_ID.FLAG_ID_OP_STRING, false);
+			FlagManager.SetFlag(FlagManager.FLAG_ID.FLAG_ID_VS_MAN, false);
 			FlagManager.SetValue(FLAG.TABLET, 4);
 			SolneVik.Window3DGeneric<int>.SetAdvanceEnabled("PAR_SOUKO_ROOM", 7, 2, 0);
 			FaceContact.SetStayViewPoint("KUSABI", -2);

@@ -21,4 +21,31 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
         public const int TIMER = 4;
         public const int IMAGE_2_ANIM_POS = 6;
     }
+
+    /// <summary>
+    /// FlagManager as this chapter's lines name it: its flag names, each on a flag of its own
+    /// within the twelve of FlagManager.Init (flag 1 is the one no line sets by number; the shed
+    /// room's three take flags 3, 4 and 6, which only the Yuki-home checks and the office talks
+    /// use), and SetFlag with the parameter name the lines give it.
+    /// </summary>
+    class FlagManager : global::FlagManager
+    {
+        public static class FLAG_ID
+        {
+            public const int FLAG_ID_OP_ENTRY_OK = 1;
+            public const int FLAG_ID_VS_FINGER = 3;
+            public const int FLAG_ID_OP_STRING = 4;
+            public const int FLAG_ID_VS_MAN = 6;
+        }
+
+        public static new void SetFlag(int flagNum, bool value)
+        {
+            global::FlagManager.SetFlag(flagNum, value);
+        }
+    }
+
+    static class Language
+    {
+        public const SystemManager.Language kJapanese = SystemManager.Language.JAPANESE;
+    }
 }

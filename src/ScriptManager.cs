@@ -21,6 +21,12 @@ public class ScriptManager : MonoBehaviour {
 	public const int FLAG_ID_USERF00 = 6;
 	public const int FLAG_ID_USERF01 = 7;
 
+	/// <summary>The FlagManager value of the slot valueNum.</summary>
+	public static int GetFlagValue(int valueNum)
+	{
+		return FlagManager.GetValue(valueNum);
+	}
+
 	/// <summary>Event ids the scripts raise by name (RKAScript's AddFunc numbers).</summary>
 	public static class EVENT
 	{

@@ -6,5 +6,12 @@ namespace Common
     /// </summary>
     public class Window : WindowGeneric<int>
     {
+        /// <summary>
+        /// The window states by the names the chapters give them: STATE_CLOSE is a closed window.
+        /// </summary>
+        public static class STATE
+        {
+            public const FilmWindowBase.State STATE_CLOSE = FilmWindowBase.State.WINDOW_CLOSED;
+        }
     }
 }
