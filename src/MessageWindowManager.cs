@@ -231,8 +231,17 @@ public partial class MessageWindowManager : Common.WindowGeneric<MessageWindowMa
 		Instance.StartCoroutine(Instance._Speak(tag));
 	}
 
+	private bool speaking;
+
 	private IEnumerator _Speak(string tag)
 	{
+		// A line asked for while another is spoken waits for it, so the lines a coroutine speaks
+		// in a row follow one another.
+		while (speaking)
+		{
+			yield return null;
+		}
+		speaking = true;
 		message = MessageManager.GetData(tag);
 		messageTag = tag;
 		// Narration and system text keep their punctuation. For other speakers, both Japanese
@@ -346,6 +355,7 @@ public partial class MessageWindowManager : Common.WindowGeneric<MessageWindowMa
 			}
 			// The script block is released only once the window is fully closed, so the script
 			// cannot continue while it is still animating.
+			speaking = false;
 			ScriptManager.SetBlock(false, _block);
 			yield break;
 		}
@@ -363,6 +373,7 @@ public partial class MessageWindowManager : Common.WindowGeneric<MessageWindowMa
 		}
 		yield return SetData();
 		yield return _Draw();
+		speaking = false;
 		ScriptManager.SetBlock(false, _block2);
 	}
 

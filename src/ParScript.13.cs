@@ -11,8 +11,8 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 	{
 		// Copies value -2 into slot 0 before flag -2 is cleared on the next line; swapping these
 		// two lines would copy the cleared value instead.
-		FlagManager.SetValue(0, FlagManager.GetValue(-2));
-		FlagManager.SetFlag(-2, false);
+		FlagManager.SetValue(0, FlagManager.GetValue(2));
+		FlagManager.SetFlag(2, false);
 		SelectManager.Create();
 		SelectManager.SetXY(80, 366);
 		SelectManager.SetWH(484, 84);

@@ -9,6 +9,7 @@ public partial class ParScript : MonoBehaviour,ISilverChapter
 	// Use this for initialization
 	IEnumerator Start ()
 	{
+	    ChapterInit();
 	    //ゲーム終了
 	    FlagManager.SetValue( 11, 0 );
 	    // Flag 11 is cleared before event 2 fires.

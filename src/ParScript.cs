@@ -460,7 +460,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
         // This must run before any routine reads or writes a flag; every routine registered below
         // depends on FlagManager.
-        FlagManager.Init(12, 12);
+        FlagManager.Init(12, 13);
 
         ColorManager.SetColor(
             new Color32(0x46, 0x46, 0x46, 120),

@@ -1,4 +1,9 @@
+using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
+using SilverMenu;
+using UnityEngine;
 
 namespace SilverR
 {
@@ -7,6 +12,9 @@ namespace SilverR
 	/// paragraph (ToPara) or to nothing (End), and paragraphs P1 to P4 of choices, each with its
 	/// condition (Sif), its text (Add) and the command it runs (NextArg). Every call stores one
 	/// command, in call order, in the script SysY begins.
+	/// The script is the chapter's choice menu: its question stands in the contact list, and
+	/// choosing it asks the question and offers, in the select window, the choices of the
+	/// paragraph that the first row with a ToPara names.
 	/// </summary>
 	public static class SilverRAppear
 	{
@@ -39,7 +47,16 @@ namespace SilverR
 			Store("SysY");
 		}
 
-		public static void StoId(string tag) { Store("StoId", 0, 0, tag); }
+		/// <summary>
+		/// The question, which the contact of that name asks.
+		/// </summary>
+		public static void StoId(string tag)
+		{
+			Store("StoId", 0, 0, tag);
+			int ask = ScriptManager.AddFunc(Ask);
+			MenuContact.Add(tag, new MenuContact.ContactData(tag, () => new Rect(), () => ScriptManager.EventCall(ask)));
+		}
+
 		public static void ToPara(int para) { Store("ToPara", para); }
 		public static void End() { Store("End"); }
 		public static void Pad() { Store("Pad"); }
@@ -55,15 +72,61 @@ namespace SilverR
 		public static void EndP4() { Store("EndP", 4); }
 
 		/// <summary>
-		/// The condition of the next choice, on FlagManager value valueNo.
+		/// The condition of the next choice, on FlagManager value valueNo: mode 1 offers it while
+		/// the value is 0, mode 2 while it is not.
 		/// </summary>
 		public static void Sif(int valueNo, int mode) { Store("Sif", valueNo, mode); }
 		public static void Add(string tag) { Store("Add", 0, 0, tag); }
 
 		/// <summary>
-		/// The command the choice runs: the chapter method of that name, given arg.
+		/// The command the choice runs: the chapter method of that name; arg names its branch.
 		/// </summary>
 		public static void NextArg(int arg, string method) { Store("NextArg", arg, 0, method); }
 		public static void NextSel() { Store("NextSel"); }
+
+		/// <summary>
+		/// Asks the question, offers the choices that their conditions allow and runs the chosen
+		/// one's command; a choice with none gives the menu back.
+		/// </summary>
+		private static IEnumerator Ask()
+		{
+			Command question = script.Find(command => command.name == "StoId");
+			Command para = script.Find(command => command.name == "ToPara");
+			MessageWindowManager.Speak(question.text);
+			yield return null;
+
+			List<string> texts = new List<string>();
+			List<string> methods = new List<string>();
+			bool inPara = false;
+			bool offered = false;
+			foreach (Command command in script)
+			{
+				if (command.name == "StoP") inPara = command.arg0 == para.arg0;
+				else if (!inPara) continue;
+				else if (command.name == "Sif") offered = (FlagManager.GetValue(command.arg0) == 0) == (command.arg1 == 1);
+				else if (command.name == "Add" && offered)
+				{
+					texts.Add(command.text);
+					methods.Add(null);
+				}
+				else if (command.name == "NextArg" && offered) methods[methods.Count - 1] = command.text;
+			}
+			int chosen = 0;
+			ScriptManager.StartSub(() => SelectManager.Select(texts, i => chosen = i));
+			yield return null;
+
+			if (methods[chosen] == null)
+			{
+				Menu.OperateEnableB();
+				yield break;
+			}
+			foreach (MonoBehaviour chapter in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
+			{
+				if (chapter is ISilverChapter)
+				{
+					chapter.GetType().GetMethod(methods[chosen], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(chapter, null);
+				}
+			}
+		}
 	}
 }
