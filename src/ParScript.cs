@@ -549,6 +549,9 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
         ScriptManager.AddFunc(	ST_SNOW_KS3,62);
         ScriptManager.AddFunc(	ST_SOUKO_KS,63);
         ScriptManager.AddFunc(	ST_BASE_KS,64);       
+
+        // The number lock, which PAR_SOUKO_ROOM runs as the player faces direction 2 at viewpoint 7.
+        ScriptManager.AddFunc(NumberLockCoroutine, 65);
     }
 
     //=============================================================
