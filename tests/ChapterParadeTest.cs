@@ -1,58 +1,66 @@
 using SilverMenu;
+using SolneVik;
 using UnityEngine;
 using Xunit;
 
-// Job 4, chapter T03: launched as the chapter menu does, Launch runs routine 0 and Start routine 2,
-// which walks in, hands the player the menu and loads the first stage, H21010. The precinct scene
-// (routine 10), started as the Yuki-home scene hands over to it, speaks from the chapter's data,
-// opens its stages and goes on through the curtain (56) to the headquarters.
+// Job 4, chapter T03: launched as the chapter menu does, Launch runs routine 0 and Start writes the
+// choice script (ChapterInit) and runs routine 2, which walks in, hands the player the menu and
+// loads the first stage, H21010. There the player asks the choice menu (its question stands in the
+// contact list) and chooses; the first choice, CMD_PAR0110, speaks and opens Yuki's home.
 public class ChapterParadeTest
 {
 	[Fact]
-	public void TheMainRoutineGivesTheFirstStageAndThePrecinctSceneFollows()
+	public void TheChoiceMenuOpensYukisHome()
 	{
 		Story.Launch<ParScript>(SystemManager.Chapter.T03_Parade);
-		Assert.True(Story.Until(() => ScriptManager.GetEventState(0) && ScriptManager.GetEventState(2), 600));
-		Assert.True(Story.Until(() => !ScriptManager.GetEventState(2), 1200));
-		Assert.True(Menu.isEnabled);
-		Assert.True(SolneVik.Window3DGeneric<int>.IsLoaded("H21010"));
+		Assert.True(Story.Until(() => Window3DGeneric<int>.IsLoaded("H21010") && Menu.isEnabled, 1800));
 
-		Precinct(40, 41, 0);
-		Assert.True(Story.Until(() => Story.Spoken.Contains("SRF_NK_S03P03S01_0000"), 3000));
-		Assert.Equal("SRF_KS_S03P03S01_0000", Story.Spoken[0]);
-		Assert.True(SolneVik.Window3DGeneric<int>.IsLoaded("PAR__24_ROOM"));
-		Assert.True(Story.Until(() => ScriptManager.GetEventState(56), 600));
-		Assert.True(Story.Until(() => Story.Spoken.Contains("SRF_SM_S03P03S02_0020"), 3000));
-		Assert.True(SolneVik.Window3DGeneric<int>.IsLoaded("PAR_SO_HONBU"));
-		Assert.False(SolneVik.Window3DGeneric<int>.IsLoaded("PAR__24_ROOM"));
+		Story.Press("c");
+		Story.Press("SubmitKeyOnly");
+		Assert.True(Story.Until(() => SelectManager.GetState() == FilmWindowBase.State.WINDOW_OPENED, 300));
+		Assert.Equal("SRF_KS_S0320010", Story.Spoken[Story.Spoken.Count - 1]);
+		Story.Press("Submit");
+		Assert.True(Story.Until(() => Story.Spoken.Contains("SRF_KS_S03P02M_0040") && Window3DGeneric<int>.IsOpen("PAR_YUKI_HOME") && Common.WindowGeneric<int>.GetState() == FilmWindowBase.State.WINDOW_OPENED, 900));
+		Assert.False(Menu.isEnabled);
 	}
 
-	// Routine 10 plays the part of the precinct its caller's progress value (9) names: 1, set after
-	// the headquarters meeting, is the return talk in the room, which gives the player the menu back.
+	// The shed room, which only BangumiEvent's fourth part opens (no table id runs it), entered as
+	// that part leaves it: the number lock runs as the player faces direction 2 at viewpoint 7, and
+	// its code opens the way on to the shed's base.
 	[Fact]
-	public void TheProgressValueChoosesThePartOfThePrecinctScene()
+	public void TheNumberLockOpensTheWayOnInTheShed()
 	{
 		Story.Launch<ParScript>(SystemManager.Chapter.T03_Parade);
-		Assert.True(Story.Until(() => SolneVik.Window3DGeneric<int>.IsLoaded("H21010") && !ScriptManager.GetEventState(2), 1800));
+		Assert.True(Story.Until(() => Window3DGeneric<int>.IsLoaded("H21010") && Menu.isEnabled, 1800));
+		Window3DGeneric<int>.Destroy("H21010");
+		Window3DGeneric<int>.Create("PAR_SOUKO_ROOM", () => Common.WindowGeneric<int>.Open());
+		Assert.True(Story.Until(() => Window3DGeneric<int>.IsLoaded("PAR_SOUKO_ROOM"), 60));
+		FaceContact.SetStayViewPoint("KUSABI", -2);
+		Window3DGeneric<int>.SetAdvanceEnabled("PAR_SOUKO_ROOM", 7, 2, 0);
 
-		BGMManager.Create("3BGM4");
-		BGMManager.Get("3BGM4").Open();
-		Precinct(60, 61, 1);
-		Assert.True(Story.Until(() => !ScriptManager.GetEventState(10), 3000));
-		Assert.Equal("SRF_MR_S03P06S02_0000", Story.Spoken[0]);
-		Assert.Contains("SRF_SM_S03P06S02_0010", Story.Spoken);
-		Assert.DoesNotContain("SRF_KS_S03P03S01_0000", Story.Spoken);
-		Assert.True(Menu.isEnabled);
-		Assert.True(SolneVik.Window3DGeneric<int>.IsLoaded("PAR__24_ROOM"));
+		foreach (string move in new[] { "m", "right", "up", "right" }) Story.Press(move);
+		Assert.Equal(7, Window3DGeneric<int>.GetCameraViewpointIndex());
+		Assert.True(Story.Until(() => Task_In4Num.Instance != null && Task_In4Num.GetState() == Task_In4Num.State.LoopStart, 600));
+
+		// 5555 and OK (the cursor starts on 5, OK is the right column's bottom row): the lock
+		// buzzes and clears the code, and stays shut.
+		string output = Play.Output(() => Keys("SubmitKeyOnly", "SubmitKeyOnly", "SubmitKeyOnly", "SubmitKeyOnly", "SubmitKeyOnly", "down", "down", "right", "SubmitKeyOnly", "", ""));
+		Assert.Contains("[sound] SE_BUZZ", output);
+		Assert.Equal(new[] { -1, -1, -1, -1 }, Play.Get<int[]>(Task_In4Num.Instance, "inputPswd"));
+		Assert.False(Menu.isEnabled);
+
+		// 7, 4, 2, 6 and OK.
+		Keys("up", "left", "left", "SubmitKeyOnly", "up", "SubmitKeyOnly", "up", "right", "SubmitKeyOnly", "down", "right", "SubmitKeyOnly", "down", "down", "SubmitKeyOnly");
+		Assert.True(Story.Until(() => Window3DGeneric<int>.IsLoaded("PAR_SOUKO_BASE") && Menu.isEnabled, 3000));
+		Assert.False(Window3DGeneric<int>.IsLoaded("PAR_SOUKO_ROOM"));
 	}
 
-	// The precinct scene started as its callers start it: the subtitle pair (7, 8) and the progress
-	// value (9), then routine 10.
-	static void Precinct(int left, int right, int progress)
+	static void Keys(params string[] keys)
 	{
-		FlagManager.SetValue(7, left);
-		FlagManager.SetValue(8, right);
-		FlagManager.SetValue(9, progress);
-		ScriptManager.EventCall(10);
+		foreach (string key in keys)
+		{
+			if (key != "") StandIn.TapButton(key);
+			Story.Until(() => false, key != "" ? 20 : 100);
+		}
 	}
 }

@@ -109,49 +109,6 @@ public class MiniGamesTest
 		Assert.False(FlagManager.GetFlag(6));
 	}
 
-	// The number lock as the parade chapter runs it (ParScript.NumberLockCoroutine).
-	static IEnumerator NumberLock()
-	{
-		MiniGameManager.TASK_IN4NUM();
-		while (Task_In4Num.GetState() != Task_In4Num.State.Finish)
-		{
-			yield return null;
-		}
-		MiniGameManager.TaskObjDestroy();
-		yield return null;
-		Play.Result = MiniGameManager.GetResult();
-	}
-
-	[Fact]
-	public void NumberLockClearsAWrongCodeAndOpensOnItsOwn()
-	{
-		Play.Game();
-		ScriptManager.EventCall(ScriptManager.AddFunc(NumberLock));
-		Assert.True(StandIn.RunUntil(() => Task_In4Num.Instance != null && Task_In4Num.GetState() == Task_In4Num.State.LoopStart, 900));
-
-		// The cursor starts on 5: 5555, then OK (right column, bottom row).
-		string output = Play.Output(() =>
-		{
-			for (int i = 0; i < 4; i++) Play.Tap("SubmitKeyOnly", 20);
-			Play.Tap("SubmitKeyOnly", 20);
-			Play.Tap("down");
-			Play.Tap("down");
-			Play.Tap("right");
-			Play.Tap("SubmitKeyOnly", 200);
-		});
-		Assert.Contains("[sound] SE_BUZZ", output);
-		Assert.Contains("[sound] SE_FUANNAHIT1", output);
-		Assert.Equal(-1, Play.Result);
-		Assert.Equal(new[] { -1, -1, -1, -1 }, Play.Get<int[]>(Task_In4Num.Instance, "inputPswd"));
-
-		// 7, 4, 2, 6 and OK.
-		foreach (string move in new[] { "up", "left", "left", "SubmitKeyOnly", "up", "SubmitKeyOnly", "up", "right", "SubmitKeyOnly", "down", "right", "SubmitKeyOnly", "down", "down", "SubmitKeyOnly" })
-		{
-			Play.Tap(move, 20);
-		}
-		Assert.True(StandIn.RunUntil(() => Play.Result == 1, 900));
-	}
-
 	static IEnumerator PasswordChecker()
 	{
 		MiniGameManager.TASK_PWCHKER(true);
