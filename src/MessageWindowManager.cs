@@ -231,17 +231,20 @@ public partial class MessageWindowManager : Common.WindowGeneric<MessageWindowMa
 		Instance.StartCoroutine(Instance._Speak(tag));
 	}
 
-	private bool speaking;
+	private int speaking;
 
 	private IEnumerator _Speak(string tag)
 	{
-		// A line asked for while another is spoken waits for it, so the lines a coroutine speaks
-		// in a row follow one another.
-		while (speaking)
+		// A line asked for outside a script while another is spoken waits for it, so the lines a
+		// coroutine speaks in a row follow one another (a script is held by each line it speaks).
+		if (!ScriptManager.IsStepping())
 		{
-			yield return null;
+			while (speaking > 0)
+			{
+				yield return null;
+			}
 		}
-		speaking = true;
+		speaking++;
 		message = MessageManager.GetData(tag);
 		messageTag = tag;
 		// Narration and system text keep their punctuation. For other speakers, both Japanese
@@ -355,7 +358,7 @@ public partial class MessageWindowManager : Common.WindowGeneric<MessageWindowMa
 			}
 			// The script block is released only once the window is fully closed, so the script
 			// cannot continue while it is still animating.
-			speaking = false;
+			speaking--;
 			ScriptManager.SetBlock(false, _block);
 			yield break;
 		}
@@ -373,7 +376,7 @@ public partial class MessageWindowManager : Common.WindowGeneric<MessageWindowMa
 		}
 		yield return SetData();
 		yield return _Draw();
-		speaking = false;
+		speaking--;
 		ScriptManager.SetBlock(false, _block2);
 	}
 

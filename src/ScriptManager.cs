@@ -370,6 +370,14 @@ public class ScriptManager : MonoBehaviour {
 	}
 
 	/// <summary>
+	/// True while a script is being stepped (what it calls runs inside it).
+	/// </summary>
+	public static bool IsStepping()
+	{
+		return Instance.nowFunc != -1;
+	}
+
+	/// <summary>
 	/// スクリプトが実行されているかを返す号
 	/// </summary>
 	public static bool IsRun()

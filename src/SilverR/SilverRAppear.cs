@@ -120,11 +120,20 @@ namespace SilverR
 				Menu.OperateEnableB();
 				yield break;
 			}
+			CoroutineManager.StartCoroutine(Run(methods[chosen]));
+		}
+
+		/// <summary>
+		/// Runs the chapter's command on the next frame, after the question's script has ended.
+		/// </summary>
+		private static IEnumerator Run(string method)
+		{
+			yield return null;
 			foreach (MonoBehaviour chapter in UnityEngine.Object.FindObjectsOfType<MonoBehaviour>())
 			{
 				if (chapter is ISilverChapter)
 				{
-					chapter.GetType().GetMethod(methods[chosen], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(chapter, null);
+					chapter.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(chapter, null);
 				}
 			}
 		}
