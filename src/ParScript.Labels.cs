@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Names of this chapter's value slots, within the twelve of FlagManager.Init. BangumiEvent's
+/// Names of this chapter's value slots, within those FlagManager.Init gives it. BangumiEvent's
 /// callers set slots 7, 8 and 9 by number before they start it. The road scroll takes the slots no
 /// other scene of the chapter keeps a value in (TIMER the document slot 4, which the shed base
 /// clears before use); with none left, the tablet state shares its slot with the scroll step.
