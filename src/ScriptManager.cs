@@ -21,6 +21,12 @@ public class ScriptManager : MonoBehaviour {
 	public const int FLAG_ID_USERF00 = 6;
 	public const int FLAG_ID_USERF01 = 7;
 
+	/// <summary>The FlagManager value of the slot valueNum.</summary>
+	public static int GetFlagValue(int valueNum)
+	{
+		return FlagManager.GetValue(valueNum);
+	}
+
 	/// <summary>Event ids the scripts raise by name (RKAScript's AddFunc numbers).</summary>
 	public static class EVENT
 	{
@@ -369,6 +375,14 @@ public class ScriptManager : MonoBehaviour {
 		}
 		// Throws KeyNotFoundException when funcNum is not running.
 		return blockCountDic[funcNum] > 0;
+	}
+
+	/// <summary>
+	/// True while a script is being stepped (what it calls runs inside it).
+	/// </summary>
+	public static bool IsStepping()
+	{
+		return Instance.nowFunc != -1;
 	}
 
 	/// <summary>
