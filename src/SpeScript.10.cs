@@ -63,8 +63,9 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 	/// </summary>
 	public IEnumerator CameraStopMode()
 	{
-		// The camera is cancelled only when it was last moved forward.
-		if( SolneVik.Window3DGeneric< int >.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD )
+		// The camera is cancelled only when no move option is set. A move that is already under
+		// way is left alone.
+		if( SolneVik.Window3DGeneric< int >.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.NO_MOVE )
 		{
 			// カメラを止める
 			SilverMenu.Menu.CameraMoveCancel();
@@ -79,8 +80,9 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 	/// </summary>
 	public IEnumerator BuildStepChange()
 	{
-		// Floor changes run only on a forward move; on any other the request is dropped, not queued.
-		if( SolneVik.Window3DGeneric< int >.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD )
+		// Floor changes run only while the camera is still. If the camera is moving, the request
+		// is dropped, not queued.
+		if( SolneVik.Window3DGeneric< int >.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.NO_MOVE )
 		{
 			//ビルドステップに合わせて内部変数を更新
 			FlagManager.SetValue( (int)FlagManager.ID.BuildStep, FlagManager.GetValue( (int)FlagManager.ID.BuildPos ) & 0x0F );
@@ -406,7 +408,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 	/// </summary>
 	public IEnumerator BuildStepChange2()
 	{
-		if( SolneVik.Window3DGeneric< int >.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD )
+		if( SolneVik.Window3DGeneric< int >.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.NO_MOVE )
 		{
 			// This switch reads BuildPos directly, not its low nibble, and moves up one floor:
 			// case 1 loads 2F and case 4 loads 5F. BuildStepChange works the other way, loading
@@ -730,7 +732,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 	/// </summary>
 	public IEnumerator NiwaMode()
 	{
-		if( SolneVik.Window3DGeneric< int >.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD )
+		if( SolneVik.Window3DGeneric< int >.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.NO_MOVE )
 		{
 			// 操作不可
 			SilverMenu.Menu.OperateDisable();
@@ -757,7 +759,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 	/// </summary>
 	public IEnumerator TyphoonEnterMode()
 	{
-		if( SolneVik.Window3DGeneric< int >.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD )
+		if( SolneVik.Window3DGeneric< int >.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.NO_MOVE )
 		{
 			// BoatMove is cleared on arrival, so the later CHZU viewpoint checks, which need
 			// BoatMove unset, can apply on the floors.

@@ -10,6 +10,13 @@ using SolneVik;
 public partial class SpeScript : MonoBehaviour, ISilverChapter
 {
 
+#if false // A second, empty copy of Awake; SpeScript.cs holds the one that builds.
+    void Awake()
+    {
+
+    }
+#endif
+
     #region 映像シーンメソッド
     /// <summary>
     /// Cutscene: 3D car view, then a visual scene with a dialogue between KUSA and SUMI, over the
@@ -48,11 +55,11 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
         BGMManager.Get("2BGM").BGM_FadeIn(720, 127);
         // The 3D window closes with the DO_UC open/close style. The style is reset to the default
         // right after, or every later window would use it too.
-        Common.WindowGeneric<int>.SetOpclID(FilmWindowBase.OPCL.WINOPCL_DO_UC);
+        Common.WindowGeneric<int>.SetOpclID(Common.WindowGeneric<int>.OPCL.WINOPCL_DO_UC);
         Common.WindowGeneric<int>.CloseB();
         yield return null;
 
-        Common.WindowGeneric<int>.SetOpclID(FilmWindowBase.OPCL.WINOPCL_DEFAULT_ID);
+        Common.WindowGeneric<int>.SetOpclID(Common.WindowGeneric<int>.OPCL.WINOPCL_DEFAULT_ID);
         // The 3D view is destroyed before the visual scene opens, so only one of them is on screen
         // at a time.
         Window3DGeneric<int>.Destroy("SPE_SPC_CAR_02");
@@ -158,17 +165,17 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
         SoundPlayer.PlayOnceSE("SE_NIGHT_GAYA", 1f, 1f);
         SoundPlayer.VolumeFadeSE("SE_NIGHT_GAYA", 0, 48, 180);
         
-        Common.WindowGeneric<int>.SetOpclID(FilmWindowBase.OPCL.WINOPCL_DO_UC);
+        Common.WindowGeneric<int>.SetOpclID(Common.WindowGeneric<int>.OPCL.WINOPCL_DO_UC);
         Common.WindowGeneric<int>.CloseB();
         yield return null;
 
-        Common.WindowGeneric<int>.SetOpclID(FilmWindowBase.OPCL.WINOPCL_DEFAULT_ID);
+        Common.WindowGeneric<int>.SetOpclID(Common.WindowGeneric<int>.OPCL.WINOPCL_DEFAULT_ID);
 
         Window3DGeneric<int>.Destroy("SPE_SPC_CAR_04");
         // Both player values are written before the visual scene opens, so they are already set
         // when it shows.
-        FlagManager.SetValue(FlagManager.ID.PLAYER_FLAG1, 144);
-        FlagManager.SetValue(FlagManager.ID.PLAYER_FLAG2, 179);
+        FlagManager.SetValue(FlagManager.ConfVariable.PLAYER_FLAG1, 144);
+        FlagManager.SetValue(FlagManager.ConfVariable.PLAYER_FLAG2, 179);
         VisualSceneManager.OpenB("Vis_Prc8_1_1");
         yield return null;
 
@@ -268,7 +275,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
     {
         // Any nonzero SYSTEM5 counts as success. Zero gives only the fixed reply and changes no
         // state.
-        if(FlagManager.GetValue(FlagManager.ID.SYSTEM5) != 0)
+        if(FlagManager.GetValue(FlagManager.ConfVariable.SYSTEM5) != 0)
         {
             SoundPlayer.PlayOnce("Sound/SE_SEIKAI");
             MessageWindowManager.Speak("MSG_S2P5S04_0020");
@@ -276,7 +283,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 
             // These are set only after the success line has been spoken. FLAG17 and the park key
             // state stay unchanged on the failure branch.
-            FlagManager.SetFlag(FlagManager.ID.FLAG17, true);
+            FlagManager.SetFlag(FlagManager.ConfFlag.FLAG17, true);
             SilverMenu.MenuTool.SetSelectable("TOOL_PARK_KEY", 0);
             SilverMenu.Menu.SetViewPointSymbolDisp(10, 0);
         }
@@ -299,9 +306,9 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
     {
         // The key state is read again for each else-if. It cannot change between the checks,
         // because none of them yields before a branch is taken.
-        if (FlagManager.GetValue(FlagManager.ID.PLAYER_IGNITION_KEY) == 2)
+        if (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_IGNITION_KEY) == 2)
         {
-            switch (FlagManager.GetValue(FlagManager.ID.PLAYER_ENGINE_SWITCH))
+            switch (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_ENGINE_SWITCH))
             {
                 case 1:
                     MessageWindowManager.Speak("SRF_DM_S2P02E00_0000");
@@ -325,9 +332,9 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
                     break;
             }
         }
-        else if (FlagManager.GetValue(FlagManager.ID.PLAYER_IGNITION_KEY) == 3)
+        else if (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_IGNITION_KEY) == 3)
         {
-            switch (FlagManager.GetValue(FlagManager.ID.PLAYER_ENGINE_SWITCH))
+            switch (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_ENGINE_SWITCH))
             {
                 case 1:
                     MessageWindowManager.Speak("SRF_DM_S2P02E00_0000");
@@ -351,9 +358,9 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
                     break;
             }
         }
-        else if (FlagManager.GetValue(FlagManager.ID.PLAYER_IGNITION_KEY) == 4)
+        else if (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_IGNITION_KEY) == 4)
         {
-            switch (FlagManager.GetValue(FlagManager.ID.PLAYER_ENGINE_SWITCH))
+            switch (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_ENGINE_SWITCH))
             {
                 case 1:
                     MessageWindowManager.Speak("SRF_DM_S2P02E00_0000");
@@ -377,9 +384,9 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
                     break;
             }
         }
-        else if (FlagManager.GetValue(FlagManager.ID.PLAYER_IGNITION_KEY) == 5)
+        else if (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_IGNITION_KEY) == 5)
         {
-            switch (FlagManager.GetValue(FlagManager.ID.PLAYER_ENGINE_SWITCH))
+            switch (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_ENGINE_SWITCH))
             {
                 case 1:
                     MessageWindowManager.Speak("SRF_DM_S2P02E00_0000");
@@ -403,9 +410,9 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
                     break;
             }
         }
-        else if (FlagManager.GetValue(FlagManager.ID.PLAYER_IGNITION_KEY) == 6)
+        else if (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_IGNITION_KEY) == 6)
         {
-            switch (FlagManager.GetValue(FlagManager.ID.PLAYER_ENGINE_SWITCH))
+            switch (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_ENGINE_SWITCH))
             {
                 case 1:
                     MessageWindowManager.Speak("SRF_DM_S2P02E00_0000");
@@ -429,9 +436,9 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
                     break;
             }
         }
-        else if (FlagManager.GetValue(FlagManager.ID.PLAYER_IGNITION_KEY) == 7)
+        else if (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_IGNITION_KEY) == 7)
         {
-            switch (FlagManager.GetValue(FlagManager.ID.PLAYER_ENGINE_SWITCH))
+            switch (FlagManager.GetValue(FlagManager.ConfVariable.PLAYER_ENGINE_SWITCH))
             {
                 case 1:
                     MessageWindowManager.Speak("SRF_DM_S2P02E00_0000");

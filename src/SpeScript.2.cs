@@ -252,12 +252,12 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 	}
 
 	/// <summary>
-	/// Acts only when the camera was last moved forward. The exit runs in variant 2 only after
+	/// Acts only when the camera has no pending move option. The exit runs in variant 2 only after
 	/// flag 4, which is set on the first talk in EventC03_012; in variants 5 and 6 it runs at once.
 	/// </summary>
 	public IEnumerator EventC03_009()
 	{
-		if (SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD)
+		if (SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_NONE)
 		{
 			SilverMenu.Menu.CameraMoveCancel();
 			if (FlagManager.GetValue(17) == 2)

@@ -69,6 +69,37 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 		public const int FLAG_THHERE = SpeConst.EV_FLAG4_2_ROOM;
 	}
 
+	// The qualifiers under FlagManager that the chapter's lines name: the chapter's own slots within
+	// FlagManager.Init(85, 24). BuildPos is the floor the player is on, which value 16 holds for the
+	// floor windows, and ScenarioStep the process that is playing (WORKNOWPROC, 2 in the home scenes,
+	// 5F open from 6); the others are slots no other line uses. The numbered names take their
+	// numbers.
+	class FlagManager : global::FlagManager
+	{
+		public static class ConfVariable
+		{
+			public const int PLAYER_FLAG1 = 1;
+			public const int PLAYER_FLAG2 = 2;
+			public const int PLAYER_IGNITION_KEY = 3;
+			public const int PLAYER_ENGINE_SWITCH = 4;
+			public const int SYSTEM5 = 5;
+		}
+
+		public static class ConfFlag
+		{
+			public const int FLAG17 = 17;
+		}
+
+		public new static class ID
+		{
+			public const int BuildPos = SpeConst.WORKNOWSTEP;
+			public const int BuildStep = 6;
+			public const int ScenarioStep = SpeConst.WORKNOWPROC;
+			// a flag and a value
+			public const int BoatMove = 23;
+		}
+	}
+
 	static class Flag
 	{
 		public enum ID

@@ -15,6 +15,12 @@ namespace Common {
 
         protected WindowGeneric () { }
 
+        // The open/close styles under the name SpeScript.11 gives them (FilmWindowBase.OPCL's).
+        public static class OPCL {
+            public const FilmWindowBase.OPCL WINOPCL_DO_UC = FilmWindowBase.OPCL.WINOPCL_DO_UC;
+            public const FilmWindowBase.OPCL WINOPCL_DEFAULT_ID = FilmWindowBase.OPCL.WINOPCL_DEFAULT_ID;
+        }
+
         /// <summary>
         /// Must run before any static call for this T, since every static member dereferences
         /// window or instance and throws while they are null.

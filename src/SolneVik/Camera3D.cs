@@ -100,6 +100,11 @@ namespace SolneVik
 
 			MOVE_UP,
 			MOVE_DOWN,
+
+			// The option a camera holds that has turned nowhere, the plain forward move (0), under
+			// the names SpeScript.2 (MOVE_NONE) and SpeScript.10 (NO_MOVE) give it.
+			MOVE_NONE = MOVE_FORWARD,
+			NO_MOVE = MOVE_FORWARD,
 		}
 
 		//カメラの表示方向
