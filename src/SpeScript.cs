@@ -920,6 +920,19 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter {
 		ScriptManager.AddFunc(Spc_PartyContChzu, 84);
 		ScriptManager.AddFunc(Spc_CurtainOpCl, 85);
 		ScriptManager.AddFunc(TRANSIT, 86);
+
+		// The routines that the stages' events start (their viewpoint and direction events name
+		// these ids): Akira's room, the typhoon building's stairs, doors, courtyard and parking.
+		ScriptManager.AddFunc(EventC03_005, 87);
+		ScriptManager.AddFunc(EventC03_009, 88);
+		ScriptManager.AddFunc(BuildStepChange2, 89);
+		ScriptManager.AddFunc(BuildStepChange, 90);
+		ScriptManager.AddFunc(MainSceneProcess, 91);
+		ScriptManager.AddFunc(TyphoonEnterMode, 92);
+		ScriptManager.AddFunc(S03P05_S06, 93);
+		ScriptManager.AddFunc(S04P05_S08, 94);
+		ScriptManager.AddFunc(CallRoomJ0Event, 95);
+		ScriptManager.AddFunc(tracking, 96);
 	}
 	/// <summary>
 	/// Starts the chapter by running id 1, Spc_Event_Start.
