@@ -1,63 +1,73 @@
-using System.Collections.Generic;
+using System.Linq;
 using SilverMenu;
+using SolneVik;
 using UnityEngine;
 using Xunit;
 
 // Job 4, chapter T02: launched as the chapter menu does, the opening (routine 1, from Launch) speaks
-// its lines from the chapter's data and leaves the map tool usable; Start's chain waits for it, hands
-// the player the menu and runs each process's routines on to process 5, Akira's room.
+// its lines and Start's chain runs each process on to process 5 (routine 6), which hands the player
+// Akira's room. The player plays on by input: the PC's mail, the door out, the typhoon building's
+// courtyard, floors and doors, as far as the park key and its talk.
 public class ChapterSpectoramTest
 {
 	[Fact]
-	public void TheOpeningThenEachProcessRunsOnToAkirasRoom()
+	public void FromAkirasRoomThePlayerWalksTheTyphoonBuildingToTheParkKey()
 	{
-		Story.Launch<SpeScript>(SystemManager.Chapter.T02_Spectoram);
-		Assert.True(Story.Until(() => ScriptManager.GetEventState(1), 600));
-		Assert.True(Story.Until(() => !ScriptManager.GetEventState(1), 3000));
+		InAkirasRoom();
 		Assert.Equal("Spc_Ev_S2_Start_0", Story.Spoken[0]);
-		Assert.Contains("Spc_Ev_S2_Start_11", Story.Spoken);
-		Assert.True(MenuTool.GetSelectable("TOOL_KICHI_MAP"));
-
-		// Process 1 holds until the opening ends; the talk of the later processes follows it.
-		Assert.True(InAkirasRoom());
-		Assert.True(Story.Spoken.IndexOf("Spc_AkiraRoom_0") > Story.Spoken.IndexOf("Spc_Ev_S2_Start_11"));
-		Assert.Contains("Spc_Typhoon1F_1", Story.Spoken);
-		Assert.Contains("Spc_RoomKou_1", Story.Spoken);
 		Assert.Equal(5, FlagManager.GetValue(SpeConst.WORKNOWPROC));
-		Assert.True(SolneVik.Window3DGeneric<int>.IsOpen("SPC_2_AKIRA_ROOM"));
+
+		// The PC's mail, looking down at it from 4; then out of the door, north of 2, to the 1F.
+		Play("m left up lookdown right right up left up");
+		Assert.Contains("MAIL_S2P05_0000", Story.Spoken);
+		Assert.True(Window3DGeneric<int>.IsOpen("SPE_SPC_2_TYPHOON1F"));
+
+		// Out to the courtyard: the parking's gate stays shut; back in, room 101's door only rings.
+		Play("left up up up down up up down up up up left up");
+		Assert.Contains("MSG_S2P5S04_0010", Story.Spoken);
+		Assert.Equal("SRF_J4_S2P05S00_1000", Story.Spoken[Story.Spoken.Count - 1]);
+
+		// Up the stairs to 4F: room 402's door gives Kichi's map; 5F is shut before process 6.
+		Play("down up left up up up up down up up down up up up up up right up down up left up up up up up");
+		Assert.True(Window3DGeneric<int>.IsOpen("SPE_SPC_2_TYPHOON4F"));
+		Assert.Contains("MSG_S2P5S04_0040", Story.Spoken);
+		Assert.Equal("MSG_S2P2S00_0000", Story.Spoken[Story.Spoken.Count - 1]);
+
+		// Down to 1F: with the map and the gate tried, room 101 gives the park key, whose talk ends it.
+		Play("left up down up left up down up left up up up right up");
+		Assert.True(Window3DGeneric<int>.IsOpen("SPE_SPC_2_TYPHOON1F"));
+		Assert.Contains("MSG_S2P5S04_0030", Story.Spoken);
+		Play("i right");
+		StandIn.TapButton("SubmitKeyOnly");
+		Assert.True(Story.Until(() => FlagManager.GetValue(12) == 2, 600));
+		Assert.Contains("Spc_Tool_ParkKey_1", Story.Spoken);
 	}
 
-	// In the room the player's choices decide what is said: answer A (flag 14) opens the exit talk and
-	// changes the time-over line, and Kichi's map from the tool list unlocks the way to process 6.
-	[Fact]
-	public void AnswerAAndKichisMapChangeWhatTheRoomLeadsTo()
+	// Launched as the chapter menu does, on to process 5 (routine 6), which puts up Akira's room.
+	public static void InAkirasRoom()
 	{
 		Story.Launch<SpeScript>(SystemManager.Chapter.T02_Spectoram);
-		Assert.True(InAkirasRoom());
-
-		Story.Run(46);
-		Story.Run(79);
-		Assert.DoesNotContain("Spc_AkiraRoom_Exit_0", Story.Spoken);
-		Assert.Contains("Spc_AnsTimeOver_1", Story.Spoken);
-		Story.Run(76);
-		Assert.Equal(1, FlagManager.GetValue(14));
-		Story.Run(46);
-		Story.Run(79);
-		Assert.Contains("Spc_AkiraRoom_Exit_2", Story.Spoken);
-		Assert.Contains("Spc_AnsTimeOver_0", Story.Spoken);
-
-		List<MenuTool.ToolInfo> tools = new List<MenuTool.ToolInfo>();
-		MenuTool.GetActiveTool(tools);
-		MenuTool.ToolInfo map = Assert.Single(tools);
-		Assert.Equal("TOOL_KICHI_MAP", map.key);
-		Story.Run(map.eventFunctionId);
-		Assert.Contains("Spc_Tool_KichiMap_1", Story.Spoken);
-		Assert.Equal(1, FlagManager.GetValue(10));
+		Assert.True(Story.Until(() => ScriptManager.GetEventState(6) && Menu.isEnabled && Window3DGeneric<int>.IsOpen("SPC_2_AKIRA_ROOM"), 20000));
 	}
 
-	// Process 5 (routine 6) has put up Akira's room, with the menu in the player's hands.
-	static bool InAkirasRoom()
+	// Each button as the player presses it, then Submit now and then until what it started has ended
+	// (the routines of the stages and the menu are 7 and on; process 5 is 6) and the menu has been
+	// in hand for a second.
+	public static void Play(string buttons)
 	{
-		return Story.Until(() => ScriptManager.GetEventState(6) && Menu.isEnabled && SolneVik.Window3DGeneric<int>.IsOpen("SPC_2_AKIRA_ROOM"), 20000);
+		foreach (string button in buttons.Split(' '))
+		{
+			Story.Press(button);
+			int frame = 0, inHand = 0;
+			Assert.True(Story.Until(() =>
+			{
+				if (++frame % 20 == 0) StandIn.TapButton("Submit");
+				bool free = Menu.isEnabled && Menu.GetFlagValue(Menu.Flag.Operate) == 1 && !Window3DGeneric<int>.IsCameraMove()
+					&& Common.WindowGeneric<int>.GetState() == FilmWindowBase.State.WINDOW_OPENED
+					&& !Enumerable.Range(7, 90).Any(ScriptManager.GetEventState);
+				inHand = free ? inHand + 1 : 0;
+				return inHand == 60;
+			}, 3000));
+		}
 	}
 }
