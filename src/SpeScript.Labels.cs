@@ -69,11 +69,11 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 		public const int FLAG_THHERE = SpeConst.EV_FLAG4_2_ROOM;
 	}
 
-	// The qualifiers under FlagManager that the chapter's lines name: the chapter's own slots within
-	// FlagManager.Init(85, 24). BuildPos is the floor the player is on, which value 16 holds for the
-	// floor windows, and ScenarioStep the process that is playing (WORKNOWPROC, 2 in the home scenes,
-	// 5F open from 6); the others are slots no other line uses. The numbered names take their
-	// numbers.
+	// The qualifiers under FlagManager that the chapter's lines name, as slots within its
+	// FlagManager.Init(85, 24): BuildPos is the floor the player is on, the value 16 the floor windows
+	// are torn down by; ScenarioStep the process playing (WORKNOWPROC: 2 in the home scenes, 5F open
+	// from 6); SYSTEM5 and FLAG17 take the numbers they name; the rest take slots no other line uses
+	// (BoatMove, read as a flag and written as a value, one that is free as both).
 	class FlagManager : global::FlagManager
 	{
 		public static class ConfVariable
@@ -95,7 +95,6 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 			public const int BuildPos = SpeConst.WORKNOWSTEP;
 			public const int BuildStep = 6;
 			public const int ScenarioStep = SpeConst.WORKNOWPROC;
-			// a flag and a value
 			public const int BoatMove = 23;
 		}
 	}
