@@ -69,6 +69,36 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 		public const int FLAG_THHERE = SpeConst.EV_FLAG4_2_ROOM;
 	}
 
+	// The qualifiers under FlagManager that the chapter's lines name, as slots within its
+	// FlagManager.Init(85, 24): BuildPos is the floor the player is on, the value 16 the floor windows
+	// are torn down by; ScenarioStep the process playing (WORKNOWPROC: 2 in the home scenes, 5F open
+	// from 6); SYSTEM5 and FLAG17 take the numbers they name; the rest take slots no other line uses
+	// (BoatMove, read as a flag and written as a value, one that is free as both).
+	class FlagManager : global::FlagManager
+	{
+		public static class ConfVariable
+		{
+			public const int PLAYER_FLAG1 = 1;
+			public const int PLAYER_FLAG2 = 2;
+			public const int PLAYER_IGNITION_KEY = 3;
+			public const int PLAYER_ENGINE_SWITCH = 4;
+			public const int SYSTEM5 = 5;
+		}
+
+		public static class ConfFlag
+		{
+			public const int FLAG17 = 17;
+		}
+
+		public new static class ID
+		{
+			public const int BuildPos = SpeConst.WORKNOWSTEP;
+			public const int BuildStep = 6;
+			public const int ScenarioStep = SpeConst.WORKNOWPROC;
+			public const int BoatMove = 23;
+		}
+	}
+
 	static class Flag
 	{
 		public enum ID

@@ -104,6 +104,10 @@ namespace SolneVik
 			// The forward move as DecScript_P01S04 (MoveNormal) and WhiScript (MOVE_FRONT) name it.
 			MoveNormal = MOVE_FORWARD,
 			MOVE_FRONT = MOVE_FORWARD,
+			// The option a camera holds that has turned nowhere, the plain forward move (0), under
+			// the names SpeScript.2 (MOVE_NONE) and SpeScript.10 (NO_MOVE) give it.
+			MOVE_NONE = MOVE_FORWARD,
+			NO_MOVE = MOVE_FORWARD,
 		}
 
 		//カメラの表示方向
