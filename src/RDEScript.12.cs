@@ -11,7 +11,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
     /// </summary>
     IEnumerator Exec480()
     {
-        FlagManager.SetValue(FlagManager.ID.SF1_SCENARIO, 812);
+        FlagManager.SetValue(FlagManager.SF1_FLAG.SF1_SCENARIO, 812);
 
         VisualSceneManager.Create("VS03_4");
         SilverMenu.Menu.OperateDisableB(null);
@@ -171,7 +171,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
     /// </summary>
     IEnumerator Exec82()
     {
-        FlagManager.SetValue(FlagManager.ID.SF1_SCENARIO, 82);
+        FlagManager.SetValue(FlagManager.SF1_FLAG.SF1_SCENARIO, 82);
         // シーンチェンジ
         SystemWindowManager.SetLocation("NO_LOCINFO", "NO_LOCINFO", "NO_LOCINFO", "NO_LOCINFO");
         // Location info is cleared and the screen hidden before the curtain opens, so the old
@@ -302,7 +302,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
     /// </summary>
     IEnumerator Exec83()
     {
-        FlagManager.SetValue(FlagManager.ID.SF1_SCENARIO, 83);
+        FlagManager.SetValue(FlagManager.SF1_FLAG.SF1_SCENARIO, 83);
 
         SystemWindowManager.SetLocation("NO_LOCINFO", "NO_LOCINFO", "NO_LOCINFO", "NO_LOCINFO");
         SystemWindowManager.ScreenOut();
@@ -470,7 +470,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
     /// </summary>
     IEnumerator Exec91()
     {
-        FlagManager.SetValue(FlagManager.ID.SF1_SCENARIO, 91);
+        FlagManager.SetValue(FlagManager.SF1_FLAG.SF1_SCENARIO, 91);
 
         //BGM開始
         BGMManager.Create("U1BGM0");

@@ -11,121 +11,121 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	{
 		// Every call builds a fresh iterator whose state starts at 0, so the scene can be started
 		// again by calling this method again; an iterator never rewinds itself.
-		IEnumerator iterator = UserFunc5();
+		RDEScript.R1Smail03Iterator iterator = new RDEScript.R1Smail03Iterator();
 		return iterator;
 	}
 
 	public IEnumerator R1_SMAIL_04()
 	{
-		IEnumerator iterator = UserFunc6();
+		RDEScript.R1Smail04Iterator iterator = new RDEScript.R1Smail04Iterator();
 		return iterator;
 	}
 
 	public IEnumerator R1_SMAIL_05()
 	{
-		IEnumerator iterator = UserFunc7();
+		RDEScript.R1Smail05Iterator iterator = new RDEScript.R1Smail05Iterator();
 		return iterator;
 	}
 
 	public IEnumerator R1_SMAIL_06()
 	{
-		IEnumerator iterator = UserFunc8();
+		RDEScript.R1Smail06Iterator iterator = new RDEScript.R1Smail06Iterator();
 		return iterator;
 	}
 
 	public IEnumerator R1_SMAIL_07()
 	{
-		IEnumerator iterator = UserFunc9();
+		RDEScript.R1Smail07Iterator iterator = new RDEScript.R1Smail07Iterator();
 		return iterator;
 	}
 
 	public IEnumerator R1_SMAIL_08()
 	{
-		IEnumerator iterator = UserFunc10();
+		RDEScript.R1Smail08Iterator iterator = new RDEScript.R1Smail08Iterator();
 		return iterator;
 	}
 
 	public IEnumerator R1_SMAIL_09()
 	{
-		IEnumerator iterator = UserFunc11();
+		RDEScript.R1Smail09Iterator iterator = new RDEScript.R1Smail09Iterator();
 		return iterator;
 	}
 
 	public IEnumerator R1_SMAIL_10()
 	{
-		IEnumerator iterator = UserFunc12();
+		RDEScript.R1Smail10Iterator iterator = new RDEScript.R1Smail10Iterator();
 		return iterator;
 	}
 
 	public IEnumerator R1_SMAIL_11()
 	{
-		IEnumerator iterator = UserFunc13();
+		RDEScript.R1Smail11Iterator iterator = new RDEScript.R1Smail11Iterator();
 		return iterator;
 	}
 
 	public IEnumerator R1_START2()
 	{
-		IEnumerator iterator = ExecFunc0();
+		RDEScript.R1Start2Iterator iterator = new RDEScript.R1Start2Iterator();
 		return iterator;
 	}
 
 	public IEnumerator R1_START3()
 	{
-		IEnumerator iterator = ExecFunc1();
+		RDEScript.R1Start3Iterator iterator = new RDEScript.R1Start3Iterator();
 		return iterator;
 	}
 
 	public IEnumerator R1_START4()
 	{
-		IEnumerator iterator = ExecFunc2();
+		RDEScript.R1Start4Iterator iterator = new RDEScript.R1Start4Iterator();
 		return iterator;
 	}
 
 	public IEnumerator R1_START5()
 	{
-		IEnumerator iterator = BILL_ANIME();
+		RDEScript.R1Start5Iterator iterator = new RDEScript.R1Start5Iterator();
 		return iterator;
 	}
 
 	public IEnumerator R1_START6()
 	{
-		IEnumerator iterator = BILL_ANIME2();
+		RDEScript.R1Start6Iterator iterator = new RDEScript.R1Start6Iterator();
 		return iterator;
 	}
 
 	public IEnumerator R1_START7()
 	{
-		IEnumerator iterator = AYA_ANIME2();
+		RDEScript.R1Start7Iterator iterator = new RDEScript.R1Start7Iterator();
 		return iterator;
 	}
 
 	public IEnumerator R1_START8()
 	{
-		IEnumerator iterator = MINA_ANIME2();
+		RDEScript.R1Start8Iterator iterator = new RDEScript.R1Start8Iterator();
 		return iterator;
 	}
 
 	public IEnumerator R1_START9()
 	{
-		IEnumerator iterator = KUMI_ANIME2();
+		RDEScript.R1Start9Iterator iterator = new RDEScript.R1Start9Iterator();
 		return iterator;
 	}
 
 	public IEnumerator R1_TUTO()
 	{
-		IEnumerator iterator = EnterChapter();
+		RDEScript.R1TutoIterator iterator = new RDEScript.R1TutoIterator();
 		return iterator;
 	}
 
 	public IEnumerator R1_TUTO_1()
 	{
-		IEnumerator iterator = RepeatChapter();
+		RDEScript.R1Tuto1Iterator iterator = new RDEScript.R1Tuto1Iterator();
 		return iterator;
 	}
 
 	public IEnumerator R1_TUTO_2()
 	{
-		IEnumerator iterator = TutorialEvent();
+		RDEScript.R1Tuto2Iterator iterator = new RDEScript.R1Tuto2Iterator();
 		return iterator;
 	}
 
@@ -144,6 +144,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	public IEnumerator R1_SCENE3_1() { return AF(); }
 	public IEnumerator R1_SCENE3_2() { return AG(); }
 	public IEnumerator R1_SCENE3_3() { return AH(); }
+	public IEnumerator R1_SCENE3_4() { return Start(); }
 	public IEnumerator R1_SCENE4_1() { return TYfoonScene(); }
 	public IEnumerator R1_SCENE4_1_2() { return WakeUpScene(); }
 	public IEnumerator R1_SCENE4_2() { return BarbaDenhaus(); }
@@ -218,6 +219,54 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	public IEnumerator R1_SUISOU() { return xn(); }
 	public IEnumerator R1_TELEPHONE() { return xo(); }
 	public IEnumerator R1_WINDOW() { return xp(); }
+
+	// The iterators that the routines above build: each runs, on the chapter's script, the steps of
+	// the routine that stands under another name in the RDEScript files.
+	private class StepIterator : IEnumerator
+	{
+		private readonly IEnumerator routine;
+
+		protected StepIterator(Func<RDEScript, IEnumerator> steps)
+		{
+			routine = steps(FindObjectOfType<RDEScript>());
+		}
+
+		public object Current
+		{
+			get { return routine.Current; }
+		}
+
+		public bool MoveNext()
+		{
+			return routine.MoveNext();
+		}
+
+		public void Reset()
+		{
+			throw new NotSupportedException();
+		}
+	}
+
+	private sealed class R1Smail03Iterator : StepIterator { public R1Smail03Iterator() : base(s => s.UserFunc5()) { } }
+	private sealed class R1Smail04Iterator : StepIterator { public R1Smail04Iterator() : base(s => s.UserFunc6()) { } }
+	private sealed class R1Smail05Iterator : StepIterator { public R1Smail05Iterator() : base(s => s.UserFunc7()) { } }
+	private sealed class R1Smail06Iterator : StepIterator { public R1Smail06Iterator() : base(s => s.UserFunc8()) { } }
+	private sealed class R1Smail07Iterator : StepIterator { public R1Smail07Iterator() : base(s => s.UserFunc9()) { } }
+	private sealed class R1Smail08Iterator : StepIterator { public R1Smail08Iterator() : base(s => s.UserFunc10()) { } }
+	private sealed class R1Smail09Iterator : StepIterator { public R1Smail09Iterator() : base(s => s.UserFunc11()) { } }
+	private sealed class R1Smail10Iterator : StepIterator { public R1Smail10Iterator() : base(s => s.UserFunc12()) { } }
+	private sealed class R1Smail11Iterator : StepIterator { public R1Smail11Iterator() : base(s => s.UserFunc13()) { } }
+	private sealed class R1Start2Iterator : StepIterator { public R1Start2Iterator() : base(s => s.ExecFunc0()) { } }
+	private sealed class R1Start3Iterator : StepIterator { public R1Start3Iterator() : base(s => s.ExecFunc1()) { } }
+	private sealed class R1Start4Iterator : StepIterator { public R1Start4Iterator() : base(s => s.ExecFunc2()) { } }
+	private sealed class R1Start5Iterator : StepIterator { public R1Start5Iterator() : base(s => s.BILL_ANIME()) { } }
+	private sealed class R1Start6Iterator : StepIterator { public R1Start6Iterator() : base(s => s.BILL_ANIME2()) { } }
+	private sealed class R1Start7Iterator : StepIterator { public R1Start7Iterator() : base(s => s.AYA_ANIME2()) { } }
+	private sealed class R1Start8Iterator : StepIterator { public R1Start8Iterator() : base(s => s.MINA_ANIME2()) { } }
+	private sealed class R1Start9Iterator : StepIterator { public R1Start9Iterator() : base(s => s.KUMI_ANIME2()) { } }
+	private sealed class R1TutoIterator : StepIterator { public R1TutoIterator() : base(s => s.EnterChapter()) { } }
+	private sealed class R1Tuto1Iterator : StepIterator { public R1Tuto1Iterator() : base(s => s.RepeatChapter()) { } }
+	private sealed class R1Tuto2Iterator : StepIterator { public R1Tuto2Iterator() : base(s => s.TutorialEvent()) { } }
 
 	/// <summary>
 	/// A coroutine for a screen fade-in followed by script function 26. A state of -1 means
@@ -1588,22 +1637,22 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		}
 	}
 
-	private sealed partial class wn : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed partial class NextStepIterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		/// <summary>
-		/// Holds the step (dnn) and the current value (dno) that MoveNext in RDEScript.3.cs reads;
-		/// step 0 means not yet started and -1 means finished.
+		/// Holds the same state and current fields as the other scene iterators; 0 means not yet
+		/// started and -1 means finished.
 		/// </summary>
-		internal int dnn;
+		internal int state;
 
-		internal object dno;
+		internal object current;
 
 		object IEnumerator<object>.Current
 		{
 			[System.Diagnostics.DebuggerHidden]
 			get
 			{
-				return this.dno;
+				return this.current;
 			}
 		}
 
@@ -1612,8 +1661,30 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			[System.Diagnostics.DebuggerHidden]
 			get
 			{
-				return this.dno;
+				return this.current;
 			}
+		}
+	}
+
+	// NextStepIterator's steps stand in no file, so it ends at once; nothing in the chapter builds one.
+	private sealed partial class NextStepIterator
+	{
+		public bool MoveNext()
+		{
+			this.state = -1;
+			return false;
+		}
+
+		[System.Diagnostics.DebuggerHidden]
+		public void Dispose()
+		{
+			this.state = -1;
+		}
+
+		[System.Diagnostics.DebuggerHidden]
+		public void Reset()
+		{
+			throw new NotSupportedException();
 		}
 	}
 }

@@ -68,6 +68,32 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		}
 	}
 
+	// wn's step and current value, which its MoveNext above reads, and its Current.
+	private sealed partial class wn
+	{
+		internal int dnn;
+
+		internal object dno;
+
+		object IEnumerator<object>.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return dno;
+			}
+		}
+
+		object IEnumerator.Current
+		{
+			[DebuggerHidden]
+			get
+			{
+				return dno;
+			}
+		}
+	}
+
 	/// <summary>
 	/// Same two-step pattern as wn: it speaks MAIL_S1_0170 and its extra key, then re-enables mail
 	/// on the next frame if flag 0 is set.

@@ -8,16 +8,16 @@ using SilverMenu;
 public partial class RDEScript : MonoBehaviour, ISilverChapter
 {
     /// <summary>
-    /// Scene routine run by ScriptManager. Each yield return null hands control back for one
+    /// Chapter opener run as a Unity coroutine. Each yield return null hands control back for one
     /// frame, so the steps run in order across frames. The run ends by handing 19 to
     /// ScriptManager.ExecFunc after the room and the U1BGM4 track are torn down.
     /// </summary>
-    IEnumerator R1_SCENE3_4()
+    IEnumerator Start()
     {
         //旅行鞄TOP
 
         //フラグ
-        FlagManager.SetValue(FlagManager.ID.SystemFlag, 34);
+        FlagManager.SetValue(FlagManager.FLAG.SystemFlag, 34);
 
         //旅行鞄の外TOP化
         Window3DGeneric<int>.CreateB("RDE_U_KIS_ROOM");
@@ -244,7 +244,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
     IEnumerator TYfoonScene()
     {
         //フラグ
-        FlagManager.SetValue(FlagManager.ID.SystemFlag, 41);
+        FlagManager.SetValue(FlagManager.FLAG.SystemFlag, 41);
 
         //カメラパン
         Window3DGeneric<int>.CameraPlay(2);
@@ -386,7 +386,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
     IEnumerator WakeUpScene()
     {
         //フラグ
-        FlagManager.SetValue(FlagManager.ID.SystemFlag, 412);
+        FlagManager.SetValue(FlagManager.FLAG.SystemFlag, 412);
 
         //BGM
         BGMManager.Get("U1BGM5").FadeOut(60, 127);
@@ -424,14 +424,14 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
         yield return null;
 
         //オペレート禁止
-        FlagManager.SetFlag(FlagManager.ID.MenuCancel, true);
+        FlagManager.SetFlag(FlagManager.FLAG.MenuCancel, true);
         // MenuCancel is set to true only while RMailOperateEnableB runs. It is set back to false
         // straight after, together with RMailOperateDisable.
         DesktopManager.RMailOperateEnableB();
         yield return null;
 
         //オペレート可能
-        FlagManager.SetFlag(FlagManager.ID.MenuCancel, false);
+        FlagManager.SetFlag(FlagManager.FLAG.MenuCancel, false);
         DesktopManager.RMailOperateDisable();
         yield return null;
 
@@ -487,7 +487,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
     IEnumerator BarbaDenhaus()
     {
         //フラグ
-        FlagManager.SetValue(FlagManager.ID.SystemFlag, 42);
+        FlagManager.SetValue(FlagManager.FLAG.SystemFlag, 42);
 
         //場面切り替え幕引き
         SystemWindowManager.SetLocation("NO_LOCINFO", "NO_LOCINFO", "NO_LOCINFO", "NO_LOCINFO");
@@ -627,7 +627,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
     IEnumerator TKOScene()
     {
         //フラグ
-        FlagManager.SetValue(FlagManager.ID.SystemFlag, 51);
+        FlagManager.SetValue(FlagManager.FLAG.SystemFlag, 51);
 
         //カメラパン
         Window3DGeneric<int>.CameraPlay(1);

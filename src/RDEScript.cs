@@ -145,6 +145,9 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter {
         ScriptManager.AddFunc(R1_WINDOW, 105);
         ScriptManager.AddFunc(R1_COM_MANU, 106);
         ScriptManager.AddFunc(R1_LOAD, 107);
+        // Start (RDEScript.7.cs) is routine 18, scene 3-4, which ScriptManager runs: the script stays
+        // disabled so that the engine does not also start it as the chapter loads.
+        enabled = false;
     }
 
     /// <summary>
@@ -152,6 +155,19 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter {
     /// </summary>
     public void Launch() {
         ScriptManager.ExecFunc(1);
+    }
+
+    // FlagManager with the names this chapter's routines give its slots: the story value
+    // (RDEConst.SCENE_FLAG) and the mail operation flag (RDEConst.MAIL_SOUSA_FLAG).
+    private class FlagManager : global::FlagManager {
+        public static class FLAG {
+            public const int SystemFlag = RDEConst.SCENE_FLAG;
+            public const int MenuCancel = RDEConst.MAIL_SOUSA_FLAG;
+        }
+
+        public static class SF1_FLAG {
+            public const int SF1_SCENARIO = RDEConst.SCENE_FLAG;
+        }
     }
     
 }
