@@ -103,9 +103,10 @@ public class DesktopManager : MonoBehaviour {
 
 
 
-	public static void OpenB()
+	public static object OpenB()
 	{
 		Instance.StartCoroutine(Instance.DesktopOpenB());
+		return null;
 	}
 
 	IEnumerator DesktopOpenB()
@@ -228,9 +229,10 @@ public class DesktopManager : MonoBehaviour {
 	}
 
 
-	public static void RMailDblClickB()
+	public static object RMailDblClickB()
 	{
 		Instance.StartCoroutine(Instance._RMailDblClickB());
+		return null;
 	}
 	IEnumerator _RMailDblClickB()
 	{
@@ -338,15 +340,16 @@ public class DesktopManager : MonoBehaviour {
 		}
 	}
 
-	public static void RMailOperateEnableB()
+	public static object RMailOperateEnableB()
 	{
 		// Does nothing if the window is already operable, so the enable sequence never runs twice
 		// at once.
 		if (RMailWindowManager.GetIsOperate() == true)
 		{
-			return;
+			return null;
 		}
 		Instance.StartCoroutine(RMailWindowManager.Instance._OperateEnableB());
+		return null;
 	}
 
 

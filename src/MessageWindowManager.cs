@@ -225,10 +225,11 @@ public partial class MessageWindowManager : Common.WindowGeneric<MessageWindowMa
 		Instance.StartCoroutine(Instance._Speak(tag));
 	}
 
-	public static void Speak(string tag)
+	public static object Speak(string tag)
 	{
 		addTag = null;
 		Instance.StartCoroutine(Instance._Speak(tag));
+		return null;
 	}
 
 	private IEnumerator _Speak(string tag)

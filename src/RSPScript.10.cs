@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using StandardWindowGeneric = Common.WindowGeneric<int>;
+using Core;
 using Common;
 using SolneVik;
 
@@ -135,7 +135,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		BGMManager.Close( "U1BGML" );
 		// Hands control to the next script function instead of re-enabling the menu, so this scene
 		// never returns control to the player by itself.
-		ScriptManager.ExecFunc( (int)FUNC.SCRTYBL );
+		ScriptManager.ExecFunc( FUNC.SCRTYBL );
 		yield return null;
 		yield break;
 	}
@@ -333,7 +333,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		// Destroyed only after the screen fade so the room never vanishes on screen.
 		Window3DGeneric<int>.Destroy( "RSP_U_TKO_ROOM3" );
-		ScriptManager.ExecFunc( (int)FUNC.RSP_VS02 );
+		ScriptManager.ExecFunc( FUNC.RSP_VS02 );
 		yield return null;
 		yield break;
 	}
@@ -448,5 +448,14 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	private static class EVENT
 	{
 		public const int SCRBASE96 = RSPConst.R2_TEL_SE;
+	}
+}
+
+namespace Core
+{
+	// The window that these routines name through Core: the chapter's standard window,
+	// Common.WindowGeneric<int>.
+	public abstract class StandardWindowGeneric : Common.WindowGeneric<int>
+	{
 	}
 }

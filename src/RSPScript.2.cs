@@ -15,7 +15,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		// Each call builds a new enumerator, and no step runs until the caller advances it,
 		// usually by passing it to StartCoroutine. Reset is rejected, so a replay needs another
 		// call here rather than the same instance.
-		return RSP_TK_TEL_RING_ON ();
+		return new RSPScript.adr ();
 	}
 
 	[System.Diagnostics.DebuggerHidden]
@@ -23,7 +23,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	{
 		// The enumerator is a distinct instance from the one R2_TEL_SE returns, so running both
 		// does not share step positions.
-		return RSP_TK_TEL_RING_ON ();
+		return new RSPScript.ads ();
 	}
 
 	// The other routines that Awake registers, each standing under another name below or in the
@@ -123,6 +123,29 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	public IEnumerator R2_WINDOW () { return TK_MinitCallBack (); }
 	public IEnumerator R2_COM_MANU () { return TK_MailOpen (); }
 	public IEnumerator R2_LOAD () { return TK_RoomLoad (); }
+
+	// The iterators that R2_TEL_SE and R2_TEL_SE2 build. adr runs, on the chapter's script, the
+	// telephone ring (RSP_TK_TEL_RING_ON, which rings until flag TEL_SE_FLAG is set); the steps of
+	// ads stand in no file, so it ends at once.
+	private sealed class adr : IEnumerator
+	{
+		private readonly IEnumerator routine = FindObjectOfType<RSPScript> ().RSP_TK_TEL_RING_ON ();
+
+		public object Current { get { return routine.Current; } }
+
+		public bool MoveNext () { return routine.MoveNext (); }
+
+		public void Reset () { throw new NotSupportedException (); }
+	}
+
+	private sealed class ads : IEnumerator
+	{
+		public object Current { get { return null; } }
+
+		public bool MoveNext () { return false; }
+
+		public void Reset () { throw new NotSupportedException (); }
+	}
 
 	//
 	// Nested Types

@@ -13,27 +13,27 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	[AdvFunction]
 	public IEnumerator TK_Coming()
 	{
-		MessageWindowManager.Speak(@"MAIL_S2_0250"); yield return null;
+		yield return MessageWindowManager.Speak(@"MAIL_S2_0250");
 	}
 
 	[AdvFunction]
 	public IEnumerator TK_Yatsuh()
 	{
-		MessageWindowManager.Speak(@"MAIL_S2_0260"); yield return null;
+		yield return MessageWindowManager.Speak(@"MAIL_S2_0260");
 	}
 
 	[AdvFunction]
 	public IEnumerator TK_Bye()
 	{
-		MessageWindowManager.Speak(@"MAIL_S2_0270"); yield return null;
-		MessageWindowManager.Speak(@"MAIL_S2_0271"); yield return null;
+		yield return MessageWindowManager.Speak(@"MAIL_S2_0270");
+		yield return MessageWindowManager.Speak(@"MAIL_S2_0271");
 		yield return null;
 	}
 
 	[AdvFunction]
 	public IEnumerator TK_Return()
 	{
-		MessageWindowManager.Speak(@"MAIL_S2_0280"); yield return null;
+		yield return MessageWindowManager.Speak(@"MAIL_S2_0280");
 
 		if (FlagManager.GetFlag((int)Flag.RSP_TK_MOUSE))
 		{
@@ -167,8 +167,8 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 
 		// The menu is disabled and the generic window is closed before the mouse event runs, so
 		// the player cannot act on the desktop while it plays.
-		SilverMenu.Menu.OperateDisableB(); yield return null;
-		Common.WindowGeneric<int>.CloseB(); yield return null;
+		yield return SilverMenu.Menu.OperateDisableB();
+		yield return Common.WindowGeneric<int>.CloseB();
 
 		MessageWindowManager.SetSrfWinMaxSize(288, 335);
 		BGMManager.Get("U1BGMP").BGM_FadeIn(1, 127);
@@ -185,7 +185,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		}
 
 		BGMManager.Get("U1BGMP").FadeOut(60, 127);
-		Common.WindowGeneric<int>.OpenB(); yield return null;
+		yield return Common.WindowGeneric<int>.OpenB();
 		// Restores the default message window size set aside for the event above.
 		MessageWindowManager.SetSrfWinDefMaxSize();
 
@@ -226,22 +226,22 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 			BGMManager.Get("U1BGM9").BGM_FadeIn(1, 127);
 		}
 		
-		SilverMenu.Menu.OperateEnableB(); yield return null;
+		yield return SilverMenu.Menu.OperateEnableB();
 	}
 
 	[AdvFunction]
 	public IEnumerator TK_MailOpen()
 	{
-		DesktopManager.OpenB(); yield return null;
-		SystemManager.TimeWait(50); yield return null;
+		yield return DesktopManager.OpenB();
+		yield return SystemManager.TimeWait(50);
 
 		DesktopManager.SetRMailAutoDispFlag(false);
-		DesktopManager.RMailDblClickB(); yield return null;
+		yield return DesktopManager.RMailDblClickB();
 
 		// The flag is true only while mail operation is enabled; TK_Return checks it to re-enable
 		// operation after a spoken line.
 		FlagManager.SetFlag((int)Flag.RSP_TK_MOUSE, true);
-		DesktopManager.RMailOperateEnableB(); yield return null;
+		yield return DesktopManager.RMailOperateEnableB();
 
 		FlagManager.SetFlag((int)Flag.RSP_TK_MOUSE, false);
 		DesktopManager.RMailOperateDisable();
@@ -257,18 +257,18 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 			yield break;
 		}
 
-		SilverMenu.Menu.OperateDisableB(); yield return null;
-		MessageWindowManager.Speak(@"SRF_TK_S02T720_0000"); yield return null;
+		yield return SilverMenu.Menu.OperateDisableB();
+		yield return MessageWindowManager.Speak(@"SRF_TK_S02T720_0000");
 
 		Window3DGeneric<int>.CameraPlay(OBJ_TK_MOUSE_CAMNUM.CAM_TKROOM_CL);
-		SystemManager.TimeWait(200); yield return null;
+		yield return SystemManager.TimeWait(200);
 
 		BGMManager.Get("U1BGM9").FadeOut(60, 127);
-		SystemManager.TimeWait(60); yield return null;
+		yield return SystemManager.TimeWait(60);
 
 		// The close style is set before CloseB so the window closes with it.
 		WindowGeneric<int>.SetOpclID(FilmWindowBase.OPCL.WINOPCL_LO_RC);
-		WindowGeneric<int>.CloseB(); yield return null;
+		yield return WindowGeneric<int>.CloseB();
 
 		// The room object is destroyed only after the window has closed, so it is never seen
 		// vanishing on screen.
@@ -280,16 +280,16 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	[AdvFunction]
 	public IEnumerator TK_RoomLoad()
 	{
-		Window3DGeneric<int>.CreateB(@"RSP_U_TKO_ROOM2"); yield return null;
+		yield return Window3DGeneric<int>.CreateB(@"RSP_U_TKO_ROOM2");
 
 		// The camera field is set right after creation, before the screen fades in.
 		Window3DGeneric<int>.CameraSetField(1024);
-		SystemWindowManager.ScreenFadeInB(); yield return null;
+		yield return SystemWindowManager.ScreenFadeInB();
 
 		WindowGeneric<int>.SetWH(288, 232);
 		yield return null;
 
-		WindowGeneric<int>.OpenB(); yield return null;
+		yield return WindowGeneric<int>.OpenB();
 
 		SystemWindowManager.ScreenIn();
 		SystemWindowManager.SetLocation("ADD_24","ADD_D4","ADD_01_3","ADD_01_4");
@@ -333,18 +333,18 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		}
 		else
 		{
-			SilverMenu.Menu.OperateDisableB(); yield return null;
-			MessageWindowManager.Speak(@"SRF_TK_SUI_00002"); yield return null;
-			SilverMenu.Menu.OperateEnableB(); yield return null;
+			yield return SilverMenu.Menu.OperateDisableB();
+			yield return MessageWindowManager.Speak(@"SRF_TK_SUI_00002");
+			yield return SilverMenu.Menu.OperateEnableB();
 		}
 	}
 
 	[AdvFunction]
 	public IEnumerator TK_MinitCallBack()
 	{
-		SilverMenu.Menu.OperateDisableB(); yield return null;
-		MessageWindowManager.Speak(@"SRF_TK_WIN_00002"); yield return null;
-		SilverMenu.Menu.OperateEnableB(); yield return null;
+		yield return SilverMenu.Menu.OperateDisableB();
+		yield return MessageWindowManager.Speak(@"SRF_TK_WIN_00002");
+		yield return SilverMenu.Menu.OperateEnableB();
 	}
 	
 	
@@ -359,8 +359,8 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		// is open and then runs.
 		Window3DGeneric<int>.CameraPause(true);
 		
-		SystemWindowManager.ScreenFadeInB(); yield return null;
-		WindowGeneric<int>.OpenB(); yield return null;
+		yield return SystemWindowManager.ScreenFadeInB();
+		yield return WindowGeneric<int>.OpenB();
 		Window3DGeneric<int>.CameraPause(false);
 		
 		JimakuManager.SetLocation("JIMAKU_24_1","JIMAKU_24_2","JIMAKU_NODISP","JIMAKU_NODISP",false);
@@ -384,12 +384,12 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 			yield return null;
 		}
 
-		WindowGeneric<int>.CloseB(); yield return null;
+		yield return WindowGeneric<int>.CloseB();
 		
 		// The previous scene's 3D object is destroyed and the room is created while the window is
 		// closed, so the swap happens off screen.
 		Window3DGeneric<int>.Destroy(@"RSP_U_TYFOON_BILL");
-		Window3DGeneric<int>.CreateB(@"RSP_U_TKO_ROOM2"); yield return null;
+		yield return Window3DGeneric<int>.CreateB(@"RSP_U_TKO_ROOM2");
 		Window3DGeneric<int>.CameraSetField(1024);
 
 		SystemWindowManager.SetLocation("ADD_24","ADD_D4","ADD_01_3","ADD_01_4");
@@ -403,7 +403,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		// The room image starts fully transparent so the window opens blank, and the chimes play
 		// before the room appears.
 		Window3DGeneric<int>.SetRawImageColor(new Color(1f,1f,1f,0f));
-		WindowGeneric<int>.OpenB(); yield return null;
+		yield return WindowGeneric<int>.OpenB();
 		
 		BGMManager.Create("U1BGM9");
 		BGMManager.Get("U1BGM9").Open();
@@ -412,15 +412,15 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		
 		SoundPlayer.PlayOnceSE(@"SE_CHIMEU1");
-		SystemManager.TimeWait(60); yield return null;
+		yield return SystemManager.TimeWait(60);
 		SoundPlayer.PlayOnceSE(@"SE_CHIMEU1");
-		SystemManager.TimeWait(60); yield return null;
+		yield return SystemManager.TimeWait(60);
 		
 		// A 1-frame fade-out hides the window before the alpha is set to 1, then a 30-frame
 		// fade-in shows the room.
-		WindowGeneric<int>.FadeOut(1); yield return null;
+		yield return WindowGeneric<int>.FadeOut(1);
 		Window3DGeneric<int>.SetRawImageColor(new Color(1f,1f,1f,1f));
-		WindowGeneric<int>.FadeIn(30); yield return null;
+		yield return WindowGeneric<int>.FadeIn(30);
 		
 		Window3DGeneric<int>.CameraPause(false);
 		
@@ -429,7 +429,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 			yield return null;
 		}
 
-		MessageWindowManager.Speak(@"SRF_TK_S02T010_0000"); yield return null;
+		yield return MessageWindowManager.Speak(@"SRF_TK_S02T010_0000");
 		
 		Window3DGeneric<int>.CameraPlay(OBJ_TK_MOUSE_CAMNUM.CAM_TKROOM_MOUSE_BYEBYE);
 
@@ -442,13 +442,13 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 
 		// The lighter sound plays just before the visual scene opens, and the breath sound plays
 		// while it is shown.
-		VisualSceneManager.OpenB("VS01"); yield return null;
+		yield return VisualSceneManager.OpenB("VS01");
 
-		SystemManager.TimeWait(100); yield return null;
+		yield return SystemManager.TimeWait(100);
 		
 		SoundPlayer.PlayOnceSE(@"SE_IKI_HAKU");	//いきはく
 
-		VisualSceneManager.CloseB("VS01"); yield return null;
+		yield return VisualSceneManager.CloseB("VS01");
 		// Destroyed after closing so the next open of VS01 starts fresh.
 		VisualSceneManager.Destroy("VS01");
 		

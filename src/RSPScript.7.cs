@@ -18,7 +18,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter {
 	IEnumerator SC32_4(){
 		// Each branch writes its own SYSTEM progress value (36 here, 41, 42 and 43 in the others)
 		// before doing anything else.
-		FlagManager.SetValue(FlagManager.ID.SYSTEM,36);
+		FlagManager.SetValue(FlagManager.FLAG.SYSTEM,36);
 
 		// Captions are blanked and the screen hidden before the room is built, so the room loads
 		// out of sight.
@@ -139,7 +139,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter {
 		BGMManager.Get("U1BGM6").Stop();
 		BGMManager.Get("U1BGM6").Close();
 		BGMManager.Close("U1BGM6");
-		ScriptManager.ExecFunc((int)FUNC.SC_33);
+		ScriptManager.ExecFunc(FUNC.SC_33);
 
 		yield return null;
 
@@ -150,7 +150,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter {
 	/// and elevator sounds, then gives control back to the menu.
 	/// </summary>
 	IEnumerator SC32_3(){ // 斧谷のケータイがいきなり音を鳴らす
-		FlagManager.SetValue(FlagManager.ID.SYSTEM,41);
+		FlagManager.SetValue(FlagManager.FLAG.SYSTEM,41);
 		BGMManager.Create("U1BGM9");
 		BGMManager.Get("U1BGM9").Open();
 
@@ -360,7 +360,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter {
 	/// ends waiting for a click with the menu enabled.
 	/// </summary>
 	IEnumerator SC32_2(){	// ポケベルのメール?
-		FlagManager.SetValue(FlagManager.ID.SYSTEM,42);
+		FlagManager.SetValue(FlagManager.FLAG.SYSTEM,42);
 		BGMManager.Get("U1BGM9").FadeOut(60, 127);
 		SilverMenu.Menu.OperateDisableB();
 		yield return null;
@@ -476,7 +476,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter {
 	/// then closes the curtain and hands over to SC_26.
 	/// </summary>
 	IEnumerator SC32_1(){
-		FlagManager.SetValue(FlagManager.ID.SYSTEM,43);
+		FlagManager.SetValue(FlagManager.FLAG.SYSTEM,43);
 		BGMManager.Get("U1BGM9").FadeOut(60, 127);
 		SilverMenu.Menu.OperateDisableB();
 		yield return null;
@@ -541,7 +541,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter {
 		Common.WindowGeneric<int>.CloseB();
 		yield return null;
 		Window3DGeneric<int>.Destroy("RSP_U_TKO_ROOM4");
-		ScriptManager.ExecFunc((int)FUNC.SC_26);
+		ScriptManager.ExecFunc(FUNC.SC_26);
 		yield return null;
 
 

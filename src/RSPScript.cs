@@ -158,4 +158,13 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
         // directly.
         ScriptManager.ExecFunc (1);
     }
+
+    // FlagManager with the name these routines give the story value, RSPConst.R2_SCENE_FLAG.
+    private class FlagManager : global::FlagManager
+    {
+        public static class FLAG
+        {
+            public const int SYSTEM = RSPConst.R2_SCENE_FLAG;
+        }
+    }
 }

@@ -288,6 +288,12 @@ public class ScriptManager : MonoBehaviour {
 		Instance._ExecFunc(funcNum);
 	}
 
+	// A routine named by RSPScript's FUNC, whose value is its number.
+	public static void ExecFunc(FUNC func)
+	{
+		ExecFunc((int)func);
+	}
+
 	public void _ExecFunc(int funcNum)
 	{
 		// Only logs; EventCall still runs and throws for an index out of range or a null slot.

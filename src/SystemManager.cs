@@ -61,12 +61,13 @@ public class SystemManager : MonoBehaviour {
         SilverSettings.RemoveListener<SilverSettings.PropLanguage>(UpdateLanguage);
     }
 
-	public static void TimeWait(int waitFrame)
+	public static object TimeWait(int waitFrame)
 	{
 		// The frame count assumes 60 frames per second. For example, 90 frames become 1.5 seconds
 		// of scaled time, so the wait stretches when timeScale is below 1 and never ends while it
 		// is 0.
 		Instance.StartCoroutine (Instance._TimeWait (waitFrame/60f));
+		return null;
 	}
 
 	IEnumerator _TimeWait(float waitTime)

@@ -77,10 +77,11 @@ public class SystemWindowManager : MonoBehaviour
         Instance.StartCoroutine(Instance.fade.FadeIn());
     }
 
-    public static void ScreenFadeInB()
+    public static object ScreenFadeInB()
     {
         Instance.StopAllCoroutines();
         Instance.StartCoroutine(Instance.fade.FadeInB());
+        return null;
     }
 
     public static void ScreenFadeInIM()

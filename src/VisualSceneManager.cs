@@ -506,10 +506,11 @@ public class VisualSceneManager : MonoBehaviour
     Instance.window[Instance.vsceneDic[prefabName].windowNum].Active(true);
     Instance.window[Instance.vsceneDic[prefabName].windowNum].StartCoroutine(Instance.window[Instance.vsceneDic[prefabName].windowNum]._Open());
   }
-  public static void OpenB(string prefabName)
+  public static object OpenB(string prefabName)
   {
     Instance.window[Instance.vsceneDic[prefabName].windowNum].Active(true);
     Instance.window[Instance.vsceneDic[prefabName].windowNum].StartCoroutine(Instance.window[Instance.vsceneDic[prefabName].windowNum]._OpenB());
+    return null;
   }
   public static void OpenIM(string prefabName) {
     Instance.window[Instance.vsceneDic[prefabName].windowNum].Active(true);
@@ -523,10 +524,11 @@ public class VisualSceneManager : MonoBehaviour
     Instance.window[Instance.vsceneDic[prefabName].windowNum].Active(true);
     Instance.window[Instance.vsceneDic[prefabName].windowNum].StartCoroutine(Instance.window[Instance.vsceneDic[prefabName].windowNum]._Close());
   }
-  public static void CloseB(string prefabName)
+  public static object CloseB(string prefabName)
   {
     Instance.window[Instance.vsceneDic[prefabName].windowNum].Active(true);
     Instance.window[Instance.vsceneDic[prefabName].windowNum].StartCoroutine(Instance.window[Instance.vsceneDic[prefabName].windowNum]._CloseB());
+    return null;
   }
 
   public static void CloseIM(string prefabName)

@@ -87,10 +87,11 @@ namespace Common {
             WindowGeneric<T>.coroutineOperator.StartCoroutine (WindowGeneric<T>.window._Open ());
         }
 
-        public static void OpenB () {
+        public static object OpenB () {
             WindowGeneric<T>.window.Active (true);
             WindowGeneric<T>.instance.OnOpen ();
             WindowGeneric<T>.coroutineOperator.StartCoroutine (WindowGeneric<T>.window._OpenB ());
+            return null;
         }
 
         public static void OpenIM () {
@@ -113,10 +114,11 @@ namespace Common {
             WindowGeneric<T>.coroutineOperator.StartCoroutine (WindowGeneric<T>.window._Close ());
         }
 
-        public static void CloseB () {
+        public static object CloseB () {
             WindowGeneric<T>.window.Active (true);
             WindowGeneric<T>.instance.OnClose ();
             WindowGeneric<T>.coroutineOperator.StartCoroutine (WindowGeneric<T>.window._CloseB ());
+            return null;
         }
 
         public static void CloseIM () {
@@ -149,14 +151,16 @@ namespace Common {
         /// <summary>
         /// Frame counts are turned into seconds at 60 per second, e.g. 30 frames gives 0.5 s.
         /// </summary>
-        public static void FadeOut (int frame) {
+        public static object FadeOut (int frame) {
             WindowGeneric<T>.window.Active (true);
             WindowGeneric<T>.coroutineOperator.StartCoroutine (WindowGeneric<T>.window.BlackOut (frame / 60f));
+            return null;
         }
 
-        public static void FadeIn (int frame) {
+        public static object FadeIn (int frame) {
             WindowGeneric<T>.window.Active (true);
             WindowGeneric<T>.coroutineOperator.StartCoroutine (WindowGeneric<T>.window.BlackIn (frame / 60f));
+            return null;
         }
 
         public static void FlushOut (int frame) {

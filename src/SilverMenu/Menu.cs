@@ -104,7 +104,7 @@ namespace SilverMenu
         }
 
         //スクリプト処理後に使用する場合は、rpgスクリプトのブロック処理を呼ぶ
-        public static void OperateDisableB(Action callback =null) {
+        public static object OperateDisableB(Action callback =null) {
             // Does nothing if the menu is already disabled, and then callback is never called.
             if (isEnabledFlag) {
                 isEnabledFlag = false;
@@ -115,7 +115,7 @@ namespace SilverMenu
                         callback();
                 });
             }
-               
+            return null;
         }
         //メニューの操作ユーザーインターフェイスを有効にする
         public static void OperateEnable (Action callback = null) {
@@ -126,7 +126,7 @@ namespace SilverMenu
             }
         }
 
-        public static void OperateEnableB(Action callback = null) {
+        public static object OperateEnableB(Action callback = null) {
             if (!isEnabledFlag) {
                 isEnabledFlag = true;
                 int funcNum = ScriptManager.SetBlock(true,-1);
@@ -137,6 +137,7 @@ namespace SilverMenu
                         callback();
                 });
             }
+            return null;
         }
 
 

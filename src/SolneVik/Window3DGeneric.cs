@@ -79,7 +79,7 @@ namespace SolneVik
             mainScene = SceneManager.GetActiveScene();
         }
 
-        public static void CreateB(string sceneName)
+        public static object CreateB(string sceneName)
         {
             // The script is blocked until loading finishes, and the handle from SetBlock is needed
             // to release that same block.
@@ -89,6 +89,7 @@ namespace SolneVik
             {
                 ScriptManager.SetBlock(false, funcNum);
             }));
+            return null;
         }
 
         public static void Create(string sceneName, Action onComplete)
