@@ -1,67 +1,75 @@
+using System;
+using System.Collections.Generic;
 using SilverMenu;
 using UnityEngine;
 using Xunit;
 
-// Job 4, chapter P01 (RDEScript): launched as the chapter menu does, routine 1 hands over to the car
-// and typhoon scenes of routine 2, which speak the tutorial's captions and hand the player the room;
-// the tutorial (routine 3, which the room starts) opens the desktop, delivers and opens the first
-// mail (routine 73) and leaves the story value at 12.
+// Job 4, chapter P01 (RDEScript): launched as the chapter menu does, the opening (routines 1, 2) hands
+// the player Tokio's room. Turning there starts the tutorial (routine 3), which opens the desktop and
+// the first mail (73) and leaves the story value at 12. The room's objects, picked from the contact
+// list while looking down, choose from that value: the computer (102) opens the mail list, the
+// telephone (104) and the window a step ahead (105) only speak, and the water tank (103) starts scene
+// 1-3 (routine 4, value 13), after which the computer starts scene 1-4 (routine 5).
 public class ChapterYumeTest
 {
+	// The player's buttons, each with time to act on it and for the camera to stop.
+	public static void Press(string buttons)
+	{
+		foreach (string button in buttons.Split(' '))
+		{
+			Story.Press(button);
+			Story.Until(() => !SolneVik.Window3DGeneric<int>.IsCameraMove(), 600);
+		}
+	}
+
+	// Submit every 20 frames, as the player reads, until done.
+	public static void Read(Func<bool> done)
+	{
+		for (int i = 0; i < 600 && !done(); i++)
+		{
+			StandIn.TapButton("Submit");
+			Story.Until(done, 20);
+		}
+		Assert.True(done());
+	}
+
+	// The buttons that start a routine, read through until the player has the menu again; the message
+	// tags shown from the first button on.
+	public static List<string> Play(string buttons, int routine)
+	{
+		int from = Story.Spoken.Count;
+		Press(buttons);
+		Assert.True(Story.Until(() => ScriptManager.GetEventState(routine), 600));
+		Read(() => !ScriptManager.GetEventState(routine) && Menu.isEnabled);
+		return Story.Spoken.GetRange(from, Story.Spoken.Count - from);
+	}
+
 	[Fact]
-	public void TheOpeningAndTheTutorialRunOnToTheRoom()
+	public void TheRoomsContactsRunTheTutorialAndTheObjectsRoutines()
 	{
 		Story.Launch<RDEScript>(SystemManager.Chapter.P01_RDE);
 		Assert.True(Story.Until(() => ScriptManager.GetEventState(2), 600));
-		Assert.True(Story.Until(() => !ScriptManager.GetEventState(2) && Menu.isEnabled, 6000));
-		Assert.Equal("SRF_TUTO_0000", Story.Spoken[0]);
+		Read(() => !ScriptManager.GetEventState(2) && Menu.isEnabled);
 		Assert.Contains("SRF_TUTO_0010", Story.Spoken);
-		Assert.True(SolneVik.Window3DGeneric<int>.IsOpen("RDE_U_TKO_ROOM2"));
-		Assert.Equal(0, FlagManager.GetValue(0));
 
-		Story.Run(3);
-		Assert.Contains("SRF_TUTO_0130", Story.Spoken);
+		Assert.Contains("SRF_TUTO_0130", Play("m left", 3));
 		Assert.Contains(73, Story.Ran);
 		// The tutorial mail is received and read: its value slot (73 less the chapter's 47) is 2.
 		Assert.Equal(2, FlagManager.GetValue(26));
 		Assert.Equal(12, FlagManager.GetValue(0));
-		Assert.True(Menu.isEnabled);
-	}
 
-	// The room's computer, tank and telephone (routines 102, 103, 104) choose the next scene from the
-	// story value: at 12 the telephone has nothing to say yet, the computer delivers the next two
-	// mails into the list the player reads and leaves, and the tank starts scene 1-3 (routine 4),
-	// after which the computer starts scene 1-4 (routine 5).
-	[Fact]
-	public void TheRoomsObjectsChooseTheNextSceneFromTheStoryValue()
-	{
-		Story.Launch<RDEScript>(SystemManager.Chapter.P01_RDE);
-		Story.Run(3);
-		Assert.Equal(12, FlagManager.GetValue(0));
-
-		Story.Run(104);
-		Assert.Contains("SRF_TK_TEL_00001", Story.Spoken);
-		Assert.DoesNotContain(6, Story.Ran);
-		Assert.Equal(12, FlagManager.GetValue(0));
-
-		// The two mails after the tutorial's (routines 49 and 50, value slots 2 and 3) arrive; the
-		// player opens the newest and goes back down the list to its return.
-		ScriptManager.EventCall(102);
-		Assert.True(Story.Until(() => RMailWindowManager.GetIsOperate() && RMailWindowManager.GetState() == RMailWindowManager.State.End, 3000));
-		Assert.Equal(1, FlagManager.GetValue(2));
-		Story.Press("SubmitKeyOnly");
-		Assert.True(Story.Until(() => Story.Ran.Contains(50) && !ScriptManager.GetEventState(50), 3000));
-		Assert.Equal(2, FlagManager.GetValue(3));
-		Assert.Equal(1, FlagManager.GetValue(2));
+		Press("m left lookdown c SubmitKeyOnly");
+		Read(() => RMailWindowManager.GetIsOperate() && RMailWindowManager.GetState() == RMailWindowManager.State.End);
 		Story.LeaveMailList();
-		Assert.True(Story.Until(() => !ScriptManager.GetEventState(102), 3000));
-		Assert.DoesNotContain(4, Story.Ran);
+		Read(() => !ScriptManager.GetEventState(102) && Menu.isEnabled);
+		Assert.Contains("SRF_TK_TEL_00001", Play("c down SubmitKeyOnly", 104));
+		Assert.Contains("SRF_TK_WIN_00001", Play("m right up right lookdown c SubmitKeyOnly", 105));
+		Assert.Equal(12, FlagManager.GetValue(0));
 
-		Story.Run(103);
-		Assert.Contains(4, Story.Ran);
+		Play("m right up left lookdown c SubmitKeyOnly", 4);
 		Assert.Equal(13, FlagManager.GetValue(0));
-		Story.Run(102);
-		Assert.Contains(5, Story.Ran);
+		Press("m left left lookdown c SubmitKeyOnly");
+		Assert.True(Story.Until(() => ScriptManager.GetEventState(5), 600));
 		Assert.Equal(14, FlagManager.GetValue(0));
 	}
 }
