@@ -10,10 +10,14 @@ public partial class DecScript : MonoBehaviour, ISilverChapter {
     public void OnChapterStart() {
         // The chapter entry point only starts the sequence. All timing lives in the coroutine, so
         // the caller returns at once.
-        StartCoroutine(P03S01_EVENT());
+        StartCoroutine(Start());
     }
 
-    IEnumerator P03S01_EVENT() {
+    // Routine 20, P03S01_EVENT, is this scene (VS_P03S01_PR, the S01P03S01 lines): ScriptManager
+    // runs Start under that id.
+    IEnumerator P03S01_EVENT() { return Start(); }
+
+    IEnumerator Start() {
         // Both tracks are created and opened up front so the later crossfade can reach either one
         // through Get without creating it mid-scene.
         BGMManager.Create("1BGMA");

@@ -155,9 +155,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 	/// 初期化
 	/// </summary>
 	/// <returns></returns>
-	// Written Start, as LunScript.10's task is: one class holds one Start, and Unity would start it by
-	// itself before the opening sets the flags it waits on. Sequence starts it as TASK_3D.
-	public IEnumerator TASK_3D()
+	public IEnumerator Start()
 	{
 		SolneVik.Window3DGeneric<int>.CreateB("LUN_SCN_DOTE");
 		while(!SolneVik.Window3DGeneric<int>.IsLoaded("LUN_SCN_DOTE")){

@@ -116,6 +116,9 @@ ScriptManager.AddFunc(new Func<IEnumerator>(P4_FADEOUT_EVENT), 63);
 ScriptManager.AddFunc(new Func<IEnumerator>(SK_SPEAK_EVENT), 64);
 ScriptManager.AddFunc(new Func<IEnumerator>(IN_SPEAK_EVENT), 65);
 ScriptManager.AddFunc(new Func<IEnumerator>(P4_MAGAZINE_GET_EVENT), 66);
+// Start (LunScript.8.cs) is the opening's 3D task, which Sequence starts as TASK_3D: the script
+// stays disabled so that the engine does not also start it as the chapter loads.
+enabled = false;
 }
 
 /// <summary>
@@ -193,6 +196,15 @@ public IEnumerator HANDYCONPANE_USE_EVENT() { return OperateEnable(); }
 public IEnumerator MAGAZINE_USE_EVENT() { return OperateEnable(); }
 public IEnumerator IN_SPEAK_EVENT() { return OperateEnable(); }
 public IEnumerator LOAD_RESTORE_EVENT() { return OperateEnable(); }
+
+/// <summary>
+/// The opening's 3D task, which Sequence starts: LunScript.8 holds it as Start (the script stays
+/// disabled, so the engine does not start it by itself).
+/// </summary>
+public IEnumerator TASK_3D()
+{
+return Start();
+}
 
 /// <summary>
 /// The second stage's 3D task, which PROCESS2_START_EVENT and TASK_3D1 start: LunScript.9 holds
