@@ -10,9 +10,9 @@ using SilverSaveLoad;
 public partial class RKAScript : MonoBehaviour , ISilverChapter {
 
 
-	IEnumerator E_8_6 () 
+	IEnumerator Start () 
 	{			
-		// E_8_6 seeds value 0 with 8 and value 1 with 6. With these, DesktopOn speaks
+		// Start seeds value 0 with 8 and value 1 with 6. With these, DesktopOn speaks
 		// SRF_TK_SUI_8040 and DesktopOn2 runs event 58, unless the values are changed first.
 		FlagManager.SetValue( 0 , 8 );
 		FlagManager.SetValue( 1 , 6 );

@@ -30,8 +30,8 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter {
         Instantiate(Resources.Load("Chapter/PLAC_BG", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
 
         // Id 0 is the entry point that Launch runs.
-        ScriptManager.AddFunc(NormalBeginningA_AI, 0);
-        ScriptManager.AddFunc(SetLocationImageA_AI, 1);
+        ScriptManager.AddFunc(E_INIT, 0);
+        ScriptManager.AddFunc(E_LoadInit, 1);
 
         ScriptManager.AddFunc(DesktopOn2, 2);
         ScriptManager.AddFunc(DesktopOn, 3);
@@ -40,7 +40,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter {
         ScriptManager.AddFunc(TALK_INNERIN011Sub, 6);
         ScriptManager.AddFunc(TALK_EX006Sub, 7);
 
-        ScriptManager.AddFunc(E_INIT, 8);
+        ScriptManager.AddFunc(E_1_1, 8);
         ScriptManager.AddFunc(E_M_3, 9);
         ScriptManager.AddFunc(E_LoadInit, 10);
         ScriptManager.AddFunc(OnAir_14, 11);
@@ -96,7 +96,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter {
         ScriptManager.AddFunc(栞加奈子_目覚め, 54);
         ScriptManager.AddFunc(栞加奈子_保健室会話, 55);
         ScriptManager.AddFunc(栞加奈子_目覚めエンド, 56);
-        ScriptManager.AddFunc(E_8_6, 57);
+        ScriptManager.AddFunc(Start, 57);
         ScriptManager.AddFunc(Debug, 58);
         ScriptManager.AddFunc(Chapter_End, 59);
 

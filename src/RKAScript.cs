@@ -263,6 +263,11 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
         yield break;
     }
 
+    public IEnumerator E_8_6()
+    {
+        yield break;
+    }
+
     public IEnumerator E_8_6_E()
     {
         yield break;
@@ -311,6 +316,28 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
     {
         yield break;
     }
+
+#if false // a second copy: RKAScript.2.cs holds this routine with its steps
+    /// <summary>
+    /// Chapter setup currently sets nothing up. Any code run after it must not rely on fields,
+    /// objects or saved values it would prepare, because none are touched here.
+    /// </summary>
+    public IEnumerator E_INIT()
+    {
+        yield break;
+    }
+#endif
+
+#if false // a second copy: RKAScript.2.cs holds this routine with its steps
+    /// <summary>
+    /// Loading a saved state restores nothing, since the coroutine yields no values and reads no
+    /// data. The LitJson import is not used by any member shown.
+    /// </summary>
+    public IEnumerator E_LoadInit()
+    {
+        yield break;
+    }
+#endif
 
     /// <summary>
     /// The M and SM numbers sort as text in this file, so 10 comes before 2. Order in the file has
@@ -425,6 +452,13 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
     {
         yield break;
     }
+
+#if false // a second copy: RKAScript.2.cs holds this routine with its steps
+    public IEnumerator E_M_3()
+    {
+        yield break;
+    }
+#endif
 
     public IEnumerator E_M_30()
     {
