@@ -53,26 +53,26 @@ namespace MapDefine
 	/// <summary>
 	/// Stored in RKA's scene value 0, so each ward is the scene number it stands for.
 	/// </summary>
-	public enum eWard
+	public static class eWard
 	{
-		Downtown = 5,
-		Uptown = 6,
+		public const int Downtown = 5;
+		public const int Uptown = 6;
 	}
 
 	/// <summary>
 	/// Stored in RKA's scene value 1, the state within the scene.
 	/// </summary>
-	public enum eCity
+	public static class eCity
 	{
-		Center = 1,
-		Ward = 2,
-		Suburb = 3,
+		public const int Center = 1;
+		public const int Ward = 2;
+		public const int Suburb = 3;
 	}
 
-	public enum eDistrict
+	public static class eDistrict
 	{
-		None = 0,
-		Dist1 = 1,
-		Dist4 = 4,
+		public const int None = 0;
+		public const int Dist1 = 1;
+		public const int Dist4 = 4;
 	}
 }

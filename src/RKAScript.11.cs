@@ -25,14 +25,14 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		MiniMapWindowManager.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE);
 		SystemWindowManager.ScreenIn();
 		SystemWindowManager.SetLocation("S_24WARD", "S_AREAD4", "S_TYPHOON", "S_HOME");
-		FlagManager.SetValue(FlagManager.ID.浅倉JOB_ポーズ, 8);
-		FlagManager.SetValue(FlagManager.ID.浅倉JOB_継続時間, 4);
-		FlagManager.SetValue(FlagManager.ID.浅倉JOB_セットフレーム, 0);
-		FlagManager.SetValue(FlagManager.ID.浅倉JOB_周回, 3);
-		FlagManager.SetFlag(FlagManager.ID.浅倉JOB_ポーズ中, false);
-		FlagManager.SetFlag(FlagManager.ID.浅倉JOB_カメラ移動中, false);
-		FlagManager.SetFlag(FlagManager.ID.浅倉JOB_BR, false);
-		FlagManager.SetFlag(FlagManager.ID.浅倉JOB_汎用フラグ, false);
+		FlagManager.SetValue(FlagManager.eValue.浅倉JOB_ポーズ, 8);
+		FlagManager.SetValue(FlagManager.eValue.浅倉JOB_継続時間, 4);
+		FlagManager.SetValue(FlagManager.eValue.浅倉JOB_セットフレーム, 0);
+		FlagManager.SetValue(FlagManager.eValue.浅倉JOB_周回, 3);
+		FlagManager.SetFlag(FlagManager.eFlag.浅倉JOB_ポーズ中, false);
+		FlagManager.SetFlag(FlagManager.eFlag.浅倉JOB_カメラ移動中, false);
+		FlagManager.SetFlag(FlagManager.eFlag.浅倉JOB_BR, false);
+		FlagManager.SetFlag(FlagManager.eFlag.浅倉JOB_汎用フラグ, false);
 		SolneVik.Window3DGeneric<int>.CameraSetField(1024);
 		yield return null;
 		SolneVik.Window3DGeneric<int>.CameraPlay(1, 0f);
@@ -72,13 +72,13 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		BGMManager.Get("U1BGMP").BGM_FadeIn(120, 127);
 		// Must be cleared before EventCall(7), because the loop below waits for this flag to
 		// become true.
-		FlagManager.SetFlag(FlagManager.ID.共通_汎用, false);
+		FlagManager.SetFlag(FlagManager.eFlag.共通_汎用, false);
 		ScriptManager.EventCall(7);
 		yield return null;
 		// Spins one frame at a time until event 7 sets 共通_汎用 again. It was cleared just above, so
 		// a value left over from an earlier event cannot end the wait early; if event 7 never sets
 		// the flag, this coroutine never ends.
-		while (!FlagManager.GetFlag(FlagManager.ID.共通_汎用))
+		while (!FlagManager.GetFlag(FlagManager.eFlag.共通_汎用))
 		{
 			yield return null;
 		}
@@ -116,11 +116,11 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		MessageWindowManager.SetSrfWinMaxSize(280, 338);
 		DesktopManager.OpenB();
 		yield return null;
-		DesktopManager.TMailDblClickB(RKAConst.E_M_36);
+		DesktopManager.TMailDblClickB(EventDefine.eScriptEvent.事象_95);
 		yield return null;
 		// One frame at a time while event 95 is still running; the desktop is reopened only after
 		// it ends.
-		while (ScriptManager.GetEventState(RKAConst.E_M_36))
+		while (ScriptManager.GetEventState(EventDefine.eScriptEvent.事象_95))
 		{
 			yield return null;
 		}
@@ -159,9 +159,9 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		SystemManager.TimeWait(30);
 		yield return null;
 		MessageWindowManager.SetSrfWinMaxSize(280, 338);
-		MailManager.DblClick(RKAConst.E_M_37);
+		MailManager.DblClick(EventDefine.eScriptEvent.事象_96);
 		yield return null;
-		while (ScriptManager.GetEventState(RKAConst.E_M_37))
+		while (ScriptManager.GetEventState(EventDefine.eScriptEvent.事象_96))
 		{
 			yield return null;
 		}
@@ -170,9 +170,9 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		DesktopManager.OpenB();
 		yield return null;
-		DesktopManager.TMailDblClickB(RKAConst.E_M_38);
+		DesktopManager.TMailDblClickB(EventDefine.eScriptEvent.事象_97);
 		yield return null;
-		while (ScriptManager.GetEventState(RKAConst.E_M_38))
+		while (ScriptManager.GetEventState(EventDefine.eScriptEvent.事象_97))
 		{
 			yield return null;
 		}
@@ -200,9 +200,9 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		SystemManager.TimeWait(30);
 		yield return null;
-		MailManager.DblClick(RKAConst.E_M_39);
+		MailManager.DblClick(EventDefine.eScriptEvent.事象_98);
 		yield return null;
-		while (ScriptManager.GetEventState(RKAConst.E_M_39))
+		while (ScriptManager.GetEventState(EventDefine.eScriptEvent.事象_98))
 		{
 			yield return null;
 		}
@@ -211,9 +211,9 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		DesktopManager.OpenB();
 		yield return null;
-		DesktopManager.TMailDblClickB(RKAConst.E_M_40);
+		DesktopManager.TMailDblClickB(EventDefine.eScriptEvent.事象_99);
 		yield return null;
-		while (ScriptManager.GetEventState(RKAConst.E_M_40))
+		while (ScriptManager.GetEventState(EventDefine.eScriptEvent.事象_99))
 		{
 			yield return null;
 		}
@@ -239,9 +239,9 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		SystemManager.TimeWait(30);
 		yield return null;
-		MailManager.DblClick(RKAConst.E_M_41);
+		MailManager.DblClick(EventDefine.eScriptEvent.事象_100);
 		yield return null;
-		while (ScriptManager.GetEventState(RKAConst.E_M_41))
+		while (ScriptManager.GetEventState(EventDefine.eScriptEvent.事象_100))
 		{
 			yield return null;
 		}
@@ -286,7 +286,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		MessageWindowManager.SetSrfWinMaxSize(280, 338);
 		DesktopManager.OpenB();
 		yield return null;
-		DesktopManager.ChatDblClickB(RKAConst.E_C_3);
+		DesktopManager.ChatDblClickB(EventDefine.eScriptEvent.事象_103);
 		yield return null;
 		// Waits twice: first until the mailer window has fully closed, then until event 103 has
 		// ended, so the Common window cannot open over a mailer that is still closing.
@@ -294,7 +294,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		{
 			yield return null;
 		}
-		while (ScriptManager.GetEventState(RKAConst.E_C_3))
+		while (ScriptManager.GetEventState(EventDefine.eScriptEvent.事象_103))
 		{
 			yield return null;
 		}
@@ -316,14 +316,14 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 	/// </summary>
 	public IEnumerator 栞加奈子_目覚め()
 	{
-		FlagManager.SetValue(FlagManager.ID.浅倉JOB_ポーズ, 8);
-		FlagManager.SetValue(FlagManager.ID.浅倉JOB_継続時間, 5);
-		FlagManager.SetValue(FlagManager.ID.浅倉JOB_セットフレーム, 0);
-		FlagManager.SetValue(FlagManager.ID.浅倉JOB_周回, 3);
-		FlagManager.SetFlag(FlagManager.ID.浅倉JOB_ポーズ中, false);
-		FlagManager.SetFlag(FlagManager.ID.浅倉JOB_カメラ移動中, false);
-		FlagManager.SetFlag(FlagManager.ID.浅倉JOB_BR, false);
-		FlagManager.SetFlag(FlagManager.ID.浅倉JOB_汎用フラグ, false);
+		FlagManager.SetValue(FlagManager.eValue.浅倉JOB_ポーズ, 8);
+		FlagManager.SetValue(FlagManager.eValue.浅倉JOB_継続時間, 5);
+		FlagManager.SetValue(FlagManager.eValue.浅倉JOB_セットフレーム, 0);
+		FlagManager.SetValue(FlagManager.eValue.浅倉JOB_周回, 3);
+		FlagManager.SetFlag(FlagManager.eFlag.浅倉JOB_ポーズ中, false);
+		FlagManager.SetFlag(FlagManager.eFlag.浅倉JOB_カメラ移動中, false);
+		FlagManager.SetFlag(FlagManager.eFlag.浅倉JOB_BR, false);
+		FlagManager.SetFlag(FlagManager.eFlag.浅倉JOB_汎用フラグ, false);
 		SolneVik.Window3DGeneric<int>.CreateB("RKA_SC_TKOR_N");
 		yield return null;
 		SolneVik.Window3DGeneric<int>.CameraSetField(1024);
@@ -361,10 +361,10 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		// Unlike ハースト発見エンド, nothing is faded out first; U1BGMP is only faded in and later stopped.
 		BGMManager.Get("U1BGMP").BGM_FadeIn(120, 127);
-		FlagManager.SetFlag(FlagManager.ID.共通_汎用, false);
+		FlagManager.SetFlag(FlagManager.eFlag.共通_汎用, false);
 		ScriptManager.EventCall(7);
 		yield return null;
-		while (!FlagManager.GetFlag(FlagManager.ID.共通_汎用))
+		while (!FlagManager.GetFlag(FlagManager.eFlag.共通_汎用))
 		{
 			yield return null;
 		}

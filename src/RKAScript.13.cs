@@ -90,19 +90,19 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
                 }
                 else
                 {
-                    ScriptManager.EventCall(RKAConst.E_8_1_TEL);
+                    ScriptManager.EventCall((int)SilverEvent.TK.SECOND_CLASSROOM_03_00);
                     yield return null;
 
                     // Poll each frame until the classroom event stops reporting as running; ending
                     // the chapter before it finishes would cut the event off.
-                    while (ScriptManager.GetEventState(RKAConst.E_8_1_TEL))
+                    while (ScriptManager.GetEventState((int)SilverEvent.TK.SECOND_CLASSROOM_03_00))
                     {
                         yield return null;
                     }
 
                     // This branch ends the chapter and exits with yield break, so
                     // Menu.OperateEnableB at the bottom is never reached on this path.
-                    ScriptManager.ExecFunc(RKAConst.E_8_1_E);
+                    ScriptManager.ExecFunc((int)SilverEvent.Common.CHAPTER_END);
                     yield break;
                 }
             }
@@ -237,7 +237,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
 
         // The still background starts in the same frame as the music; the single yield then lets
         // both take effect.
-        ScriptManager.ExecFunc(RKAConst.E_1_1);
+        ScriptManager.ExecFunc((int)SilverEvent.Common.BG_STILL_ST);
 
         yield return null;
     }
@@ -330,7 +330,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
             // FreeExecute_1 is cleared before the event call, so the event starts with that flag
             // already off.
             FlagManager.SetFlag(FlagManager.ID.FreeExecute_1, false);
-            ScriptManager.EventCall(RKAConst.E_8_1_TEL);
+            ScriptManager.EventCall((int)SilverEvent.TK.INVESTIGATION_TEL);
         }
 
         // The menu is re-enabled even when the investigation call was just started.

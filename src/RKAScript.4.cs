@@ -9,6 +9,128 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
     private const int BASEPIXELWIDTH_154 = 154;
     private const int BASEPIXELHEIGHT_232 = 232;
 
+    // The names the scene routines give to the chapter's flag and value slots (FlagManager.Init(6,
+    // 61)): each group names the scene progress in values 0 to 3 and the flags 0 to 4 that the
+    // table's routines set by number.
+    class FlagManager : global::FlagManager
+    {
+        public static class Flag
+        {
+            public const int FLAG_0 = 0;
+            public const int FLAG_1 = 1;
+            public const int FLAG_2 = 2;
+            public const int FLAG_3 = 3;
+            public const int FLAG_4 = 4;
+        }
+
+        public static class ValueId
+        {
+            public const int FLAG_MAP_ID = 0;
+            public const int FLAG_ROOM_ID = 1;
+            public const int FLAG_FLOOR_ID = 2;
+            public const int FLAG_SCENE_ID = 3;
+        }
+
+        public static class FLAG_ID
+        {
+            public const int MESSAGE_RESERVE = 0;
+            public const int UNKNOW_01 = 1;
+            public const int UNKNOW_02 = 2;
+            public const int UNKNOW_03 = 3;
+            // Set when the chapter-end event is over, as flag 4 is after event 7.
+            public const int CHAPTER_END_REQ = 4;
+        }
+
+        public static class VALUE_ID
+        {
+            public const int NEWS_LEVEL = 0;
+            public const int MESSAGE_LEVEL = 1;
+            public const int MESSAGE_BOX_ANIM_TARGET = 2;
+            public const int MESSAGE_WIN_ANIM_TARGET = 3;
+        }
+
+        public static class eFlag
+        {
+            public const int 浅倉JOB_ポーズ中 = 0;
+            public const int 浅倉JOB_カメラ移動中 = 1;
+            public const int 浅倉JOB_BR = 2;
+            public const int 浅倉JOB_汎用フラグ = 3;
+            public const int 共通_汎用 = 4;
+            public const int BtnMailer = 0;
+            public const int BtnMap = 1;
+            public const int BtnFolder = 2;
+            public const int BtnMenu = 3;
+            public const int SysMessage = 4;
+        }
+
+        public static class eValue
+        {
+            public const int 浅倉JOB_ポーズ = 0;
+            public const int 浅倉JOB_継続時間 = 1;
+            public const int 浅倉JOB_セットフレーム = 2;
+            public const int 浅倉JOB_周回 = 3;
+            public const int Ward = 0;
+            public const int City = 1;
+            public const int District = 2;
+            public const int Area = 3;
+        }
+    }
+
+    // The events that the monitor routines of RKAScript.13 name: the telephone's event of day 8,
+    // scene 1 and the scene's end, as the computer's and the aquarium's branches of that day call
+    // them by number.
+    static class SilverEvent
+    {
+        public enum TK
+        {
+            SECOND_CLASSROOM_03_00 = RKAConst.E_8_1_TEL,
+            INVESTIGATION_TEL = RKAConst.E_8_1_TEL,
+        }
+
+        public enum Common
+        {
+            CHAPTER_END = RKAConst.E_8_1_E,
+            BG_STILL_ST = RKAConst.E_1_1,
+        }
+    }
+
+    // The mails, memos and chat that the flyer scene (チラシ読む) opens: event n is 事象_n.
+    static class EventDefine
+    {
+        public static class eScriptEvent
+        {
+            public const int 事象_95 = RKAConst.E_M_36;
+            public const int 事象_96 = RKAConst.E_M_37;
+            public const int 事象_97 = RKAConst.E_M_38;
+            public const int 事象_98 = RKAConst.E_M_39;
+            public const int 事象_99 = RKAConst.E_M_40;
+            public const int 事象_100 = RKAConst.E_M_41;
+            public const int 事象_103 = RKAConst.E_C_3;
+        }
+    }
+
+    // The scenes and events that RKAScript.8's routines hand on to: the next scene of days 5 to 7
+    // (RKB to RKD), the message event that sets SysMessage (as event 7 sets flag 4), and the chat,
+    // mail, sent mail and memo each routine opens.
+    static class ScenarioDefine
+    {
+        public static class FILE2CHAPTER
+        {
+            public const int RKB = RKAConst.E_5_3;
+            public const int RKC = RKAConst.E_6_1;
+            public const int RKD = RKAConst.E_7_1;
+        }
+
+        public static class SCRIPT_EVENT_TYPE
+        {
+            public const int M06E_S04T350 = RKAConst.E_MAILVIEW2;
+            public const int M06T_S04T360 = RKAConst.E_C_2;
+            public const int M06R_S04T390 = RKAConst.E_M_26;
+            public const int M06T_S04T390 = RKAConst.E_M_27;
+            public const int M06M_S04T390 = RKAConst.E_M_28;
+        }
+    }
+
     //*************************
     // Q2出口前
     //*************************

@@ -15,14 +15,14 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 	public IEnumerator OnChapter04_SubScene()
 	{
 		// フラグを適切な状態に保つ
-		FlagManager.SetValue(FlagManager.ID.NEWS_LEVEL				, 3);
-		FlagManager.SetValue(FlagManager.ID.MESSAGE_LEVEL			, 1);
-		FlagManager.SetValue(FlagManager.ID.MESSAGE_BOX_ANIM_TARGET, 0);
-		FlagManager.SetValue(FlagManager.ID.MESSAGE_WIN_ANIM_TARGET, 1);
-		FlagManager.SetFlag(FlagManager.ID.MESSAGE_RESERVE, false);
-		FlagManager.SetFlag(FlagManager.ID.UNKNOW_01, false);
-		FlagManager.SetFlag(FlagManager.ID.UNKNOW_02, false);
-		FlagManager.SetFlag(FlagManager.ID.UNKNOW_03, false);
+		FlagManager.SetValue(FlagManager.VALUE_ID.NEWS_LEVEL				, 3);
+		FlagManager.SetValue(FlagManager.VALUE_ID.MESSAGE_LEVEL			, 1);
+		FlagManager.SetValue(FlagManager.VALUE_ID.MESSAGE_BOX_ANIM_TARGET, 0);
+		FlagManager.SetValue(FlagManager.VALUE_ID.MESSAGE_WIN_ANIM_TARGET, 1);
+		FlagManager.SetFlag(FlagManager.FLAG_ID.MESSAGE_RESERVE, false);
+		FlagManager.SetFlag(FlagManager.FLAG_ID.UNKNOW_01, false);
+		FlagManager.SetFlag(FlagManager.FLAG_ID.UNKNOW_02, false);
+		FlagManager.SetFlag(FlagManager.FLAG_ID.UNKNOW_03, false);
 
 		// 映像の用意
 		VisualSceneManager.Create("VS01");
@@ -213,8 +213,8 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		// ウィンドウに再配置オーダーを戻す
 		FilmWindowManager.SetReAllocOrder(FilmWindowManager.ORDER.WALLOC_ORDER_UL_DR_UR_DL);
 
-		FlagManager.SetFlag(FlagManager.ID.MESSAGE_RESERVE, false);
-		FlagManager.SetFlag(FlagManager.ID.UNKNOW_01, false);
+		FlagManager.SetFlag(FlagManager.FLAG_ID.MESSAGE_RESERVE, false);
+		FlagManager.SetFlag(FlagManager.FLAG_ID.UNKNOW_01, false);
 
 		// メニューカーソルを有効にする
 		SilverMenu.Menu.OperateEnableB();
@@ -230,7 +230,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 
 		// チャプターが終了するまで待つ
-		FlagManager.SetFlag(FlagManager.ID.CHAPTER_END_REQ, false);
+		FlagManager.SetFlag(FlagManager.FLAG_ID.CHAPTER_END_REQ, false);
 		// Clear CHAPTER_END_REQ before raising E_CHAPTER_END, so that a true left over from an
 		// earlier chapter end cannot satisfy the wait below. This coroutine only goes on once
 		// something sets the flag back to true.
@@ -238,7 +238,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 
 		yield return null;
 
-		while(!FlagManager.GetFlag(FlagManager.ID.CHAPTER_END_REQ)) yield return null;
+		while(!FlagManager.GetFlag(FlagManager.FLAG_ID.CHAPTER_END_REQ)) yield return null;
 
 		// リソースの破棄
 		SolneVik.Window3DGeneric<int>.Destroy("RKA_SC_TKOR_D");
@@ -315,8 +315,8 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 
 		// Leave MESSAGE_RESERVE set when this event ends, unlike the end of the SubScene, which
 		// clears it.
-		FlagManager.SetFlag(FlagManager.ID.MESSAGE_RESERVE, true);
-		FlagManager.SetFlag(FlagManager.ID.UNKNOW_01, false);
+		FlagManager.SetFlag(FlagManager.FLAG_ID.MESSAGE_RESERVE, true);
+		FlagManager.SetFlag(FlagManager.FLAG_ID.UNKNOW_01, false);
 
 		yield return null;
 	}
@@ -362,13 +362,13 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		// Any NO_LOCINFO slot shows no location info; at scene end all four are cleared this way.
 		SystemWindowManager.SetLocation("S_24WARD", "S_AREAD4", "S_MULHOLLAND", "NO_LOCINFO");
 
-		FlagManager.SetValue(FlagManager.ID.NEWS_LEVEL				, 3);
-		FlagManager.SetValue(FlagManager.ID.MESSAGE_LEVEL			, 2);
-		FlagManager.SetValue(FlagManager.ID.MESSAGE_BOX_ANIM_TARGET, 0);
-		FlagManager.SetFlag(FlagManager.ID.MESSAGE_RESERVE, true);
-		FlagManager.SetFlag(FlagManager.ID.UNKNOW_01, true);
-		FlagManager.SetFlag(FlagManager.ID.UNKNOW_02, true);
-		FlagManager.SetFlag(FlagManager.ID.UNKNOW_03, true);
+		FlagManager.SetValue(FlagManager.VALUE_ID.NEWS_LEVEL				, 3);
+		FlagManager.SetValue(FlagManager.VALUE_ID.MESSAGE_LEVEL			, 2);
+		FlagManager.SetValue(FlagManager.VALUE_ID.MESSAGE_BOX_ANIM_TARGET, 0);
+		FlagManager.SetFlag(FlagManager.FLAG_ID.MESSAGE_RESERVE, true);
+		FlagManager.SetFlag(FlagManager.FLAG_ID.UNKNOW_01, true);
+		FlagManager.SetFlag(FlagManager.FLAG_ID.UNKNOW_02, true);
+		FlagManager.SetFlag(FlagManager.FLAG_ID.UNKNOW_03, true);
 
 		Common.WindowGeneric<int>.SetWH(288, 232);
 
@@ -538,14 +538,14 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		SystemWindowManager.ScreenIn();
 		SystemWindowManager.SetLocation("S_24WARD", "S_AREAD4", "S_TYPHOON", "S_HOME");
 
-		FlagManager.SetValue(FlagManager.ID.NEWS_LEVEL				, 3);
-		FlagManager.SetValue(FlagManager.ID.MESSAGE_LEVEL			, 3);
-		FlagManager.SetValue(FlagManager.ID.MESSAGE_BOX_ANIM_TARGET, 0);
-		FlagManager.SetValue(FlagManager.ID.MESSAGE_WIN_ANIM_TARGET, 3);
-		FlagManager.SetFlag(FlagManager.ID.MESSAGE_RESERVE, true);
-		FlagManager.SetFlag(FlagManager.ID.UNKNOW_01, true);
-		FlagManager.SetFlag(FlagManager.ID.UNKNOW_02, true);
-		FlagManager.SetFlag(FlagManager.ID.UNKNOW_03, true);
+		FlagManager.SetValue(FlagManager.VALUE_ID.NEWS_LEVEL				, 3);
+		FlagManager.SetValue(FlagManager.VALUE_ID.MESSAGE_LEVEL			, 3);
+		FlagManager.SetValue(FlagManager.VALUE_ID.MESSAGE_BOX_ANIM_TARGET, 0);
+		FlagManager.SetValue(FlagManager.VALUE_ID.MESSAGE_WIN_ANIM_TARGET, 3);
+		FlagManager.SetFlag(FlagManager.FLAG_ID.MESSAGE_RESERVE, true);
+		FlagManager.SetFlag(FlagManager.FLAG_ID.UNKNOW_01, true);
+		FlagManager.SetFlag(FlagManager.FLAG_ID.UNKNOW_02, true);
+		FlagManager.SetFlag(FlagManager.FLAG_ID.UNKNOW_03, true);
 
 		Window3DGeneric<int>.CameraSetField(1024);
 
@@ -644,14 +644,14 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 
 		// チャプターが終了するまで待つ
-		FlagManager.SetFlag(FlagManager.ID.CHAPTER_END_REQ, false);
+		FlagManager.SetFlag(FlagManager.FLAG_ID.CHAPTER_END_REQ, false);
 		// Same order as in PhaseC: reset CHAPTER_END_REQ first, then raise the event, or the wait
 		// below could pass at once on a stale true.
 		ScriptManager.EventCall(ScriptManager.EVENT.E_CHAPTER_END);
 
 		yield return null;
 
-		while(!FlagManager.GetFlag(FlagManager.ID.CHAPTER_END_REQ)) yield return null;
+		while(!FlagManager.GetFlag(FlagManager.FLAG_ID.CHAPTER_END_REQ)) yield return null;
 
 		// リソースの破棄
 		SolneVik.Window3DGeneric<int>.Destroy("RKA_SC_TKOR_N");

@@ -45,13 +45,13 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
         SystemWindowManager.SetLocation("S_24WARD", "S_AREAA3", "S_24PRECINCT", "S_FELONIOUS");
 
         // フラグ系
-        FlagManager.SetValue(FlagManager.ID.Ward, (int)MapDefine.eWard.Downtown);
-        FlagManager.SetValue(FlagManager.ID.City, (int)MapDefine.eCity.Ward);
-        FlagManager.SetValue(FlagManager.ID.District, (int)MapDefine.eDistrict.None);
-        FlagManager.SetFlag(FlagManager.ID.BtnMailer, true);
-        FlagManager.SetFlag(FlagManager.ID.BtnMap, true);
-        FlagManager.SetFlag(FlagManager.ID.BtnFolder, true);
-        FlagManager.SetFlag(FlagManager.ID.BtnMenu, true);
+        FlagManager.SetValue(FlagManager.eValue.Ward, MapDefine.eWard.Downtown);
+        FlagManager.SetValue(FlagManager.eValue.City, MapDefine.eCity.Ward);
+        FlagManager.SetValue(FlagManager.eValue.District, MapDefine.eDistrict.None);
+        FlagManager.SetFlag(FlagManager.eFlag.BtnMailer, true);
+        FlagManager.SetFlag(FlagManager.eFlag.BtnMap, true);
+        FlagManager.SetFlag(FlagManager.eFlag.BtnFolder, true);
+        FlagManager.SetFlag(FlagManager.eFlag.BtnMenu, true);
 
         // 立ち絵作成: VS02
         VisualSceneManager.Create("VS02");
@@ -172,7 +172,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 
         // Handing over to chapter RKB is the last step. Everything this scene created must be
         // released above this call.
-        ScriptManager.ExecFunc(RKAConst.E_5_3);
+        ScriptManager.ExecFunc(ScenarioDefine.FILE2CHAPTER.RKB);
         yield return null;
 	}
 
@@ -212,14 +212,14 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
         SystemWindowManager.SetLocation("S_24WARD", "S_AREAD4", "S_TYPHOON", "S_HOME");
 
         // フラグ系
-        FlagManager.SetValue(FlagManager.ID.Ward, (int)MapDefine.eWard.Downtown);
-        FlagManager.SetValue(FlagManager.ID.City, (int)MapDefine.eCity.Suburb);
-        FlagManager.SetValue(FlagManager.ID.District, (int)MapDefine.eDistrict.None);
-        FlagManager.SetValue(FlagManager.ID.Area, (int)MapDefine.eDistrict.Dist4);
-        FlagManager.SetFlag(FlagManager.ID.BtnMailer, false);
-        FlagManager.SetFlag(FlagManager.ID.BtnMap, true);
-        FlagManager.SetFlag(FlagManager.ID.BtnFolder, true);
-        FlagManager.SetFlag(FlagManager.ID.BtnMenu, true);
+        FlagManager.SetValue(FlagManager.eValue.Ward, MapDefine.eWard.Downtown);
+        FlagManager.SetValue(FlagManager.eValue.City, MapDefine.eCity.Suburb);
+        FlagManager.SetValue(FlagManager.eValue.District, MapDefine.eDistrict.None);
+        FlagManager.SetValue(FlagManager.eValue.Area, MapDefine.eDistrict.Dist4);
+        FlagManager.SetFlag(FlagManager.eFlag.BtnMailer, false);
+        FlagManager.SetFlag(FlagManager.eFlag.BtnMap, true);
+        FlagManager.SetFlag(FlagManager.eFlag.BtnFolder, true);
+        FlagManager.SetFlag(FlagManager.eFlag.BtnMenu, true);
 
         SolneVik.Window3DGeneric<int>.CameraSetField(1024);
 		yield return null;
@@ -285,14 +285,14 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		Common.WindowGeneric<int>.CloseB();
 		yield return null;
 
-		FlagManager.SetFlag (FlagManager.ID.SysMessage, false);
-        ScriptManager.EventCall(RKAConst.E_MAILVIEW2);
+		FlagManager.SetFlag (FlagManager.eFlag.SysMessage, false);
+        ScriptManager.EventCall(ScenarioDefine.SCRIPT_EVENT_TYPE.M06E_S04T350);
         yield return null;
 
         // The flag is cleared before the event call, so this loop leaves only after the called
         // event sets it again. Clearing it after the call could leave a stale true and skip the
         // wait.
-        while (FlagManager.GetFlag(FlagManager.ID.SysMessage) == false)
+        while (FlagManager.GetFlag(FlagManager.eFlag.SysMessage) == false)
 		{
 			yield return null;
 		}
@@ -314,7 +314,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
         BGMManager.Get("U1BGMP").BGM_Stop();
 
         // Hand over to chapter RKC once the curtain is down and the music is stopped.
-        ScriptManager.ExecFunc(RKAConst.E_6_1 );
+        ScriptManager.ExecFunc(ScenarioDefine.FILE2CHAPTER.RKC );
         yield return null;
 
 	}
@@ -342,7 +342,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		}
 
         //  警官セリフ
-        while (ScriptManager.GetEventState(RKAConst.E_C_2))
+        while (ScriptManager.GetEventState(ScenarioDefine.SCRIPT_EVENT_TYPE.M06T_S04T360))
 		{
 			yield return null;
 		}
@@ -363,14 +363,14 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 	{
 		// Location values for this scene. All four buttons are locked while the camera sequence
 		// plays.
-		FlagManager.SetValue(FlagManager.ID.Ward, (int)MapDefine.eWard.Uptown);
-		FlagManager.SetValue(FlagManager.ID.City, (int)MapDefine.eCity.Center);
-		FlagManager.SetValue(FlagManager.ID.District, (int)MapDefine.eDistrict.None);
-		FlagManager.SetValue(FlagManager.ID.Area, (int)MapDefine.eDistrict.Dist1);
-		FlagManager.SetFlag(FlagManager.ID.BtnMailer, false);
-		FlagManager.SetFlag(FlagManager.ID.BtnMap, false);
-		FlagManager.SetFlag(FlagManager.ID.BtnFolder, false);
-		FlagManager.SetFlag (FlagManager.ID.BtnMenu, false);
+		FlagManager.SetValue(FlagManager.eValue.Ward, MapDefine.eWard.Uptown);
+		FlagManager.SetValue(FlagManager.eValue.City, MapDefine.eCity.Center);
+		FlagManager.SetValue(FlagManager.eValue.District, MapDefine.eDistrict.None);
+		FlagManager.SetValue(FlagManager.eValue.Area, MapDefine.eDistrict.Dist1);
+		FlagManager.SetFlag(FlagManager.eFlag.BtnMailer, false);
+		FlagManager.SetFlag(FlagManager.eFlag.BtnMap, false);
+		FlagManager.SetFlag(FlagManager.eFlag.BtnFolder, false);
+		FlagManager.SetFlag (FlagManager.eFlag.BtnMenu, false);
 
 		VisualSceneManager.Create ("VS01");
 
@@ -519,8 +519,8 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		FilmWindowManager.SetReAllocOrder(FilmWindowManager.ORDER.WALLOC_ORDER_UL_DR_UR_DL);
 
 		// Mailer and Map stay locked when menu control is given back.
-		FlagManager.SetFlag(FlagManager.ID.BtnMailer, false);
-		FlagManager.SetFlag (FlagManager.ID.BtnMap, false);
+		FlagManager.SetFlag(FlagManager.eFlag.BtnMailer, false);
+		FlagManager.SetFlag (FlagManager.eFlag.BtnMap, false);
 
 		Menu.OperateEnableB();
 		yield return null;
@@ -532,12 +532,12 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		Common.WindowGeneric<int>.CloseB();
 		yield return null;
 
-		FlagManager.SetFlag (FlagManager.ID.SysMessage, false);
-        ScriptManager.EventCall(RKAConst.E_MAILVIEW2);
+		FlagManager.SetFlag (FlagManager.eFlag.SysMessage, false);
+        ScriptManager.EventCall(ScenarioDefine.SCRIPT_EVENT_TYPE.M06E_S04T350);
         yield return null;
 
         //  ロジック終了したか確認後表示する。
-        while (FlagManager.GetFlag(FlagManager.ID.SysMessage) == false)
+        while (FlagManager.GetFlag(FlagManager.eFlag.SysMessage) == false)
 		{
 			yield return null;
 		}
@@ -557,7 +557,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		    yield return null;
 
 		    // Hand over to chapter RKD as the last step.
-		    ScriptManager.ExecFunc (RKAConst.E_7_1);
+		    ScriptManager.ExecFunc (ScenarioDefine.FILE2CHAPTER.RKD);
 			yield return null;
 	}
 
@@ -577,7 +577,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		MailManager.DblClick (85);
 		yield return null;
 
-		while (ScriptManager.GetEventState(RKAConst.E_M_26))
+		while (ScriptManager.GetEventState(ScenarioDefine.SCRIPT_EVENT_TYPE.M06R_S04T390))
 		{
 			yield return null;
 		}
@@ -602,7 +602,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 		DesktopManager.TMailDblClickB (86);
 		yield return null;
 
-		while (ScriptManager.GetEventState(RKAConst.E_M_27))
+		while (ScriptManager.GetEventState(ScenarioDefine.SCRIPT_EVENT_TYPE.M06T_S04T390))
 		{
 			yield return null;
 		}
@@ -635,15 +635,15 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
 
 		MessageWindowManager.SetSrfWinMaxSize (280, 338);
 
-		while (ScriptManager.GetEventState(RKAConst.E_M_28))
+		while (ScriptManager.GetEventState(ScenarioDefine.SCRIPT_EVENT_TYPE.M06M_S04T390))
 		{
 			yield return null;
 		}
 
 		MessageWindowManager.SetSrfWinDefMaxSize ();
 		// Only the mailer button is enabled at the end, and the map stays locked.
-		FlagManager.SetFlag(FlagManager.ID.BtnMailer, true);
-		FlagManager.SetFlag(FlagManager.ID.BtnMap, false);
+		FlagManager.SetFlag(FlagManager.eFlag.BtnMailer, true);
+		FlagManager.SetFlag(FlagManager.eFlag.BtnMap, false);
 		yield return null;
 	}
 

@@ -58,7 +58,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
 
 		// FLAG_0 is set only after both mail events, 88 and 89, have finished and both lines have
 		// been spoken.
-		FlagManager.SetFlag( FlagManager.ID.FLAG_0, true );
+		FlagManager.SetFlag( FlagManager.Flag.FLAG_0, true );
 		yield return null;
 	}
 
@@ -70,14 +70,14 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
     /// </summary>
     public IEnumerator Event_001()
 	{
-		FlagManager.SetValue( FlagManager.ID.FLAG_MAP_ID, 7 );
-		FlagManager.SetValue( FlagManager.ID.FLAG_ROOM_ID, 1 );
-		FlagManager.SetValue( FlagManager.ID.FLAG_FLOOR_ID, 0 );
-		FlagManager.SetValue( FlagManager.ID.FLAG_SCENE_ID, 1 );
-		FlagManager.SetFlag( FlagManager.ID.FLAG_0, false );
-		FlagManager.SetFlag( FlagManager.ID.FLAG_1, false );
-		FlagManager.SetFlag( FlagManager.ID.FLAG_2, false );
-		FlagManager.SetFlag( FlagManager.ID.FLAG_3, false );
+		FlagManager.SetValue( FlagManager.ValueId.FLAG_MAP_ID, 7 );
+		FlagManager.SetValue( FlagManager.ValueId.FLAG_ROOM_ID, 1 );
+		FlagManager.SetValue( FlagManager.ValueId.FLAG_FLOOR_ID, 0 );
+		FlagManager.SetValue( FlagManager.ValueId.FLAG_SCENE_ID, 1 );
+		FlagManager.SetFlag( FlagManager.Flag.FLAG_0, false );
+		FlagManager.SetFlag( FlagManager.Flag.FLAG_1, false );
+		FlagManager.SetFlag( FlagManager.Flag.FLAG_2, false );
+		FlagManager.SetFlag( FlagManager.Flag.FLAG_3, false );
 		VisualSceneManager.Create("VS01");
        	BGMManager.Create("U1BGMM5");
        	BGMManager.Get("U1BGMM5").Open();
@@ -163,8 +163,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
 		{
 			yield return null;
 		}
-		FlagManager.SetFlag( FlagManager.ID.FLAG_0, false );
-		FlagManager.SetFlag( FlagManager.ID.FLAG_1, false );
+		FlagManager.SetFlag( FlagManager.Flag.FLAG_0, false );
+		FlagManager.SetFlag( FlagManager.Flag.FLAG_1, false );
         // This is the point where the player gets control back. It must stay after the camera
         // loop, or input would open up while the shot is still moving.
         SilverMenu.Menu.OperateEnableB( null );          // 操作可にする☆
@@ -197,14 +197,14 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
         MiniMapWindowManager.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE);
         SystemWindowManager.ScreenIn();
 		SystemWindowManager.SetLocation( "S_24WARD", "S_AREAD4", "S_TYPHOON", "S_HOME" );
-		FlagManager.SetValue( FlagManager.ID.FLAG_MAP_ID, 7 );
-		FlagManager.SetValue( FlagManager.ID.FLAG_ROOM_ID, 3 );
-		FlagManager.SetValue( FlagManager.ID.FLAG_FLOOR_ID, 0 );
-		FlagManager.SetValue( FlagManager.ID.FLAG_SCENE_ID, 1 );
-		FlagManager.SetFlag( FlagManager.ID.FLAG_0, true );
-		FlagManager.SetFlag( FlagManager.ID.FLAG_1, true );
-		FlagManager.SetFlag( FlagManager.ID.FLAG_2, true );
-		FlagManager.SetFlag( FlagManager.ID.FLAG_3, true );
+		FlagManager.SetValue( FlagManager.ValueId.FLAG_MAP_ID, 7 );
+		FlagManager.SetValue( FlagManager.ValueId.FLAG_ROOM_ID, 3 );
+		FlagManager.SetValue( FlagManager.ValueId.FLAG_FLOOR_ID, 0 );
+		FlagManager.SetValue( FlagManager.ValueId.FLAG_SCENE_ID, 1 );
+		FlagManager.SetFlag( FlagManager.Flag.FLAG_0, true );
+		FlagManager.SetFlag( FlagManager.Flag.FLAG_1, true );
+		FlagManager.SetFlag( FlagManager.Flag.FLAG_2, true );
+		FlagManager.SetFlag( FlagManager.Flag.FLAG_3, true );
 
         //BGM☆
        	BGMManager.Create("U1BGMM5");
@@ -339,12 +339,12 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
         // FLAG_4 is cleared before event 7 is called. The loop below treats FLAG_4 turning true as
         // the end of that conversation, so clearing it after the call would let a stale true end
         // the wait at once.
-        FlagManager.SetFlag( FlagManager.ID.FLAG_4, false );
+        FlagManager.SetFlag( FlagManager.Flag.FLAG_4, false );
         ScriptManager.EventCall( 7 );
         yield return null;
 
         // 会話終了まで待機
-        while( FlagManager.GetFlag( FlagManager.ID.FLAG_4 ) == false )
+        while( FlagManager.GetFlag( FlagManager.Flag.FLAG_4 ) == false )
 		{
 			yield return null;
 		}
@@ -390,13 +390,13 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
         SystemWindowManager.ScreenIn();
 		SystemWindowManager.SetLocation( "S_24WARD", "S_AREAA3", "S_24PRECINCT", "S_FELONIOUS" );
 
-		FlagManager.SetValue( FlagManager.ID.FLAG_MAP_ID, 7 );
-		FlagManager.SetValue( FlagManager.ID.FLAG_ROOM_ID, 2 );
-		FlagManager.SetValue( FlagManager.ID.FLAG_FLOOR_ID, 0 );
-		FlagManager.SetFlag(FlagManager.ID.FLAG_0,true);
-		FlagManager.SetFlag(FlagManager.ID.FLAG_1,true);
-		FlagManager.SetFlag(FlagManager.ID.FLAG_2,true);
-		FlagManager.SetFlag(FlagManager.ID.FLAG_3,true);
+		FlagManager.SetValue( FlagManager.ValueId.FLAG_MAP_ID, 7 );
+		FlagManager.SetValue( FlagManager.ValueId.FLAG_ROOM_ID, 2 );
+		FlagManager.SetValue( FlagManager.ValueId.FLAG_FLOOR_ID, 0 );
+		FlagManager.SetFlag(FlagManager.Flag.FLAG_0,true);
+		FlagManager.SetFlag(FlagManager.Flag.FLAG_1,true);
+		FlagManager.SetFlag(FlagManager.Flag.FLAG_2,true);
+		FlagManager.SetFlag(FlagManager.Flag.FLAG_3,true);
 
         VisualSceneManager.Create("VS06");
        	BGMManager.Get("U1BGM2").BGM_Play();
@@ -459,14 +459,14 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
     /// </summary>
     public IEnumerator Event_007()
 	{
-		FlagManager.SetValue( FlagManager.ID.FLAG_MAP_ID, 8 );
-		FlagManager.SetValue( FlagManager.ID.FLAG_ROOM_ID, 1 );
-		FlagManager.SetValue( FlagManager.ID.FLAG_FLOOR_ID, 0 );
-		FlagManager.SetValue( FlagManager.ID.FLAG_SCENE_ID, 1 );
-		FlagManager.SetFlag( FlagManager.ID.FLAG_0, false );
-		FlagManager.SetFlag( FlagManager.ID.FLAG_1, false );
-		FlagManager.SetFlag( FlagManager.ID.FLAG_2, false );
-		FlagManager.SetFlag( FlagManager.ID.FLAG_3, false );
+		FlagManager.SetValue( FlagManager.ValueId.FLAG_MAP_ID, 8 );
+		FlagManager.SetValue( FlagManager.ValueId.FLAG_ROOM_ID, 1 );
+		FlagManager.SetValue( FlagManager.ValueId.FLAG_FLOOR_ID, 0 );
+		FlagManager.SetValue( FlagManager.ValueId.FLAG_SCENE_ID, 1 );
+		FlagManager.SetFlag( FlagManager.Flag.FLAG_0, false );
+		FlagManager.SetFlag( FlagManager.Flag.FLAG_1, false );
+		FlagManager.SetFlag( FlagManager.Flag.FLAG_2, false );
+		FlagManager.SetFlag( FlagManager.Flag.FLAG_3, false );
 		VisualSceneManager.Create("VS01");
 
         //BGM☆
@@ -545,8 +545,8 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
 			yield return null;
 		}
 
-		FlagManager.SetFlag( FlagManager.ID.FLAG_0, false );
-		FlagManager.SetFlag( FlagManager.ID.FLAG_1, false );
+		FlagManager.SetFlag( FlagManager.Flag.FLAG_0, false );
+		FlagManager.SetFlag( FlagManager.Flag.FLAG_1, false );
         SilverMenu.Menu.OperateEnableB( null );          // 操作可にする☆
 
         yield return null;
@@ -561,12 +561,12 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
         Common.WindowGeneric<int>.CloseB();
         yield return null;
  
-        FlagManager.SetFlag( FlagManager.ID.FLAG_4, false );
+        FlagManager.SetFlag( FlagManager.Flag.FLAG_4, false );
         ScriptManager.EventCall( 7 );
         yield return null;
 
         // 会話終了まで待機
-        while( FlagManager.GetFlag( FlagManager.ID.FLAG_4 ) == false )
+        while( FlagManager.GetFlag( FlagManager.Flag.FLAG_4 ) == false )
 		{
 			yield return null;
 		}
@@ -596,12 +596,12 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter
 
 		BGMManager.Get("U1BGMM5").FadeOut(120,127);
         BGMManager.Get("U1BGMP").BGM_FadeIn(120,127);	//待機BGM
-        FlagManager.SetFlag( FlagManager.ID.FLAG_4, false );
+        FlagManager.SetFlag( FlagManager.Flag.FLAG_4, false );
         ScriptManager.EventCall( 7 );
         yield return null;
 
         // 会話終了まで待機
-        while( FlagManager.GetFlag( FlagManager.ID.FLAG_4 ) == false )
+        while( FlagManager.GetFlag( FlagManager.Flag.FLAG_4 ) == false )
 		{
 			yield return null;
 		}
