@@ -1,10 +1,18 @@
 /// <summary>
-/// The chapter numbers RPAScript compares L_BGM_CHAPTER with to pick the chapter's BGM track.
+/// The chapters whose track RPAScript fades, each with the chapter number that L_BGM_CHAPTER
+/// holds for it (RPAScript's FlagManager.GetValue gives it back).
 /// </summary>
-public static class E_CHAPTER
+public sealed class E_CHAPTER
 {
-	public const int E_1 = 1;
-	public const int E_3 = 3;
-	public const int E_5 = 5;
-	public const int E_9 = 9;
+	public static readonly E_CHAPTER E_1 = new E_CHAPTER(1);
+	public static readonly E_CHAPTER E_3 = new E_CHAPTER(3);
+	public static readonly E_CHAPTER E_5 = new E_CHAPTER(5);
+	public static readonly E_CHAPTER E_9 = new E_CHAPTER(9);
+
+	public readonly int number;
+
+	E_CHAPTER(int number)
+	{
+		this.number = number;
+	}
 }

@@ -266,7 +266,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		Common.WindowGeneric<int>.SetWH(288, 232);
 		Window3DGeneric<int>.CameraPlay(3);
-		Window3DGeneric<int>.CameraPause(true);
+		Window3DGeneric<int>.CameraPause();
 		yield return null;
 		// Value 12 goes back to 0 here; it was set to 1 at the start and is set to 1 again in
 		// ClosingSequence.

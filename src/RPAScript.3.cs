@@ -200,10 +200,10 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter {
 		FlagManager.SetValue(FlagManager.ID.Scenario, 3);
 		FlagManager.SetValue(FlagManager.ID.Map, 0);
 
-		FlagManager.SetFlag(FlagManager.ID.Central3DCameraArround, false);
-		FlagManager.SetFlag(FlagManager.ID.Central3DCameraLinear, true);
-		FlagManager.SetFlag(FlagManager.ID.Central3DCameraOneLoop, true);
-		FlagManager.SetFlag(FlagManager.ID.Central3DCameraLoop, true);
+		FlagManager.SetFlag(FlagManager.Flag.Central3DCameraArround, false);
+		FlagManager.SetFlag(FlagManager.Flag.Central3DCameraLinear, true);
+		FlagManager.SetFlag(FlagManager.Flag.Central3DCameraOneLoop, true);
+		FlagManager.SetFlag(FlagManager.Flag.Central3DCameraLoop, true);
 
 		FlagManager.SetValue(FlagManager.ID.Central3D, 1);
 		// The 3D scene is created before any size, field or camera call below, and each of those
@@ -512,10 +512,10 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter {
 		FlagManager.SetValue(FlagManager.ID.Scenario, 1);
 		FlagManager.SetValue(FlagManager.ID.Map, 0);
 
-		FlagManager.SetFlag(FlagManager.ID.Central3DCameraArround, false);
-		FlagManager.SetFlag(FlagManager.ID.Central3DCameraLinear, false);
-		FlagManager.SetFlag(FlagManager.ID.Central3DCameraOneLoop, false);
-		FlagManager.SetFlag(FlagManager.ID.Central3DCameraLoop, false);
+		FlagManager.SetFlag(FlagManager.Flag.Central3DCameraArround, false);
+		FlagManager.SetFlag(FlagManager.Flag.Central3DCameraLinear, false);
+		FlagManager.SetFlag(FlagManager.Flag.Central3DCameraOneLoop, false);
+		FlagManager.SetFlag(FlagManager.Flag.Central3DCameraLoop, false);
 
 		Window3DGeneric<int>.CreateB("RPA_SCN_PSYCHO_D");
 		yield return null;

@@ -130,7 +130,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		
 		yield return null;
 		
-		SolneVik.Window3D.Destroy("RPA_SCN_TKO_ROOM_D");
+		SolneVik.Window.Destroy("RPA_SCN_TKO_ROOM_D");
 		
 		BGMManager.Get("U1BGMM4").FadeOut(120,127);
 		SystemManager.TimeWait(120);
@@ -172,7 +172,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		BGMManager.Create("U1BGM5");
 		BGMManager.Get("U1BGM5").Open();
 		
-		SolneVik.Window3D.CreateB("RPA_SCN_PSYCHO_N");
+		SolneVik.Window.CreateB("RPA_SCN_PSYCHO_N");
 		
 		yield return null;
 		
@@ -180,7 +180,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		
 		// The field is set again after the curtain closes; the scene may reset it while the screen
 		// is hidden.
-		SolneVik.Window3D.CameraSetField(1024);
+		SolneVik.Window.CameraSetField(1024);
 		
 		SystemWindowManager.SetLocation("NO_LOCINFO","NO_LOCINFO","NO_LOCINFO","NO_LOCINFO");
 		
@@ -192,7 +192,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		
 		FlagManager.SetValue(4,3);
 		
-		SolneVik.Window3D.CameraSetField(1024);
+		SolneVik.Window.CameraSetField(1024);
 		
 		SystemWindowManager.CurtainOpenB();
 		
@@ -211,7 +211,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		
 		//カメラのモーションを再生する、WindowGeneric使う
-		SolneVik.Window3D.CameraPlay(2,0.0f);
+		SolneVik.Window.CameraPlay(2,0.0f);
 		WindowGeneric.OpenB();
 		
 		yield return null;
@@ -220,15 +220,15 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		JimakuManager.SetLocation("STRJ_MIDNIGHT","STRJ_TKO_ROOM2_TIME25","JIMAKU_NODISP","JIMAKU_NODISP",false);
 		
 		// The caption is set before the camera is unpaused so both start on the same frame.
-		SolneVik.Window3D.CameraPause(false);
+		SolneVik.Window.CameraPause(false);
 		
-		while(SolneVik.Window3D.IsCameraMove())
+		while(SolneVik.Window.IsCameraMove())
 		{
 			yield return null;
 		}
 		
 		//シーンを切り替えてカメラモーション再生
-		SolneVik.Window3D.CameraPlay(1,0.0f);
+		SolneVik.Window.CameraPlay(1,0.0f);
 		
 		// Both the caption and the second camera move must end before the window closes; the order
 		// of the two waits does not matter since each only polls.
@@ -237,7 +237,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 			yield return null;
 		}
 		
-		while(SolneVik.Window3D.IsCameraMove())
+		while(SolneVik.Window.IsCameraMove())
 		{
 			yield return null;
 		}
@@ -249,21 +249,21 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		
 		// The first set is destroyed only after the window is closed so it is never visible while
 		// torn down.
-		SolneVik.Window3D.Destroy("RPA_SCN_PSYCHO_N");
+		SolneVik.Window.Destroy("RPA_SCN_PSYCHO_N");
 		
 		//二人目作る
-		SolneVik.Window3D.CreateB("RPA_SCN_TKO_ROOM_N");
+		SolneVik.Window.CreateB("RPA_SCN_TKO_ROOM_N");
 		
 		yield return null;
 		
-		SolneVik.Window3D.CameraSetField(1024);
+		SolneVik.Window.CameraSetField(1024);
 		
 		yield return null;
 		
-		SolneVik.Window3D.CameraPlay(4,0.0f);
+		SolneVik.Window.CameraPlay(4,0.0f);
 		// The move is started paused so the first frame is placed before the window opens, then
 		// unpaused once it is shown.
-		SolneVik.Window3D.CameraPause(true);
+		SolneVik.Window.CameraPause(true);
 		
 		WindowGeneric.SetWH(288,232);
 		WindowGeneric.OpenB();
@@ -271,9 +271,9 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		
 		//カメラのモーション再生
-		SolneVik.Window3D.CameraPause(false);
+		SolneVik.Window.CameraPause(false);
 		
-		while(SolneVik.Window3D.IsCameraMove())
+		while(SolneVik.Window.IsCameraMove())
 		{
 			yield return null;
 		}
@@ -316,9 +316,9 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		
 		VisualSceneManager.Destroy("VS_10");
 		
-		SolneVik.Window3D.CameraPlay(9,0.0f);
+		SolneVik.Window.CameraPlay(9,0.0f);
 		
-		while(SolneVik.Window3D.IsCameraMove())
+		while(SolneVik.Window.IsCameraMove())
 		{
 			yield return null;
 		}
@@ -353,10 +353,10 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		
 		//Windowに戻る
-		SolneVik.Window3D.CameraPlay(8,0.0f);
+		SolneVik.Window.CameraPlay(8,0.0f);
 		// Both sides of this condition are the same call, so it waits only while the camera is
 		// moving.
-		while(SolneVik.Window3D.IsCameraMove() && SolneVik.Window3D.IsCameraMove())
+		while(SolneVik.Window.IsCameraMove() && SolneVik.Window.IsCameraMove())
 		{
 			yield return null;
 		}
@@ -467,7 +467,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		
 		yield return null;
 		
-		SolneVik.Window3D.Destroy("RPA_SCN_TKO_ROOM_N");
+		SolneVik.Window.Destroy("RPA_SCN_TKO_ROOM_N");
 		
 		BGMManager.Get("U1BGMP").FadeOut(60,127);
 		SystemManager.TimeWait(60);
@@ -498,13 +498,13 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		FlagManager.SetValue(2,0);
 		
 		//bar
-		SolneVik.Window3D.CreateB("RPA_SCN_BAR_ROOM");
+		SolneVik.Window.CreateB("RPA_SCN_BAR_ROOM");
 		
 		yield return null;
 			
 		WindowGeneric.SetWH(288,232);
 		
-		SolneVik.Window3D.CameraSetField(1024);
+		SolneVik.Window.CameraSetField(1024);
 		
 		SystemWindowManager.SetLocation("NO_LOCINFO","NO_LOCINFO","NO_LOCINFO","NO_LOCINFO");
 		
@@ -538,7 +538,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		
 		BGMManager.Get("U1BGM6").BGM_Play();
 		
-		SolneVik.Window3D.CameraPlay(6,0.0f);
+		SolneVik.Window.CameraPlay(6,0.0f);
 		WindowGeneric.OpenB();
 		
 		yield return null;
@@ -594,7 +594,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		
 		yield return null;
 		
-		SolneVik.Window3D.Destroy("RPA_SCN_BAR_ROOM");
+		SolneVik.Window.Destroy("RPA_SCN_BAR_ROOM");
 		
 		//BGM終了へ
 		BGMManager.Get("U1BGM6").FadeOut(60,127);
@@ -616,5 +616,25 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		ScriptManager.ExecFunc(80);
 		
 		yield return null;
+	}
+}
+
+public partial class RPAScript
+{
+	// The 3D window under the name this file's scenes give it, SolneVik.Window, beside the
+	// window's and camera's own names that the other files use.
+	static class SolneVik
+	{
+		public class Window : global::SolneVik.Window3DGeneric<int>
+		{
+		}
+
+		public class Window3DGeneric<T> : global::SolneVik.Window3DGeneric<T>
+		{
+		}
+
+		public class Camera3D : global::SolneVik.Camera3D
+		{
+		}
 	}
 }

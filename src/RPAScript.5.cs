@@ -12,10 +12,10 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 	/// </summary>
 	public IEnumerator ErList_KOUEN()
 	{
-		FlagManager.SetValue(FlagManager.ID.FRAG_ORDER_HAPPEN, 1);
-		FlagManager.SetValue(FlagManager.ID.FRAG_ORDER_VALUE, 3);
-		FlagManager.SetValue(FlagManager.ID.FRAG_ADVENTURE_39, 2);
-		FlagManager.SetValue(FlagManager.ID.FRAG_ADVENTURE_40, 0);
+		FlagManager.SetValue(FlagManager.FLG.FRAG_ORDER_HAPPEN, 1);
+		FlagManager.SetValue(FlagManager.FLG.FRAG_ORDER_VALUE, 3);
+		FlagManager.SetValue(FlagManager.FLG.FRAG_ADVENTURE_39, 2);
+		FlagManager.SetValue(FlagManager.FLG.FRAG_ADVENTURE_40, 0);
 		Window3DGeneric<int>.CreateB("RPA_SCN_KOUEN");
 		yield return null;
 		WindowGeneric<int>.SetWH(288, 232);
@@ -69,7 +69,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 
 		// 会話
-		if (SystemManager.GetLanguage() == SystemManager.Language.JAPANESE) MessageWindowManager.SetSrfWinMaxSize(-1, 128); //ボックスを小さくする 日本語
+		if (SystemManager.GetLanguage() == SystemManager.LANGUAGE.LANGUAGE_JAPANESE) MessageWindowManager.SetSrfWinMaxSize(-1, 128); //ボックスを小さくする 日本語
 		else MessageWindowManager.SetSrfWinMaxSize(-1, 224); //ボックスを小さくする 海外
 
 		// Speakers alternate ER and TK with ids rising by 10 from 0000 to 0420; keep the pairs in
@@ -277,11 +277,11 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 	/// </summary>
 	public IEnumerator ErList_TAKOROOMN()
 	{
-		FlagManager.SetValue(FlagManager.ID.FRAG_ORDER_HAPPEN, 1);
-		FlagManager.SetValue(FlagManager.ID.FRAG_ORDER_VALUE, 3);
-		FlagManager.SetValue(FlagManager.ID.FRAG_ADVENTURE_39, 3);
-		FlagManager.SetValue(FlagManager.ID.FRAG_ADVENTURE_40, 0);
-		FlagManager.SetValue(FlagManager.ID.FRAG_ADVENTURE_58, 3);
+		FlagManager.SetValue(FlagManager.FLG.FRAG_ORDER_HAPPEN, 1);
+		FlagManager.SetValue(FlagManager.FLG.FRAG_ORDER_VALUE, 3);
+		FlagManager.SetValue(FlagManager.FLG.FRAG_ADVENTURE_39, 3);
+		FlagManager.SetValue(FlagManager.FLG.FRAG_ADVENTURE_40, 0);
+		FlagManager.SetValue(FlagManager.FLG.FRAG_ADVENTURE_58, 3);
 		Window3DGeneric<int>.CreateB("RPA_SCN_TKO_ROOM_N");
 		yield return null;
 		Window3DGeneric<int>.CameraSetField(1024);

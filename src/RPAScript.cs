@@ -17,7 +17,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter {
         Instantiate(Resources.Load("Chapter/PLAC_BG", typeof(GameObject)) as GameObject, Vector3.zero, Quaternion.identity);
         FlagManager.Init(RPAConst.FLAG_NUM, RPAConst.VALUE_NUM);
 
-        ScriptManager.AddFunc(PCLogin, RPAConst.EV_CONTACT_PC);
+        ScriptManager.AddFunc(Start, RPAConst.EV_CONTACT_PC);
         ScriptManager.AddFunc(RPALogin, RPAConst.EV_CONTACT_SUI);
         ScriptManager.AddFunc(TELLogin, RPAConst.EV_CONTACT_TEL);
         ScriptManager.AddFunc(PlayBranchEvent, RPAConst.EV_CONTACT_WIN);
@@ -81,6 +81,33 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter {
         ScriptManager.ExecFunc(RPAConst.EV_D01S01);
     }
 
+    // The names the contact and scene routines give to the flag and value slots, and the number of
+    // each chapter whose track L_BGM_CHAPTER can name.
+    class FlagManager : global::FlagManager
+    {
+        public static class Flag
+        {
+            public const int Central3DCameraArround = 0;
+            public const int Central3DCameraLinear = 1;
+            public const int Central3DCameraOneLoop = 2;
+            public const int Central3DCameraLoop = 3;
+        }
+
+        public static class FLG
+        {
+            public const int FRAG_ORDER_VALUE = 0;
+            public const int FRAG_ADVENTURE_39 = 1;
+            public const int FRAG_ADVENTURE_40 = 2;
+            public const int FRAG_ORDER_HAPPEN = 3;
+            public const int FRAG_ADVENTURE_58 = 4;
+        }
+
+        public static int GetValue(E_CHAPTER chapter)
+        {
+            return chapter.number;
+        }
+    }
+
     /// <summary>
     /// EV_NOISE: SE_DADADADA loops under the scenes until one sets LV_NOISE_FLAG to -1. Each pass
     /// lasts LV_NOISE_CNT frames, and LV_SE_VOICEID reads 0 during one pass and -1 during the next.
@@ -104,11 +131,11 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter {
     }
 
     /// <summary>
-    /// The PC contact event. Any path that ends in yield break skips the closing steps at the
-    /// bottom (restoring the window size, reopening the generic window and enabling the menu), so
-    /// those steps happen only when no ExecFunc branch is taken.
+    /// Unity runs this as a coroutine on the first frame. Any path that ends in yield break skips
+    /// the closing steps at the bottom (restoring the window size, reopening the generic window and
+    /// enabling the menu), so those steps happen only when no ExecFunc branch is taken.
     /// </summary>
-    IEnumerator PCLogin() {
+    IEnumerator Start() {
         // The generic window is closed only when RF_HITORIGOTO is unset. It is reopened at the end
         // either way, so on the flag-set path OpenB is called on a window this method never
         // closed.
@@ -127,10 +154,10 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter {
             // This fades out the track that matches L_BGM_CHAPTER. If the value matches none of
             // chapters 3, 1, 5 or 9, nothing fades out and U1BGMP fades in over whatever is
             // playing.
-            if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == E_CHAPTER.E_3)BGMManager.Get("U1BGMM4").FadeOut(120, 127);
-            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == E_CHAPTER.E_1)BGMManager.Get("U1BGM").FadeOut(120, 127);
-            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == E_CHAPTER.E_5)BGMManager.Get("U1BGM5").FadeOut(120, 127);
-            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == E_CHAPTER.E_9)BGMManager.Get("U1BGM9").FadeOut(120, 127);
+            if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_3))BGMManager.Get("U1BGMM4").FadeOut(120, 127);
+            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_1))BGMManager.Get("U1BGM").FadeOut(120, 127);
+            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_5))BGMManager.Get("U1BGM5").FadeOut(120, 127);
+            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_9))BGMManager.Get("U1BGM9").FadeOut(120, 127);
 
             // The fade-in is started right after the fade-out, with the same arguments (120, 127),
             // so the two tracks overlap rather than play one after the other.
@@ -164,10 +191,10 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter {
             // track chosen by the same chain as above fades back in.
             BGMManager.Get("U1BGMP").FadeOut(120, 127);
 
-            if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == E_CHAPTER.E_3)BGMManager.Get("U1BGMM4").BGM_FadeIn(120, 127);
-            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == E_CHAPTER.E_1)BGMManager.Get("U1BGM").BGM_FadeIn(120, 127);
-            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == E_CHAPTER.E_5)BGMManager.Get("U1BGM5").BGM_FadeIn(120, 127);
-            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == E_CHAPTER.E_9)BGMManager.Get("U1BGM9").BGM_FadeIn(120, 127);
+            if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_3))BGMManager.Get("U1BGMM4").BGM_FadeIn(120, 127);
+            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_1))BGMManager.Get("U1BGM").BGM_FadeIn(120, 127);
+            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_5))BGMManager.Get("U1BGM5").BGM_FadeIn(120, 127);
+            else if (FlagManager.GetValue(FlagLabel.L_BGM_CHAPTER) == FlagManager.GetValue(E_CHAPTER.E_9))BGMManager.Get("U1BGM9").BGM_FadeIn(120, 127);
 
             SystemManager.TimeWait(60);
 
@@ -309,7 +336,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter {
     }
 
     /// <summary>
-    /// The RPA login sequence. Like PCLogin, any ExecFunc branch ends with yield break and leaves the
+    /// The RPA login sequence. Like Start, any ExecFunc branch ends with yield break and leaves the
     /// menu disabled for the called function to re-enable.
     /// </summary>
     IEnumerator RPALogin() {

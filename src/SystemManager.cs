@@ -36,6 +36,14 @@ public class SystemManager : MonoBehaviour {
         ENGLISH
     }
 
+    /// <summary>
+    /// The language names RPAScript compares GetLanguage with.
+    /// </summary>
+    public static class LANGUAGE
+    {
+        public const Language LANGUAGE_JAPANESE = Language.JAPANESE;
+    }
+
     public static SystemManager Instance;
 
     [SerializeField]

@@ -870,7 +870,7 @@ namespace SolneVik
             camera3D.CancelMove();
         }
 
-        public static void CameraPause(bool flag)
+        public static void CameraPause(bool flag = true)
         {
             camera3D.Pause(flag);
         }
