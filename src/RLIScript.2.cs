@@ -6,6 +6,24 @@ using System.Collections;
 [RequireComponent(typeof(Field3D))]
 public partial class RLIScript : MonoBehaviour, ISilverChapter
 {
+	// The names the scene routines give to the chapter's slots (FlagManager.Init(1, 21)): the scene
+	// value (R5_SCENE_FLAG, value 0) and the flag held while the player may use the mail
+	// (MAIL_SOUSA_FLAG, flag 0).
+	static class FLAG_ADR
+	{
+		public const int FLAG_ADR_00 = RLIConst.R5_SCENE_FLAG;
+		public const int FLAG_ADR_TK = RLIConst.MAIL_SOUSA_FLAG;
+	}
+
+	class FlagManager : global::FlagManager
+	{
+		public new static class ID
+		{
+			public const int SCENA = RLIConst.R5_SCENE_FLAG;
+			public const int IREQ = RLIConst.MAIL_SOUSA_FLAG;
+		}
+	}
+
 	//便意・視点変更が起こらないメール受信時の処理
 	private IEnumerator MailReceiveNo()
 	{

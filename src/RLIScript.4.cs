@@ -10,7 +10,7 @@ public partial class RLIScript : MonoBehaviour, ISilverChapter {
 
 		// The progress value is written before anything opens. Each scene sets its own value: 22
 		// here, then 23, 24, 31 and 312.
-		FlagManager.SetValue (RLIConst.R5_SCENE_FLAG, 22);
+		FlagManager.SetValue (FLAG_ADR.FLAG_ADR_00, 22);
 
 		SystemWindowManager.CurtainOpenB ();
 		yield return null;
@@ -173,7 +173,7 @@ public partial class RLIScript : MonoBehaviour, ISilverChapter {
 
 	public static IEnumerator FF_6_CUTIN ()
 	{
-		FlagManager.SetValue (RLIConst.R5_SCENE_FLAG, 23);
+		FlagManager.SetValue (FLAG_ADR.FLAG_ADR_00, 23);
 
 		SystemWindowManager.CurtainOpenB ();
 		yield return null;
@@ -315,7 +315,7 @@ public partial class RLIScript : MonoBehaviour, ISilverChapter {
 	public static IEnumerator FF_7_CUTIN ()
 	{
 		
-		FlagManager.SetValue (RLIConst.R5_SCENE_FLAG, 24);
+		FlagManager.SetValue (FLAG_ADR.FLAG_ADR_00, 24);
 		yield return null;
 		
 		//黒い影
@@ -390,7 +390,7 @@ public partial class RLIScript : MonoBehaviour, ISilverChapter {
 	public static IEnumerator FF_8_CUTIN ()
 	{
 
-		FlagManager.SetValue (RLIConst.R5_SCENE_FLAG, 31);
+		FlagManager.SetValue (FLAG_ADR.FLAG_ADR_00, 31);
 		
 		SystemWindowManager.ScreenFadeInB ();
 		yield return null;
@@ -530,7 +530,7 @@ public partial class RLIScript : MonoBehaviour, ISilverChapter {
 	public static IEnumerator FF_TEGAMI_CUTIN()
 	{
 		
-		FlagManager.SetValue (RLIConst.R5_SCENE_FLAG, 312);
+		FlagManager.SetValue (FLAG_ADR.FLAG_ADR_00, 312);
 		
 		// Player control is disabled before the desktop and letter take over the screen.
 		SilverMenu.Menu.OperateDisableB (null);
@@ -582,14 +582,14 @@ public partial class RLIScript : MonoBehaviour, ISilverChapter {
 		
 		DesktopManager.SetRMailAutoDispFlag(false);
 		
-		// MAIL_SOUSA_FLAG is true only while RMailOperateEnableB runs, and is cleared right after it
+		// FLAG_ADR_TK is true only while RMailOperateEnableB runs, and is cleared right after it
 		// returns.
-		FlagManager.SetFlag(RLIConst.MAIL_SOUSA_FLAG,true);
+		FlagManager.SetFlag(FLAG_ADR.FLAG_ADR_TK,true);
 		
 		DesktopManager.RMailOperateEnableB ();
 		yield return null;
 		
-		FlagManager.SetFlag(RLIConst.MAIL_SOUSA_FLAG,false);
+		FlagManager.SetFlag(FLAG_ADR.FLAG_ADR_TK,false);
 		
 		DesktopManager.RMailOperateDisable();
 		yield return null;

@@ -7,7 +7,7 @@ public partial class RLIScript : MonoBehaviour, ISilverChapter
 	// スクリプトから飛び込んで来るタイミング
 	IEnumerator D03S07()
 	{
-		FlagManager.SetValue(RLIConst.R5_SCENE_FLAG, 37);
+		FlagManager.SetValue(FlagManager.ID.SCENA, 37);
 
 		SystemWindowManager.CurtainOpenB(); //黒幕は上がった状態から始まります。
 		yield return null;
@@ -131,7 +131,7 @@ public partial class RLIScript : MonoBehaviour, ISilverChapter
 	{
 		// Each entry point records its own scenario value first, so the flag marks which step is
 		// running.
-		FlagManager.SetValue(RLIConst.R5_SCENE_FLAG, 38);
+		FlagManager.SetValue(FlagManager.ID.SCENA, 38);
 
 		BGMManager.Get("U1BGMF").BGM_FadeIn(1, 127);
 
@@ -220,7 +220,7 @@ public partial class RLIScript : MonoBehaviour, ISilverChapter
 	/// </summary>
 	IEnumerator None()
 	{
-		FlagManager.SetValue(RLIConst.R5_SCENE_FLAG, 41);
+		FlagManager.SetValue(FlagManager.ID.SCENA, 41);
 
 		SystemWindowManager.ScreenFadeInB();
 		yield return null;
@@ -362,7 +362,7 @@ public partial class RLIScript : MonoBehaviour, ISilverChapter
 	{
 		// Operation is disabled before any desktop action so the player cannot act during the mail
 		// event.
-		FlagManager.SetValue(RLIConst.R5_SCENE_FLAG, 412);
+		FlagManager.SetValue(FlagManager.ID.SCENA, 412);
 
 		//操作を無効にするメニューを呼んでください。
 		SilverMenu.Menu.OperateDisableB(null);
@@ -428,11 +428,11 @@ public partial class RLIScript : MonoBehaviour, ISilverChapter
 
 		// The IREQ flag is held true only while the player may operate received mail, and cleared
 		// straight after.
-		FlagManager.SetFlag(RLIConst.MAIL_SOUSA_FLAG, true);
+		FlagManager.SetFlag(FlagManager.ID.IREQ, true);
 		DesktopManager.RMailOperateEnableB();
 		yield return null;
 
-		FlagManager.SetFlag(RLIConst.MAIL_SOUSA_FLAG, false);
+		FlagManager.SetFlag(FlagManager.ID.IREQ, false);
 		DesktopManager.RMailOperateDisable();
 		yield return null;
 

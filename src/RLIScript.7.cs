@@ -13,6 +13,15 @@ public partial class RLIScript : MonoBehaviour, ISilverChapter
         ChapterManager.ScenarioStart();
     }
 
+#if false // a second Awake: RLIScript.cs holds the one that builds, which readies the chapter
+    private void Awake()
+    {
+        // Frame rate fixed at 60, so one frame of wait is about 1/60 s. For example, 120 frames is
+        // 2 s.
+        Application.targetFrameRate = 60;
+    }
+#endif
+
     /// <summary>
     /// Stops any of the eleven voice clips the scenario may still be playing when the app quits.
     /// The names must match the clips played in scenario(), and a new clip needs a check here too.

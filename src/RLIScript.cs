@@ -8,10 +8,6 @@ public partial class RLIScript : MonoBehaviour , ISilverChapter
 {
 	private void Awake()
 	{
-		// Frame rate fixed at 60, so one frame of wait is about 1/60 s. For example, 120 frames is
-		// 2 s.
-		Application.targetFrameRate = 60;
-		
 		MessageManager.LoadFromJson("RLIMessage");
 		
 		Instantiate(Resources.Load("Chapter/RLI_FaceManager", typeof(GameObject)) as GameObject);
@@ -33,10 +29,10 @@ public partial class RLIScript : MonoBehaviour , ISilverChapter
 		
 		// The numbers are the ids that ExecFunc calls. They must stay unique, and gaps in the
 		// numbering are allowed.
-		ScriptManager.AddFunc(sub_U1BGM, 00);
+		ScriptManager.AddFunc(DEBUG, 00);
 		
 		
-		ScriptManager.AddFunc(ShowRoomLocations, 01);
+		ScriptManager.AddFunc(LOAD_CTRL, 01);
 		
 		
 		ScriptManager.AddFunc(RLI_001, 02);
@@ -101,6 +97,17 @@ public partial class RLIScript : MonoBehaviour , ISilverChapter
 		// Number 02 is D01S01, registered in Awake, so the chapter always starts at its first
 		// scene.
 		ScriptManager.ExecFunc(02);
+	}
+
+	// Named by the table (ids 0 and 1); no file holds their steps.
+	IEnumerator DEBUG()
+	{
+		yield break;
+	}
+
+	IEnumerator LOAD_CTRL()
+	{
+		yield break;
 	}
 	
 	public IEnumerator COMPUTER()
