@@ -878,7 +878,7 @@ namespace SolneVik
             camera3D.CancelMove();
         }
 
-        public static void CameraPause(bool pause)
+        public static void CameraPause(bool pause = true)
         {
             camera3D.Pause(pause);
         }
