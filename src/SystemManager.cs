@@ -36,14 +36,6 @@ public class SystemManager : MonoBehaviour {
         ENGLISH
     }
 
-    /// <summary>
-    /// The language names RPAScript compares GetLanguage with.
-    /// </summary>
-    public static class LANGUAGE
-    {
-        public const Language LANGUAGE_JAPANESE = Language.JAPANESE;
-    }
-
     public static SystemManager Instance;
 
     [SerializeField]
@@ -195,11 +187,12 @@ public class SystemManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// The language as the chat window names it.
+    /// The language as the chat window and RPAScript name it.
     /// </summary>
     public static class LANGUAGE
     {
         public const Language JPN = Language.JAPANESE;
+        public const Language LANGUAGE_JAPANESE = Language.JAPANESE;
     }
 }
 
