@@ -72,6 +72,9 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter {
         ScriptManager.AddFunc(EX978, RPAConst.EV_D15S01_0SUI);
         ScriptManager.AddFunc(EX979, RPAConst.EV_D15S01_0TEL);
         ScriptManager.AddFunc(EX980, RPAConst.EV_D15S01_0WIN);
+        // Start (below) is the computer's routine, which ScriptManager runs: the script stays
+        // disabled so that the engine does not also start it as the chapter loads.
+        enabled = false;
     }
 
     /// <summary>
