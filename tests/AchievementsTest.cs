@@ -13,7 +13,7 @@ public class AchievementsTest
 		Assert.True(SteamManager.Initialized && SteamUserStats.ResetAllStats(true));
 
 		// Out of Akira's room to the 1F, then along its corridor: 6 and 7, and back to 1.
-		ChapterSpectoramTest.Play("m up up up down up up up up up up");
+		Story.Play("m up up up down up up up up up up");
 		for (int flag = SpeConst.ACH_CHK_1F_P1; flag <= SpeConst.ACH_CHK_1F_P7; flag++)
 		{
 			Assert.True(FlagManager.GetFlag(flag));
@@ -26,7 +26,7 @@ public class AchievementsTest
 		{
 			FlagManager.SetFlag(flag, true);
 		}
-		ChapterSpectoramTest.Play("up");
+		Story.Play("up");
 		Assert.True(SteamUserStats.GetAchievement("ACH_TYPHOON_COMPLETE", out achieved) && achieved);
 	}
 }

@@ -16,8 +16,7 @@ public class ChapterDanwaTest
 		Assert.Equal(0, FlagManager.GetValue(0));
 
 		// The in-game menu's contact list holds KUSABI at this viewpoint; choosing him runs routine 2.
-		StandIn.TapButton("c");
-		StandIn.RunFrames(60);
+		Story.Press("c", 60);
 		StandIn.TapButton("SubmitKeyOnly");
 		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(2), 120));
 		Assert.Equal(10, FlagManager.GetValue(0));

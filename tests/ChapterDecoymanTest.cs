@@ -8,12 +8,6 @@ using Xunit;
 // the precinct and the shelter corridor, whose doors lead into a shelter room.
 public class ChapterDecoymanTest
 {
-	static void Press(string button, int frames = 90)
-	{
-		StandIn.TapButton(button);
-		StandIn.RunFrames(frames);
-	}
-
 	static void Step(string button)
 	{
 		StandIn.TapButton(button);
@@ -25,11 +19,11 @@ public class ChapterDecoymanTest
 	// The player looks down, opens the contacts and runs the one `down` steps below the first.
 	static void Contact(int down)
 	{
-		Press("m");
-		if (SolneVik.Window3DGeneric<int>.GetCameraLook() != SolneVik.Camera3D.LookOption.DOWN) Press("lookdown");
-		if (Object.FindObjectOfType<SilverMenu.Internal.MenuContactOperator>() == null) Press("c");
-		for (int i = 0; i < down; i++) Press("down");
-		Press("SubmitKeyOnly");
+		Story.Press("m", 90);
+		if (SolneVik.Window3DGeneric<int>.GetCameraLook() != SolneVik.Camera3D.LookOption.DOWN) Story.Press("lookdown", 90);
+		if (Object.FindObjectOfType<SilverMenu.Internal.MenuContactOperator>() == null) Story.Press("c", 90);
+		for (int i = 0; i < down; i++) Story.Press("down", 90);
+		Story.Press("SubmitKeyOnly", 90);
 		StandIn.RunUntil(() => SilverMenu.Menu.isEnabled, 6000);
 		StandIn.RunFrames(60);
 	}
@@ -50,7 +44,7 @@ public class ChapterDecoymanTest
 		// The woods: the walk's start marks the scene as begun (value 1 is 100) and hands over the menu.
 		Room("DEC_SCN_WOODS", 90);
 		Assert.Equal(100, FlagManager.GetValue(1));
-		Press("m");
+		Story.Press("m", 90);
 		// Six steps, any way, find the target: the walk's state (value 16) goes to 1 and the radar
 		// points north (value 17).
 		for (int i = 0; i < 6; i++) Step("up");
@@ -79,15 +73,13 @@ public class ChapterDecoymanTest
 		// The precinct: a step on reaches Hachisuka's point (61), which goes on to the shelter
 		// corridor, where a door leads into shelter 1 (routines 67 and 65).
 		Room("DEC_SCN_24", 60);
-		Press("m");
-		Press("up");
+		Story.Press("m up", 90);
 		Room("DEC_SCN_SHB_BILL", 64);
 		Contact(0);
 		Room("DEC_SCN_SH_ROOM", 65);
 		Assert.Equal(1, FlagManager.GetValue(10));
 		// In the room, viewpoint 5 (behind the player) holds the first child scene (76).
-		Press("m");
-		Press("down");
+		Story.Press("m down", 90);
 		StandIn.TapButton("up");
 		Assert.True(StandIn.RunUntil(() => ScriptManager.GetEventState(76), 300));
 		Assert.True(StandIn.RunUntil(() => FlagManager.GetFlag(3) && SilverMenu.Menu.isEnabled, 6000));

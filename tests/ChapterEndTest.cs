@@ -52,8 +52,7 @@ public class ChapterEndTest
 
 		// Not saved: on to the chapter menu.
 		StandIn.RunFrames(30);
-		Play.Tap("right");
-		Play.Tap("SubmitKeyOnly");
+		Story.Press("right SubmitKeyOnly", 3);
 		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "ChapterMenu", 600));
 	}
 

@@ -14,23 +14,24 @@ public class ChapterHanaTest
 	{
 		Story.Launch<RSPScript>(SystemManager.Chapter.P02_RSP);
 		Assert.True(Story.Until(() => ScriptManager.GetEventState(2), 600));
-		ChapterYumeTest.Read(() => !ScriptManager.GetEventState(2) && Menu.isEnabled);
+		Story.Read(() => !ScriptManager.GetEventState(2) && Menu.isEnabled);
 		Assert.Contains("SRF_TK_S02T010_0000", Story.Spoken);
 		Assert.Equal(11, FlagManager.GetValue(0));
 		// The menu opens as the room's last shot ends, without waiting on it.
 		Story.Until(() => false, 60);
 
-		ChapterYumeTest.Press("m left lookdown c SubmitKeyOnly");
+		Story.Press("m left lookdown c SubmitKeyOnly", 60);
 		Assert.True(Story.Until(() => Story.Ran.Contains(68) && RMailWindowManager.GetIsOperate() && RMailWindowManager.GetState() == RMailWindowManager.State.End, 6000));
 		Assert.Contains(3, Story.Ran);
-		Story.LeaveMailList();
-		ChapterYumeTest.Read(() => FlagManager.GetValue(0) == 21 && !ScriptManager.GetEventState(6) && Menu.isEnabled);
+		Story.LeaveMail();
+		Story.Read(() => FlagManager.GetValue(0) == 21 && !ScriptManager.GetEventState(6) && Menu.isEnabled);
 		Assert.Contains(5, Story.Ran);
 		Assert.True(SolneVik.Window3DGeneric<int>.IsOpen("RSP_U_TKO_ROOM2"));
 
-		Assert.Contains("SRF_TK_TEL_00002", ChapterYumeTest.Play("m left lookdown c down SubmitKeyOnly", 89));
-		Assert.Contains("SRF_TK_SUI_00002", ChapterYumeTest.Play("m right right lookdown c SubmitKeyOnly", 90));
-		Assert.Contains("SRF_TK_WIN_00002", ChapterYumeTest.Play("m left up right lookdown c SubmitKeyOnly", 92));
+		Assert.Contains("SRF_TK_TEL_00002", Story.Play("m left lookdown c down SubmitKeyOnly"));
+		Assert.Contains("SRF_TK_SUI_00002", Story.Play("m right right lookdown c SubmitKeyOnly"));
+		Assert.Contains("SRF_TK_WIN_00002", Story.Play("m left up right lookdown c SubmitKeyOnly"));
 		Assert.Equal(21, FlagManager.GetValue(0));
+		Assert.Superset(new System.Collections.Generic.HashSet<int> { 89, 90, 92 }, Story.Ran);
 	}
 }

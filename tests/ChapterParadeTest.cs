@@ -15,11 +15,10 @@ public class ChapterParadeTest
 		Story.Launch<ParScript>(SystemManager.Chapter.T03_Parade);
 		Assert.True(Story.Until(() => Window3DGeneric<int>.IsLoaded("H21010") && Menu.isEnabled, 1800));
 
-		Story.Press("c");
-		Story.Press("SubmitKeyOnly");
+		Story.Press("c SubmitKeyOnly", 60);
 		Assert.True(Story.Until(() => SelectManager.GetState() == FilmWindowBase.State.WINDOW_OPENED, 300));
 		Assert.Equal("SRF_KS_S0320010", Story.Spoken[Story.Spoken.Count - 1]);
-		Story.Press("Submit");
+		Story.Press("Submit", 60);
 		Assert.True(Story.Until(() => Story.Spoken.Contains("SRF_KS_S03P02M_0040") && Window3DGeneric<int>.IsOpen("PAR_YUKI_HOME") && Common.WindowGeneric<int>.GetState() == FilmWindowBase.State.WINDOW_OPENED, 900));
 		Assert.False(Menu.isEnabled);
 	}
@@ -38,29 +37,24 @@ public class ChapterParadeTest
 		FaceContact.SetStayViewPoint("KUSABI", -2);
 		Window3DGeneric<int>.SetAdvanceEnabled("PAR_SOUKO_ROOM", 7, 2, 0);
 
-		foreach (string move in new[] { "m", "right", "up", "right" }) Story.Press(move);
+		Story.Press("m right up right", 60);
 		Assert.Equal(7, Window3DGeneric<int>.GetCameraViewpointIndex());
 		Assert.True(Story.Until(() => Task_In4Num.Instance != null && Task_In4Num.GetState() == Task_In4Num.State.LoopStart, 600));
 
 		// 5555 and OK (the cursor starts on 5, OK is the right column's bottom row): the lock
 		// buzzes and clears the code, and stays shut.
-		string output = Play.Output(() => Keys("SubmitKeyOnly", "SubmitKeyOnly", "SubmitKeyOnly", "SubmitKeyOnly", "SubmitKeyOnly", "down", "down", "right", "SubmitKeyOnly", "", ""));
+		string output = Play.Output(() =>
+		{
+			Story.Press("SubmitKeyOnly SubmitKeyOnly SubmitKeyOnly SubmitKeyOnly SubmitKeyOnly down down right SubmitKeyOnly", 20);
+			Story.Until(() => false, 200);
+		});
 		Assert.Contains("[sound] SE_BUZZ", output);
 		Assert.Equal(new[] { -1, -1, -1, -1 }, Play.Get<int[]>(Task_In4Num.Instance, "inputPswd"));
 		Assert.False(Menu.isEnabled);
 
 		// 7, 4, 2, 6 and OK.
-		Keys("up", "left", "left", "SubmitKeyOnly", "up", "SubmitKeyOnly", "up", "right", "SubmitKeyOnly", "down", "right", "SubmitKeyOnly", "down", "down", "SubmitKeyOnly");
+		Story.Press("up left left SubmitKeyOnly up SubmitKeyOnly up right SubmitKeyOnly down right SubmitKeyOnly down down SubmitKeyOnly", 20);
 		Assert.True(Story.Until(() => Window3DGeneric<int>.IsLoaded("PAR_SOUKO_BASE") && Menu.isEnabled, 3000));
 		Assert.False(Window3DGeneric<int>.IsLoaded("PAR_SOUKO_ROOM"));
-	}
-
-	static void Keys(params string[] keys)
-	{
-		foreach (string key in keys)
-		{
-			if (key != "") StandIn.TapButton(key);
-			Story.Until(() => false, key != "" ? 20 : 100);
-		}
 	}
 }

@@ -12,22 +12,22 @@ public class ChapterRKATest
 	public void TheRoomsContactsAfterTheOpeningThenTheComputersDesktopLeadIntoTheNextScene()
 	{
 		Story.Launch<RKAScript>(SystemManager.Chapter.P04_RKA);
-		Assert.True(Placebo.Until(() => Window3DGeneric<int>.IsLoaded("RKA_SC_PSYCHO_D")));
-		Assert.True(Placebo.Spoken("SRF_TK_S04T010_0000"));
-		Assert.True(Placebo.Until(() => !ScriptManager.GetEventState(RKAConst.E_INIT)));
+		Assert.True(Story.Until(() => Window3DGeneric<int>.IsLoaded("RKA_SC_PSYCHO_D")));
+		Assert.True(Story.Speaks("SRF_TK_S04T010_0000"));
+		Assert.True(Story.Until(() => !ScriptManager.GetEventState(RKAConst.E_INIT)));
 
-		Placebo.Pick("Akamimi");
-		Assert.True(Placebo.Spoken("SRF_TK_SUI_1010"));
-		Placebo.Pick("Window");
-		Assert.True(Placebo.Spoken("SRF_TK_WIN_1010"));
-		Placebo.Pick("Telephone");
-		Assert.True(Placebo.Spoken("SRF_TK_TEL_1010"));
+		Story.Pick("Akamimi");
+		Assert.True(Story.Speaks("SRF_TK_SUI_1010"));
+		Story.Pick("Window");
+		Assert.True(Story.Speaks("SRF_TK_WIN_1010"));
+		Story.Pick("Telephone");
+		Assert.True(Story.Speaks("SRF_TK_TEL_1010"));
 
-		Placebo.Pick("PC");
-		Assert.True(Placebo.Until(() => DesktopManager.Instance.mailWindow.GetState() == FilmWindowBase.State.WINDOW_OPENED));
-		Assert.True(Placebo.Spoken("MAIL_S4_0000"));
-		Assert.True(Placebo.Spoken("SRF_TK_S04T040_0000", 12000));
-		Placebo.LeaveMail();
-		Assert.True(Placebo.Until(() => ScriptManager.GetEventState(RKAConst.E_1_2), 12000));
+		Story.Pick("PC");
+		Assert.True(Story.Until(() => DesktopManager.Instance.mailWindow.GetState() == FilmWindowBase.State.WINDOW_OPENED));
+		Assert.True(Story.Speaks("MAIL_S4_0000"));
+		Assert.True(Story.Speaks("SRF_TK_S04T040_0000", 12000));
+		Story.LeaveMail();
+		Assert.True(Story.Until(() => ScriptManager.GetEventState(RKAConst.E_1_2), 12000));
 	}
 }

@@ -12,25 +12,25 @@ public class ChapterRLITest
 	public void TheRoomsContactsAfterTheOpeningThenTheComputersMailAndTheAquariumLeadIntoTheNextScene()
 	{
 		Story.Launch<RLIScript>(SystemManager.Chapter.P05_RLI);
-		Assert.True(Placebo.Until(() => Window3DGeneric<int>.IsLoaded("RLI_U_PSYCO")));
-		Assert.True(Placebo.Until(() => Window3DGeneric<int>.IsLoaded("RLI_U_TKO_ROOM2"), 12000));
-		Assert.True(Placebo.Until(() => !ScriptManager.GetEventState(RLIConst.D01S01)));
+		Assert.True(Story.Until(() => Window3DGeneric<int>.IsLoaded("RLI_U_PSYCO")));
+		Assert.True(Story.Until(() => Window3DGeneric<int>.IsLoaded("RLI_U_TKO_ROOM2"), 12000));
+		Assert.True(Story.Until(() => !ScriptManager.GetEventState(RLIConst.D01S01)));
 
-		Placebo.Pick("Akamimi");
-		Assert.True(Placebo.Spoken("SRF_TK_SUI_00105"));
-		Placebo.Pick("Telephone");
-		Assert.True(Placebo.Spoken("SRF_TK_TEL_00005"));
-		Placebo.Pick("Window");
-		Assert.True(Placebo.Spoken("SRF_TK_WIN_0010"));
+		Story.Pick("Akamimi");
+		Assert.True(Story.Speaks("SRF_TK_SUI_00105"));
+		Story.Pick("Telephone");
+		Assert.True(Story.Speaks("SRF_TK_TEL_00005"));
+		Story.Pick("Window");
+		Assert.True(Story.Speaks("SRF_TK_WIN_0010"));
 
-		Placebo.Pick("PC");
-		Assert.True(Placebo.Until(() => RMailWindowManager.GetIsOperate(), 12000));
+		Story.Pick("PC");
+		Assert.True(Story.Until(() => RMailWindowManager.GetIsOperate(), 12000));
 		StandIn.TapButton("SubmitKeyOnly");
-		Assert.True(Placebo.Spoken("SMAIL_0010"));
-		Placebo.LeaveMail();
-		Assert.True(Placebo.Spoken("SRF_TK_S05T010_0000"));
+		Assert.True(Story.Speaks("SMAIL_0010"));
+		Story.LeaveMail();
+		Assert.True(Story.Speaks("SRF_TK_S05T010_0000"));
 
-		Placebo.Pick("Akamimi");
-		Assert.True(Placebo.Until(() => ScriptManager.GetEventState(RLIConst.D01S01_03)));
+		Story.Pick("Akamimi");
+		Assert.True(Story.Until(() => ScriptManager.GetEventState(RLIConst.D01S01_03)));
 	}
 }

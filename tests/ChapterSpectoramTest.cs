@@ -1,4 +1,3 @@
-using System.Linq;
 using SilverMenu;
 using SolneVik;
 using UnityEngine;
@@ -18,56 +17,36 @@ public class ChapterSpectoramTest
 		Assert.Equal(5, FlagManager.GetValue(SpeConst.WORKNOWPROC));
 
 		// The PC's mail, looking down at it from 4; then out of the door, north of 2, to the 1F.
-		Play("m left up lookdown right right up left up");
+		Story.Play("m left up lookdown right right up left up");
 		Assert.Contains("MAIL_S2P05_0000", Story.Spoken);
 		Assert.True(Window3DGeneric<int>.IsOpen("SPE_SPC_2_TYPHOON1F"));
 
 		// Out to the courtyard: the parking's gate stays shut; back in, room 101's door only rings.
-		Play("left up up up down up up down up up up left up");
+		Story.Play("left up up up down up up down up up up left up");
 		Assert.Contains("MSG_S2P5S04_0010", Story.Spoken);
 		Assert.Equal("SRF_J4_S2P05S00_1000", Story.Spoken[Story.Spoken.Count - 1]);
 
 		// Up the stairs to 4F: room 402's door gives Kichi's map; 5F is shut before process 6.
-		Play("down up left up up up up down up up down up up up up up right up down up left up up up up up");
+		Story.Play("down up left up up up up down up up down up up up up up right up down up left up up up up up");
 		Assert.True(Window3DGeneric<int>.IsOpen("SPE_SPC_2_TYPHOON4F"));
 		Assert.Contains("MSG_S2P5S04_0040", Story.Spoken);
 		Assert.Equal("MSG_S2P2S00_0000", Story.Spoken[Story.Spoken.Count - 1]);
 
 		// Down to 1F: with the map and the gate tried, room 101 gives the park key, whose talk ends it.
-		Play("left up down up left up down up left up up up right up");
+		Story.Play("left up down up left up down up left up up up right up");
 		Assert.True(Window3DGeneric<int>.IsOpen("SPE_SPC_2_TYPHOON1F"));
 		Assert.Contains("MSG_S2P5S04_0030", Story.Spoken);
-		Play("i right");
+		Story.Play("i right");
 		StandIn.TapButton("SubmitKeyOnly");
 		Assert.True(Story.Until(() => FlagManager.GetValue(12) == 2, 600));
 		Assert.Contains("Spc_Tool_ParkKey_1", Story.Spoken);
 	}
 
-	// Launched as the chapter menu does, on to process 5 (routine 6), which puts up Akira's room.
+	// Launched as the chapter menu does, on to process 5 (routine 6), which puts up Akira's room and
+	// runs on, with the processes before it, while the player has the menu.
 	public static void InAkirasRoom()
 	{
-		Story.Launch<SpeScript>(SystemManager.Chapter.T02_Spectoram);
+		Story.Launch<SpeScript>(SystemManager.Chapter.T02_Spectoram, 0, 1, 2, 3, 4, 5, 6);
 		Assert.True(Story.Until(() => ScriptManager.GetEventState(6) && Menu.isEnabled && Window3DGeneric<int>.IsOpen("SPC_2_AKIRA_ROOM"), 20000));
-	}
-
-	// Each button as the player presses it, then Submit now and then until what it started has ended
-	// (the routines of the stages and the menu are 7 and on; process 5 is 6) and the menu has been
-	// in hand for a second.
-	public static void Play(string buttons)
-	{
-		foreach (string button in buttons.Split(' '))
-		{
-			Story.Press(button);
-			int frame = 0, inHand = 0;
-			Assert.True(Story.Until(() =>
-			{
-				if (++frame % 20 == 0) StandIn.TapButton("Submit");
-				bool free = Menu.isEnabled && Menu.GetFlagValue(Menu.Flag.Operate) == 1 && !Window3DGeneric<int>.IsCameraMove()
-					&& Common.WindowGeneric<int>.GetState() == FilmWindowBase.State.WINDOW_OPENED
-					&& !Enumerable.Range(7, 90).Any(ScriptManager.GetEventState);
-				inHand = free ? inHand + 1 : 0;
-				return inHand == 60;
-			}, 3000));
-		}
 	}
 }

@@ -26,18 +26,14 @@ public class ChapterWhiteoutTest
 	public void ThePosterGivesTheFlyerAndWalkingIntoTheLoopPlaysTheChapterToItsEnd()
 	{
 		LaunchToTheLoop();
-		Press("m");
-		Press("lookdown");
-		Press("c");
-		Press("SubmitKeyOnly");
+		Story.Press("m lookdown c SubmitKeyOnly", 90);
 		Assert.True(ScriptManager.GetEventState(6));
 		Assert.True(SteamUserStats.GetAchievement("ACH_25_WORD", out bool achieved) && achieved);
-		Press("Submit");
+		Story.Press("Submit", 90);
 		Assert.True(SilverMenu.MenuTool.GetSelectable("TOOL_FLYER") && !ScriptManager.GetEventState(6));
-		Press("i");
-		Press("SubmitKeyOnly");
+		Story.Press("i SubmitKeyOnly", 90);
 		Assert.True(ScriptManager.GetEventState(7));
-		Press("Submit");
+		Story.Press("Submit", 90);
 		Assert.True(!ScriptManager.GetEventState(7) && SilverMenu.Menu.isEnabled);
 
 		StandIn.TapButton("up");
@@ -53,16 +49,9 @@ public class ChapterWhiteoutTest
 	public void TurningAwayFromTheWayOnDoesNotStartTheLoop()
 	{
 		LaunchToTheLoop();
-		Press("m");
-		Press("right");
+		Story.Press("m right", 90);
 		Assert.Equal(3, SolneVik.Window3DGeneric<int>.GetCameraDirection());
 		Assert.False(ScriptManager.GetEventState(4) || ScriptManager.GetEventState(5));
 		Assert.True(SilverMenu.Menu.isEnabled);
-	}
-
-	static void Press(string button)
-	{
-		StandIn.TapButton(button);
-		StandIn.RunFrames(90);
 	}
 }

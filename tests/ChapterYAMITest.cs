@@ -12,13 +12,13 @@ public class ChapterYAMITest
 	public void TheMailsArriveAreReadAndTheComputerGoesOnToTheEndOfTheChapter()
 	{
 		Story.Launch<YAMIScript>(SystemManager.Chapter.P06_YAMI);
-		Assert.True(Placebo.Until(() => DesktopManager.Instance.mailWindow.GetState() == FilmWindowBase.State.WINDOW_OPENED));
-		Assert.True(Placebo.Spoken("MAIL_001"));
+		Assert.True(Story.Until(() => DesktopManager.Instance.mailWindow.GetState() == FilmWindowBase.State.WINDOW_OPENED));
+		Assert.True(Story.Speaks("MAIL_001"));
 		// The window marks the mail opened in its value slot.
-		Assert.True(Placebo.Until(() => FlagManager.GetValue(YAMIConst.MAIL_001) == 2));
+		Assert.True(Story.Until(() => FlagManager.GetValue(YAMIConst.MAIL_001) == 2));
 
-		Assert.True(Placebo.Until(() => ScriptManager.GetEventState(YAMIConst.MAIL_2), 12000));
-		Assert.True(Placebo.Spoken("MAIL_020", 40000));
-		Assert.True(Placebo.Until(() => Story.Finished(SystemManager.Chapter.P06_YAMI), 12000));
+		Assert.True(Story.Until(() => ScriptManager.GetEventState(YAMIConst.MAIL_2), 12000));
+		Assert.True(Story.Speaks("MAIL_020", 40000));
+		Assert.True(Story.Until(() => Story.Finished(SystemManager.Chapter.P06_YAMI), 12000));
 	}
 }

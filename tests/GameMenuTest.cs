@@ -11,32 +11,28 @@ public class GameMenuTest
 	public void InGameMenuSavesOpensSettingsAndLeavesForTheChapterMenu()
 	{
 		Menus.PlayUntilControls(SystemManager.Chapter.T02_Spectoram);
-		Menus.Tap("s");
+		Story.Press("s");
 		Assert.NotNull(GameObject.Find("ScreenGameMenu"));
 		Assert.Null(GameObject.Find("MenuBox"));
-		Menus.Tap("movemenuback");
+		Story.Press("movemenuback");
 		Assert.Null(GameObject.Find("ScreenGameMenu"));
 		Assert.NotNull(GameObject.Find("MenuBox"));
 
 		// Save opens the save screen and settings the settings screen (what they do there is the
 		// save screen's and the settings' own tests); back from each to the game menu.
-		Menus.Tap("s");
-		Menus.Tap("down");
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("s down SubmitKeyOnly");
 		Assert.Null(GameObject.Find("ScreenGameMenu"));
 		Menus.WaitFor(() => GameObject.Find("NewFile") != null);
-		Menus.Tap("movemenuback");
+		Story.Press("movemenuback");
 		Assert.NotNull(GameObject.Find("ScreenGameMenu"));
-		Menus.Tap("down");
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("down SubmitKeyOnly");
 		Assert.NotNull(GameObject.Find("ScreenSettings"));
-		Menus.Tap("movemenuback");
+		Story.Press("movemenuback");
 		Assert.NotNull(GameObject.Find("ScreenGameMenu"));
 
-		Menus.Tap("down");
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("down SubmitKeyOnly");
 		Assert.Equal("¿Estás seguro?", GameObject.Find("YesNoText").GetComponent<UnityEngine.UI.Text>().text);
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("SubmitKeyOnly");
 		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "ChapterMenu", 300));
 	}
 }

@@ -80,16 +80,14 @@ public class MiniGamesTest
 		string output = Play.Output(() =>
 		{
 			Play.Spell("BDUIQUZWSYE");
-			Play.Tap("down");
-			Play.Tap("SubmitKeyOnly", 150);
+			Story.Press("down", 3);
+			Story.Press("SubmitKeyOnly", 150);
 		});
 		Assert.Contains("[sound] SE_BUZZ", output);
 		Assert.Equal(Task_Pwin.State.LoopStart, Task_Pwin.GetState());
-		Play.Tap("movemenuback");
-		Play.Tap("up");
+		Story.Press("movemenuback up", 3);
 		Play.Spell("D");
-		Play.Tap("down");
-		Play.Tap("SubmitKeyOnly");
+		Story.Press("down SubmitKeyOnly", 3);
 		Assert.True(StandIn.RunUntil(() => Task_Pwin.GetState() == Task_Pwin.State.Finish, 600));
 		StandIn.RunFrames(5);
 		Assert.Equal(1, MiniGameManager.GetResult());
@@ -100,9 +98,7 @@ public class MiniGamesTest
 		FlagManager.SetFlag(6, false);
 		ScriptManager.EventCall(27);
 		Assert.True(StandIn.RunUntil(() => Task_Pwin.GetState() == Task_Pwin.State.LoopStart, 600));
-		Play.Tap("down");
-		Play.Tap("right");
-		Play.Tap("SubmitKeyOnly");
+		Story.Press("down right SubmitKeyOnly", 3);
 		Assert.True(StandIn.RunUntil(() => Task_Pwin.GetState() == Task_Pwin.State.Finish, 600));
 		StandIn.RunFrames(5);
 		Assert.Equal(0, MiniGameManager.GetResult());
@@ -128,12 +124,10 @@ public class MiniGamesTest
 		// The English one: each letter of the middle row over the letter its place number further on.
 		ScriptManager.EventCall(ScriptManager.AddFunc(PasswordChecker));
 		Assert.True(StandIn.RunUntil(() => Task_PwchkerEN.Instance != null && Play.Get<object>(Task_PwchkerEN.Instance, "state").ToString() == "LoopStart", 300));
-		Play.Tap("right");
-		Play.Tap("right");
-		Play.Tap("left");
+		Story.Press("right right left", 3);
 		Assert.Equal("Ｂ Ｃ Ｄ Ｅ Ｆ Ｇ Ｈ Ｉ Ｊ Ｋ", Play.Get<UnityEngine.UI.Text>(Task_PwchkerEN.Instance, "midAlphabet").text);
 		Assert.Equal("Ｃ Ｅ Ｇ Ｉ Ｋ Ｍ Ｏ Ｑ Ｓ Ｕ", Play.Get<UnityEngine.UI.Text>(Task_PwchkerEN.Instance, "botAlphabet").text);
-		Play.Tap("Cancel");
+		Story.Press("Cancel", 3);
 		Assert.True(StandIn.RunUntil(() => Play.Result == 1, 300));
 
 		// The Japanese one, in Japanese: a kana's row and column give its code.
@@ -141,11 +135,10 @@ public class MiniGamesTest
 		SystemManager.SetLanguage(SystemManager.Language.JAPANESE);
 		ScriptManager.EventCall(ScriptManager.AddFunc(PasswordChecker));
 		Assert.True(StandIn.RunUntil(() => Task_PwchkerJP.Instance != null && Play.Get<object>(Task_PwchkerJP.Instance, "state").ToString() == "LoopStart", 300));
-		Play.Tap("right");
-		Play.Tap("down");
+		Story.Press("right down", 3);
 		Assert.Equal("キ", Play.Get<UnityEngine.UI.Text>(Task_PwchkerJP.Instance, "selectString").text);
 		Assert.Equal("B7", Play.Get<UnityEngine.UI.Text>(Task_PwchkerJP.Instance, "outputCode").text);
-		Play.Tap("Cancel");
+		Story.Press("Cancel", 3);
 		Assert.True(StandIn.RunUntil(() => Play.Result == 1, 300));
 	}
 
@@ -162,7 +155,7 @@ public class MiniGamesTest
 		Assert.Contains("[text] symbolTitle: CLUB", output);
 		Assert.Equal(2 | 8, Play.Get<int>(Task_Pane12.Instance, "mode"));
 		Assert.Equal(Task_Pane12.State.LoopStart, Task_Pane12.GetState());
-		Play.Tap("Cancel");
+		Story.Press("Cancel", 3);
 		Assert.True(StandIn.RunUntil(() => Task_Pane12.GetState() == Task_Pane12.State.Finish, 300));
 
 		// All four found: after the four suits the card shows whole.
@@ -171,7 +164,7 @@ public class MiniGamesTest
 		ScriptManager.EventCall(LifConst.E_7_2_S_CP);
 		output = Play.Output(() => StandIn.RunFrames(500));
 		Assert.Contains("[text] symbolTitle: CARD", output);
-		Play.Tap("Cancel");
+		Story.Press("Cancel", 3);
 		Assert.True(StandIn.RunUntil(() => Task_Pane12.GetState() == Task_Pane12.State.Finish, 300));
 	}
 
@@ -207,19 +200,16 @@ public class MiniGamesTest
 		});
 		Assert.Contains("[text] Question: How many days are in a week?", output);
 		Assert.Contains("[text] Text: Ｂ：Seven", output);
-		Play.Tap("down");
-		Play.Tap("SubmitKeyOnly", 120);
+		Story.Press("down", 3);
+		Story.Press("SubmitKeyOnly", 120);
 		Assert.Equal(1, Play.Answer);
 		Assert.Equal(1, Play.Result);
 
 		// Down twice and up once: the first, a wrong one.
 		ScriptManager.EventCall(ScriptManager.AddFunc(() => Quiz(a, b, c)));
 		StandIn.RunFrames(60);
-		Play.Tap("down");
-		Play.Tap("down");
-		Play.Tap("up");
-		Play.Tap("up");
-		Play.Tap("SubmitKeyOnly", 120);
+		Story.Press("down down up up", 3);
+		Story.Press("SubmitKeyOnly", 120);
 		Assert.Equal(0, Play.Answer);
 		Assert.Equal(2, Play.Result);
 
@@ -257,24 +247,18 @@ static class Play
 		StandIn.Frame();
 	}
 
-	public static void Tap(string button, int frames = 3)
-	{
-		StandIn.TapButton(button);
-		StandIn.RunFrames(frames);
-	}
-
 	// Hit and blow's digits set with up and right from the first, then entered.
 	public static void Dial(int[] digits)
 	{
 		HitAndBlowManager game = HitAndBlowManager.Instance;
 		int[] shown = Get<int[]>(game, "selectNum");
-		for (int at = Get<int>(game, "selectIndex"); at > 0; at--) Tap("left");
+		for (int at = Get<int>(game, "selectIndex"); at > 0; at--) Story.Press("left", 3);
 		for (int i = 0; i < digits.Length; i++)
 		{
-			for (int k = (digits[i] - shown[i] + 10) % 10; k > 0; k--) Tap("up");
-			if (i < digits.Length - 1) Tap("right");
+			for (int k = (digits[i] - shown[i] + 10) % 10; k > 0; k--) Story.Press("up", 3);
+			if (i < digits.Length - 1) Story.Press("right", 3);
 		}
-		Tap("SubmitKeyOnly");
+		Story.Press("SubmitKeyOnly", 3);
 		StandIn.RunUntil(() => HitAndBlowState() != "Judge" && HitAndBlowState() != "Light", 600);
 	}
 
@@ -298,8 +282,8 @@ static class Play
 	{
 		foreach (char letter in word)
 		{
-			for (int k = (letter - 'A' - Get<int>(Task_Pwin.Instance, "choiceIndex") + 26) % 26; k > 0; k--) Tap("right");
-			Tap("SubmitKeyOnly");
+			for (int k = (letter - 'A' - Get<int>(Task_Pwin.Instance, "choiceIndex") + 26) % 26; k > 0; k--) Story.Press("right", 3);
+			Story.Press("SubmitKeyOnly", 3);
 		}
 	}
 

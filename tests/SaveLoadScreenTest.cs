@@ -22,16 +22,15 @@ public class SaveLoadScreenTest
 
 		Start.Game(data);
 		Menus.ToMainMenu();
-		Menus.Tap("down");
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("down SubmitKeyOnly");
 		Menus.WaitFor(() => GameObject.Find("chapter") != null);
 		Assert.Equal("espectro", GameObject.Find("chapter").GetComponent<Text>().text);
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("SubmitKeyOnly");
 		Assert.Equal("Cargar Partida N2", GameObject.Find("YesNoText").GetComponent<Text>().text);
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("SubmitKeyOnly");
 		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "ChapterMenu", 300));
 		StandIn.RunFrames(60);
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("SubmitKeyOnly");
 		Menus.WaitFor(() => SceneManager.GetActiveScene().name == "Game");
 		Assert.True(StandIn.RunUntil(() => SilverMenu.Menu.isEnabled, 600));
 		Assert.Equal(SystemManager.Chapter.T02_Spectoram, SystemManager.GetChapter());
@@ -51,28 +50,20 @@ public class SaveLoadScreenTest
 		string saved = File.ReadAllText(data);
 		FlagManager.SetValue(5, 1);
 
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("SubmitKeyOnly");
 		Assert.Equal("Sobreescribir N2", GameObject.Find("YesNoText").GetComponent<Text>().text);
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("SubmitKeyOnly");
 		Assert.Equal(saved, File.ReadAllText(data));
-		Menus.Tap("SubmitKeyOnly");
-		Menus.Tap("left");
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("SubmitKeyOnly left SubmitKeyOnly");
 		Menus.WaitFor(() => File.ReadAllText(data) != saved);
 		Assert.Equal(data, Directory.GetFiles(save, "*.data").Single());
 
 		// The delete key ("c") is the focused row's: back onto the row after the question.
-		Menus.Tap("down");
-		Menus.Tap("up");
-		Menus.Tap("c");
+		Story.Press("down up c");
 		Assert.Equal("Borrar N2", GameObject.Find("YesNoText").GetComponent<Text>().text);
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("SubmitKeyOnly");
 		Assert.True(File.Exists(data));
-		Menus.Tap("down");
-		Menus.Tap("up");
-		Menus.Tap("c");
-		Menus.Tap("left");
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("down up c left SubmitKeyOnly");
 		Assert.Empty(Directory.GetFiles(save));
 		Assert.Null(GameObject.Find("SaveFile(Clone)"));
 		Assert.NotNull(GameObject.Find("NewFile"));
@@ -88,10 +79,9 @@ public class SaveLoadScreenTest
 		SilverChapter.ChapterManager.ScenarioClear();
 		StandIn.RunFrames(30);
 		Assert.Equal("¿ Guardar partida ?", GameObject.Find("YesNoText").GetComponent<Text>().text);
-		Menus.Tap("SubmitKeyOnly");
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("SubmitKeyOnly SubmitKeyOnly");
 		Menus.WaitFor(() => GameObject.Find("SaveFile(Clone)") != null);
-		Menus.Tap("movemenuback");
+		Story.Press("movemenuback");
 		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "ChapterMenu", 300));
 
 		// Only the slot keeps which chapters are open.
@@ -103,12 +93,9 @@ public class SaveLoadScreenTest
 
 		SceneManager.LoadScene("MainMenu");
 		StandIn.RunFrames(60);
-		Menus.Tap("down");
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("down SubmitKeyOnly");
 		Menus.WaitFor(() => GameObject.Find("SaveFile(Clone)") != null);
-		Menus.Tap("c");
-		Menus.Tap("left");
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("c left SubmitKeyOnly");
 		Assert.Empty(Directory.GetFiles(data + "/save"));
 		Assert.NotNull(GameObject.Find("noData"));
 	}
@@ -125,7 +112,7 @@ public class SaveLoadScreenTest
 
 		Start.Game(data);
 		LoadTheFirstSlot();
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("SubmitKeyOnly");
 		Menus.WaitFor(() => !GameObject.Find("Continue").GetComponent<SilverMenu.MenuButtonSimple>().IsBlocked());
 		StandIn.RunFrames(120);
 		Assert.Equal("ChapterMenu", SceneManager.GetActiveScene().name);
@@ -134,10 +121,7 @@ public class SaveLoadScreenTest
 	// The in-game menu's save, into the row for a new file.
 	static void SaveInANewSlot()
 	{
-		Menus.Tap("s");
-		Menus.Tap("down");
-		Menus.Tap("SubmitKeyOnly");
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("s down SubmitKeyOnly SubmitKeyOnly");
 		Menus.WaitFor(() => GameObject.Find("SaveFile(Clone)") != null);
 	}
 
@@ -146,11 +130,9 @@ public class SaveLoadScreenTest
 	{
 		SceneManager.LoadScene("MainMenu");
 		StandIn.RunFrames(60);
-		Menus.Tap("down");
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("down SubmitKeyOnly");
 		Menus.WaitFor(() => GameObject.Find("SaveFile(Clone)") != null);
-		Menus.Tap("SubmitKeyOnly");
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("SubmitKeyOnly SubmitKeyOnly");
 		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "ChapterMenu", 300));
 		StandIn.RunFrames(60);
 	}

@@ -16,13 +16,11 @@ public class SettingsTest
 		Start.Game();
 		string data = Environment.GetEnvironmentVariable("GAME_DATA_PATH");
 		Menus.ToMainMenu();
-		Menus.Tap("down", 2);
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("down down SubmitKeyOnly");
 		// The fourth option row is the controls: Original, then WASD.
-		Menus.Tap("down", 4);
-		Menus.Tap("right");
+		Story.Press("down down down down right");
 		Assert.Equal("WASD", Menus.Shown("ctrl"));
-		Menus.Tap("movemenuback");
+		Story.Press("movemenuback");
 		Assert.True(SilverSettings.PropControls.IsWASD());
 		Assert.True(GameObject.Find("ScreenMainMenu").activeSelf);
 		Assert.Null(GameObject.Find("ScreenSettings"));
@@ -31,15 +29,12 @@ public class SettingsTest
 		Start.Game(data);
 		Menus.ToMainMenu();
 		Assert.True(SilverSettings.PropControls.IsWASD());
-		Menus.Tap("s", 2);
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("s s SubmitKeyOnly");
 		Assert.Equal("WASD", Menus.Shown("ctrl"));
 		// Up from the tab row reaches the bottom row: back, then default on its right.
-		Menus.Tap("w");
-		Menus.Tap("d");
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("w d SubmitKeyOnly");
 		Assert.Equal("Original", Menus.Shown("ctrl"));
-		Menus.Tap("movemenuback");
+		Story.Press("movemenuback");
 		Assert.False(SilverSettings.PropControls.IsWASD());
 
 		Start.Game(data);
@@ -55,20 +50,14 @@ public class SettingsTest
 		Start.Game();
 		SceneManager.LoadScene("MainMenu");
 		StandIn.RunFrames(60);
-		Menus.Tap("down", 2);
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("down down SubmitKeyOnly");
 		// Up twice from the tab row: the bottom row, then the sound volume's bar.
-		Menus.Tap("up", 2);
-		Menus.Tap("left");
+		Story.Press("up up left");
 		Assert.Equal("70", Menus.Shown("s"));
 		// Back to the tab row, and on its right the second tab.
-		Menus.Tap("up", 7);
-		Menus.Tap("right");
-		Menus.Tap("SubmitKeyOnly");
-		Menus.Tap("down", 2);
-		Menus.Tap("left");
+		Story.Press("up up up up up up up right SubmitKeyOnly down down left");
 		Assert.Equal("Original", Menus.Shown("txt"));
-		Menus.Tap("movemenuback");
+		Story.Press("movemenuback");
 
 		Assert.Equal(0.7f, SilverSettings.PropSound.GetValue());
 		Assert.True(SilverSettings.PropTextSpeed.IsOriginal());
@@ -98,8 +87,7 @@ public class SettingsTest
 		string data = Environment.GetEnvironmentVariable("GAME_DATA_PATH");
 		SceneManager.LoadScene("LanguageSelection");
 		StandIn.RunFrames(60);
-		Menus.Tap("left");
-		Menus.Tap("SubmitKeyOnly");
+		Story.Press("left SubmitKeyOnly");
 		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "NameEntryMenu", 300));
 
 		Start.Game(data);
@@ -109,8 +97,8 @@ public class SettingsTest
 	}
 }
 
-// The main menu from the host's start, a chapter until the in-game menu, the keys the menus read,
-// and what a settings row shows.
+// The main menu from the host's start, a chapter until the in-game menu, and what a settings row
+// shows.
 public static class Menus
 {
 	public static void ToMainMenu()
@@ -140,15 +128,6 @@ public static class Menus
 	public static void WaitFor(Func<bool> done)
 	{
 		Assert.True(StandIn.RunUntil(() => { System.Threading.Thread.Sleep(1); return done(); }, 5000));
-	}
-
-	public static void Tap(string button, int times = 1)
-	{
-		for (int i = 0; i < times; i++)
-		{
-			StandIn.TapButton(button);
-			StandIn.RunFrames(30);
-		}
 	}
 
 	// The value that the settings row of an option shows.
