@@ -1,6 +1,5 @@
 using System.Linq;
 using SolneVik;
-using UnityEngine;
 using Xunit;
 
 // Job 4 for T05 Lifecut: launched as the chapter menu does, the opening plays to the building's first
@@ -16,13 +15,13 @@ public class ChapterLifecutTest
 		// Akira's room keeps its wait (E_4_2_AK) running while the player has the menu.
 		Story.Launch<LifScript>(SystemManager.Chapter.T05_Lifecut, LifConst.E_4_2_AK);
 		Story.Read(Story.InHand, 40000);
-		Story.Play("m up up up up");                             // 1F: three talks, then the elevator
-		Story.Play("up", 17); Story.Play("down"); Story.Play("up", 18);   // 6F: the talk at 18, back to the elevator
-		Story.Play("up", 15); Story.Play("down"); Story.Play("up", 16);   // 19F: talks at 16 and 3, the elevator
-		Story.Play("up", 9); Story.Play("down"); Story.Play("up", 10);    // 47F: the talk at 10
-		Story.Play("up", 5); Story.Play("down"); Story.Play("up", 6);     // 52F: the talk at 6, then the roof
-		Story.Play("m down"); Story.Play("up", 4);               // Akira's room: the PC
-		Story.Play("right"); Story.Play("up", 5);                // and out through the door
+		Story.Play("m up up up up");                                     // 1F: three talks, then the elevator
+		Story.Play("up", 17); Story.Play("down"); Story.Play("up", 18);  // 6F: the talk at 18, back to the elevator
+		Story.Play("up", 15); Story.Play("down"); Story.Play("up", 16);  // 19F: talks at 16 and 3, the elevator
+		Story.Play("up", 9); Story.Play("down"); Story.Play("up", 10);   // 47F: the talk at 10
+		Story.Play("up", 5); Story.Play("down"); Story.Play("up", 6);    // 52F: the talk at 6, then the roof
+		Story.Play("m down up up up up");                                // Akira's room: the PC
+		Story.Play("right up up up up up");                              // and out through the door
 
 		string[] lines = { "SRF_NK_S05P03S03_0000", "SRF_NK_S05P03S03_0020", "SRF_SK_S05P03S03_0000", "SRF_KS_S05P03S03_0000",
 			"SRF_NK_S05P03S03_0034", "SRF_MR_S05P03S03_0000", "SRF_TZ_S05P03S03_0000", "SRF_MK_S05P03S03_0000",

@@ -27,8 +27,7 @@ public class ChapterMenuTest
 		StandIn.RunFrames(60);
 
 		// The left story's list opens on its last chapter; Submit plays it.
-		StandIn.TapButton("SubmitKeyOnly");
-		StandIn.RunFrames(60);
+		Story.Press("SubmitKeyOnly", 60);
 		StandIn.TapButton("SubmitKeyOnly");
 		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "Empty", 300));
 		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "Game", 600));

@@ -1,6 +1,5 @@
 using SilverMenu;
 using SolneVik;
-using UnityEngine;
 using Xunit;
 
 // Job 4, chapter T03: launched as the chapter menu does, Launch runs routine 0 and Start writes the

@@ -1,4 +1,3 @@
-using System;
 using SolneVik;
 using UnityEngine;
 using Xunit;

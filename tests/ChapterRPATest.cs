@@ -1,6 +1,4 @@
-using System;
 using SolneVik;
-using UnityEngine;
 using Xunit;
 
 // Job 4, P03 RPA: the opening in the two stages hands the room to the player, whose window and

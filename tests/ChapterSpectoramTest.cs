@@ -43,10 +43,10 @@ public class ChapterSpectoramTest
 	}
 
 	// Launched as the chapter menu does, on to process 5 (routine 6), which puts up Akira's room and
-	// runs on, with the processes before it, while the player has the menu.
+	// runs on while the player has the menu.
 	public static void InAkirasRoom()
 	{
-		Story.Launch<SpeScript>(SystemManager.Chapter.T02_Spectoram, 0, 1, 2, 3, 4, 5, 6);
+		Story.Launch<SpeScript>(SystemManager.Chapter.T02_Spectoram, 6);
 		Assert.True(Story.Until(() => ScriptManager.GetEventState(6) && Menu.isEnabled && Window3DGeneric<int>.IsOpen("SPC_2_AKIRA_ROOM"), 20000));
 	}
 }

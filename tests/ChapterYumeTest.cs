@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SilverMenu;
-using UnityEngine;
 using Xunit;
 
 // Job 4, chapter P01 (RDEScript): launched as the chapter menu does, the opening (routines 1, 2) hands

@@ -50,25 +50,13 @@ public class DebugSceneTest
 	// The sounds started over the frames, each with the second it started in.
 	static List<string> Sounds(int frames)
 	{
-		TextWriter console = Console.Out;
-		StringWriter output = new StringWriter();
 		List<string> sounds = new List<string>();
-		Console.SetOut(output);
-		try
+		for (int frame = 0; frame < frames; frame++)
 		{
-			for (int frame = 0; frame < frames; frame++)
+			foreach (string line in Play.Output(StandIn.Frame).Split('\n'))
 			{
-				StandIn.Frame();
-				foreach (string line in output.ToString().Split('\n'))
-				{
-					if (line.StartsWith("[sound] ")) sounds.Add(line.Substring(8).Trim() + "@" + frame / 60);
-				}
-				output.GetStringBuilder().Clear();
+				if (line.StartsWith("[sound] ")) sounds.Add(line.Substring(8).Trim() + "@" + frame / 60);
 			}
-		}
-		finally
-		{
-			Console.SetOut(console);
 		}
 		return sounds;
 	}

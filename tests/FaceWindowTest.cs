@@ -50,15 +50,13 @@ public class FaceWindowTest
 		Assert.Equal(new[] { "SUMIO" }, Names());
 
 		// A face the chapter places at a slot (right side, lowest) stands there.
-		StandIn.TapButton("Submit");
-		StandIn.RunFrames(60);
+		Story.Press("Submit", 60);
 		message = MessageWindowManager.Instance.GetWindowRect();
 		Assert.Equal(new Vector2(message.xMax + FilmWindowManager.MESFACE_SPLIT_W, message.yMax - FilmWindowManager.FACE_HEIGHT), face.GetWindowRect().position);
 		Assert.Equal(new[] { "KUSABI" }, Names());
 
 		// A face the chapter turns off shows no window.
-		StandIn.TapButton("Submit");
-		StandIn.RunFrames(60);
+		Story.Press("Submit", 60);
 		Assert.Equal(FilmWindowBase.State.WINDOW_OPENED, MessageWindowManager.GetState());
 		Assert.Equal(FilmWindowBase.State.WINDOW_CLOSED, face.GetState());
 		Assert.Empty(Names());

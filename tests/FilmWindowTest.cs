@@ -43,15 +43,13 @@ public class FilmWindowTest
 
 		// The 3D window closed, the next message takes the first corner.
 		Window.CloseIM();
-		StandIn.TapButton("Submit");
-		StandIn.RunFrames(60);
+		Story.Press("Submit", 60);
 		Assert.Equal(new Vector2(96f, 168f), message.GetWindowRect().position);
 
 		// Another order: upper right, then lower left.
 		FilmWindowManager.SetReAllocOrder(FilmWindowManager.ORDER.WALLOC_ORDER_UR_DL_UL_DR);
 		Window.OpenIM();
-		StandIn.TapButton("Submit");
-		StandIn.RunFrames(60);
+		Story.Press("Submit", 60);
 		Assert.Equal(new Vector2(1824f, 168f), new Vector2(window3D.GetWindowRect().xMax, window3D.GetWindowRect().y));
 		Assert.Equal(new Vector2(96f, 1320f), new Vector2(message.GetWindowRect().x, message.GetWindowRect().yMax));
 	}

@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,8 +23,7 @@ public class MessageWindowTest
 		Assert.Single(MessageWindowManager.Instance.GetComponentsInChildren<SilverCursor>());
 		Assert.Empty(steps);
 
-		StandIn.TapButton("Submit");
-		StandIn.RunFrames(60);
+		Story.Press("Submit", 60);
 		Assert.Equal(new[] { "Hello there", "second line" }, Talk.Shown());
 		Assert.Empty(steps);
 
@@ -76,8 +74,7 @@ public class MessageWindowTest
 		List<string> steps = Talk.Run("TALK_SHORT", "TALK_LONG");
 		StandIn.RunFrames(60);
 		Vector2 size = new Vector2(MessageWindowManager.GetWidth(), MessageWindowManager.GetHeight());
-		StandIn.TapButton("Submit");
-		StandIn.RunFrames(60);
+		Story.Press("Submit", 60);
 		StandIn.TapButton("Submit");
 		Assert.True(StandIn.RunUntil(() => steps.Count == 2 && MessageWindowManager.GetState() == FilmWindowBase.State.WINDOW_CLOSED, 120));
 		return size;
@@ -110,8 +107,7 @@ public class MessageWindowTest
 		List<string> steps = new List<string>();
 		ScriptManager.EventCall(ScriptManager.AddFunc(() => Kept(steps)));
 		StandIn.RunFrames(60);
-		StandIn.TapButton("Submit");
-		StandIn.RunFrames(30);
+		Story.Press("Submit");
 		Assert.Equal(new[] { "spoken" }, steps);
 		Assert.Equal(FilmWindowBase.State.WINDOW_OPENED, MessageWindowManager.GetState());
 		Assert.Equal(new[] { "kept" }, Talk.Shown());

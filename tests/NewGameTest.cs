@@ -25,8 +25,7 @@ public class NewGameTest
 		StandIn.RunFrames(60);
 		StandIn.TypeText("Alice");
 		StandIn.RunFrames(5);
-		StandIn.TapButton("SubmitKeyOnly");
-		StandIn.RunFrames(5);
+		Story.Press("SubmitKeyOnly", 5);
 		StandIn.TapButton("SubmitKeyOnly");
 		Assert.True(StandIn.RunUntil(() => SceneManager.GetActiveScene().name == "Empty", 300));
 		Assert.Equal("Alice", SilverUser.UserName.Value);

@@ -12,23 +12,6 @@ public class Window3DTest
 	const string STAGE = "DEC_SCN_BAT_ROOM";
 
 	[Fact]
-	public void TheStageOpensAndTheCameraWalksToAViewpointAndRunsItsEvent()
-	{
-		Chapter.Open();
-		Assert.True(Window3D.IsOpen(STAGE));
-		Assert.Equal(0, Window3D.GetCameraViewpointIndex());
-		Assert.Equal(Window3D.GetVieportPos(0), Window3D.GetCameraPos());
-
-		// Forward, as the movement panel's up button asks: along the path to viewpoint 1, whose
-		// arrival runs its event.
-		Window3D.CameraMoveTo(Camera3D.MoveOption.MOVE_FORWARD);
-		Assert.True(Chapter.Moved());
-		Assert.Equal(1, Window3D.GetCameraViewpointIndex());
-		Assert.Equal(Window3D.GetVieportPos(1), Window3D.GetCameraPos());
-		Assert.Equal(1, Chapter.Arrivals);
-	}
-
-	[Fact]
 	public void MovesAreRefusedWhereTheStageHasNoWayOrTheScriptLocksThem()
 	{
 		Chapter.Open();
@@ -65,9 +48,20 @@ public class Window3DTest
 	}
 
 	[Fact]
-	public void AViewpointsEventRunsOnlyWhenAMoveWithEventsArrivesThere()
+	public void TheCameraWalksToAViewpointWhoseEventRunsOnlyWhenAMoveWithEventsArrivesThere()
 	{
 		Chapter.Open();
+		Assert.True(Window3D.IsOpen(STAGE));
+		Assert.Equal(0, Window3D.GetCameraViewpointIndex());
+		Assert.Equal(Window3D.GetVieportPos(0), Window3D.GetCameraPos());
+
+		// Forward, as the movement panel's up button asks: along the path to viewpoint 1, whose
+		// arrival runs its event.
+		Window3D.CameraMoveTo(Camera3D.MoveOption.MOVE_FORWARD);
+		Assert.True(Chapter.Moved());
+		Assert.Equal(1, Window3D.GetCameraViewpointIndex());
+		Assert.Equal(Window3D.GetVieportPos(1), Window3D.GetCameraPos());
+		Assert.Equal(1, Chapter.Arrivals);
 
 		// Put there directly, or walked there without events: nothing runs.
 		Window3D.CameraSetViewPoint(1, 0);
@@ -75,7 +69,7 @@ public class Window3DTest
 		Window3D.CameraMoveTo(Camera3D.MoveOption.MOVE_FORWARD, false);
 		Assert.True(Chapter.Moved());
 		Assert.Equal(1, Window3D.GetCameraViewpointIndex());
-		Assert.Equal(0, Chapter.Arrivals);
+		Assert.Equal(1, Chapter.Arrivals);
 
 		// Back the path's other way, arriving at viewpoint 0 facing as the connection says, then
 		// forward again with events: it runs once.
@@ -91,7 +85,7 @@ public class Window3DTest
 		Window3D.CameraMoveTo(Camera3D.MoveOption.MOVE_FORWARD);
 		Assert.True(Chapter.Moved());
 		StandIn.RunFrames(30);
-		Assert.Equal(1, Chapter.Arrivals);
+		Assert.Equal(2, Chapter.Arrivals);
 	}
 
 	[Fact]
