@@ -748,15 +748,6 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		}
 	}
 
-	// The language as the ward building's videos name it.
-	static class Language
-	{
-		public static class Kind
-		{
-			public const SystemManager.Language Japanese = SystemManager.Language.JAPANESE;
-		}
-	}
-
 
 
 }

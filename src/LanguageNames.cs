@@ -10,11 +10,17 @@ public static class LANGUAGE
 }
 
 /// <summary>
-/// The language as the panel task names it.
+/// The language as the panel task, Parade (kJapanese) and Kamuidrome's videos (Kind) name it.
 /// </summary>
 public static partial class Language
 {
 	public const SystemManager.Language JAPANESE = SystemManager.Language.JAPANESE;
+	public const SystemManager.Language kJapanese = SystemManager.Language.JAPANESE;
+
+	public static class Kind
+	{
+		public const SystemManager.Language Japanese = SystemManager.Language.JAPANESE;
+	}
 }
 
 /// <summary>

@@ -43,9 +43,4 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
             global::FlagManager.SetFlag(flagNum, value);
         }
     }
-
-    static class Language
-    {
-        public const SystemManager.Language kJapanese = SystemManager.Language.JAPANESE;
-    }
 }
