@@ -1500,6 +1500,21 @@ namespace SolneVik
             coroutineOperator.StartCoroutine(_FadeOutClose(sceneName, () => { }));
         }
 
+        /// <summary>
+        /// The player's close: the back input, as the menus read it, asks the shown view to end as
+        /// ForceExitRequest does, when its routine keeps it open with the camera held still
+        /// (SetCameraMoveEnable false) and so waits on the player to close it.
+        /// </summary>
+        private void Update()
+        {
+            StageSettings setting;
+            if (SilverInput.GetButtonDown(SilverMenu.Internal.MenuButtonId.movemenuback.ToString()) && visibleScene != null
+                && sceneDic.TryGetValue(visibleScene, out setting) && !setting.moveEnable && IsOpen(visibleScene))
+            {
+                ForceExitRequest(visibleScene);
+            }
+        }
+
         private static IEnumerator _FadeOutClose(string sceneName, Action onComplete)
         {
             if (visibleScene == sceneName)
