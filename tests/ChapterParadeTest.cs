@@ -1,15 +1,19 @@
 using SilverMenu;
 using SolneVik;
+using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // Job 4, chapter T03: launched as the chapter menu does, Launch runs routine 0 and Start writes the
 // choice script (ChapterInit) and runs routine 2, which walks in, hands the player the menu and
 // loads the first stage, H21010. There the player asks the choice menu (its question stands in the
-// contact list) and chooses; the first choice, CMD_PAR0110, speaks and opens Yuki's home.
+// contact list) and chooses; the first choice, CMD_PAR0110, speaks and opens Yuki's home, and waits
+// for the player to close it (the back button) before it gives the menu back. Asked again, the
+// question offers that choice alone: the values the others need (9 to 12) stay 0.
 public class ChapterParadeTest
 {
 	[Fact]
-	public void TheChoiceMenuOpensYukisHome()
+	public void ThePlayerClosesYukisHomeAndIsAskedAgain()
 	{
 		Story.Launch<ParScript>(SystemManager.Chapter.T03_Parade);
 		Assert.True(Story.Until(() => Window3DGeneric<int>.IsLoaded("H21010") && Menu.isEnabled, 1800));
@@ -20,6 +24,15 @@ public class ChapterParadeTest
 		Story.Press("Submit", 60);
 		Assert.True(Story.Until(() => Story.Spoken.Contains("SRF_KS_S03P02M_0040") && Window3DGeneric<int>.IsOpen("PAR_YUKI_HOME") && Common.WindowGeneric<int>.GetState() == FilmWindowBase.State.WINDOW_OPENED, 900));
 		Assert.False(Menu.isEnabled);
+
+		Story.Press("movemenuback", 60);
+		Assert.True(Story.Until(() => !Window3DGeneric<int>.IsOpen("PAR_YUKI_HOME") && Menu.isEnabled && Menu.GetFlagValue(Menu.Flag.Operate) == 1, 300));
+		Assert.Equal(FilmWindowBase.State.WINDOW_CLOSED, Common.WindowGeneric<int>.GetState());
+		StandIn.RunFrames(60);
+
+		Story.Press("c SubmitKeyOnly", 60);
+		Assert.True(Story.Until(() => SelectManager.GetState() == FilmWindowBase.State.WINDOW_OPENED, 300));
+		Assert.Equal("> SRF_SM_S0320030\n", GameObject.Find("SelectText").GetComponent<Text>().text);
 	}
 
 	// The shed room, which only BangumiEvent's fourth part opens (no table id runs it), entered as
