@@ -605,7 +605,9 @@ public class FilmWindowBase : MonoBehaviour
 	public IEnumerator _OpenB()
 	{
 		int block = ScriptManager.SetBlock(true);
+		heldBlocks.Add(block);
 		yield return Open(OPCLTime);
+		heldBlocks.Remove(block);
 		ScriptManager.SetBlock(false, block);
 	}
 
@@ -667,7 +669,9 @@ public class FilmWindowBase : MonoBehaviour
 	public IEnumerator _CloseB()
 	{
 		int block = ScriptManager.SetBlock(true);
+		heldBlocks.Add(block);
 		yield return Fold(OPCLTime);
+		heldBlocks.Remove(block);
 		ScriptManager.SetBlock(false, block);
 	}
 
@@ -695,7 +699,9 @@ public class FilmWindowBase : MonoBehaviour
 	public IEnumerator _MoveB(float x, float y)
 	{
 		int block = ScriptManager.SetBlock(true);
+		heldBlocks.Add(block);
 		yield return _Move(x, y);
+		heldBlocks.Remove(block);
 		ScriptManager.SetBlock(false, block);
 	}
 
@@ -716,7 +722,9 @@ public class FilmWindowBase : MonoBehaviour
 	public IEnumerator _SizeB(float w, float h)
 	{
 		int block = ScriptManager.SetBlock(true);
+		heldBlocks.Add(block);
 		yield return _Size(w, h);
+		heldBlocks.Remove(block);
 		ScriptManager.SetBlock(false, block);
 	}
 
@@ -757,12 +765,31 @@ public class FilmWindowBase : MonoBehaviour
 		return Fade(Color.black, Color.white, time, block);
 	}
 
+	// The scripts that this window's open, close, move, size and fade hold until they end.
+	private readonly System.Collections.Generic.List<int> heldBlocks = new System.Collections.Generic.List<int>();
+
+	/// <summary>
+	/// Stops the window's coroutines and lets go of the scripts they held: a script that waits on a
+	/// fade or a move of a window stopped before its end (VisualSceneManager's Destroy and
+	/// StopCoroutine stop a scene's window) goes on instead of waiting for ever.
+	/// </summary>
+	public new void StopAllCoroutines()
+	{
+		base.StopAllCoroutines();
+		foreach (int block in heldBlocks)
+		{
+			ScriptManager.SetBlock(false, block);
+		}
+		heldBlocks.Clear();
+	}
+
 	/// <summary>
 	/// A blocking fade holds the script until the cover reaches its colour.
 	/// </summary>
 	private IEnumerator Fade(Color from, Color to, float time, bool block)
 	{
 		int blockNo = block ? ScriptManager.SetBlock(true) : -1;
+		if (block) heldBlocks.Add(blockNo);
 		for (float t = 0f; t < time; t += Time.deltaTime)
 		{
 			fade.color = Color.Lerp(from, to, t / time);
@@ -771,6 +798,7 @@ public class FilmWindowBase : MonoBehaviour
 		fade.color = to;
 		if (block)
 		{
+			heldBlocks.Remove(blockNo);
 			ScriptManager.SetBlock(false, blockNo);
 		}
 	}
