@@ -234,8 +234,15 @@ public partial class MessageWindowManager : Common.WindowGeneric<MessageWindowMa
 
 	private int speaking;
 
+	// The scripts that have a line spoken, once for each such line.
+	private readonly List<int> speakingScripts = new List<int>();
+
 	private IEnumerator _Speak(string tag)
 	{
+		// The script that speaks this line is held until the line has been read, also while the
+		// line waits for the one before it.
+		int script = ScriptManager.GetNowFunc();
+		int held = ScriptManager.IsStepping() ? ScriptManager.SetBlock(true) : -1;
 		// A line asked for outside a script while another is spoken waits for it, so the lines a
 		// coroutine speaks in a row follow one another (a script is held by each line it speaks).
 		if (!ScriptManager.IsStepping())
@@ -245,7 +252,17 @@ public partial class MessageWindowManager : Common.WindowGeneric<MessageWindowMa
 				yield return null;
 			}
 		}
+		else
+		{
+			// The lines that one script speaks in one step follow one another; other scripts'
+			// lines are spoken beside them.
+			while (speakingScripts.Contains(script))
+			{
+				yield return null;
+			}
+		}
 		speaking++;
+		speakingScripts.Add(script);
 		message = MessageManager.GetData(tag);
 		messageTag = tag;
 		// Narration and system text keep their punctuation. For other speakers, both Japanese
@@ -360,7 +377,12 @@ public partial class MessageWindowManager : Common.WindowGeneric<MessageWindowMa
 			// The script block is released only once the window is fully closed, so the script
 			// cannot continue while it is still animating.
 			speaking--;
+			speakingScripts.Remove(script);
 			ScriptManager.SetBlock(false, _block);
+			if (held != -1)
+			{
+				ScriptManager.SetBlock(false, held);
+			}
 			yield break;
 		}
 		ActivateLineMessage();
@@ -378,7 +400,12 @@ public partial class MessageWindowManager : Common.WindowGeneric<MessageWindowMa
 		yield return SetData();
 		yield return _Draw();
 		speaking--;
+		speakingScripts.Remove(script);
 		ScriptManager.SetBlock(false, _block2);
+		if (held != -1)
+		{
+			ScriptManager.SetBlock(false, held);
+		}
 	}
 
 	private void ActivateScrollMessage()

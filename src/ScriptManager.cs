@@ -392,6 +392,14 @@ public class ScriptManager : MonoBehaviour {
 	}
 
 	/// <summary>
+	/// The number of the script being stepped, -1 between steps.
+	/// </summary>
+	public static int GetNowFunc()
+	{
+		return Instance.nowFunc;
+	}
+
+	/// <summary>
 	/// スクリプトが実行されているかを返す号
 	/// </summary>
 	public static bool IsRun()
