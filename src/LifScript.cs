@@ -118,7 +118,10 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 		public static class ID
 		{
 			public const int LifMode = 5;
-			public const int LIF__0Y = 11;
+			// LifasResetProgram (66) sets it to 2 as the shelter is first entered: the map value that
+			// Explore reads (slot 21, 1 while the square is the place to resume) to resume in the
+			// shelter (67) rather than the square (64).
+			public const int LIF__0Y = 21;
 			public const int LIF__0X = 16;
 			public const int FlagB = 19;
 			public const int FlagA = 20;
