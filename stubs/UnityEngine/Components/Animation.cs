@@ -78,6 +78,18 @@ namespace UnityEngine {
 			}
 		}
 
+		/// <summary>The clips it holds, in order, as the scene's component lists them (a prefab description
+		/// gives them so); each is one of the animation's states.</summary>
+		AnimationClip[] clips {
+			set {
+				foreach (AnimationClip c in value) {
+					if (c != null && this[c.name] == null) {
+						states.Add(new AnimationState(c, c.name));
+					}
+				}
+			}
+		}
+
 		public AnimationState this[string name] {
 			get { return states.Find(s => s.name == name); }
 		}
