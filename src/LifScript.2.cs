@@ -398,6 +398,9 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 
     public IEnumerator USE_COMIC_2()
     {
+        // The second magazine's use shows its comic (WatchPamphlet2, which nothing else starts) and
+        // gives the menu back, which the tool menu took before running this.
+        ScriptManager.EntryGoto(typeof(LifScript), "WatchPamphlet2");
         yield return null;
     }
 }
