@@ -11,9 +11,6 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 		// その他のフラグ初期化
 		FlagManager.SetValue(19, 2);
 		FlagManager.SetValue(21, 1);
-		// A game saved from here on resumes at the TV top: the load runs routine 0 (Explore), which
-		// reads the flags set just above and reopens the stage (98).
-		ScriptManager.OnLoadAddFunction(LifConst.E_LOAD);
 		// BGM準備
 		BGMManager.Create("5BGMV");
 		// The BGM is created and opened before the fade-in but only played after the screen comes
@@ -94,8 +91,6 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		// 窓破棄
 		Window3DGeneric<int>.Destroy("LIF_SC_TVTOP");
-		// Past the TV top, a load no longer reopens it.
-		ScriptManager.OnLoadRemoveFunction(LifConst.E_LOAD);
 		// ロケーション設定
 		SystemWindowManager.SetLocation("NO_LOCINFO", "NO_LOCINFO", "NO_LOCINFO", "NO_LOCINFO");
 		// スクリーンOUT
@@ -110,8 +105,6 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 
 	public IEnumerator TVTop_ReOpen()
 	{
-		// Saved again after this load, the game resumes here once more.
-		ScriptManager.OnLoadAddFunction(LifConst.E_LOAD);
 		// ロケーション設定
 		SystemWindowManager.SetLocation("S_24WARD", "S_AREAE2", "S_TVTOWER", "S_OBSERVATORY");
 		// 窓生成
