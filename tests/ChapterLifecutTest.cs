@@ -125,8 +125,7 @@ public class ChapterLifecutTest
 	static void Pick(string title)
 	{
 		Story.Pick(title);
-		int inHand = 0;
-		Story.Read(() => (inHand = Story.InHand() ? inHand + 1 : 0) >= 60, 40000);
+		Story.Settle();
 	}
 
 	// Steps, then the last one read on until the player has the menu again.

@@ -122,11 +122,17 @@ static class Story
 			foreach (string button in buttons.Split(' '))
 			{
 				Press(button);
-				int inHand = 0;
-				Read(() => (inHand = InHand() ? inHand + 1 : 0) >= 60, 40000);
+				Settle();
 			}
 		}
 		return Spoken.GetRange(from, Spoken.Count - from);
+	}
+
+	// Reads on until the player has had the menu for a second.
+	public static void Settle()
+	{
+		int inHand = 0;
+		Read(() => (inHand = InHand() ? inHand + 1 : 0) >= 60, 40000);
 	}
 
 	// Once the menu is given back: the movement panel, a look down at the desk, the contact list,
