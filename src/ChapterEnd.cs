@@ -167,9 +167,8 @@ public class ChapterEnd : MonoBehaviour {
 			break;
 		case SystemManager.Chapter.P06_YAMI + 8:
 			fontImage.texture = praceboFontSprite;
-			// This band starts at 0.1 instead of a multiple of 0.125, so it straddles two rows of
-			// the texture.
-			fontImage.uvRect = new Rect(0f,0.1f,0.4f,0.125f);
+			// This band starts at 0.125, the row below HIKARI in the texture.
+			fontImage.uvRect = new Rect(0f,0.125f,0.4f,0.125f);
 			fontTrans.sizeDelta = new Vector2(fontTrans.sizeDelta.x * 0.4f, fontTrans.sizeDelta.y);
 			moonImage.color =  new Color(0.125f,0.125f,0.5f,1f);
 			fontImage.color =  new Color(1f,1f,1f,0.75f);
@@ -256,7 +255,8 @@ public class ChapterEnd : MonoBehaviour {
 			yield return null;
 			time += Time.deltaTime;
 		}
-		// After the loop the angle is set back to 90, not to the 0 the loop approaches.
+		// After the loop the angle is set back to 90, where ChangeUIToParallelogram leaves the title an
+		// upright rectangle (at 0 it has no height), so it rests readable.
 		fontRotate.angle = 90f;
 
 		yield return new WaitForSeconds(2f);
