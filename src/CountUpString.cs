@@ -74,6 +74,10 @@ public class CountUpString : MonoBehaviour {
 
         // The count starts one past the given letter and runs _index + 1 steps. For example, "C"
         // with index 1 shows "D", then "E".
+        if( coroutine != null )
+        {
+            StopCoroutine( coroutine );
+        }
         coroutine = _CountUp( start + 1, _index + 1 );
         StartCoroutine( coroutine );
     }
