@@ -420,9 +420,9 @@ public class CreditManager2 : MonoBehaviour {
         });
 
         yield return Draw(new int[][] {
-            new int[]{ 123,124,125,126,127 }
+            new int[]{ 123,124,125,126,127,128 }
         },
-        new int[] { 1, 3, 5, 6, 8, 9 });
+        new int[] { 1, 3, 5, 6, 8, 9, 11 });
 
         yield return Draw(new int[][] {
             new int[]{ 129 },

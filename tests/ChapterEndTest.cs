@@ -1,8 +1,11 @@
 using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
 using SilverChapter;
 using Steamworks;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 // Job 10: a chapter's end as the chapters play it: the chapter-end screen (ChapterEnd) holds the
@@ -82,9 +85,17 @@ public class ChapterEndTest
 		Assert.Contains("[text] CreditLine2Letter: H", output);
 		Assert.Equal(1, Play.Result);
 
-		// Its hundred seconds or so, ten times as fast.
+		// Its hundred seconds or so, ten times as fast, each name of its list drawn on its row.
 		Time.timeScale = 10;
-		Assert.True(StandIn.RunUntil(() => Play.Result == 2, 60 * 20));
+		HashSet<string> rows = new HashSet<string>();
+		Assert.True(StandIn.RunUntil(() =>
+		{
+			foreach (CreditLine2 line in Object.FindObjectsOfType<CreditLine2>())
+				rows.Add(string.Concat(line.GetComponentsInChildren<Text>().Select(letter => letter.text)));
+			return Play.Result == 2;
+		}, 60 * 20));
+		Assert.Contains(rows, row => row.Contains("Tatsunori Endo"));
+		Assert.Contains(rows, row => row.Contains("Junpei Oda"));
 		StandIn.Frame();
 		Assert.Null(Object.FindObjectOfType<CreditManager2>());
 	}
