@@ -32,6 +32,7 @@ public class Curtain : MonoBehaviour {
 	private bool isEndR;
 	//-- field ----
 	private int drawNum;
+	private System.Action releaseBlock;
 
 	//-- cache ----
 	private RectTransform curtainRect;
@@ -76,6 +77,8 @@ public class Curtain : MonoBehaviour {
 		// This stops any open or close still in progress, along with its line fades, before
 		// starting over.
 		StopAllCoroutines();
+		drawNum = 0;
+		ReleaseBlock();
 		// Close runs unrotated at full scale. Open runs rotated 90 degrees with its width scaled
 		// to 0.66.
 		curtainRect.rotation = Quaternion.Euler( 0, 0, 0 );
@@ -87,6 +90,8 @@ public class Curtain : MonoBehaviour {
 	{
 		gameObject.SetActive( true );
 		StopAllCoroutines();
+		drawNum = 0;
+		ReleaseBlock();
 		curtainRect.rotation = Quaternion.Euler( 0, 0, 90 );
 		curtainRect.localScale = new Vector3( 0.66f, 1, 1 );
 		StartCoroutine( _CurtainOpen() );
@@ -99,6 +104,7 @@ public class Curtain : MonoBehaviour {
 		// The handle returned here is passed back to release this block once both sides have
 		// finished.
 		var bm = ScriptManager.SetBlock( true );
+		releaseBlock = () => ScriptManager.SetBlock( false, bm );
 		isEndL = false;
 		isEndR = false;
 		StartCoroutine( CloseL() );
@@ -108,13 +114,24 @@ public class Curtain : MonoBehaviour {
 		{
 			yield return null;
 		}
-		ScriptManager.SetBlock( false, bm );
+		ReleaseBlock();
+	}
+
+	private void ReleaseBlock()
+	{
+		if( releaseBlock != null )
+		{
+			var release = releaseBlock;
+			releaseBlock = null;
+			release();
+		}
 	}
 
 	// カーテンオープン
 	IEnumerator _CurtainOpen()
 	{
 		var bm = ScriptManager.SetBlock( true );
+		releaseBlock = () => ScriptManager.SetBlock( false, bm );
 		isEndL = false;
 		isEndR = false;
 		StartCoroutine( OpenL() );
@@ -123,7 +140,7 @@ public class Curtain : MonoBehaviour {
 		{
 			yield return null;
 		}
-		ScriptManager.SetBlock( false, bm );
+		ReleaseBlock();
 		// After opening, the curtain deactivates so it is inactive again until the next call.
 		gameObject.SetActive( false );
 	}
