@@ -5,7 +5,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 {
 	/// <summary>
 	/// Kitchen conversation. Runs only once flag 34 is set and flag 1 is still clear, so it plays
-	/// at most once; otherwise it ends without re-enabling the menu.
+	/// at most once; otherwise it only re-enables the menu.
 	/// </summary>
 	IEnumerator Ev_P05S03_Kitchen()
 	{
@@ -212,8 +212,12 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 				
 				SilverMenu.Menu.OperateEnableB(null);
 				yield return null;
+				yield break;
 			}
 		}
+		
+		SilverMenu.Menu.OperateEnableB(null);
+		yield return null;
 	}
 	/// <summary>
 	/// Opening sequence for the chapter. It builds the room scene behind the curtain, then plays

@@ -66,6 +66,12 @@ public class ChapterDecoymanTest
 		Contact(1);
 		// The KA room: the PC (55) lets the closet contact run (56), which unlocks the closet (57).
 		Room("DEC_SCN_KA_ROOM", 53);
+		// Run before the PC has set flag 34, the closet contact plays nothing and gives the menu
+		// back; the list, which keeps the closet in focus, is turned up to the PC and closed.
+		Contact(1);
+		Assert.True(SilverMenu.Menu.isEnabled);
+		Assert.False(FlagManager.GetFlag(1));
+		Story.Press("c up c", 90);
 		Contact(0);
 		Contact(1);
 		Assert.True(FlagManager.GetFlag(1));
