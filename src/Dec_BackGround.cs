@@ -262,7 +262,7 @@ public class Dec_BackGround : MonoBehaviour {
         sinbox[1].SetSize ( new Vector2( SilverCalc.AdjustX( BOX_W , true), SilverCalc.AdjustY( BOX_H , true) ) );
 
         // 動作モード解除
-        act_mode ^= MODE_SINSYUKU;
+        act_mode &= ~MODE_SINSYUKU;
     }
 
     // ズームダウン
@@ -307,9 +307,9 @@ public class Dec_BackGround : MonoBehaviour {
         {
             zoombox[i].SetFrameAlpha ( 0.0f );
         }
-        // Same XOR rule as the other effects: overlapping ZoomDown runs flip the bit instead of
-        // clearing it, so the bit's state after them depends on how many ran.
-        act_mode ^= MODE_ZOOM_DOWN;						// 動作モード解除
+        // Same rule as the other effects: the bit is cleared outright, so overlapping ZoomDown
+        // runs cannot leave it set.
+        act_mode &= ~MODE_ZOOM_DOWN;						// 動作モード解除
     }
 
     // うっすら表示
@@ -344,7 +344,7 @@ public class Dec_BackGround : MonoBehaviour {
         drawbox.SetFillAlpha ( 0.0f );
 
         // 後処理
-        act_mode ^= MODE_DRAW_BOX;				// 動作モード解除
+        act_mode &= ~MODE_DRAW_BOX;				// 動作モード解除
     }
 
     // うっすら表示(高速版)
@@ -520,8 +520,8 @@ public class Dec_BackGround : MonoBehaviour {
             }
             // Both bits are cleared together, and the split boxes stay visible until the fade-out
             // ends, because Update shows them while either bit is set.
-            act_mode ^= MODE_BUNRETSU;				// 動作モード解除
-            act_mode ^= MODE_TOUGOU;				// 動作モード解除
+            act_mode &= ~MODE_BUNRETSU;				// 動作モード解除
+            act_mode &= ~MODE_TOUGOU;				// 動作モード解除
         }
     }
 
