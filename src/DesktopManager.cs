@@ -923,6 +923,7 @@ public class DesktopManager : MonoBehaviour {
 		// An event number of -1 means there is no linked event, so nothing is started.
 		if (_funcnum == -1)
 		{
+			memoChatState = State.Closed;
 			return;
 		}
 
