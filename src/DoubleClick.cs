@@ -37,9 +37,11 @@ public class DoubleClick : MonoBehaviour,IPointerClickHandler{
 
         //ダブルクリック
         if (dif < 0.75f) {
+            state = ClickState.DoubleClick;
             Debug.Log("ダブルクリック");
         } else {
             //クリック
+            state = ClickState.Click;
             Debug.Log("クリック");
         }
 
