@@ -90,7 +90,7 @@ public class FaceContact : MonoRectCached
 			}
 			else
 			{
-				// The queue is always replaced, emptied when this face was not queued.
+				// The queue is replaced only when this face was queued.
 				var q = new Queue<Face>();
 				if (nextFace.Contains(this))
 				{
@@ -98,8 +98,8 @@ public class FaceContact : MonoRectCached
 					{
 						if (deq != this) q.Enqueue(deq);
 					}
+					nextFace = q;
 				}
-				nextFace = q;
 			}
 		}
 		public void Move2Index(int index, Action onDone)
@@ -516,7 +516,7 @@ public class FaceContact : MonoRectCached
 	}
 	public static void FaceReleaseAll()
 	{
-		foreach (var item in nextFace)
+		foreach (var item in faceDic.Values.ToArray())
 		{
 			item.Release();
 		}
@@ -562,7 +562,7 @@ public class FaceContact : MonoRectCached
 		public void Load()
 		{
 			// Loading throws on duplicate tags, and stored slot positions are not restored.
-			faceDic.Clear();
+			FaceReleaseAll();
 			for (int i = 0, imax = faceContactList.Length; i < imax; i++)
 			{
 				var item = faceContactList[i];

@@ -95,6 +95,23 @@ public class FaceWindowTest
 		Assert.True(icon == null);
 	}
 
+	[Fact]
+	public void AFaceWaitingForAnIconToHideShowsThoughAnotherFaceIsSetNeverToBeMet()
+	{
+		Talk.Game();
+		FaceContact.SetStayViewPoint("SUMIO", -2);
+		StandIn.RunFrames(60);
+		// SUMIO's icon hides and HACHISUKA waits for it; MORIKAWA, not shown, is set never to be
+		// met.
+		FaceContact.SetStayViewPoint("SUMIO", -1);
+		FaceContact.SetStayViewPoint("HACHISUKA", -2);
+		FaceContact.SetStayViewPoint("MORIKAWA", -1);
+		StandIn.RunFrames(60);
+		List<MenuContact.ContactData> contacts = new List<MenuContact.ContactData>();
+		MenuContact.Operator.GetContactData(contacts);
+		Assert.Equal("HACHISUKA", Assert.Single(contacts).title);
+	}
+
 	static System.Collections.IEnumerator Called(List<string> called)
 	{
 		called.Add("event 80");
