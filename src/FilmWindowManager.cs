@@ -256,7 +256,7 @@ public class FilmWindowManager : MonoBehaviour
     {
 		FilmWindowBase.ALLOC_POS pos = FilmWindowBase.ALLOC_POS.WINDOW_ALLOC_POS_LU;
 
-		for( int i=0 ; i<num ; i++ ) 
+		for( int i=0, n=num ; i<n ; i++ ) 
         {
 			if( list[i]._GetAutoPosition()==false ) 
             {
