@@ -124,9 +124,9 @@ public class FlagManager : MonoBehaviour
 
         public void Save()
         {
-            // Holds the live arrays, not copies, so later flag changes also show up in this save.
-            flag = FlagManager.Instance.flag;
-            value = FlagManager.Instance.value;
+            // Holds copies of the arrays, so later flag changes do not show up in this save.
+            flag = (bool[])FlagManager.Instance.flag?.Clone();
+            value = (int[])FlagManager.Instance.value?.Clone();
         }
 
         public void Load()
