@@ -520,7 +520,7 @@ public class HitAndBlowManager : MonoBehaviour
         //上で数値上昇
         else if (SilverInput.GetButtonDown("up"))
         {
-            if (!isTipEnter)
+            if (!isTipEnter && selectIndex < NUM_MAX)
             {
                 selectPanel = GetUpArrowNum(selectIndex);
                 AddNum();
@@ -530,7 +530,7 @@ public class HitAndBlowManager : MonoBehaviour
         //下で数値下降
         else if (SilverInput.GetButtonDown("down"))
         {
-            if (!isTipEnter)
+            if (!isTipEnter && selectIndex < NUM_MAX)
             {
                 selectPanel = GetDownArrowNum(selectIndex);
                 SubNum();
