@@ -306,8 +306,8 @@ public class InformationManager : MonoBehaviour
 			}
 		}
 
-		// Script progress stays blocked until the title and all four entries report VIEW. An empty
-		// entry that never slides in keeps this waiting.
+		// Script progress stays blocked until the title and every non-empty entry report VIEW. An
+		// empty entry never slides in, so it is not waited for.
 		while (chapterItem.state != InformationItem.STATE.VIEW)
 		{
 			yield return null;
@@ -315,7 +315,7 @@ public class InformationManager : MonoBehaviour
 
 		for (int i = 0; i <= 3; i++)
         {
-			while (infoItems[i].state != InformationItem.STATE.VIEW)
+			while (reserveText[i] != String.Empty && infoItems[i].state != InformationItem.STATE.VIEW)
             {
 				yield return null;
             }
