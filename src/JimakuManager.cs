@@ -20,7 +20,7 @@ public class JimakuManager : MonoBehaviour
         Finish,
     }
 
-    State state;
+    State state = State.Finish;
 
     void Awake()
     {
@@ -74,11 +74,11 @@ public class JimakuManager : MonoBehaviour
             RectTransform ObiUpTrans = ObiUp.gameObject.GetComponent<RectTransform>();
             RectTransform ObiDownTrans = ObiDown.gameObject.GetComponent<RectTransform>();
 
+            ObiUp.gameObject.SetActive(true);
+            ObiDown.gameObject.SetActive(true);
             //フラグが有効な場合はアニメーションさせる
             if(ObiFlag)
             {
-                ObiUp.gameObject.SetActive(true);
-                ObiDown.gameObject.SetActive(true);
                 timer = 0;
                 time = 0.2f;
                 while(timer < time)
