@@ -543,7 +543,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter {
 			// Event 29 is started without waiting. The coroutine carries on while it runs.
 			ScriptManager.EventCall(29);
 
-			BGMManager.Get ("4BGMB").FadeOut (30, 127);
+			BGMManager.Get ("4BGM8").FadeOut (30, 127);
 			SystemManager.TimeWait(30);
 			yield return null;
 
