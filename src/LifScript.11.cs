@@ -15,11 +15,14 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         // Flag 28 is set only by ARIB, so leaving does nothing until that step has run.
         if (FlagManager.GetFlag(28))
         {
+            // ARIA runs as event 53 (E_5_2_LS); Exec_SC_START, which also writes the three values
+            // below, leaves the room with no routine waiting.
+            bool ariaWaiting = ScriptManager.GetEventState(53);
             // Setting flag 27 releases the wait loop in ARIA, which then runs its own teardown.
             FlagManager.SetFlag(27, true);
-            // These are the three values ARIA writes on entry. When they all match, the same
-            // teardown as the end of ARIA also runs here.
-            if (FlagManager.GetValue(20) == 5 && FlagManager.GetValue(19) == 2 && FlagManager.GetValue(21) == 1)
+            // These are the three values ARIA writes on entry. When they all match and ARIA is not
+            // waiting, the same teardown as the end of ARIA runs here instead.
+            if (!ariaWaiting && FlagManager.GetValue(20) == 5 && FlagManager.GetValue(19) == 2 && FlagManager.GetValue(21) == 1)
             {
                 SilverMenu.Menu.OperateDisableB(null);
                 yield return null;
