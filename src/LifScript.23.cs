@@ -214,7 +214,11 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 		VisualSceneManager.OpenB("COMIC_DANCE_1");
 		yield return null;
 
-		// Polls every frame; Submit held from the opening press closes the comic at once.
+		// Polls every frame; Submit held from the opening press must be released first.
+		while (SilverInput.GetButton("Submit"))
+		{
+			yield return null;
+		}
 		while (!SilverInput.GetButton("Submit"))
 		{
 			yield return null;
@@ -237,6 +241,10 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 		VisualSceneManager.OpenB("COMIC_DANCE_2");
 		yield return null;
 
+		while (SilverInput.GetButton("Submit"))
+		{
+			yield return null;
+		}
 		while (!SilverInput.GetButton("Submit"))
 		{
 			yield return null;
