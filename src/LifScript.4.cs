@@ -169,6 +169,8 @@ public partial class LifScript : MonoBehaviour, ISilverChapter {
         VisualSceneManager.SetFXPos("VS03", FilmWindowBase.FX_POS.FX_AUTO);
         WindowGeneric<int>.CloseB();
         yield return null;
+        WindowGeneric<int>.OpenB();
+        yield return null;
         // VS04 is reused with a different animation and texture size for the second exchange, so
         // these must be set before OpenB or the earlier look is shown again.
         VisualSceneManager.SetAnimation("VS04", 0, 1);

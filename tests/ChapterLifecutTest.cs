@@ -29,6 +29,9 @@ public class ChapterLifecutTest
 	{
 		// Akira's room keeps its wait (E_4_2_AK) running while the player has the menu.
 		Story.Launch<LifScript>(SystemManager.Chapter.T05_Lifecut, LifConst.E_4_2_AK);
+		// The bat scene's second exchange (E_2_2) plays with the picture window open again.
+		Story.Read(() => Story.Spoken.Contains("SRF_KR_S05P02S02_0000"), 40000);
+		Assert.Equal(FilmWindowBase.State.WINDOW_OPENED, Common.WindowGeneric<int>.GetState());
 		Story.Read(Story.InHand, 40000);
 		Story.Play("m up up up up");                                     // 1F: three talks, then the elevator
 		Story.Play("up", 17); Story.Play("down"); Story.Play("up", 18);  // 6F: the talk at 18, back to the elevator
