@@ -54,7 +54,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 		Common.WindowGeneric<int>.FadeIn(60);
 		SystemManager.TimeWait(120);
 		yield return null;
-		Window3DGeneric<int>.CameraPause(true);
+		Window3DGeneric<int>.CameraPause(false);
 		SystemManager.TimeWait(120);
 		yield return null;
 		Common.WindowGeneric<int>.FadeOut(60);
