@@ -201,6 +201,11 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
                 FlagManager.SetValue(4, 60);
                 ScriptManager.EventCall(32);
             }
+            else
+            {
+                SilverMenu.Menu.OperateEnableB();
+                yield return null;
+            }
             // Flag 14 is cleared whether or not a branch matched, so the next ride needs qo (or
             // whatever sets flag 14) again. A value outside 6/19/47/52, such as 35, leaves the
             // floor unchanged but still uses up the ride.
