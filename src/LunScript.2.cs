@@ -554,7 +554,7 @@ yield return null;}
 		while(TimerManager.IsCount( TIMERCALLBACK_ID.PROGRESS , 0 )){
 			yield return null;
 		}
-		CarAnimation();
+		ScriptManager.TaskCall(CarAnimation());
 		yield return null;
 
 		
@@ -590,7 +590,7 @@ yield return null;}
 		while(TimerManager.IsCount( TIMERCALLBACK_ID.PROGRESS , 0 )){
 			yield return null;
 		}
-		CarAnimation2();
+		ScriptManager.TaskCall(CarAnimation2());
 		yield return null;
 		}	//TASK_3D3の記述終わり
 
