@@ -173,7 +173,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 		SoundPlayer emitter;
 		emitter = SoundPlayer.PlayLoopSE ("SE_CARENGIN", 1f, 1f);
 		SoundPlayer.VolumeFadeSE ("SE_CARENGIN", 0, 96, 1200);
-		emitter.PitchMove (0.62992126f, 0.70866144f, 1200);
+		emitter.StartCoroutine (emitter.PitchMove (0.62992126f, 0.70866144f, 1200f/60f));
 		Window3DGeneric<int>.CameraPlay(LunConst.CA_CED1_71,0f) ;
 		this.speed = 0.2f;
 		this.StartCoroutine(this.BankMove() );
