@@ -172,13 +172,16 @@ public class MessageManager : MonoBehaviour
 		string jsonText = res.text;
 		bool isFinish = false;
 		string exceptionMessage = null;
-		// Parsing runs on a pool thread so a large JSON does not stall the frame; FillDictinary
-		// touches no Unity API, which keeps that legal.
+		MessageData[] newArray = null;
+		Dictionary<string, int> newIndex = null;
+		Dictionary<string, StringData> newStrings = null;
+		// Parsing runs on a pool thread so a large JSON does not stall the frame; ParseTables
+		// touches no Unity API and no shared table, which keeps that legal.
 		ThreadPool.QueueUserWorkItem((stateInfo) =>
 		{
 			try
 			{
-				FillDictinary(jsonText);
+				ParseTables(jsonText, out newArray, out newIndex, out newStrings);
 			}
 			catch (Exception e)
 			{
@@ -205,9 +208,13 @@ public class MessageManager : MonoBehaviour
 		{
 			Debug.LogError("LitJson.JsonMapper.ToObject<MessageData> error: " + exceptionMessage);
 		}
+		else
+		{
+			ApplyTables(newArray, newIndex, newStrings);
+		}
 
-		// onLoaded runs even after a parse error, so callers must cope with tables that may be
-		// partly filled.
+		// onLoaded runs even after a parse error, so callers must cope with tables that still
+		// hold the previous data.
 		onLoaded();
 	}
 
@@ -232,11 +239,31 @@ public class MessageManager : MonoBehaviour
 
 	void FillDictinary(string json)
 	{
+		MessageData[] newArray;
+		Dictionary<string, int> newIndex;
+		Dictionary<string, StringData> newStrings;
+		ParseTables(json, out newArray, out newIndex, out newStrings);
+		ApplyTables(newArray, newIndex, newStrings);
+	}
+
+	void ApplyTables(MessageData[] newArray, Dictionary<string, int> newIndex, Dictionary<string, StringData> newStrings)
+	{
+		msgDataArray = newArray;
+		tag2index = newIndex;
+		foreach (var pair in newStrings)
+		{
+			stringDic[pair.Key] = pair.Value;
+		}
+	}
+
+	static void ParseTables(string json, out MessageData[] msgDataArray, out Dictionary<string, int> tag2index, out Dictionary<string, StringData> stringDic)
+	{
 		JsonData data = JsonMapper.ToObject(json);
 
 		// The message index is rebuilt from scratch on each load, while stringDic entries are only
 		// added or replaced, so strings from earlier files stay.
-		tag2index.Clear();
+		tag2index = new Dictionary<string, int>();
+		stringDic = new Dictionary<string, StringData>();
 		// Array order follows the order LitJSON enumerates the "dic" object, which is what
 		// GetMessageDataUntillWindowClose walks.
 		msgDataArray = new MessageData[data["dic"].Count];
@@ -247,7 +274,7 @@ public class MessageManager : MonoBehaviour
 			var val = JsonMapper.ToObject<MessageData>(((JsonData)pair.Value).ToJson());
 			var key = pair.Key.ToString();
 			msgDataArray[i] = val;
-			// A duplicate key throws here, leaving the table partly filled.
+			// A duplicate key throws here, leaving the previous tables in use.
 			tag2index.Add(key, i);
 			i++;
 		}
