@@ -795,7 +795,7 @@ public partial class MessageWindowManager : Common.WindowGeneric<MessageWindowMa
 			lineNo = index2 + 1;
 			return intervalList2[index2];
 		}
-		if (lineNo < lineCount - lineStart)
+		if (++lineNo < lineCount - lineStart)
 		{
 			return message.intervalList[message.intervalList.Length - 2];
 		}
@@ -926,7 +926,7 @@ public partial class MessageWindowManager : Common.WindowGeneric<MessageWindowMa
 			{
 				messageLineList[lineIndex].TextFadeOut(charIndex);
 			}
-			// The fade-out ends once every character of every active line reports inactive.
+			// The fade-out ends once GetActive reports every character of every active line faded.
 			allActive = true;
 			for (int line = 0; line < messageLineList.Count; line++)
 			{
