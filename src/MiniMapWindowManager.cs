@@ -180,7 +180,7 @@ public class MiniMapWindowManager : MonoBehaviour {
 		yield return null;
 
 		//ライン名の発動制御
-		bool isLineName = true;
+		bool isLineName = m_lineNameNum > 0;
 		while (isLineName) {
 			//ライン名の更新
 			for (int lineName = 0; lineName < m_lineNameNum; lineName++) {
