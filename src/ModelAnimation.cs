@@ -38,6 +38,10 @@ public class ModelAnimation : MonoBehaviour {
 			}
 		}
 
+		if(keyData.Length == 1) {
+			return keyData[0];
+		}
+
 		for(int i = 0; i < keyData.Length - 1; i++) {
 			// The upper bound is exclusive, so a time exactly on a key uses the segment that
 			// starts there.
