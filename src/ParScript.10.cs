@@ -199,8 +199,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
         yield return null;
 
         // Value 9 selects the stage of this scene: 0 plays the headquarters meeting and sets it to
-        // 1, and 1 plays the squad room and the lab. Any other value only waits one frame and does
-        // nothing.
+        // 1, and 1 plays the squad room and the lab. Any other value only gives the menu back.
         if (FlagManager.GetValue(9) == 0)
         {
             SolneVik.Window3DGeneric<int>.CameraMoveTo(SolneVik.Camera3D.MoveOption.MOVE_UP, true);
@@ -546,6 +545,10 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
             FaceContact.EventId("KUSABI", 58);
             SilverMenu.Menu.OperateEnableB();
             yield return null;
+        }
+        else
+        {
+            SilverMenu.Menu.OperateEnableB();
         }
 
         yield return null;
