@@ -543,8 +543,8 @@ public partial class ParScript : MonoBehaviour ,ISilverChapter
 	}
 
 	/// <summary>
-	/// This event also runs only once, guarded by flag 6. Unlike the other events it never locks or
-	/// unlocks the menu on entry, yet it still calls OperateEnableB at the end.
+	/// This event also runs only once, guarded by flag 6. Like the other events it locks the menu
+	/// on entry and unlocks it with OperateEnableB at the end.
 	/// </summary>
 	IEnumerator Event_4_30()
 	{
@@ -552,6 +552,9 @@ public partial class ParScript : MonoBehaviour ,ISilverChapter
 			yield break;
 
 		FlagManager.SetFlag(6, true);
+
+		Menu.OperateDisableB(null);
+		yield return null;
 
 
 		// VS730 is created before the main window closes, but it opens only after CloseB and the
