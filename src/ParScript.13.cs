@@ -692,11 +692,14 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
 	private void CloseHPI()
 	{
-		// The forced exit and the fade-out are requested only when both windows are open. The
-		// music fade and the 3D_PAR close run in every case.
+		// The forced exit is requested only when both windows are open; the fade-out is requested
+		// whenever HPIPSP is open. The music fade and the 3D_PAR close run in every case.
 		if (SolneVik.Window3DGeneric<int>.IsOpen("PAR_YUKI_HOME") && SolneVik.Window3DGeneric<int>.IsOpen("HPIPSP"))
 		{
 			SolneVik.Window3DGeneric<int>.ForceExitRequest("PAR_YUKI_HOME");
+		}
+		if (SolneVik.Window3DGeneric<int>.IsOpen("HPIPSP"))
+		{
 			SolneVik.Window3DGeneric<int>.FadeOutB("HPIPSP");
 		}
 		BGMManager.Get("3BGM2").BGM_FadeOut(30, 1f);
