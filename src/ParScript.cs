@@ -698,14 +698,16 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
     }
 
     /// <summary>
-    /// When the save flag is 1 this loop runs again without yielding, so it can hold the frame
-    /// until the flag changes.
+    /// Routine 0 keeps running: each pass yields one frame, whether the save flag is 1 or not, so
+    /// it never holds the frame.
     /// </summary>
     public IEnumerator S3_EV_STR()
     {
         while (true)
         {
             if (FlagManager.GetValue(Script.FLAG_ID_SAVE) != 1)
+                yield return null;
+            else
                 yield return null;
 
         }
