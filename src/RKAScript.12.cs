@@ -595,7 +595,7 @@ public partial class RKAScript : MonoBehaviour , ISilverChapter {
 				}
 				else if( FlagManager.GetValue( 1 ) == 6 )
 				{
-					BGMManager.Get( "##U1BGMP" ).BGM_FadeIn( 120 );
+					BGMManager.Get( "U1BGMP" ).BGM_FadeIn( 120 );
 					ScriptManager.EventCall( 58 );
 					yield return null;
 					
