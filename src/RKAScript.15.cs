@@ -141,8 +141,8 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
         MessageWindowManager.SetSrfWinMaxSize(280, 338);
         MessageWindowManager.Speak("SMAIL_S4_0010");
         yield return null;
-        // Unlike the sibling methods, this enables mail operation only when auto display is on.
-        if (DesktopManager.GetRMailAutoDispFlag())
+        // Like the sibling methods, this enables mail operation only when auto display is off.
+        if (!DesktopManager.GetRMailAutoDispFlag())
         {
             DesktopManager.RMailOperateEnableB();
             yield return null;
