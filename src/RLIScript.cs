@@ -248,7 +248,10 @@ public partial class RLIScript : MonoBehaviour , ISilverChapter
 		
 		yield return null;
 		
-		DesktopManager.RMailOperateEnableB();
+		if(FlagManager.GetFlag(0))
+		{
+			DesktopManager.RMailOperateEnableB();
+		}
 		
 		yield return null;
 	}
