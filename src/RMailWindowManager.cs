@@ -327,7 +327,7 @@ public class RMailWindowManager : MonoBehaviour {
         if (Instance.visibleTitleNum + Instance.receiveNum > 4) {
 
             int titleSelectIndex = titleIndex - 1;
-            int visibleTitleCnt = Instance.visibleTitleNum + Instance.receiveNum - 4;
+            int visibleTitleCnt = Mathf.Min(Instance.visibleTitleNum, Instance.visibleTitleNum + Instance.receiveNum - 4);
             int cnt = 0;
             Debug.Log("RMail while 1_1 Start");
 
@@ -1138,7 +1138,7 @@ public class RMailWindowManager : MonoBehaviour {
 
         // Moving down onto a deleted slot or past slot 1 moves the selection to the return button
         // instead.
-        if (MailManager.GetRMailDeleted(mailDataIndex[lastSelectIndex - 1])) {
+        if (lastSelectIndex < 1 || MailManager.GetRMailDeleted(mailDataIndex[lastSelectIndex - 1])) {
 
             SoundPlayer.PlayOnceSE("SE_MAIL_SELECT", 1, 1);
 
