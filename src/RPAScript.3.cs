@@ -434,11 +434,12 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter {
 		MessageWindowManager.Speak("SRF_TK_S03T110_0000");
 		yield return null;
 
+		FlagManager.SetValue(FlagManager.ID.SelectResult, -1);
 		ScriptManager.EventCall(63);
 		yield return null;
 
-		// SelectResult stays negative until event 63 records a choice, so this loop blocks until
-		// the player has answered; any value of zero or above counts as answered.
+		// SelectResult is set to -1 above and event 63, the noise, sets it to 0 as its first pass
+		// starts, so this loop holds the scene until the noise has started.
 		while (FlagManager.GetValue(FlagManager.ID.SelectResult) < 0) {
 			yield return null;
 		}
@@ -449,8 +450,8 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter {
 		MessageWindowManager.Speak("SRF_TK_S03T120_0000");
 		yield return null;
 
-		// The same negative-means-unanswered rule applies here; a choice already recorded before
-		// this point lets the loop fall through at once.
+		// The loop falls through at once while the noise's first pass lasts; after it, the loop
+		// waits for the next pass.
 		while (FlagManager.GetValue(FlagManager.ID.SelectResult) < 0) {
 			yield return null;
 		}
