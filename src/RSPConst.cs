@@ -153,10 +153,10 @@ public static class RSPConst
 	public const int _R2_SMAIL_02 = 3;
 	public const int _R2_SMAIL_01 = 4;
 	public const int _R2_MAIL_03 = 5;
-	public const int _R2_SMAIL_03 = 5;
-	public const int _R2_SMAIL_04 = 6;
+	public const int _R2_SMAIL_03 = 6;
+	public const int _R2_SMAIL_04 = 7;
 	public const int _R2_MAIL_13 = 8;
-	public const int _R2_SMAIL_05 = 59;
+	public const int _R2_SMAIL_05 = 9;
 	public const int _R2_MAIL_17 = 10;
 	public const int _R2_MAIL_18 = 11;
 	public const int _R2_SMAIL_06 = 12;
