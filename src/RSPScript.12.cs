@@ -59,7 +59,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		// Flag 1 is cleared before the next step runs; a ring loop started from there keeps
 		// ringing until flag 1 is set again.
-		FlagManager.SetFlag(0, false);
+		FlagManager.SetFlag(1, false);
 		ScriptManager.ExecFunc(2);
 		yield return null;
 		yield break;
