@@ -191,6 +191,7 @@ public class SEQPlayer : MonoBehaviour
         // Song data always comes from the normal path, so remixed audio shares the same cue
         // timing.
         var midiTextAsset = Resources.Load<TextAsset>(audioClipResPath);
+        smfSeq = null;
         if (midiTextAsset != null)
         {
             var smf = MidiFileLoader.Load(midiTextAsset.bytes);
@@ -297,8 +298,8 @@ public class SEQPlayer : MonoBehaviour
         Play();
         //一度Playを通す
         SByte oldVol = FloatToNegativeByte(Volume);
-        // The sum is cast back to SByte unchecked, so 100 + 50 becomes -106.
-        LerpVolume(time, (SByte)(oldVol + vol));
+        // The sum is clamped to the SByte range before the cast.
+        LerpVolume(time, (SByte)Mathf.Clamp(oldVol + vol, SByte.MinValue, SByte.MaxValue));
     }
 
     /// <summary>
@@ -464,9 +465,9 @@ public class SEQPlayer : MonoBehaviour
 
     void StartPlaying()
     {
-        // Restarts from the start unless already playing unpaused; a call during playback leaves
-        // it running.
-        if (state != XA_STATE.XA_PLAY_STATE || isPaused)
+        // Restarts from the start unless in play state; a paused player resumes, and a call
+        // during playback leaves it running.
+        if (state != XA_STATE.XA_PLAY_STATE)
         {
             Stop();
             state = XA_STATE.XA_PLAY_STATE;
@@ -579,6 +580,11 @@ public class SEQPlayer : MonoBehaviour
     IEnumerator SmfPlayer()
     {
         List<SmfLite.MidiTrack.DeltaEventPair> eventList;
+
+        if (smfSeq == null)
+        {
+            yield break;
+        }
 
         eventList = smfSeq.Start();
         HandleEvent(eventList);

@@ -34,6 +34,12 @@ public class SoundTest
 		Assert.Equal(1f, bgm.Volume);
 		Assert.False(SoundPlayer.IsPlaySE("SE_CHIME"));
 		Assert.True(SoundPlayer.IsPlaySE("SE_TRAINRUN"));
+		// Faded to silence, the BGM pauses; raised again, it plays on from there, not from its start.
+		bgm.Decrescendo(30, 127);
+		StandIn.RunFrames(40);
+		Assert.False(bgm.IsPlaying);
+		Assert.DoesNotContain("[sound] 1BGM4", Play.Output(() => bgm.Crescendo(30, 127)));
+		Assert.True(bgm.IsPlaying);
 		SoundPlayer.StopSE("SE_TRAINRUN");
 		bgm.BGM_Stop();
 		StandIn.RunFrames(2);
