@@ -33,8 +33,8 @@ namespace SilverMenu.Internal
 
 		public override bool IsBlocked()
 		{
-			// Blocked only while the base says so and the camera is not moving.
-			return base.IsBlocked() && !SolneVik.Window3DGeneric<int>.IsCameraMove();
+			// Blocked while the base says so or while the camera is moving.
+			return base.IsBlocked() || SolneVik.Window3DGeneric<int>.IsCameraMove();
 		}
 		
 		void SetColor()
