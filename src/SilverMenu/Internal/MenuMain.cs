@@ -154,7 +154,7 @@ namespace SilverMenu.Internal
                                 menuContact.Hide();
                                 SwitchMenu(MenuType.Implement, false);
                             }
-                            else if (SilverInput.GetButtonUp(keyIdSettings))
+                            else if (SilverInput.GetButtonUp(keyIdSettings) && settingsAvalible)
                             { OpenSettingsMenu(); }
                             else if (SilverInput.GetButtonUp(keyIdMovement) && activeMenuType == MenuType.Implement)
                             {
@@ -182,7 +182,7 @@ namespace SilverMenu.Internal
                                 menuContact.Hide();
                                 SwitchMenu(MenuType.Implement, false);
                             }
-                            else if (SilverInput.GetButtonUp(keyIdSettings))
+                            else if (SilverInput.GetButtonUp(keyIdSettings) && settingsAvalible)
                             { OpenSettingsMenu(); }
                             else if (SilverInput.GetButtonUp(keyIdMovement) && activeMenuType == MenuType.Implement)
                             {
