@@ -52,6 +52,10 @@ namespace SilverMenu.Internal
 				// index.
 				SetFocusOn( Mathf.Max(0, Mathf.Min(btnList.Count-1, index)) );
 			}
+			else if ( btn == focusBtn )
+			{
+				focusBtn	=	null;
+			}
 		}
 
 		public int GetFocusIndex ()
