@@ -16,8 +16,10 @@ public class SaveLoadScreenTest
 	{
 		Menus.PlayUntilControls(SystemManager.Chapter.T02_Spectoram);
 		string data = Environment.GetEnvironmentVariable("GAME_DATA_PATH");
-		// As the chapter does once the player has gone down its steps.
+		// As the chapter does once the player has gone down its steps; moving is off, as Decoyman's
+		// shelter leaves it.
 		FlagManager.SetValue(5, 1);
+		SilverMenu.Menu.SetMovementOperateFlag(0);
 		SaveInANewSlot();
 
 		Start.Game(data);
@@ -36,6 +38,10 @@ public class SaveLoadScreenTest
 		Assert.Equal(SystemManager.Chapter.T02_Spectoram, SystemManager.GetChapter());
 		Assert.NotNull(SystemManager.Instance.GetComponent<SpeScript>());
 		Assert.Equal(1, FlagManager.GetValue(5));
+		// The menu is the saved one too: "m" opens no movement.
+		StandIn.RunFrames(120);
+		Story.Press("m");
+		Assert.Null(UnityEngine.Object.FindObjectOfType<SilverMenu.Internal.MenuFBMovement>());
 	}
 
 	// On the save screen a slot is overwritten, and deleted, only once the warning is answered yes

@@ -193,6 +193,8 @@ namespace SilverMenu
                     if (listenersCount <= 0 && callback!=null)
                         callback();
                 });
+            } else if (callback != null) {
+                callback();
             }
               
         }
@@ -276,20 +278,17 @@ namespace SilverMenu
             }
 
             /// <summary>
-            /// Like Save, this fills flagList from the current flags and does not write to flagDic.
+            /// Writes the flags stored in flagList back into flagDic.
             /// </summary>
             public void Load() {
-                var flags = new SaveData.FlagPair[flagDic.Count];
+                if (flagList == null)
+                    return;
 
-                int index = 0;
-                foreach (KeyValuePair<Flag, int> pair in flagDic)
+                foreach (SaveData.FlagPair pair in flagList)
                 {
 
-                    flags[index] = new SaveData.FlagPair(pair.Key, pair.Value);
-
-                    index++;
+                    flagDic[pair.flag] = pair.value;
                 }
-                flagList = flags;
             }
 
             public struct FlagPair
