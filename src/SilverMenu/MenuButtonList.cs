@@ -129,7 +129,7 @@ namespace SilverMenu
                 currentItem = itemList[0];
                 itemContainer.anchoredPosition = new Vector2(-currentItem.cRectTransform.anchoredPosition.x, 0);
             }
-            else
+            else if (count > 0)
             {
                 var index = itemList.GetElementIndex(currentItem);
 
