@@ -154,9 +154,9 @@ namespace SilverMessage {
 			Cmd cmd = NextCommand(0);
 			int r = 0;
 			int teleSeNum = 0;
-			// The loop also runs while a key wait is pending, so a \k at the very end still waits
-			// for input.
-			while (i < chrNum || cmd == Cmd.Key) {
+			// The loop also runs while a key wait or a delay is pending, so a \k at the very end
+			// still waits for input and a \s there still leaves out the line's pause.
+			while (i < chrNum || cmd == Cmd.Key || cmd == Cmd.Delay) {
 				switch (cmd) {
 					case Cmd.Key:
 						if (ScriptManager.Next) {
