@@ -64,8 +64,8 @@ namespace SilverSaveLoad
 							var save = JsonMapper.ToObject<SaveMeta>(json);
 							saveMetaFilesList.Add(save);
 							// Raises nextNumber to the highest number seen, so SaveNew after
-							// listing gives a number above every existing save.
-							if (nextNumber < save.number) { nextNumber = save.number; }
+							// listing gives a number above every numbered save.
+							if (nextNumber < save.number && save.number != int.MaxValue) { nextNumber = save.number; }
 						}
 						catch (Exception)
 						{
