@@ -30,7 +30,10 @@ public class VideoTest
 		Assert.Equal("playing", state);
 		Assert.True(Video.IsPlay());
 		Assert.Equal(FilmWindowBase.State.WINDOW_OPENED, VideoWindow.GetState());
-		StandIn.RunFrames(120);
+		// Its frames are counted once a frame: at 110 it still plays.
+		StandIn.RunFrames(50);
+		Assert.True(Video.IsPlay());
+		StandIn.RunFrames(70);
 		Assert.Equal("closed", state);
 		Assert.False(Video.IsPlay());
 		Assert.Equal(FilmWindowBase.State.WINDOW_CLOSED, VideoWindow.GetState());

@@ -91,9 +91,9 @@ namespace SilverVideo
             movTexture.Play();
             // The play time restarts at zero here, and GetCurrentFrame counts from this point.
             playTime = 0;
-            // This watcher is not stored in cWatch, so PlayB's own watcher runs alongside it and
-            // both do the same cleanup.
-            CoroutineStart(Watch(callBack));
+            // This watcher is stored in cWatch, so only one watcher advances the play time.
+            CoroutineStop(cWatch);
+            cWatch = CoroutineStart(Watch(callBack));
         }
 
         public static void PlayB()
@@ -102,8 +102,8 @@ namespace SilverVideo
             Play();
 
             CoroutineStop(cWatch);
-            // Any earlier blocking watcher is stopped, and the block is released only when this
-            // playback ends.
+            // Any earlier watcher, including the one Play just started, is stopped, and the block
+            // is released only when this playback ends.
             cWatch = CoroutineStart(Watch(() =>
             {
                 ScriptManager.SetBlock(false, funcNum);
