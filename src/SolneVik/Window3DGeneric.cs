@@ -676,11 +676,11 @@ namespace SolneVik
 
             stageSettings.data.SetBlockEventData(blockEventNo, blockEvent);
             // The data is written back because GetBlockEventData returns a value that must be
-            // stored through SetBlockEventData. The visible stage also refreshes the cached
+            // stored through SetBlockEventData. The shown stage also refreshes the cached
             // stageData and Camera3D's copy.
             sceneDic[sceneName] = stageSettings;
 
-            if (stageSettings.isVisible)
+            if (sceneName == visibleScene)
             {
                 stageData = stageSettings.data;
                 camera3D.SetStageData(stageData, false);
@@ -1127,7 +1127,7 @@ namespace SolneVik
             // until it is shown.
             sceneDic[sceneName] = setting;
 
-            if (setting.isVisible)
+            if (sceneName == visibleScene)
             {
                 stageData = setting.data;
                 camera3D.SetStageData(stageData, false);
