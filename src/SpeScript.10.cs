@@ -763,7 +763,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 		{
 			// BoatMove is cleared on arrival, so the later CHZU viewpoint checks, which need
 			// BoatMove unset, can apply on the floors.
-			FlagManager.SetValue( (int)FlagManager.ID.BoatMove, 0 );
+			FlagManager.SetFlag( (int)FlagManager.ID.BoatMove, false );
 
 			// The arrival faces are released only in ScenarioStep 2, which is the same step the
 			// CHZU checks use.
