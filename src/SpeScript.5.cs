@@ -415,7 +415,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 			default:
 					// Values 8 and above play the closing line once and store 9; from then on
 					// nothing is spoken, only the menu is re-enabled below.
-					if( FlagManager.GetValue( 15 ) >= 8 )
+					if( FlagManager.GetValue( 15 ) >= 8 && FlagManager.GetValue( 15 ) != 9 )
 					{
 						MessageWindowManager.Speak( "SRF_NK_S2P03S03_0080" );
 						yield return null;
@@ -756,8 +756,8 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 
 		yield return null;
 
-		// Here it is the message window's placement that is set back, not the video window's.
-		Common.WindowGeneric<MessageWindowManager.WindowType>.SetAllocMode( FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE );
+		// Here it is the video window's placement that is set back, after the close has had a frame.
+		Common.WindowGeneric<SilverVideo.Video.WindowType>.SetAllocMode( FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE );
 
 		// コメント(５
 		MessageWindowManager.Speak( "SRF_KO_S2P04S03_0040" );
