@@ -216,8 +216,9 @@ public partial class SpeScript : MonoBehaviour , ISilverChapter
 		        yield return null;
 		    }
 		}
-		// This block does not write SCENE or CHILD_SCENE, so the saved pair stays at scene 5,
-		// child scene 1. Both {5, 2} and {5, 3} in the table resume here at 15.
+		// This block does not write SCENE or CHILD_SCENE: event 6 (S02P05_S07) has set the saved
+		// pair to scene 5, child scene 2 and then 3, and both {5, 2} and {5, 3} in the table resume
+		// here at 15.
 		if(step <= 15){
 		    FlagManager.SetFlag(FlagID.FLAG_NEXT, false);
 		    ScriptManager.EventCall(31);
@@ -329,7 +330,7 @@ public partial class SpeScript : MonoBehaviour , ISilverChapter
 		// Only reached when resuming directly at this child scene
 		if(step == 22){
 		    FlagManager.SetValue(FlagValueID.SCENE, 6);
-		    FlagManager.SetValue(FlagValueID.CHILD_SCENE, 7);
+		    FlagManager.SetValue(FlagValueID.CHILD_SCENE, 10);
 		    SystemWindowManager.SetLocation("INFO_1", "INFO_2_D4", "INFO_3_TYP", "INFO_4_4F");
 		    ScriptManager.EventCall(81);
 		    LoadFlagSet();
