@@ -149,7 +149,7 @@ namespace TELRIMEX {
 		}
 		// Update is called once per frame
 		void Update () {
-			if (_dotsRectangleRectOrigin.Length > 0)
+			if (_dotsRectangleRectOrigin.Length > 1)
 			{
 				// The two rectangles scroll at different rates, 0.01 and 0.05 UV per frame, giving
 				// a parallax look.
@@ -239,6 +239,7 @@ namespace TELRIMEX {
 				im.color = new Color (ColorManager.StageColor.r, ColorManager.StageColor.g, ColorManager.StageColor.b, im.color.a);
 				// The highlight loop is started from here, so shine points run only after a colour
 				// change has been received.
+				rt.DOKill ();
 				LoopPointLight (rt);
 			}
 			for(int i = 0; i < _dotsBarsCounter; i++)

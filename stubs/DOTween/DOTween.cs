@@ -51,6 +51,22 @@ namespace DG.Tweening
 			s_Tweens.RemoveAll(t => !t.active);
 		}
 
+		// Kills the running tweens on the given target; their OnComplete does not fire.
+		public static int Kill(object targetOrId)
+		{
+			int killed = 0;
+			foreach (Tween t in s_Tweens)
+			{
+				if (t.active && Equals(t.target, targetOrId))
+				{
+					t.active = false;
+					killed++;
+				}
+			}
+			s_Tweens.RemoveAll(t => !t.active);
+			return killed;
+		}
+
 		// DOTween keeps spent tweens for reuse; this replacement makes each tween anew and keeps none.
 		public static void ClearCachedTweens()
 		{

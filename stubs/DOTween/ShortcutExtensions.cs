@@ -10,6 +10,11 @@ namespace DG.Tweening
 		// Shakes draw their directions from a fixed seed, so runs repeat exactly.
 		static readonly System.Random s_Random = new System.Random(0);
 
+		public static int DOKill(this Component target)
+		{
+			return DOTween.Kill(target);
+		}
+
 		public static Tweener DOMove(this Transform target, Vector3 endValue, float duration)
 		{
 			return DOTween.To(target, () => target.position, x => target.position = x, endValue, duration, Vector3.LerpUnclamped);
