@@ -40,7 +40,7 @@ namespace TELRIMEX
 				_maxByte = number > _maxByte ? _maxByte = number : _maxByte;
 				// For example, with a maximum of 200, a value of 100 and 15 squares, val is 7.5.
 				// Ceil minus one gives index 7.
-				float val = ((float)number / _maxByte) * _numberOfSquare;
+				float val = _maxByte > 0 ? ((float)number / _maxByte) * _numberOfSquare : 0f;
 				// Max keeps a value that rounds to 0 on index 0 rather than -1.
 				_squareParticleSystem [Mathf.Max (0, (int)Mathf.Ceil (val) - 1)].Play ();
 			}
