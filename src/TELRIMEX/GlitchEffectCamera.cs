@@ -32,8 +32,8 @@ namespace TELRIMEX {
 		}
 
 		/// <summary>
-		/// Elapsed glitch time, shared by both coroutines; FlickEffect resets it to 0 only when it
-		/// ends normally.
+		/// Elapsed glitch time, shared by both coroutines; StartFlickEffect resets it to 0, and
+		/// FlickEffect again when it ends normally.
 		/// </summary>
 		float t = 0; 
 		void Start () {
@@ -49,6 +49,8 @@ namespace TELRIMEX {
 		}
 
 		public void StartFlickEffect () {
+			StopAllCoroutines ();
+			t = 0;
 			ResetShader ();
 			StartCoroutine (FlickEffect());
 		}
