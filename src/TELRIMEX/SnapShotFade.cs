@@ -27,16 +27,16 @@ namespace TELRIMEX
         {
             float elapsed = 0;
             var color = _img.color;
+            var startAlpha = color.a;
             while (elapsed < seconds)
             {
                 elapsed += Time.deltaTime;
-                color.a = Mathf.Lerp(color.a, 0, elapsed);
+                color.a = Mathf.Lerp(startAlpha, 0, elapsed / seconds);
                 _img.color = color;
                 yield return null;
             }
 
-            // The loop can exit with alpha above zero, and with zero seconds it never runs, so
-            // alpha is forced to zero here.
+            // With zero seconds the loop never runs, so alpha is forced to zero here.
             color.a = 0;
             _img.color = color;
         }
