@@ -38,9 +38,9 @@ namespace TELRIMEX
                 y = Mathf.Cos(Mathf.Deg2Rad * angle) * _yradius;
                 _pos.Add(new Vector3(x,y,z));
                 _lr.SetPosition(i, new Vector3(x,y,z));
-                // Integer division: with 7 segments the step is 51, not 51.43, so the ring falls 3
-                // degrees short of closing.
-                angle += (360 / _segments);
+                // Float division: with 7 segments the step is 51.43, so the last point meets the
+                // first and the ring closes.
+                angle += (360f / _segments);
             }
 
             if (isAnimated)
