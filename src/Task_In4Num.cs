@@ -472,7 +472,10 @@ public class Task_In4Num : MonoBehaviour
 	{
 		//カーソルをここに置く
 		isOnCursor = true;
-		isOnClick = false;
+		if (isExitDown || isDownTip)
+		{
+			isOnClick = false;
+		}
 		btnExit.transform.localScale = new Vector3 (1, 1, 1);
 		pressed.SetActive (false);
 		Fx.SetActive (false);
