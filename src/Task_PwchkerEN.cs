@@ -188,24 +188,19 @@ public class Task_PwchkerEN : MonoBehaviour
         }
         //ループ
         //開始
-        if( isStart == true )
+        // Begun with _start false, the puzzle waits for IsStart before it reads input.
+        while( !isStart )
         {
-            state = State.LoopStart;
-            while( !GetGameEnd() )
-            {
-                KeyInput();
-                yield return null;
-            }
-            // Once state reaches LoopEnd, OnEnterPanel ignores the cursor.
-            state = State.LoopEnd;
+            yield return null;
         }
-        else
+        state = State.LoopStart;
+        while( !GetGameEnd() )
         {
-            while( !GetGameEnd() )
-            {
-                yield return null;
-            }
+            KeyInput();
+            yield return null;
         }
+        // Once state reaches LoopEnd, OnEnterPanel ignores the cursor.
+        state = State.LoopEnd;
 
         //閉じる
         Close();
