@@ -153,6 +153,7 @@ public class VisualScene : MonoBehaviour
     {
         if (animNo == -1)
         {
+            objects[objNo].animNo = -1;
             SetTexture(objNo, -1);
             return;
         }
