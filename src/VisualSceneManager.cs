@@ -138,9 +138,9 @@ public class VisualSceneManager : MonoBehaviour
       original = (GameObject)Resources.Load("VisualScene/"+ChapterFolder+"/" + prefabName + "_EN");
     }
 
-    // The non-HD variant is tried last among variants, so it overrides the English one whenever HD
-    // is off, even if missing (null), which then falls through to the plain prefab.
-    if(!SilverSettings.PropCG.IsHD())
+    // The non-HD variant is tried only when no English variant was loaded and HD is off; if it is
+    // missing (null), loading falls through to the plain prefab.
+    if(original == null && !SilverSettings.PropCG.IsHD())
     {
       original = (GameObject)Resources.Load("VisualScene/" + ChapterFolder + "/" + prefabName + "_OLD");
     }
