@@ -577,13 +577,15 @@ namespace SilverSaveLoad
 
                     infoData.Load();
 
+                    // The menu's flags are back before OperateEnable, whose first enable shows them.
+                    menuSaveData.Load();
+
                     // The face data is loaded only when the callback passed to OperateEnable runs.
                     Menu.OperateEnable(() =>
 					{
 						faceSaveData.Load();
 					});
 
-                    menuSaveData.Load();
                     compassData.Load();
 
                     bgmData.Load();
