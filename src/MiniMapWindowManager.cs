@@ -203,11 +203,12 @@ public class MiniMapWindowManager : MonoBehaviour {
 
 		//ルートの発動制御
 		int routeNum = 0;
-		// Route 0 is always started, so at least one route must exist; segments then run strictly
-		// one after another.
-		m_route [routeNum].StateStart ();
+		// Route 0 is started when the map has routes; segments then run strictly one after another.
+		bool isRoute = m_routeNum > 0;
+		if (isRoute) {
+			m_route [routeNum].StateStart ();
+		}
 		yield return null;
-		bool isRoute = true;
 		while (isRoute) {
 			//ルートの更新
 			m_route [routeNum].RouteUpdate ();
