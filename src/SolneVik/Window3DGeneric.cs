@@ -1306,7 +1306,7 @@ namespace SolneVik
         public static void SetAdvanceInfo(string sceneName, int direction, int value)
         {
             StageSettings setting = sceneDic[sceneName];
-            int viewpointIndex = setting.isVisible ? camera3D.ViewPointNo : setting.data.CurrentViewNo;
+            int viewpointIndex = setting.isVisible && sceneName == visibleScene ? camera3D.ViewPointNo : setting.data.CurrentViewNo;
             SetAdvanceEnabled(sceneName, viewpointIndex, direction, value);
         }
 
@@ -1318,7 +1318,7 @@ namespace SolneVik
             SetStage(sceneName, setting =>
             {
                 setting.data.CurrentViewNo = viewpointIndex;
-                if (setting.isVisible)
+                if (setting.isVisible && sceneName == visibleScene)
                 {
                     SetStageData(setting);
                     CameraSetViewPoint(viewpointIndex, camera3D.DirNo);
@@ -1334,7 +1334,7 @@ namespace SolneVik
             SetStage(sceneName, setting =>
             {
                 setting.data.CurrentDir = dirIndex;
-                if (setting.isVisible)
+                if (setting.isVisible && sceneName == visibleScene)
                 {
                     SetStageData(setting);
                 }
@@ -1349,7 +1349,7 @@ namespace SolneVik
         {
             SetStage(sceneName, setting =>
             {
-                if (setting.isVisible)
+                if (setting.isVisible && sceneName == visibleScene)
                 {
                     CameraSetViewPoint(camera3D.ViewPointNo, dirIndex);
                 }
