@@ -94,9 +94,9 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
                     se = SoundPlayer.PlayLoopSE( "SE_CARENGIN", 0f, 68f / 127f );
                     // Volumes and pans are written over 127 and 255, and durations over 30, so
                     // 125f/30f is 125 30-fps frames ≈ 4.17 s.
-                    se.VolumeFade( 0f, 90f / 127f, 125f / 30f );
-                    se.PanMove( 127f / 255f, 64f / 255f, 125f / 30f );
-                    se.PitchMove( 80f / 127f, 90f / 127f, 125f / 30f );
+                    se.StartCoroutine( se.VolumeFade( 0f, 90f / 127f, 125f / 30f ) );
+                    se.StartCoroutine( se.PanMove( 127f / 255f, 64f / 255f, 125f / 30f ) );
+                    se.StartCoroutine( se.PitchMove( 80f / 127f, 90f / 127f, 125f / 30f ) );
                 }
 
                 yield return null;
@@ -106,7 +106,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
         }
 
         // 車近づいてくる
-        se.PitchMove( 90f / 127f, 60f / 127f, 75f / 30f );
+        se.StartCoroutine( se.PitchMove( 90f / 127f, 60f / 127f, 75f / 30f ) );
 
         {
             float kirbyPosX = -50f;
@@ -128,8 +128,8 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
         // continuing the faded one.
         SoundPlayer.StopSE( "SE_CARENGIN" );
         se = SoundPlayer.PlayLoopSE( "SE_CARENGIN", 1f, 68f / 127f );
-        se.PanMove( 64f / 255f, 0f, 160f / 30f );
-        se.PitchMove( 90f / 127f, 60f / 127f, 160f / 30f );
+        se.StartCoroutine( se.PanMove( 64f / 255f, 0f, 160f / 30f ) );
+        se.StartCoroutine( se.PitchMove( 90f / 127f, 60f / 127f, 160f / 30f ) );
 
         {
             Window3DGeneric.CameraPlay( LunConst.CA_TOW2_18, 0f );
@@ -203,7 +203,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
                 {
                     seFill = true;
 
-                    se.VolumeFade( 90f / 127f, 0f, 0.5f );
+                    se.StartCoroutine( se.VolumeFade( 90f / 127f, 0f, 0.5f ) );
                 }
 
                 yield return null;
@@ -278,8 +278,8 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
             }
             // SE
             se = SoundPlayer.PlayLoopSE( "SE_CARENGINKOUAN", 90f / 127f, 64f / 127f );
-            se.PanMove( -32f / 255f, 0f, 10f );
-            se.PitchMove( 80f / 127f, 90f / 127f, 56f / 6f );
+            se.StartCoroutine( se.PanMove( -32f / 255f, 0f, 10f ) );
+            se.StartCoroutine( se.PitchMove( 80f / 127f, 90f / 127f, 56f / 6f ) );
 
             Window3DGeneric.CameraPlay( LunConst.CA_TOW2_17, 0f );
 
@@ -333,8 +333,8 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 
             {
                 BGMManager.Get( "0BGM2" ).Crescendo( 1, 32 );
-                se.VolumeFade( 8f / 127f, 16f / 127f, 130f / 30f );
-                se.PitchMove( 80f / 127f, 85f / 127f, 100f / 30f );
+                se.StartCoroutine( se.VolumeFade( 8f / 127f, 16f / 127f, 130f / 30f ) );
+                se.StartCoroutine( se.PitchMove( 80f / 127f, 85f / 127f, 100f / 30f ) );
             }
 
             // カメラ(ロング) (遠景)
@@ -356,8 +356,8 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 
             // エンジン音
             {
-                se.VolumeFade( 16f / 127f, 32f / 127f, 160f / 30f );
-                se.PitchMove( 85f / 127f, 90f / 127f, 100f / 30f );
+                se.StartCoroutine( se.VolumeFade( 16f / 127f, 32f / 127f, 160f / 30f ) );
+                se.StartCoroutine( se.PitchMove( 85f / 127f, 90f / 127f, 100f / 30f ) );
             }
 
             // リグレット降りる
@@ -377,8 +377,8 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
             }
 
             {
-                se.VolumeFade( 90f / 127f, 70f / 127f, 5f );
-                se.PitchMove( 85f / 127f, 90f / 127f, 5f );
+                se.StartCoroutine( se.VolumeFade( 90f / 127f, 70f / 127f, 5f ) );
+                se.StartCoroutine( se.PitchMove( 85f / 127f, 90f / 127f, 5f ) );
             }
 
             Window3DGeneric.CameraPlay( LunConst.CA_TOW2_15, 0f );
@@ -397,7 +397,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
                     {
                         targetFlag = true;
                         {
-                            se.PitchMove( 90f / 127f, 80f / 127f, 125f / 30f );
+                            se.StartCoroutine( se.PitchMove( 90f / 127f, 80f / 127f, 125f / 30f ) );
                         }
                     }
 
@@ -410,8 +410,8 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
             // twice has no further effect.
             StopCoroutine(animCoroutine);
             {
-                se.VolumeFade( 60f / 127f, 32f / 127f, 3f );
-                se.PitchMove( 80f / 127f, 60f / 127f, 3f );
+                se.StartCoroutine( se.VolumeFade( 60f / 127f, 32f / 127f, 3f ) );
+                se.StartCoroutine( se.PitchMove( 80f / 127f, 60f / 127f, 3f ) );
             }
 
             Window3DGeneric.CameraPlay( LunConst.CA_TOW2_13, 0f );
@@ -443,7 +443,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
             {
                 // The volume fade runs while the window closes; the loop sound is stopped only
                 // once the window is fully closed.
-                se.VolumeFade( 32f / 127f, 0f, 0.5f );
+                se.StartCoroutine( se.VolumeFade( 32f / 127f, 0f, 0.5f ) );
 
                 Common.WindowGeneric<int>.Close();
 

@@ -225,14 +225,14 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 			if(!press2 && stageElapsed > 3f ){
 				press2 = true;
 				SoundPlayer.VolumeFadeSE ("SE_CARENGIN", 127, 60, 40);
-				emitter.PitchMove (0.70866144f, 0.62992126f, 0.666666667f);
-				emitter.PanMove (-0.2509804f, -1f, 1.5f);
+				emitter.StartCoroutine (emitter.PitchMove (0.70866144f, 0.62992126f, 0.666666667f));
+				emitter.StartCoroutine (emitter.PanMove (-0.2509804f, -1f, 1.5f));
 			}
 			if(!press1 && stageElapsed > 1.5f ){
 				press1 = true;
 				SoundPlayer.VolumeFadeSE (""+"SE_CARENGIN", 32, 127, 90);
-				emitter.PitchMove (0.62992126f, 0.70866144f, 1.5f);
-				emitter.PanMove (0f, -0.2509804f, 1.5f);
+				emitter.StartCoroutine (emitter.PitchMove (0.62992126f, 0.70866144f, 1.5f));
+				emitter.StartCoroutine (emitter.PanMove (0f, -0.2509804f, 1.5f));
 			}
 			yield return null;
 			stageElapsed += Time.deltaTime;
@@ -269,8 +269,8 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 		SoundPlayer.StopSE ("SE_CARENGIN");
 		emitter = SoundPlayer.PlayLoopSE ("SE_CARENGIN", 1f, 1f);
 		SoundPlayer.VolumeFadeSE ("SE_CARENGIN", 96, 127, 240);
-		emitter.PanMove (0.2519685f, 0f, 4f);
-		emitter.PitchMove (0.7480315f, 0.78740156f, 4f);
+		emitter.StartCoroutine (emitter.PanMove (0.2519685f, 0f, 4f));
+		emitter.StartCoroutine (emitter.PitchMove (0.7480315f, 0.78740156f, 4f));
 		stageElapsed = 0f;
 		bool isSeProcessed = false;
 		while (stageElapsed < 6.65f)
@@ -278,7 +278,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 			if(!isSeProcessed && stageElapsed > 4.0f){
 				isSeProcessed = true;
 				SoundPlayer.VolumeFadeSE ("SE_CARENGIN", 127, 90, 160);
-				emitter.PanMove (0f, -0.1254902f, 2.6666667f);
+				emitter.StartCoroutine (emitter.PanMove (0f, -0.1254902f, 2.6666667f));
 			}
 			yield return null;
 			stageElapsed += Time.deltaTime;
@@ -461,7 +461,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 			if ((!pressB) && stageElapsed >= 1.8333334f) {
 				pressB = true;
 				SoundPlayer.VolumeFadeSE ("SE_CARENGIN", 64, 110, 30);
-				emitter.PitchMove (0.31496063f, 0.86614174f, 30.0f/60f);
+				emitter.StartCoroutine (emitter.PitchMove (0.31496063f, 0.86614174f, 30.0f/60f));
 			}
 			yield return null;
 			stageElapsed += Time.deltaTime;
@@ -478,12 +478,12 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 		while (stageElapsed < 360f/60f) {
 			if((!a1) && stageElapsed >= 0.23333333f){
 				a1 = true;
-				emitter.PitchMove (0.86614174f, 0.70866144f, 40f/60f);
-				emitter.PanMove (0.1254902f, -0.1254902f, 2.0f);
+				emitter.StartCoroutine (emitter.PitchMove (0.86614174f, 0.70866144f, 40f/60f));
+				emitter.StartCoroutine (emitter.PanMove (0.1254902f, -0.1254902f, 2.0f));
 			}
 			if((!a2) && stageElapsed >= 180f/60f){
 				a2 = true;
-				emitter.PitchMove (0.70866144f, 0.94488186f, 180f/60f);
+				emitter.StartCoroutine (emitter.PitchMove (0.70866144f, 0.94488186f, 180f/60f));
 				SoundPlayer.VolumeFadeSE ("SE_CARENGIN", 90, 0, 180);
 			}
 			yield return null;
@@ -510,8 +510,8 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 		// with the loop below.
 		carAnimNo = 5;
 		Window3DGeneric<int>.CameraPause(false);
-		emitter.PanMove (0f, -0.2509804f, 6f);
-		emitter.PitchMove (0.70866144f, 0.6692913f, 6f);
+		emitter.StartCoroutine (emitter.PanMove (0f, -0.2509804f, 6f));
+		emitter.StartCoroutine (emitter.PitchMove (0.70866144f, 0.6692913f, 6f));
 		stageElapsed = 0f;
 		bool isFadeProcessed = false;
 		while (stageElapsed < 7f) {
@@ -523,7 +523,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 				SystemWindowManager.ScreenFadeOut();
 				BGMManager.Get( "0BGM1" ).FadeOut(60, 127);
 				SoundPlayer.VolumeFadeSE ("SE_CARENGIN", 90, 0, 60);
-				emitter.PanMove (-0.2509804f, -0.49803922f, 1f);
+				emitter.StartCoroutine (emitter.PanMove (-0.2509804f, -0.49803922f, 1f));
 			}
 			yield return null;
 			stageElapsed += Time.deltaTime;

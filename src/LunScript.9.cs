@@ -64,8 +64,8 @@ public partial class LunScript : MonoBehaviour, ISilverChapter {
 			// 音再生
 			SoundPlayer carEnginSound = SoundPlayer.PlayLoopSE( "SE_CARENGINKOUAN", 0, 64.0f/127 );
 			// This rises from silence to 90/127 over 5 while the pitch climbs at the same time.
-			carEnginSound.VolumeFade( 0, 90.0f/127, 5 );
-			carEnginSound.PitchMove( 80.0f/127, 90.0f/127, 5 );
+			carEnginSound.StartCoroutine( carEnginSound.VolumeFade( 0, 90.0f/127, 5 ) );
+			carEnginSound.StartCoroutine( carEnginSound.PitchMove( 80.0f/127, 90.0f/127, 5 ) );
 			#endregion
 
 			// 初期状態を開く
@@ -166,7 +166,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter {
 				yield return null;
 			}
 			SolneVik.Window3DGeneric<int>.CameraPlay( LunConst.CA_ALPHA2_6, 0 );
-			carEnginSound.PanMove( -16.0f/255, 0, 2 );
+			carEnginSound.StartCoroutine( carEnginSound.PanMove( -16.0f/255, 0, 2 ) );
 			carEnginSound.Volume = 90.0f/127;
 			#endregion
 
@@ -222,7 +222,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter {
 			SolneVik.Window3DGeneric<int>.CameraPlay( LunConst.CA_ALPHA2_3_1, 0 );
 			SolneVik.Window3DGeneric<int>.CameraPause( false );
 			SolneVik.Window3DGeneric<int>.CameraSetField( 500 );
-			carEnginSound.PanMove( -16.0f/255, 0, 2 );
+			carEnginSound.StartCoroutine( carEnginSound.PanMove( -16.0f/255, 0, 2 ) );
 			carEnginSound.Volume = 90.0f/127;
 			#endregion
 
@@ -318,8 +318,8 @@ public partial class LunScript : MonoBehaviour, ISilverChapter {
 			// The field setting 1024 is replaced by 100 in the same frame, so only 100 takes
 			// effect.
 			SolneVik.Window3DGeneric<int>.CameraSetField( 1024 );
-			carEnginSound.VolumeFade( 64.0f/127, 90.0f/127, 0.5f );
-			carEnginSound.PitchMove( 90.0f/127, 85.0f/127, 8.0f );
+			carEnginSound.StartCoroutine( carEnginSound.VolumeFade( 64.0f/127, 90.0f/127, 0.5f ) );
+			carEnginSound.StartCoroutine( carEnginSound.PitchMove( 90.0f/127, 85.0f/127, 8.0f ) );
 			SolneVik.Window3DGeneric<int>.CameraSetField( 100 );
 			#endregion
 			// 初期状態
@@ -341,7 +341,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter {
 			#region ■パンを再開させる
 			SolneVik.Window3DGeneric<int>.CameraPause( false );
 			// The engine fades to silence over 8, which is the length of the loop below.
-			carEnginSound.VolumeFade( 90.0f/127, 0.0f/127, 8.0f );
+			carEnginSound.StartCoroutine( carEnginSound.VolumeFade( 90.0f/127, 0.0f/127, 8.0f ) );
 			float time5 = 0;
 			bool eventFlag9 = false;
 			bool eventFlag10 = false;
