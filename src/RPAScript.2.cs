@@ -433,6 +433,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 			yield return null;
 		}
 		MessageWindowManager.SetSrfWinDefMaxSize();
+		FlagManager.SetValue(5, -1);
 		ScriptManager.EventCall(63);
 		yield return null;
 		while (FlagManager.GetValue(5) < 0)
