@@ -645,7 +645,10 @@ public class Task_In4Num : MonoBehaviour
 
 	public void OnEnterExit ()
 	{
-		isOnClick = false;
+		if (isExitDown || isDownTip)
+		{
+			isOnClick = false;
+		}
 		btnTip.transform.localScale = new Vector3 (1, 1, 1);
 		tipFX.SetActive (false);
 		isDownTip = false;
@@ -799,7 +802,10 @@ public class Task_In4Num : MonoBehaviour
 
 	public void OnEnterTip ()
 	{
-		isOnClick = false;
+		if (isExitDown || isDownTip)
+		{
+			isOnClick = false;
+		}
 		btnExit.transform.localScale = new Vector3 (1, 1, 1);
 		pressed.SetActive (false);
 		Fx.SetActive (false);
