@@ -76,7 +76,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
         }
     }
 
-    // The events that the monitor routines of RKAScript.13 name: the telephone's event of day 8,
+    // The events that the monitor routines of RKAScript.MonitorMails name: the telephone's event of day 8,
     // scene 1 and the scene's end, as the computer's and the aquarium's branches of that day call
     // them by number.
     static class SilverEvent
@@ -109,7 +109,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
         }
     }
 
-    // The scenes and events that RKAScript.8's routines hand on to: the next scene of days 5 to 7
+    // The scenes and events that RKAScript.RagCop's routines hand on to: the next scene of days 5 to 7
     // (RKB to RKD), the message event that sets SysMessage (as event 7 sets flag 4), and the chat,
     // mail, sent mail and memo each routine opens.
     static class ScenarioDefine

@@ -158,7 +158,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter {
         ScriptManager.AddFunc(TALK_EX008Sub, 111);
         ScriptManager.AddFunc(TALK_EX012Sub, 112);
         ScriptManager.AddFunc(TALK_CALL001Sub, 113);
-        // Start (RKAScript.12.cs) is routine 57, day 8 scene 6, which ScriptManager runs: the script
+        // Start (RKAScript.Desktop.cs) is routine 57, day 8 scene 6, which ScriptManager runs: the script
         // stays disabled so that the engine does not also start it as the chapter loads.
         enabled = false;
     }

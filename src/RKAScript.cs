@@ -317,7 +317,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
         yield break;
     }
 
-#if false // a second copy: RKAScript.2.cs holds this routine with its steps
+#if false // a second copy: RKAScript.Setup.cs holds this routine with its steps
     /// <summary>
     /// Chapter setup currently sets nothing up. Any code run after it must not rely on fields,
     /// objects or saved values it would prepare, because none are touched here.
@@ -328,7 +328,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
     }
 #endif
 
-#if false // a second copy: RKAScript.2.cs holds this routine with its steps
+#if false // a second copy: RKAScript.Setup.cs holds this routine with its steps
     /// <summary>
     /// Loading a saved state restores nothing, since the coroutine yields no values and reads no
     /// data. The LitJson import is not used by any member shown.
@@ -453,7 +453,7 @@ public partial class RKAScript : MonoBehaviour, ISilverChapter
         yield break;
     }
 
-#if false // a second copy: RKAScript.2.cs holds this routine with its steps
+#if false // a second copy: RKAScript.Setup.cs holds this routine with its steps
     public IEnumerator E_M_3()
     {
         yield break;
