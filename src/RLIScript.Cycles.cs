@@ -218,7 +218,7 @@ public partial class RLIScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// ライオンサイクル
 	/// </summary>
-	IEnumerator None()
+	IEnumerator LionCycle()
 	{
 		FlagManager.SetValue(FlagManager.ID.SCENA, 41);
 

@@ -63,7 +63,7 @@ public partial class RLIScript : MonoBehaviour , ISilverChapter
 		ScriptManager.AddFunc(D03S07, 38);
 		ScriptManager.AddFunc(P7_001_P, 39);
 		
-		ScriptManager.AddFunc(None, 40);
+		ScriptManager.AddFunc(LionCycle, 40);
 		ScriptManager.AddFunc(P8_002_P, 41);
 		ScriptManager.AddFunc(scenario, 46);
 		
