@@ -435,7 +435,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter {
 		yield return null;
 
 		FlagManager.SetValue(FlagManager.ID.SelectResult, -1);
-		ScriptManager.EventCall(63);
+		ScriptManager.EventCall(RPAConst.EV_NOISE);
 		yield return null;
 
 		// SelectResult is set to -1 above and event 63, the noise, sets it to 0 as its first pass
@@ -543,7 +543,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter {
 		// SelectResult is reset to -1 before event 63 is called so that a choice left over from an
 		// earlier event cannot satisfy the wait loop below.
 		FlagManager.SetValue(FlagManager.ID.SelectResult, -1);
-		ScriptManager.EventCall(63);
+		ScriptManager.EventCall(RPAConst.EV_NOISE);
 
 		while (FlagManager.GetValue(FlagManager.ID.SelectResult) < 0) {
 			yield return null;

@@ -218,18 +218,18 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		SystemWindowManager.SetLocation("STR_24_WARD", "STR_AREA_D4", "STR_TYPHOON", "STR_HOME");
 		SystemWindowManager.ScreenIn();
 		FlagManager.SetValue(4, 1);
-		FlagManager.SetValue(5, -1);
+		FlagManager.SetValue(RPAConst.LV_SE_VOICEID, -1);
 		FlagManager.SetValue(12, 1);
-		ScriptManager.EventCall(63);
+		ScriptManager.EventCall(RPAConst.EV_NOISE);
 		// Wait until flag value 5 turns non-negative; it was set to -1 just before event 63 was
 		// called, so this loop ends only once that event reports in.
-		while (FlagManager.GetValue(5) < 0)
+		while (FlagManager.GetValue(RPAConst.LV_SE_VOICEID) < 0)
 		{
 			yield return null;
 		}
 		// Value 9 is set to 840, the same length as the sound fade below, which goes from 0 to 127
 		// over 840.
-		FlagManager.SetValue(9, 840);
+		FlagManager.SetValue(RPAConst.LV_NOISE_CNT, 840);
 		SoundPlayer.VolumeFadeSE("SE_DADADADA", 0, 127, 840);
 		yield return null;
 		Window3DGeneric<int>.CameraSetField(1024);
@@ -277,16 +277,16 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		// Holds the scene until flag value 5 drops back below zero, the counterpart of the wait
 		// after each call to event 63.
-		while (FlagManager.GetValue(5) >= 0)
+		while (FlagManager.GetValue(RPAConst.LV_SE_VOICEID) >= 0)
 		{
 			yield return null;
 		}
 		// Setting flag value 8 to -1 comes before the wait on event 63, so the wait after it ends
 		// only when the event stops running.
-		FlagManager.SetValue(8, -1);
+		FlagManager.SetValue(RPAConst.LV_NOISE_FLAG, -1);
 		// Event 63 must have stopped before it is called again further down, or two runs of it
 		// would overlap.
-		while (ScriptManager.GetEventState(63))
+		while (ScriptManager.GetEventState(RPAConst.EV_NOISE))
 		{
 			yield return null;
 		}
@@ -294,9 +294,9 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		Common.WindowGeneric<int>.FadeOut(60);
 		yield return null;
-		ScriptManager.EventCall(63);
+		ScriptManager.EventCall(RPAConst.EV_NOISE);
 		yield return null;
-		while (FlagManager.GetValue(5) < 0)
+		while (FlagManager.GetValue(RPAConst.LV_SE_VOICEID) < 0)
 		{
 			yield return null;
 		}
@@ -305,12 +305,12 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		BGMManager.Get("U1BGMM4").BGM_FadeIn(600);
 		// Copies value 0 into value 7. MailSequence makes the same copy.
 		FlagManager.SetValue(7, FlagManager.GetValue(0));
-		while (FlagManager.GetValue(5) >= 0)
+		while (FlagManager.GetValue(RPAConst.LV_SE_VOICEID) >= 0)
 		{
 			yield return null;
 		}
-		FlagManager.SetValue(8, -1);
-		while (ScriptManager.GetEventState(63))
+		FlagManager.SetValue(RPAConst.LV_NOISE_FLAG, -1);
+		while (ScriptManager.GetEventState(RPAConst.EV_NOISE))
 		{
 			yield return null;
 		}
@@ -322,9 +322,9 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		SystemManager.TimeWait(120);
 		yield return null;
-		ScriptManager.EventCall(63);
+		ScriptManager.EventCall(RPAConst.EV_NOISE);
 		yield return null;
-		while (FlagManager.GetValue(5) < 0)
+		while (FlagManager.GetValue(RPAConst.LV_SE_VOICEID) < 0)
 		{
 			yield return null;
 		}
@@ -406,8 +406,8 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 	/// </summary>
 	private IEnumerator MailSequence()
 	{
-		FlagManager.SetValue(8, -1);
-		while (ScriptManager.GetEventState(63))
+		FlagManager.SetValue(RPAConst.LV_NOISE_FLAG, -1);
+		while (ScriptManager.GetEventState(RPAConst.EV_NOISE))
 		{
 			yield return null;
 		}
@@ -433,10 +433,10 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 			yield return null;
 		}
 		MessageWindowManager.SetSrfWinDefMaxSize();
-		FlagManager.SetValue(5, -1);
-		ScriptManager.EventCall(63);
+		FlagManager.SetValue(RPAConst.LV_SE_VOICEID, -1);
+		ScriptManager.EventCall(RPAConst.EV_NOISE);
 		yield return null;
-		while (FlagManager.GetValue(5) < 0)
+		while (FlagManager.GetValue(RPAConst.LV_SE_VOICEID) < 0)
 		{
 			yield return null;
 		}
@@ -486,7 +486,7 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		VisualSceneManager.SetFXPos("VS_12", FilmWindowBase.FX_POS.FX_AUTO);
 		VisualSceneManager.SetAllocMode("VS_12", FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE);
 		VisualSceneManager.Destroy("VS_12");
-		while (FlagManager.GetValue(5) < 0)
+		while (FlagManager.GetValue(RPAConst.LV_SE_VOICEID) < 0)
 		{
 			yield return null;
 		}
@@ -497,8 +497,8 @@ public partial class RPAScript : MonoBehaviour, ISilverChapter
 		BGMManager.Get("U1BGMM4").FadeOut(60);
 		SystemManager.TimeWait(60);
 		yield return null;
-		FlagManager.SetValue(8, -1);
-		while (ScriptManager.GetEventState(63))
+		FlagManager.SetValue(RPAConst.LV_NOISE_FLAG, -1);
+		while (ScriptManager.GetEventState(RPAConst.EV_NOISE))
 		{
 			yield return null;
 		}
