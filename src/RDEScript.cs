@@ -145,7 +145,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter {
         ScriptManager.AddFunc(R1_WINDOW, 105);
         ScriptManager.AddFunc(R1_COM_MANU, 106);
         ScriptManager.AddFunc(R1_LOAD, 107);
-        // Start (RDEScript.7.cs) is routine 18, scene 3-4, which ScriptManager runs: the script stays
+        // Start (RDEScript.TyphoonNight.cs) is routine 18, scene 3-4, which ScriptManager runs: the script stays
         // disabled so that the engine does not also start it as the chapter loads.
         enabled = false;
     }

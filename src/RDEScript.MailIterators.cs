@@ -1577,7 +1577,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		}
 	}
 
-#if false // Left out of the build: the COMPUTER routine's iterator shell, a second copy without steps of the method xk() in RDEScript.4.cs.
+#if false // Left out of the build: the COMPUTER routine's iterator shell, a second copy without steps of the method xk() in RDEScript.RoomObjects.cs.
 	private sealed partial class xk : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		/// <summary>

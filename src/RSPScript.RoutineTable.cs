@@ -2132,7 +2132,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		}
 	}
 
-#if false // Left out of the build: the R2_MAIL_25 routine's iterator shell, a second copy without steps of TK_Coming() in RSPScript.3.cs.
+#if false // Left out of the build: the R2_MAIL_25 routine's iterator shell, a second copy without steps of TK_Coming() in RSPScript.RoomObjects.cs.
 	private sealed partial class aay : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
