@@ -6,7 +6,7 @@ using UnityEngine;
 
 public partial class RDEScript : MonoBehaviour, ISilverChapter
 {
-	private sealed partial class wn : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed partial class Mail0160Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		/// <summary>
 		/// Runs a coroutine that takes one step per MoveNext. Under a Unity coroutine, each yield
@@ -18,8 +18,8 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			// The current step is read into num and the state is set to -1 before any work runs.
 			// If Speak or the flag check throws, the enumerator is left finished. A later MoveNext
 			// then returns false instead of repeating the step.
-			uint num = (uint)dnn;
-			dnn = -1;
+			uint num = (uint)state;
+			state = -1;
 			switch (num)
 			{
 			case 0u:
@@ -27,8 +27,8 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 				{
 					"MAIL_S1_0161"
 				});
-				dno = null;
-				dnn = 1;
+				current = null;
+				state = 1;
 				return true;
 			// This step runs on the frame after Speak. The flag is therefore read one frame after
 			// the message is queued, not at the moment the routine starts.
@@ -40,13 +40,13 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 				{
 					DesktopManager.RMailOperateEnableB();
 				}
-				dno = null;
-				dnn = 2;
+				current = null;
+				state = 2;
 				return true;
 			// Reaching this step means every yield has been consumed. The state stays at -1, so
 			// any further MoveNext call falls through the switch and returns false.
 			case 2u:
-				dnn = -1;
+				state = -1;
 				break;
 			}
 			return false;
@@ -57,7 +57,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		{
 			// Setting the state to -1 makes every later MoveNext return false without speaking, so
 			// a disposed routine cannot replay its lines.
-			dnn = -1;
+			state = -1;
 		}
 
 		[DebuggerHidden]
@@ -68,19 +68,19 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		}
 	}
 
-	// wn's step and current value, which its MoveNext above reads, and its Current.
-	private sealed partial class wn
+	// Mail0160Iterator's step and current value, which its MoveNext above reads, and its Current.
+	private sealed partial class Mail0160Iterator
 	{
-		internal int dnn;
+		internal int state;
 
-		internal object dno;
+		internal object current;
 
 		object IEnumerator<object>.Current
 		{
 			[DebuggerHidden]
 			get
 			{
-				return dno;
+				return current;
 			}
 		}
 
@@ -89,16 +89,16 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			[DebuggerHidden]
 			get
 			{
-				return dno;
+				return current;
 			}
 		}
 	}
 
 	/// <summary>
-	/// Same two-step pattern as wn: it speaks MAIL_S1_0170 and its extra key, then re-enables mail
+	/// Same two-step pattern as Mail0160Iterator: it speaks MAIL_S1_0170 and its extra key, then re-enables mail
 	/// on the next frame if flag 0 is set.
 	/// </summary>
-	private sealed class wo : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0170Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 		internal object current;
@@ -121,7 +121,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public wo()
+		public Mail0170Iterator()
 		{
 		}
 
@@ -175,7 +175,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	/// This script has a single step: it speaks MAIL_S1_0180 with an empty extra-key array and
 	/// finishes on the following MoveNext.
 	/// </summary>
-	private sealed class wp : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0180Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 		internal object current;
@@ -198,7 +198,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public wp()
+		public Mail0180Iterator()
 		{
 		}
 
@@ -243,9 +243,9 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	}
 
 	/// <summary>
-	/// Single-step script for MAIL_S1_0200. It works the same way as wp.
+	/// Single-step script for MAIL_S1_0200. It works the same way as Mail0180Iterator.
 	/// </summary>
-	private sealed class wq : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0200Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 		internal object current;
@@ -268,7 +268,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public wq()
+		public Mail0200Iterator()
 		{
 		}
 
@@ -308,9 +308,9 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	}
 
 	/// <summary>
-	/// Single-step script for MAIL_S1_0210. It works the same way as wp.
+	/// Single-step script for MAIL_S1_0210. It works the same way as Mail0180Iterator.
 	/// </summary>
-	private sealed class wr : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0210Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 		internal object current;
@@ -333,7 +333,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public wr()
+		public Mail0210Iterator()
 		{
 		}
 
@@ -373,9 +373,9 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	}
 
 	/// <summary>
-	/// Single-step script for MAIL_S1_0220. It works the same way as wp.
+	/// Single-step script for MAIL_S1_0220. It works the same way as Mail0180Iterator.
 	/// </summary>
-	private sealed class ws : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0220Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 		internal object current;
@@ -398,7 +398,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public ws()
+		public Mail0220Iterator()
 		{
 		}
 
@@ -438,9 +438,9 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	}
 
 	/// <summary>
-	/// Single-step script for MAIL_S1_0230. It works the same way as wp.
+	/// Single-step script for MAIL_S1_0230. It works the same way as Mail0180Iterator.
 	/// </summary>
-	private sealed class wt : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0230Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 
@@ -464,7 +464,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public wt()
+		public Mail0230Iterator()
 		{
 		}
 
@@ -507,7 +507,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	/// Speaks MAIL_S1_0240 with MAIL_S1_0241 as its extra key, then re-enables mail on the next
 	/// frame if flag 0 is set.
 	/// </summary>
-	private sealed class wu : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0240Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 
@@ -531,7 +531,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public wu()
+		public Mail0240Iterator()
 		{
 		}
 
@@ -578,10 +578,10 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	}
 
 	/// <summary>
-	/// Same as wu, but MAIL_S1_0245 has no extra key. The flag check still runs one frame after the
+	/// Same as Mail0240Iterator, but MAIL_S1_0245 has no extra key. The flag check still runs one frame after the
 	/// line is spoken.
 	/// </summary>
-	private sealed class wv : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0245Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 
@@ -605,7 +605,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public wv()
+		public Mail0245Iterator()
 		{
 		}
 
@@ -651,7 +651,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Single-step script for MAIL_S1_0250.
 	/// </summary>
-	private sealed class wx : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0250Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 
@@ -675,7 +675,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public wx()
+		public Mail0250Iterator()
 		{
 		}
 
@@ -717,7 +717,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Single-step script for MAIL_S1_0260.
 	/// </summary>
-	private sealed class wy : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0260Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 
@@ -741,7 +741,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public wy()
+		public Mail0260Iterator()
 		{
 		}
 
@@ -783,7 +783,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Single-step script for MAIL_S1_0270.
 	/// </summary>
-	private sealed class wz : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0270Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 
@@ -807,7 +807,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public wz()
+		public Mail0270Iterator()
 		{
 		}
 
@@ -849,7 +849,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Speaks MAIL_S1_0280 with MAIL_S1_0281 as its extra key, then conditionally re-enables mail.
 	/// </summary>
-	private sealed class xa : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0280Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 
@@ -873,7 +873,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public xa()
+		public Mail0280Iterator()
 		{
 		}
 
@@ -923,7 +923,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	/// Speaks two lines on consecutive steps, then yields once more before ending. That gives four
 	/// MoveNext calls in total: three return true and one returns false.
 	/// </summary>
-	private sealed class xb : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0290Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 
@@ -947,7 +947,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public xb()
+		public Mail0290Iterator()
 		{
 		}
 
@@ -995,9 +995,9 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	}
 
 	/// <summary>
-	/// Same two-line pattern as xb, for MAIL_S1_0320 and MAIL_S1_0321.
+	/// Same two-line pattern as Mail0290Iterator, for MAIL_S1_0320 and MAIL_S1_0321.
 	/// </summary>
-	private sealed class xc : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0320Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 
@@ -1021,7 +1021,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public xc()
+		public Mail0320Iterator()
 		{
 		}
 
@@ -1068,7 +1068,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Single-step script for MAIL_S1_0330.
 	/// </summary>
-	private sealed class xd : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0330Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 
@@ -1092,7 +1092,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public xd()
+		public Mail0330Iterator()
 		{
 		}
 
@@ -1134,7 +1134,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Speaks MAIL_S1_0340 with MAIL_S1_0341 as its extra key, then conditionally re-enables mail.
 	/// </summary>
-	private sealed class xe : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0340Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 
@@ -1158,7 +1158,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public xe()
+		public Mail0340Iterator()
 		{
 		}
 
@@ -1207,7 +1207,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Speaks MAIL_S1_0350 with no extra key, then conditionally re-enables mail on the next step.
 	/// </summary>
-	private sealed class xf : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0350Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 
@@ -1231,7 +1231,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public xf()
+		public Mail0350Iterator()
 		{
 		}
 
@@ -1277,7 +1277,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Single-step script for MAIL_S1_0360.
 	/// </summary>
-	private sealed class xg : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0360Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 
@@ -1301,7 +1301,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public xg()
+		public Mail0360Iterator()
 		{
 		}
 
@@ -1343,7 +1343,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Single-step script for MAIL_S1_0370.
 	/// </summary>
-	private sealed class xh : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0370Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 
@@ -1367,7 +1367,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public xh()
+		public Mail0370Iterator()
 		{
 		}
 
@@ -1410,7 +1410,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	/// Speaks three lines, one per step, then adds a final pause frame. That gives five MoveNext
 	/// calls before it returns false.
 	/// </summary>
-	private sealed class xi : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0380Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 
@@ -1434,7 +1434,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public xi()
+		public Mail0380Iterator()
 		{
 		}
 
@@ -1483,7 +1483,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		}
 	}
 
-	private sealed class xj : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Chat0010Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		internal int state;
 
@@ -1507,7 +1507,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			}
 		}
 
-		public xj()
+		public Chat0010Iterator()
 		{
 		}
 
@@ -1577,22 +1577,22 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		}
 	}
 
-#if false // Left out of the build: the COMPUTER routine's iterator shell, a second copy without steps of the method xk() in RDEScript.RoomObjects.cs.
-	private sealed partial class xk : IEnumerator, IDisposable, IEnumerator<object>
+#if false // Left out of the build: the COMPUTER routine's iterator shell, a second copy without steps of the method TK_Computer() in RDEScript.RoomObjects.cs.
+	private sealed partial class ComputerIterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		/// <summary>
-		/// dpg holds the step number and dph holds the value returned by Current.
+		/// state holds the step number and current holds the value returned by Current.
 		/// </summary>
-		internal int dpg;
+		internal int state;
 
-		internal object dph;
+		internal object current;
 
 		object IEnumerator<object>.Current
 		{
 			[DebuggerHidden]
 			get
 			{
-				return dph;
+				return current;
 			}
 		}
 
@@ -1601,11 +1601,11 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			[DebuggerHidden]
 			get
 			{
-				return dph;
+				return current;
 			}
 		}
 
-		public xk()
+		public ComputerIterator()
 		{
 		}
 	}

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 public partial class RDEScript : MonoBehaviour, ISilverChapter
 {
-	private IEnumerator xk()
+	private IEnumerator TK_Computer()
 	{
 		// Each of these progress values hands off to its own script function and ends the
 		// coroutine, skipping the shared sequence below.
@@ -131,7 +131,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		SilverMenu.Menu.OperateEnableB();
 		yield return null;
 	}
-	private IEnumerator xl()
+	private IEnumerator TK_MailOpen()
 	{
 		DesktopManager.OpenB();
 		yield return null;
@@ -149,7 +149,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		DesktopManager.RMailOperateDisable();
 		yield return null;
 	}
-	private IEnumerator xm()
+	private IEnumerator TK_RoomLoad()
 	{
 		SolneVik.Window3DGeneric<int>.CreateB("RDE_U_TKO_ROOM2");
 		yield return null;
@@ -164,7 +164,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		JimakuManager.SetLocation("JIMAKU_NODISP", "JIMAKU_NODISP", "JIMAKU_TKROOM", "JIMAKU_NODISP");
 		yield return null;
 	}
-	private IEnumerator xn()
+	private IEnumerator TK_Suisou()
 	{
 		// The achievement unlocks once the value returned by AddCommonValue reaches 50. The call
 		// happens on every run, whatever the progress value.
@@ -203,7 +203,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			yield return null;
 		}
 	}
-	private IEnumerator xo()
+	private IEnumerator TK_Telephone()
 	{
 		if (FlagManager.GetValue(0) == 14)
 		{
@@ -223,7 +223,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 			yield return null;
 		}
 	}
-	private IEnumerator xp()
+	private IEnumerator TK_Window()
 	{
 		SilverMenu.Menu.OperateDisableB();
 		yield return null;
@@ -232,9 +232,9 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		SilverMenu.Menu.OperateEnableB();
 		yield return null;
 	}
-	private IEnumerator xq()
+	private IEnumerator S01T040()
 	{
-		// Setting progress to 13 first means the next xk call takes its 13 branch instead of
+		// Setting progress to 13 first means the next TK_Computer call takes its 13 branch instead of
 		// replaying this scene.
 		FlagManager.SetValue(0, 13);
 		VisualSceneManager.Create("VS02");
@@ -267,9 +267,9 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		SilverMenu.Menu.OperateEnableB();
 		yield return null;
 	}
-	private IEnumerator xr()
+	private IEnumerator S01T050()
 	{
-		// Setting progress to 14 means a later xk call fades the base track and restores it
+		// Setting progress to 14 means a later TK_Computer call fades the base track and restores it
 		// afterwards.
 		FlagManager.SetValue(0, 14);
 		if (FlagManager.GetValue(3) < 1)

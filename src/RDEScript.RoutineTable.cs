@@ -132,8 +132,8 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	// The other routines that Awake registers, each standing under another name below or in the
 	// other RDEScript files.
 	public IEnumerator DEBUG() { return new FadeInExecIterator(); }
-	public IEnumerator R1_SCENE1_3() { return xq(); }
-	public IEnumerator R1_SCENE1_4() { return xr(); }
+	public IEnumerator R1_SCENE1_3() { return S01T040(); }
+	public IEnumerator R1_SCENE1_4() { return S01T050(); }
 	public IEnumerator R1_SCENE1_5() { return Script_01(); }
 	public IEnumerator R1_SCENE1_6() { return Script_02(); }
 	public IEnumerator R1_SCENE2_1() { return Script_03(); }
@@ -191,34 +191,34 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	public IEnumerator R1_MAIL_12() { return new Mail0120Iterator(); }
 	public IEnumerator R1_MAIL_13() { return new Mail0130Iterator(); }
 	public IEnumerator R1_MAIL_15() { return new Mail0150Iterator(); }
-	public IEnumerator R1_MAIL_16() { return new wn(); }
-	public IEnumerator R1_MAIL_17() { return new wo(); }
-	public IEnumerator R1_MAIL_18() { return new wp(); }
-	public IEnumerator R1_MAIL_20() { return new wq(); }
-	public IEnumerator R1_MAIL_21() { return new wr(); }
-	public IEnumerator R1_MAIL_22() { return new ws(); }
-	public IEnumerator R1_MAIL_23() { return new wt(); }
-	public IEnumerator R1_MAIL_24() { return new wu(); }
-	public IEnumerator R1_MAIL_24_5() { return new wv(); }
-	public IEnumerator R1_MAIL_25() { return new wx(); }
-	public IEnumerator R1_MAIL_26() { return new wy(); }
-	public IEnumerator R1_MAIL_27() { return new wz(); }
-	public IEnumerator R1_MAIL_28() { return new xa(); }
-	public IEnumerator R1_MAIL_29() { return new xb(); }
-	public IEnumerator R1_MAIL_32() { return new xc(); }
-	public IEnumerator R1_MAIL_33() { return new xd(); }
-	public IEnumerator R1_MAIL_34() { return new xe(); }
-	public IEnumerator R1_MAIL_35() { return new xf(); }
-	public IEnumerator R1_MAIL_36() { return new xg(); }
-	public IEnumerator R1_MAIL_37() { return new xh(); }
-	public IEnumerator R1_MAIL_38() { return new xi(); }
-	public IEnumerator R1_CHAT_01() { return new xj(); }
-	public IEnumerator R1_COMPUTER() { return xk(); }
-	public IEnumerator R1_COM_MANU() { return xl(); }
-	public IEnumerator R1_LOAD() { return xm(); }
-	public IEnumerator R1_SUISOU() { return xn(); }
-	public IEnumerator R1_TELEPHONE() { return xo(); }
-	public IEnumerator R1_WINDOW() { return xp(); }
+	public IEnumerator R1_MAIL_16() { return new Mail0160Iterator(); }
+	public IEnumerator R1_MAIL_17() { return new Mail0170Iterator(); }
+	public IEnumerator R1_MAIL_18() { return new Mail0180Iterator(); }
+	public IEnumerator R1_MAIL_20() { return new Mail0200Iterator(); }
+	public IEnumerator R1_MAIL_21() { return new Mail0210Iterator(); }
+	public IEnumerator R1_MAIL_22() { return new Mail0220Iterator(); }
+	public IEnumerator R1_MAIL_23() { return new Mail0230Iterator(); }
+	public IEnumerator R1_MAIL_24() { return new Mail0240Iterator(); }
+	public IEnumerator R1_MAIL_24_5() { return new Mail0245Iterator(); }
+	public IEnumerator R1_MAIL_25() { return new Mail0250Iterator(); }
+	public IEnumerator R1_MAIL_26() { return new Mail0260Iterator(); }
+	public IEnumerator R1_MAIL_27() { return new Mail0270Iterator(); }
+	public IEnumerator R1_MAIL_28() { return new Mail0280Iterator(); }
+	public IEnumerator R1_MAIL_29() { return new Mail0290Iterator(); }
+	public IEnumerator R1_MAIL_32() { return new Mail0320Iterator(); }
+	public IEnumerator R1_MAIL_33() { return new Mail0330Iterator(); }
+	public IEnumerator R1_MAIL_34() { return new Mail0340Iterator(); }
+	public IEnumerator R1_MAIL_35() { return new Mail0350Iterator(); }
+	public IEnumerator R1_MAIL_36() { return new Mail0360Iterator(); }
+	public IEnumerator R1_MAIL_37() { return new Mail0370Iterator(); }
+	public IEnumerator R1_MAIL_38() { return new Mail0380Iterator(); }
+	public IEnumerator R1_CHAT_01() { return new Chat0010Iterator(); }
+	public IEnumerator R1_COMPUTER() { return TK_Computer(); }
+	public IEnumerator R1_COM_MANU() { return TK_MailOpen(); }
+	public IEnumerator R1_LOAD() { return TK_RoomLoad(); }
+	public IEnumerator R1_SUISOU() { return TK_Suisou(); }
+	public IEnumerator R1_TELEPHONE() { return TK_Telephone(); }
+	public IEnumerator R1_WINDOW() { return TK_Window(); }
 
 	// The iterators that the routines above build: each runs, on the chapter's script, the steps of
 	// the routine that stands under another name in the RDEScript files.
