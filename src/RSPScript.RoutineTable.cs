@@ -15,7 +15,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		// Each call builds a new enumerator, and no step runs until the caller advances it,
 		// usually by passing it to StartCoroutine. Reset is rejected, so a replay needs another
 		// call here rather than the same instance.
-		return new RSPScript.adr ();
+		return new RSPScript.R2TelSeIterator ();
 	}
 
 	[System.Diagnostics.DebuggerHidden]
@@ -23,12 +23,12 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	{
 		// The enumerator is a distinct instance from the one R2_TEL_SE returns, so running both
 		// does not share step positions.
-		return new RSPScript.ads ();
+		return new RSPScript.R2TelSe2Iterator ();
 	}
 
 	// The other routines that Awake registers, each standing under another name below or in the
 	// other RSPScript files.
-	public IEnumerator DEBUG () { return new zz (); }
+	public IEnumerator DEBUG () { return new FadeInExecIterator (); }
 	public IEnumerator R2_START () { return RSPsetup3 (); }
 	public IEnumerator R2_SCENE1_1 () { return TK_TimeSkipB (); }
 	public IEnumerator R2_SCENE1_1_2 () { return func_0 (); }
@@ -88,30 +88,30 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	public IEnumerator R2_SMAIL_06 () { return RSP_PUBLIC_09_NEW (); }
 	public IEnumerator R2_SMAIL_07 () { return RSP_PUBLIC_07_NEW (); }
 	public IEnumerator R2_SMAIL_08 () { return RSP_PUBLIC_08_NEW (); }
-	public IEnumerator R2_MAIL_01 () { return new aaa (); }
-	public IEnumerator R2_MAIL_02 () { return new aab (); }
-	public IEnumerator R2_MAIL_03 () { return new aac (); }
-	public IEnumerator R2_MAIL_04 () { return new aad (); }
-	public IEnumerator R2_MAIL_05 () { return new aae (); }
-	public IEnumerator R2_MAIL_06 () { return new aaf (); }
-	public IEnumerator R2_MAIL_07 () { return new aag (); }
-	public IEnumerator R2_MAIL_08 () { return new aah (); }
-	public IEnumerator R2_MAIL_09 () { return new aai (); }
-	public IEnumerator R2_MAIL_10 () { return new aaj (); }
-	public IEnumerator R2_MAIL_11 () { return new aak (); }
-	public IEnumerator R2_MAIL_12 () { return new aal (); }
-	public IEnumerator R2_MAIL_13 () { return new aam (); }
-	public IEnumerator R2_MAIL_14 () { return new aan (); }
-	public IEnumerator R2_MAIL_15 () { return new aao (); }
-	public IEnumerator R2_MAIL_16 () { return new aap (); }
-	public IEnumerator R2_MAIL_17 () { return new aaq (); }
-	public IEnumerator R2_MAIL_18 () { return new aar (); }
-	public IEnumerator R2_MAIL_19 () { return new aas (); }
-	public IEnumerator R2_MAIL_20 () { return new aat (); }
-	public IEnumerator R2_MAIL_21 () { return new aau (); }
-	public IEnumerator R2_MAIL_22 () { return new aav (); }
-	public IEnumerator R2_MAIL_23 () { return new aaw (); }
-	public IEnumerator R2_MAIL_24 () { return new aax (); }
+	public IEnumerator R2_MAIL_01 () { return new Mail0010Iterator (); }
+	public IEnumerator R2_MAIL_02 () { return new Mail0020Iterator (); }
+	public IEnumerator R2_MAIL_03 () { return new Mail0030Iterator (); }
+	public IEnumerator R2_MAIL_04 () { return new Mail0040Iterator (); }
+	public IEnumerator R2_MAIL_05 () { return new Mail0050Iterator (); }
+	public IEnumerator R2_MAIL_06 () { return new Mail0060Iterator (); }
+	public IEnumerator R2_MAIL_07 () { return new Mail0070Iterator (); }
+	public IEnumerator R2_MAIL_08 () { return new Mail0080Iterator (); }
+	public IEnumerator R2_MAIL_09 () { return new Mail0090Iterator (); }
+	public IEnumerator R2_MAIL_10 () { return new Mail0100Iterator (); }
+	public IEnumerator R2_MAIL_11 () { return new Mail0110Iterator (); }
+	public IEnumerator R2_MAIL_12 () { return new Mail0120Iterator (); }
+	public IEnumerator R2_MAIL_13 () { return new Mail0130Iterator (); }
+	public IEnumerator R2_MAIL_14 () { return new Mail0140Iterator (); }
+	public IEnumerator R2_MAIL_15 () { return new Mail0150Iterator (); }
+	public IEnumerator R2_MAIL_16 () { return new Mail0160Iterator (); }
+	public IEnumerator R2_MAIL_17 () { return new Mail0170Iterator (); }
+	public IEnumerator R2_MAIL_18 () { return new Mail0180Iterator (); }
+	public IEnumerator R2_MAIL_19 () { return new Mail0190Iterator (); }
+	public IEnumerator R2_MAIL_20 () { return new Mail0200Iterator (); }
+	public IEnumerator R2_MAIL_21 () { return new Mail0210Iterator (); }
+	public IEnumerator R2_MAIL_22 () { return new Mail0220Iterator (); }
+	public IEnumerator R2_MAIL_23 () { return new Mail0230Iterator (); }
+	public IEnumerator R2_MAIL_24 () { return new Mail0240Iterator (); }
 	public IEnumerator R2_MAIL_25 () { return TK_Coming (); }
 	public IEnumerator R2_MAIL_26 () { return TK_Yatsuh (); }
 	public IEnumerator R2_MAIL_27 () { return TK_Bye (); }
@@ -124,10 +124,10 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	public IEnumerator R2_COM_MANU () { return TK_MailOpen (); }
 	public IEnumerator R2_LOAD () { return TK_RoomLoad (); }
 
-	// The iterators that R2_TEL_SE and R2_TEL_SE2 build. adr runs, on the chapter's script, the
+	// The iterators that R2_TEL_SE and R2_TEL_SE2 build. R2TelSeIterator runs, on the chapter's script, the
 	// telephone ring (RSP_TK_TEL_RING_ON, which rings until flag TEL_SE_FLAG is set); the steps of
-	// ads stand in no file, so it ends at once.
-	private sealed class adr : IEnumerator
+	// R2TelSe2Iterator stand in no file, so it ends at once.
+	private sealed class R2TelSeIterator : IEnumerator
 	{
 		private readonly IEnumerator routine = FindObjectOfType<RSPScript> ().RSP_TK_TEL_RING_ON ();
 
@@ -138,7 +138,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		public void Reset () { throw new NotSupportedException (); }
 	}
 
-	private sealed class ads : IEnumerator
+	private sealed class R2TelSe2Iterator : IEnumerator
 	{
 		public object Current { get { return null; } }
 
@@ -150,7 +150,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	//
 	// Nested Types
 	//
-	private sealed class zz : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class FadeInExecIterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -167,7 +167,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public zz()
+		public FadeInExecIterator()
 		{
 		}
 
@@ -248,7 +248,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// Speaks three keys on separate frames, then pauses one more empty frame. MoveNext returns
 	/// true four times and false on the fifth call.
 	/// </summary>
-	private sealed class aaa : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0010Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -260,7 +260,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aaa()
+		public Mail0010Iterator()
 		{
 		}
 
@@ -340,7 +340,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Speaks one key on the first MoveNext and returns false on the second.
 	/// </summary>
-	private sealed class aab : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0020Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -352,7 +352,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aab()
+		public Mail0020Iterator()
 		{
 		}
 
@@ -415,7 +415,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// Speaks one key, then on a later frame may enable the mail control. The run ends on the third
 	/// MoveNext.
 	/// </summary>
-	private sealed class aac : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0030Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -427,7 +427,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aac()
+		public Mail0030Iterator()
 		{
 		}
 
@@ -498,9 +498,9 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	}
 
 	/// <summary>
-	/// Single key, same shape as aab: one pause, then finished.
+	/// Single key, same shape as Mail0020Iterator: one pause, then finished.
 	/// </summary>
-	private sealed class aad : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0040Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -512,7 +512,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aad()
+		public Mail0040Iterator()
 		{
 		}
 
@@ -575,7 +575,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// Two keys on separate frames plus one trailing empty frame. The fourth MoveNext returns
 	/// false.
 	/// </summary>
-	private sealed class aae : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0050Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -587,7 +587,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aae()
+		public Mail0050Iterator()
 		{
 		}
 
@@ -658,7 +658,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Single key, one pause, then finished.
 	/// </summary>
-	private sealed class aaf : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0060Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -670,7 +670,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aaf()
+		public Mail0060Iterator()
 		{
 		}
 
@@ -730,9 +730,9 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	}
 
 	/// <summary>
-	/// Same shape as aae: two keys, then an empty frame, ending on the fourth MoveNext.
+	/// Same shape as Mail0050Iterator: two keys, then an empty frame, ending on the fourth MoveNext.
 	/// </summary>
-	private sealed class aag : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0070Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -744,7 +744,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aag()
+		public Mail0070Iterator()
 		{
 		}
 
@@ -815,7 +815,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Single key, one pause, then finished.
 	/// </summary>
-	private sealed class aah : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0080Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -827,7 +827,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aah()
+		public Mail0080Iterator()
 		{
 		}
 
@@ -889,7 +889,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Single key, one pause, then finished.
 	/// </summary>
-	private sealed class aai : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0090Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -901,7 +901,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aai()
+		public Mail0090Iterator()
 		{
 		}
 
@@ -963,7 +963,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Single key, one pause, then finished.
 	/// </summary>
-	private sealed class aaj : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0100Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -975,7 +975,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aaj()
+		public Mail0100Iterator()
 		{
 		}
 
@@ -1037,7 +1037,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Single key, one pause, then finished.
 	/// </summary>
-	private sealed class aak : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0110Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -1049,7 +1049,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aak()
+		public Mail0110Iterator()
 		{
 		}
 
@@ -1111,7 +1111,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Single key, one pause, then finished.
 	/// </summary>
-	private sealed class aal : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0120Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -1123,7 +1123,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aal()
+		public Mail0120Iterator()
 		{
 		}
 
@@ -1183,9 +1183,9 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	}
 
 	/// <summary>
-	/// Same shape as aac: the flag 0 check comes one frame after the key is spoken.
+	/// Same shape as Mail0030Iterator: the flag 0 check comes one frame after the key is spoken.
 	/// </summary>
-	private sealed class aam : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0130Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -1197,7 +1197,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aam()
+		public Mail0130Iterator()
 		{
 		}
 
@@ -1269,7 +1269,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Single key, one pause, then finished.
 	/// </summary>
-	private sealed class aan : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0140Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -1281,7 +1281,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aan()
+		public Mail0140Iterator()
 		{
 		}
 
@@ -1343,7 +1343,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Single key, one pause, then finished.
 	/// </summary>
-	private sealed class aao : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0150Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -1355,7 +1355,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aao()
+		public Mail0150Iterator()
 		{
 		}
 
@@ -1417,7 +1417,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Single key, one pause, then finished.
 	/// </summary>
-	private sealed class aap : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0160Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -1429,7 +1429,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aap()
+		public Mail0160Iterator()
 		{
 		}
 
@@ -1491,7 +1491,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Speaks one key, then enables the mail control on a later frame only if flag 0 is set.
 	/// </summary>
-	private sealed class aaq : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0170Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -1503,7 +1503,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aaq()
+		public Mail0170Iterator()
 		{
 		}
 
@@ -1574,7 +1574,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// Speaks a key with one follow-up key in a single call, then applies the flag 0 check on the
 	/// next step.
 	/// </summary>
-	private sealed class aar : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0180Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -1586,7 +1586,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aar()
+		public Mail0180Iterator()
 		{
 		}
 
@@ -1622,7 +1622,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 			{
 			case 0u:
 				// The follow-up key goes into the same Speak call as the first, so no frame passes
-				// between them here. In aaa, separate keys get separate steps.
+				// between them here. In Mail0010Iterator, separate keys get separate steps.
 				MessageWindowManager.Speak("MAIL_S2_0180", new string[]
 				{
 					"MAIL_S2_0181"
@@ -1663,7 +1663,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Single key, one pause, then finished.
 	/// </summary>
-	private sealed class aas : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0190Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -1675,7 +1675,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aas()
+		public Mail0190Iterator()
 		{
 		}
 
@@ -1737,7 +1737,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Single key, one pause, then finished.
 	/// </summary>
-	private sealed class aat : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0200Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -1749,7 +1749,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aat()
+		public Mail0200Iterator()
 		{
 		}
 
@@ -1811,7 +1811,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Single key, one pause, then finished.
 	/// </summary>
-	private sealed class aau : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0210Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -1823,7 +1823,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aau()
+		public Mail0210Iterator()
 		{
 		}
 
@@ -1883,10 +1883,10 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	}
 
 	/// <summary>
-	/// Same shape as aar: a key with one follow-up in one call, then the flag 0 check on the
+	/// Same shape as Mail0180Iterator: a key with one follow-up in one call, then the flag 0 check on the
 	/// following step.
 	/// </summary>
-	private sealed class aav : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0220Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -1898,7 +1898,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aav()
+		public Mail0220Iterator()
 		{
 		}
 
@@ -1971,7 +1971,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// A key with two follow-up keys in one call, then the flag 0 check.
 	/// </summary>
-	private sealed class aaw : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0230Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -1983,7 +1983,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aaw()
+		public Mail0230Iterator()
 		{
 		}
 
@@ -2061,7 +2061,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	/// <summary>
 	/// Single key, one pause, then finished.
 	/// </summary>
-	private sealed class aax : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed class Mail0240Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
@@ -2073,7 +2073,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		//
 		// Constructors
 		//
-		public aax()
+		public Mail0240Iterator()
 		{
 		}
 
@@ -2133,23 +2133,23 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	}
 
 #if false // Left out of the build: the R2_MAIL_25 routine's iterator shell, a second copy without steps of TK_Coming() in RSPScript.RoomObjects.cs.
-	private sealed partial class aay : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed partial class R2Mail25Iterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
 		//
 		// Fields
 		//
-		internal int dwe;
+		internal int state;
 
 		/// <summary>
-		/// This type keeps its step number in dwe and its yielded value in dwf. The generic Current
-		/// returns dwf.
+		/// This type keeps its step number in state and its yielded value in current. The generic Current
+		/// returns current.
 		/// </summary>
-		internal object dwf;
+		internal object current;
 
 		//
 		// Constructors
 		//
-		public aay()
+		public R2Mail25Iterator()
 		{
 		}
 
@@ -2161,7 +2161,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 			[System.Diagnostics.DebuggerHidden]
 			get
 			{
-				return this.dwf;
+				return this.current;
 			}
 		}
 	}
