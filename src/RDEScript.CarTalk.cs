@@ -3,7 +3,7 @@ using UnityEngine;
 
 public partial class RDEScript : MonoBehaviour, ISilverChapter
 {
-	private IEnumerator AD()
+	private IEnumerator S01T120()
 	{
 		FlagManager.SetValue(0, 23);
 		// VS06 is set to disabled allocation before any window opens. Near the end of this scene
@@ -81,7 +81,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		VisualSceneManager.OpenB("VS06");
 		yield return null;
 		// The next scene's building model is created and hidden (Visible 0) while the dialogue is
-		// still running, so AE can just show it.
+		// still running, so S01T170 can just show it.
 		SolneVik.Window3DGeneric<int>.CreateB("RDE_U_TYFOON_BILL2");
 		yield return null;
 		SolneVik.Window3DGeneric<int>.Visible("RDE_U_TYFOON_BILL2", 0);
@@ -116,7 +116,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		yield return null;
 	}
 
-	private IEnumerator AE()
+	private IEnumerator S01T170()
 	{
 		FlagManager.SetValue(0, 24);
 		Common.WindowGeneric<int>.SetWH(288, 232);
@@ -197,7 +197,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		yield return null;
 	}
 
-	private IEnumerator AF()
+	private IEnumerator S01T180()
 	{
 		FlagManager.SetValue(0, 31);
 		BGMManager.Create("U1BGM0");
@@ -248,7 +248,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		SolneVik.Window3DGeneric<int>.CreateB("RDE_U_TKO_CAR");
 		yield return null;
 		SolneVik.Window3DGeneric<int>.Visible("RDE_U_TKO_CAR", 0);
-		// U1BGM3 is created and opened here but not played. AG fades it in when the car scene
+		// U1BGM3 is created and opened here but not played. S01T200 fades it in when the car scene
 		// starts.
 		BGMManager.Create("U1BGM3");
 		BGMManager.Get("U1BGM3").Open();
@@ -273,13 +273,13 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		Common.WindowGeneric<int>.CloseB();
 		yield return null;
-		// This destroys RDE_U_TKO_ROOM2, while the room built in AE was RDE_U_TKO_ROOM3.
+		// This destroys RDE_U_TKO_ROOM2, while the room built in S01T170 was RDE_U_TKO_ROOM3.
 		SolneVik.Window3DGeneric<int>.Destroy("RDE_U_TKO_ROOM2");
 		ScriptManager.ExecFunc(16);
 		yield return null;
 	}
 
-	private IEnumerator AG()
+	private IEnumerator S01T200()
 	{
 		FlagManager.SetValue(0, 32);
 		SystemWindowManager.SetLocation("NO_LOCINFO", "NO_LOCINFO", "NO_LOCINFO", "NO_LOCINFO");
@@ -325,7 +325,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		yield return null;
 	}
 
-	private IEnumerator AH()
+	private IEnumerator S01T210()
 	{
 		FlagManager.SetValue(0, 33);
 		SystemWindowManager.SetLocation("ADD_15_1", "NO_LOCINFO", "NO_LOCINFO", "NO_LOCINFO");
@@ -349,7 +349,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		BGMManager.Get("U1BGM3").Stop();
 		BGMManager.Get("U1BGM3").Close();
 		BGMManager.Close("U1BGM3");
-		// U1BGM4 is created and opened here, as AG also does, so the next scene finds it ready on
+		// U1BGM4 is created and opened here, as S01T200 also does, so the next scene finds it ready on
 		// either path.
 		BGMManager.Create("U1BGM4");
 		BGMManager.Get("U1BGM4").Open();
@@ -366,7 +366,7 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		SystemWindowManager.ScreenFadeOutB();
 		yield return null;
 		MessageWindowManager.SetSrfWinDefMaxSize();
-		// Both AG and AH hand off to function 18.
+		// Both S01T200 and S01T210 hand off to function 18.
 		ScriptManager.ExecFunc(18);
 		yield return null;
 	}

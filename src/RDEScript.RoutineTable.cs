@@ -139,11 +139,11 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 	public IEnumerator R1_SCENE2_1() { return Script_03(); }
 	public IEnumerator R1_SCENE2_2() { return Script_04(); }
 	public IEnumerator R1_SCENE2_2_2() { return Script_05(); }
-	public IEnumerator R1_SCENE2_3() { return AD(); }
-	public IEnumerator R1_SCENE2_4() { return AE(); }
-	public IEnumerator R1_SCENE3_1() { return AF(); }
-	public IEnumerator R1_SCENE3_2() { return AG(); }
-	public IEnumerator R1_SCENE3_3() { return AH(); }
+	public IEnumerator R1_SCENE2_3() { return S01T120(); }
+	public IEnumerator R1_SCENE2_4() { return S01T170(); }
+	public IEnumerator R1_SCENE3_1() { return S01T180(); }
+	public IEnumerator R1_SCENE3_2() { return S01T200(); }
+	public IEnumerator R1_SCENE3_3() { return S01T210(); }
 	public IEnumerator R1_SCENE3_4() { return Start(); }
 	public IEnumerator R1_SCENE4_1() { return TYfoonScene(); }
 	public IEnumerator R1_SCENE4_1_2() { return WakeUpScene(); }

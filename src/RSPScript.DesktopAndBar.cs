@@ -11,7 +11,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
   /// before returning to the room window and passing on to script function 4.
   /// </summary>
   private IEnumerator
-  func_0 ()
+  S02T020 ()
   {
     FlagManager.SetValue (0, 12);
     // The fade-out starts before the menu and window close so the old track is still fading while
@@ -69,7 +69,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
   /// everything down and hands over to function 5.
   /// </summary>
   private IEnumerator
-  func_1 ()
+  S02T030 ()
   {
     FlagManager.SetValue (0, 12);
     // Location info is cleared and the screen blanked before the curtain opens, so no stale
@@ -151,7 +151,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
   /// to no further function.
   /// </summary>
   private IEnumerator
-  func_2 ()
+  S02T040 ()
   {
     FlagManager.SetValue (0, 21);
     VisualSceneManager.Create ("VS01");
@@ -264,7 +264,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
   /// hands over to function 8.
   /// </summary>
   private IEnumerator
-  func_3 ()
+  S02T080 ()
   {
     FlagManager.SetValue (0, 212);
     BGMManager.Get ("U1BGM9").FadeOut (60, 127);

@@ -478,7 +478,7 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 		RSP_TK_MOUSE = RSPConst.R2_COM_MANU,
 	}
 
-	// Camera shots of the typhoon building (_2) and of the TKO room: the numbers that func_2
+	// Camera shots of the typhoon building (_2) and of the TKO room: the numbers that S02T040
 	// plays for the same shots, and the room's door shot, RSPConst.CA_TKO_DOOR.
 	private static class OBJ_TK_MOUSE_CAMNUM
 	{

@@ -31,11 +31,11 @@ public partial class RSPScript : MonoBehaviour, ISilverChapter
 	public IEnumerator DEBUG () { return new FadeInExecIterator (); }
 	public IEnumerator R2_START () { return RSPsetup3 (); }
 	public IEnumerator R2_SCENE1_1 () { return TK_TimeSkipB (); }
-	public IEnumerator R2_SCENE1_1_2 () { return func_0 (); }
-	public IEnumerator R2_SCENE1_2 () { return func_1 (); }
+	public IEnumerator R2_SCENE1_1_2 () { return S02T020 (); }
+	public IEnumerator R2_SCENE1_2 () { return S02T030 (); }
 	public IEnumerator R2_START2 () { return RSP_BACK2 (); }
-	public IEnumerator R2_SCENE2_1 () { return func_2 (); }
-	public IEnumerator R2_SCENE2_1_2 () { return func_3 (); }
+	public IEnumerator R2_SCENE2_1 () { return S02T040 (); }
+	public IEnumerator R2_SCENE2_1_2 () { return S02T080 (); }
 	public IEnumerator R2_SCENE2_2 () { return Chapter21 (); }
 	public IEnumerator R2_SCENE2_3 () { return Chapter22 (); }
 	public IEnumerator R2_START3 () { return RSP_TV_Camera (); }
