@@ -36,10 +36,10 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		// The lock-on rectangle, 212,190 with size 50x120, is set before the flag is turned on. It
 		// targets the third visual window, so KUSABI's face follows VS05 during the talk that
 		// follows. The flag is turned off again before VS05 closes.
-		FaceManager.SetLockOnX("KUSABI", 212);
-		FaceManager.SetLockOnY("KUSABI", 190);
-		FaceManager.SetLockOnW("KUSABI", 50);
-		FaceManager.SetLockOnH("KUSABI", 120);
+		FaceManager.SetLockOnX("KUSABI", RDEConst.KS_LOCK_X);
+		FaceManager.SetLockOnY("KUSABI", RDEConst.KS_LOCK_Y);
+		FaceManager.SetLockOnW("KUSABI", RDEConst.KS_LOCK_W);
+		FaceManager.SetLockOnH("KUSABI", RDEConst.KS_LOCK_H);
 		FaceManager.SetLockOnFlag("KUSABI", true);
 		FaceManager.SetLockOnWindow("KUSABI", FaceManager.LOCKONWINDOW.WINDOW_VISUAL3);
 		Common.WindowGeneric<MessageWindowManager.WindowType>.SetFXPos(FilmWindowBase.FX_POS.FX_LEFT);

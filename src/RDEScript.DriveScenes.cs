@@ -187,10 +187,10 @@ public partial class RDEScript : MonoBehaviour, ISilverChapter
 		
 		// Face lock-on rectangle inside the visual window: 50 wide and 120 high at 212,190. It is
 		// released after the last KS line below.
-		FaceManager.SetLockOnX("KUSABI", 212);
-		FaceManager.SetLockOnY("KUSABI", 190);
-		FaceManager.SetLockOnW("KUSABI", 50);
-		FaceManager.SetLockOnH("KUSABI", 120);
+		FaceManager.SetLockOnX("KUSABI", RDEConst.KS_LOCK_X);
+		FaceManager.SetLockOnY("KUSABI", RDEConst.KS_LOCK_Y);
+		FaceManager.SetLockOnW("KUSABI", RDEConst.KS_LOCK_W);
+		FaceManager.SetLockOnH("KUSABI", RDEConst.KS_LOCK_H);
 		FaceManager.SetLockOnFlag("KUSABI", true);
 		FaceManager.SetLockOnWindow("KUSABI", FaceManager.LOCKONWINDOW.WINDOW_VISUAL3);
 
