@@ -170,7 +170,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         ScriptManager.AddFunc(new Func<IEnumerator>(this.GET_COMIC_2), 126);
         ScriptManager.AddFunc(new Func<IEnumerator>(this.USE_COMIC_1), 127);
         ScriptManager.AddFunc(new Func<IEnumerator>(this.USE_COMIC_2), 128);
-        // Start (LifScript.16.cs) is routine 59, scene 6-1, which ScriptManager runs: the script
+        // Start (LifScript.ShelterRoute.cs) is routine 59, scene 6-1, which ScriptManager runs: the script
         // stays disabled so that the engine does not also start it as the chapter loads.
         enabled = false;
     }
