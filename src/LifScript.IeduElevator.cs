@@ -8,7 +8,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     /// <summary>
     /// One-time scene gated on flag 4. Input stays disabled from the start until the scene ends.
     /// </summary>
-    private IEnumerator qo()
+    private IEnumerator FLOOR_6F_0000()
 
     {
         if (!FlagManager.GetFlag(4))
@@ -28,7 +28,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
             FaceManager.SetLockOnFlag("KUSABI", true);
             FilmWindowManager.SetReAllocOrder(FilmWindowManager.ORDER.WALLOC_ORDER_UL);
             FilmWindowManager.SetReAllocOrder(FilmWindowManager.ORDER.WALLOC_ORDER_UL_UR_DR_DL);
-            // Temporary size while VS09 is open. It is restored to 288x232 below, the same size qx
+            // Temporary size while VS09 is open. It is restored to 288x232 below, the same size ELEVATOR_ENTER_SCENE
             // sets on entry.
             Common.WindowGeneric<int>.SizeB(150, 256);
             yield return null;
@@ -86,7 +86,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
             // Flags are written only after the scene finishes. If the coroutine stops early, flag
             // 4 stays false and the scene replays on the next call.
             FlagManager.SetFlag(4, true);
-            // Flag 14 arms the elevator ride in qq and the per-floor dispatch in qu.
+            // Flag 14 arms the elevator ride in ELEVATOR_RIDE and the per-floor dispatch in ELEVATOR_FOLLOW_UP.
             FlagManager.SetFlag(14, true);
             SilverMenu.Menu.SetViewPointSymbolDisp(18);
         }
@@ -95,7 +95,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     /// <summary>
     /// One-time line gated on flag 5, with input blocked only while it plays.
     /// </summary>
-    private IEnumerator qp()
+    private IEnumerator FLOOR_6F_0010()
 
     {
         if (!FlagManager.GetFlag(5))
@@ -114,10 +114,10 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         }
     }
 
-    private IEnumerator qq()
+    private IEnumerator ELEVATOR_RIDE()
 
     {
-        // Runs only while flag 14 is set. qo sets it and this routine clears it, so one ride is
+        // Runs only while flag 14 is set. FLOOR_6F_0000 sets it and this routine clears it, so one ride is
         // allowed per arming.
         if (FlagManager.GetFlag(14))
 
@@ -149,8 +149,8 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 
             {
                 // The location label, the new value 4 and the view marker must agree with the
-                // floor that qx and qu expect for the same value. For example, 19 pairs with S_19F
-                // in qx and marker 16.
+                // floor that ELEVATOR_ENTER_SCENE and ELEVATOR_FOLLOW_UP expect for the same value. For example, 19 pairs with S_19F
+                // in ELEVATOR_ENTER_SCENE and marker 16.
                 SystemWindowManager.SetLocation("S_24WARD", "S_AREAA1", "S_IEDUBUILDING", "S_19F");
                 FlagManager.SetValue(4, 21);
                 FlagManager.SetValue(4, 19);
@@ -206,7 +206,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
                 SilverMenu.Menu.OperateEnableB();
                 yield return null;
             }
-            // Flag 14 is cleared whether or not a branch matched, so the next ride needs qo (or
+            // Flag 14 is cleared whether or not a branch matched, so the next ride needs FLOOR_6F_0000 (or
             // whatever sets flag 14) again. A value outside 6/19/47/52, such as 35, leaves the
             // floor unchanged but still uses up the ride.
             FlagManager.SetFlag(14, false);
@@ -214,10 +214,10 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     }
 
     /// <summary>
-    /// qr, qs, qt and qw each run their function only on one floor value (47, 19, 6 and 52
+    /// ELEVATOR_TALK_47F, ELEVATOR_TALK_19F, ELEVATOR_TALK_6F and ELEVATOR_TALK_52F each run their function only on one floor value (47, 19, 6 and 52
     /// respectively) and always yield one frame.
     /// </summary>
-    private IEnumerator qr()
+    private IEnumerator ELEVATOR_TALK_47F()
 
     {
         if (FlagManager.GetValue(4) == 47)
@@ -228,7 +228,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         yield return null;
     }
 
-    private IEnumerator qs()
+    private IEnumerator ELEVATOR_TALK_19F()
 
     {
         if (FlagManager.GetValue(4) == 19)
@@ -240,7 +240,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         yield return null;
     }
 
-    private IEnumerator qt()
+    private IEnumerator ELEVATOR_TALK_6F()
 
     {
         if (FlagManager.GetValue(4) == 6)
@@ -256,7 +256,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     /// Only acts while flag 14 is armed. Each floor value maps to its own function; any other value
     /// runs nothing but still yields once.
     /// </summary>
-    private IEnumerator qu()
+    private IEnumerator ELEVATOR_FOLLOW_UP()
 
     {
         if (FlagManager.GetFlag(14))
@@ -296,7 +296,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     /// Floor-specific remarks, each shown once and then latched by its own flag (29, 30, 32).
     /// Values 35 and 47 produce nothing here.
     /// </summary>
-    private IEnumerator qv()
+    private IEnumerator ELEVATOR_REMARK()
 
     {
         if (FlagManager.GetValue(4) == 6)
@@ -371,7 +371,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         }
     }
 
-    private IEnumerator qw()
+    private IEnumerator ELEVATOR_TALK_52F()
 
     {
         if (FlagManager.GetValue(4) == 52)
@@ -387,7 +387,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     /// Scene entry. The 3D window is created and the screen faded in before the location and
     /// viewpoint are set from value 4.
     /// </summary>
-    private IEnumerator qx()
+    private IEnumerator ELEVATOR_ENTER_SCENE()
 
     {
         Window3DGeneric<int>.CreateB("LIF_SC_ECR");
@@ -433,8 +433,8 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         Common.WindowGeneric<int>.OpenB();
         yield return null;
 
-        // VS09 is only created here. qo later animates and opens it, so this scene entry has to
-        // run before qo.
+        // VS09 is only created here. FLOOR_6F_0000 later animates and opens it, so this scene entry has to
+        // run before FLOOR_6F_0000.
         VisualSceneManager.Create("VS09");
         SystemManager.TimeWait(60);
         yield return null;
@@ -445,7 +445,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 
         FaceManager.SetFaceMode("NAKATEGAWA", FaceManager.FACE_MODE.FACE_MUSEN);
         // A floor's view marker is shown only while that floor's completion flag is unset. For
-        // example, on 6 marker 18 appears until flag 4 is set by qo.
+        // example, on 6 marker 18 appears until flag 4 is set by FLOOR_6F_0000.
         if (FlagManager.GetValue(4) == 6)
 
         {

@@ -196,17 +196,17 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     public IEnumerator E_3_3_1F_2() { return LIF_R009(); }
     public IEnumerator E_3_3_1F_3() { return LIF_R010(); }
     public IEnumerator E_3_3_1F_E() { return EVETOR_CLEAR_UP(true); }
-    public IEnumerator E_3_3_C() { return qq(); }
-    public IEnumerator E_3_3_C_LS() { return qx(); }
-    public IEnumerator E_3_3_C_2() { return qu(); }
-    public IEnumerator E_3_3_C_4() { return qv(); }
-    public IEnumerator E_3_3_C_7() { return qw(); }
-    public IEnumerator E_3_3_C_11() { return qr(); }
-    public IEnumerator E_3_3_C_17() { return qs(); }
-    public IEnumerator E_3_3_C_19() { return qt(); }
+    public IEnumerator E_3_3_C() { return ELEVATOR_RIDE(); }
+    public IEnumerator E_3_3_C_LS() { return ELEVATOR_ENTER_SCENE(); }
+    public IEnumerator E_3_3_C_2() { return ELEVATOR_FOLLOW_UP(); }
+    public IEnumerator E_3_3_C_4() { return ELEVATOR_REMARK(); }
+    public IEnumerator E_3_3_C_7() { return ELEVATOR_TALK_52F(); }
+    public IEnumerator E_3_3_C_11() { return ELEVATOR_TALK_47F(); }
+    public IEnumerator E_3_3_C_17() { return ELEVATOR_TALK_19F(); }
+    public IEnumerator E_3_3_C_19() { return ELEVATOR_TALK_6F(); }
     public IEnumerator E_3_3_6F() { return FILM_CLOSE_UP_TO_AN(true); }
-    public IEnumerator E_3_3_6F_1() { return qo(); }
-    public IEnumerator E_3_3_6F_2() { return qp(); }
+    public IEnumerator E_3_3_6F_1() { return FLOOR_6F_0000(); }
+    public IEnumerator E_3_3_6F_2() { return FLOOR_6F_0010(); }
     public IEnumerator E_3_3_19F_1() { return LIF_R005(); }
     public IEnumerator E_3_3_19F_2() { return LIF_R006(); }
     public IEnumerator E_3_3_35F_1() { return HACHISUKA_0000(true); }

@@ -75,7 +75,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 
 	// FlagManager with the names Lifecut's routines give its slots, each the slot the chapter's
 	// numbered lines use for the same thing: the map values 4 and 19 to 21 (LIF_R007 sets them as
-	// START_FUNC_GAME does), the talk flags 8 to 14 (qx and qv read them by number), the fades'
+	// START_FUNC_GAME does), the talk flags 8 to 14 (ELEVATOR_ENTER_SCENE and ELEVATOR_REMARK read them by number), the fades'
 	// values 23 to 26, and the ending room's flags 27 and 28 and values 19 to 21 (as LifScript.RoomExit).
 	class FlagManager : global::FlagManager
 	{
