@@ -8,7 +8,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter {
 	/// of the frame, so the steps run strictly in the order written. Moving a call across a yield
 	/// changes which frame it lands in.
 	/// </summary>
-	IEnumerator os()
+	IEnumerator FURUYA_BUIL_SCENE()
 	{
 		// Nothing is built until event 29 has stopped running. The same event is started again
 		// near the end of every branch, so this wait keeps two passes from overlapping.

@@ -101,11 +101,11 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 		ScriptManager.ExecFunc( 0 );
 	}
 
-	// 3 is the furuya building scene of os, which calls itself again as event 3 at the end of
+	// 3 is the furuya building scene of FURUYA_BUIL_SCENE, which calls itself again as event 3 at the end of
 	// each branch.
 	public IEnumerator AK_MCHK()
 	{
-		return os();
+		return FURUYA_BUIL_SCENE();
 	}
 
 
@@ -709,7 +709,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 	}
 
 	// S4_EV_LOAD enters these two at 2 and 3, the numbers Awake gives S4_EV_MAIN and AK_MCHK; 3 is
-	// the furuya building scene of os, which calls itself again as event 3.
+	// the furuya building scene of FURUYA_BUIL_SCENE, which calls itself again as event 3.
 	public IEnumerator S4_EV_PLA()
 	{
 		return S4_EV_MAIN();
@@ -717,7 +717,7 @@ public partial class KamScript : MonoBehaviour, ISilverChapter
 
 	public IEnumerator S4_EV_PLAB()
 	{
-		return os();
+		return FURUYA_BUIL_SCENE();
 	}
 
 
