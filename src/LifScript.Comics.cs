@@ -14,7 +14,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 	/// Coroutine that speaks one line picked from story progress values and flags, then re-enables
 	/// menu operation whether or not a line played.
 	/// </summary>
-	private IEnumerator speaktesttest()
+	private IEnumerator SAKURA_CONTACT_TALK()
 	{
 		// Only these two progress combinations speak; any other state falls through straight to
 		// re-enabling the menu.

@@ -151,16 +151,16 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 	}
 
 	IEnumerator ClimaxMid2(){
-		string strry;
+		string videoName;
 
 		// Any language other than Japanese gets the English news video.
 		if (SystemManager.GetLanguage() == SystemManager.LANG_JPN) {
-			strry = "houdou";
+			videoName = "houdou";
 		}else{
-			strry = "houdou_EN";
+			videoName = "houdou_EN";
 		}
 		
-		SilverVideo.Video.LoadB(strry);
+		SilverVideo.Video.LoadB(videoName);
 		yield return null;
 		
 		// Automatic placement is turned off so the fixed position and size below hold. It is

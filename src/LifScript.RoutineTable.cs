@@ -286,7 +286,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     public IEnumerator E_9_1() { return StartPresent(); }
     public IEnumerator E_9_1_EVENT1() { return EndPresent(); }
     public IEnumerator E_10_2() { return ClimaxMid3B(); }
-    public IEnumerator E_SAKURA_CONTACT() { return speaktesttest(); }
+    public IEnumerator E_SAKURA_CONTACT() { return SAKURA_CONTACT_TALK(); }
     public IEnumerator E_KUSABI_CONTACT() { return MoveEnable(); }
     public IEnumerator E_5_2_RemindA() { return Reset_Script(); }
     public IEnumerator E_5_2_RemindB() { return YureScenePlay(); }
