@@ -87,7 +87,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
             // 4 stays false and the scene replays on the next call.
             FlagManager.SetFlag(4, true);
             // Flag 14 arms the elevator ride in ELEVATOR_RIDE and the per-floor dispatch in ELEVATOR_FOLLOW_UP.
-            FlagManager.SetFlag(14, true);
+            FlagManager.SetFlag(FlagManager.ValName.ISEVENT, true);
             SilverMenu.Menu.SetViewPointSymbolDisp(18);
         }
     }
@@ -119,7 +119,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     {
         // Runs only while flag 14 is set. FLOOR_6F_0000 sets it and this routine clears it, so one ride is
         // allowed per arming.
-        if (FlagManager.GetFlag(14))
+        if (FlagManager.GetFlag(FlagManager.ValName.ISEVENT))
 
         {
             SilverMenu.Menu.OperateDisableB();
@@ -145,15 +145,15 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
             // Each ride advances exactly one stop: value 4 goes 6 to 19, 19 to 47, 47 to 52, and
             // 52 to 60. The else-if chain is not re-tested after the assignment, so one call never
             // moves two floors.
-            if (FlagManager.GetValue(4) == 6)
+            if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 6)
 
             {
                 // The location label, the new value 4 and the view marker must agree with the
                 // floor that ELEVATOR_ENTER_SCENE and ELEVATOR_FOLLOW_UP expect for the same value. For example, 19 pairs with S_19F
                 // in ELEVATOR_ENTER_SCENE and marker 16.
                 SystemWindowManager.SetLocation("S_24WARD", "S_AREAA1", "S_IEDUBUILDING", "S_19F");
-                FlagManager.SetValue(4, 21);
-                FlagManager.SetValue(4, 19);
+                FlagManager.SetValue(FlagManager.ValName.MAP_AREA, 21);
+                FlagManager.SetValue(FlagManager.ValName.MAP_AREA, 19);
                 Window3DGeneric<int>.CameraMoveTo(Camera3D.MoveOption.MOVE_FORWARD);
                 yield return null;
                 SilverMenu.Menu.SetViewPointSymbolDisp(16, 1);
@@ -163,12 +163,12 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
                 SilverMenu.Menu.OperateEnableB();
                 yield return null;
             }
-            else if (FlagManager.GetValue(4) == 19)
+            else if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 19)
 
             {
                 SystemWindowManager.SetLocation("S_24WARD", "S_AREAA1", "S_IEDUBUILDING", "S_47F");
-                FlagManager.SetValue(4, 13);
-                FlagManager.SetValue(4, 47);
+                FlagManager.SetValue(FlagManager.ValName.MAP_AREA, 13);
+                FlagManager.SetValue(FlagManager.ValName.MAP_AREA, 47);
                 Window3DGeneric<int>.CameraMoveTo(Camera3D.MoveOption.MOVE_FORWARD);
                 yield return null;
                 SilverMenu.Menu.SetViewPointSymbolDisp(10, 1);
@@ -178,11 +178,11 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
                 SilverMenu.Menu.OperateEnableB();
                 yield return null;
             }
-            else if (FlagManager.GetValue(4) == 47)
+            else if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 47)
             {
                 SystemWindowManager.SetLocation("S_24WARD", "S_AREAA1", "S_IEDUBUILDING", "S_52F");
-                FlagManager.SetValue(4, 13);
-                FlagManager.SetValue(4, 52);
+                FlagManager.SetValue(FlagManager.ValName.MAP_AREA, 13);
+                FlagManager.SetValue(FlagManager.ValName.MAP_AREA, 52);
                 Window3DGeneric<int>.CameraMoveTo(Camera3D.MoveOption.MOVE_FORWARD);
                 yield return null;
                 SilverMenu.Menu.SetViewPointSymbolDisp(6, 1);
@@ -192,13 +192,13 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
                 SilverMenu.Menu.OperateEnableB();
                 yield return null;
             }
-            else if (FlagManager.GetValue(4) == 52)
+            else if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 52)
             {
                 // The roof branch has no camera move or input re-enable; it hands control to event
                 // 32 instead.
                 SystemWindowManager.SetLocation("S_24WARD", "S_AREAA1", "S_IEDUBUILDING", "S_ROOF");
-                FlagManager.SetValue(4, 13);
-                FlagManager.SetValue(4, 60);
+                FlagManager.SetValue(FlagManager.ValName.MAP_AREA, 13);
+                FlagManager.SetValue(FlagManager.ValName.MAP_AREA, 60);
                 ScriptManager.EventCall(32);
             }
             else
@@ -209,7 +209,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
             // Flag 14 is cleared whether or not a branch matched, so the next ride needs FLOOR_6F_0000 (or
             // whatever sets flag 14) again. A value outside 6/19/47/52, such as 35, leaves the
             // floor unchanged but still uses up the ride.
-            FlagManager.SetFlag(14, false);
+            FlagManager.SetFlag(FlagManager.ValName.ISEVENT, false);
         }
     }
 
@@ -220,7 +220,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     private IEnumerator ELEVATOR_TALK_47F()
 
     {
-        if (FlagManager.GetValue(4) == 47)
+        if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 47)
 
         {
             ScriptManager.ExecFunc(28);
@@ -231,7 +231,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     private IEnumerator ELEVATOR_TALK_19F()
 
     {
-        if (FlagManager.GetValue(4) == 19)
+        if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 19)
 
         {
             ScriptManager.ExecFunc(24);
@@ -243,7 +243,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     private IEnumerator ELEVATOR_TALK_6F()
 
     {
-        if (FlagManager.GetValue(4) == 6)
+        if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 6)
 
         {
             ScriptManager.ExecFunc(22);
@@ -259,30 +259,30 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     private IEnumerator ELEVATOR_FOLLOW_UP()
 
     {
-        if (FlagManager.GetFlag(14))
+        if (FlagManager.GetFlag(FlagManager.ValName.ISEVENT))
 
         {
-            if (FlagManager.GetValue(4) == 6)
+            if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 6)
 
             {
                 ScriptManager.ExecFunc(23);
             }
-            else if (FlagManager.GetValue(4) == 19)
+            else if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 19)
 
             {
                 ScriptManager.ExecFunc(25);
             }
-            else if (FlagManager.GetValue(4) == 35)
+            else if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 35)
 
             {
                 ScriptManager.ExecFunc(27);
             }
-            else if (FlagManager.GetValue(4) == 47)
+            else if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 47)
 
             {
                 ScriptManager.ExecFunc(29);
             }
-            else if (FlagManager.GetValue(4) == 52)
+            else if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 52)
 
             {
                 ScriptManager.ExecFunc(31);
@@ -299,7 +299,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     private IEnumerator ELEVATOR_REMARK()
 
     {
-        if (FlagManager.GetValue(4) == 6)
+        if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 6)
 
         {
             if (!FlagManager.GetFlag(29))
@@ -318,18 +318,18 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
                 yield return null;
             }
         }
-        else if (FlagManager.GetValue(4) == 19)
+        else if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 19)
 
         {
             // On floor 19, once flag 6 is set and flag 8 is not, function 26 runs instead of the
             // remark. The remark is used only while flag 6 is still unset.
-            if (!FlagManager.GetFlag(8) && FlagManager.GetFlag(6))
+            if (!FlagManager.GetFlag(FlagManager.ValName.ISEVENT8) && FlagManager.GetFlag(6))
 
             {
                 ScriptManager.ExecFunc(26);
                 yield return null;
             }
-            else if (!FlagManager.GetFlag(8) && !FlagManager.GetFlag(30))
+            else if (!FlagManager.GetFlag(FlagManager.ValName.ISEVENT8) && !FlagManager.GetFlag(30))
 
             {
                 SilverMenu.Menu.OperateDisableB();
@@ -345,10 +345,10 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
                 yield return null;
             }
         }
-        else if (FlagManager.GetValue(4) != 35 && FlagManager.GetValue(4) != 47)
+        else if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) != 35 && FlagManager.GetValue(FlagManager.ValName.MAP_AREA) != 47)
 
         {
-            if (FlagManager.GetValue(4) == 52 && !FlagManager.GetFlag(32))
+            if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 52 && !FlagManager.GetFlag(32))
 
             {
                 SilverMenu.Menu.OperateDisableB();
@@ -363,7 +363,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
                 FlagManager.SetFlag(32, true);
                 yield return null;
             }
-            else if (FlagManager.GetValue(4) != 52)
+            else if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) != 52)
 
             {
                 yield return null;
@@ -374,7 +374,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
     private IEnumerator ELEVATOR_TALK_52F()
 
     {
-        if (FlagManager.GetValue(4) == 52)
+        if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 52)
 
         {
             ScriptManager.ExecFunc(30);
@@ -399,27 +399,27 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
 
         // Only the five floor values 6, 19, 35, 47 and 52 set a location. Any other value keeps
         // whatever label was shown before.
-        if (FlagManager.GetValue(4) == 6)
+        if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 6)
 
         {
             SystemWindowManager.SetLocation("S_24WARD", "S_AREAA1", "S_IEDUBUILDING", "S_6F");
         }
-        else if (FlagManager.GetValue(4) == 19)
+        else if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 19)
 
         {
             SystemWindowManager.SetLocation("S_24WARD", "S_AREAA1", "S_IEDUBUILDING", "S_19F");
         }
-        else if (FlagManager.GetValue(4) == 35)
+        else if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 35)
 
         {
             SystemWindowManager.SetLocation("S_24WARD", "S_AREAA1", "S_IEDUBUILDING", "S_35F");
         }
-        else if (FlagManager.GetValue(4) == 47)
+        else if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 47)
 
         {
             SystemWindowManager.SetLocation("S_24WARD", "S_AREAA1", "S_IEDUBUILDING", "S_47F");
         }
-        else if (FlagManager.GetValue(4) == 52)
+        else if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 52)
 
         {
             SystemWindowManager.SetLocation("S_24WARD", "S_AREAA1", "S_IEDUBUILDING", "S_52F");
@@ -446,7 +446,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
         FaceManager.SetFaceMode("NAKATEGAWA", FaceManager.FACE_MODE.FACE_MUSEN);
         // A floor's view marker is shown only while that floor's completion flag is unset. For
         // example, on 6 marker 18 appears until flag 4 is set by FLOOR_6F_0000.
-        if (FlagManager.GetValue(4) == 6)
+        if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 6)
 
         {
             if (!FlagManager.GetFlag(4))
@@ -455,7 +455,7 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
                 SilverMenu.Menu.SetViewPointSymbolDisp(18, 1);
             }
         }
-        else if (FlagManager.GetValue(4) == 19)
+        else if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 19)
 
         {
             if (!FlagManager.GetFlag(6))
@@ -464,25 +464,25 @@ public partial class LifScript : MonoBehaviour, ISilverChapter
                 SilverMenu.Menu.SetViewPointSymbolDisp(16, 1);
             }
         }
-        else if (FlagManager.GetValue(4) == 35)
+        else if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 35)
 
         {
-            if (!FlagManager.GetFlag(8))
+            if (!FlagManager.GetFlag(FlagManager.ValName.ISEVENT8))
 
             {
                 SilverMenu.Menu.SetViewPointSymbolDisp(3, 1);
             }
         }
-        else if (FlagManager.GetValue(4) == 47)
+        else if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 47)
 
         {
-            if (!FlagManager.GetFlag(10))
+            if (!FlagManager.GetFlag(FlagManager.ValName.ISEVENT10))
 
             {
                 SilverMenu.Menu.SetViewPointSymbolDisp(10, 1);
             }
         }
-        else if (FlagManager.GetValue(4) == 52 && !FlagManager.GetFlag(12))
+        else if (FlagManager.GetValue(FlagManager.ValName.MAP_AREA) == 52 && !FlagManager.GetFlag(FlagManager.ValName.ISEVENT12))
 
         {
             SilverMenu.Menu.SetViewPointSymbolDisp(6, 1);
