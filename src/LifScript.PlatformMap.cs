@@ -387,7 +387,7 @@ public partial class LifScript : MonoBehaviour , ISilverChapter {
 			// 1024 - 60f stays above 500 for the whole 8 s (lowest about 544), so Mathf.Min keeps
 			// the field at 500 throughout this loop.
 			BaseField = Mathf.Min(500,1024-(int)(f*60.0f));
-			Window3DGeneric.CameraSetField((int)BaseField);
+			Window3DGeneric.CameraSetField(BaseField);
 			yield return null;
 		}
 		SoundPlayer.VolumeFadeSE( "SE_TRAINRUN", 127, 96, 15);
