@@ -231,7 +231,7 @@ public static class F
 }
 
 /// <summary>
-/// A visual scene's animation numbers as DecScript.7 names them.
+/// A visual scene's animation numbers as DecScript.Playground names them.
 /// </summary>
 public static class VisualSceneBase
 {

@@ -136,7 +136,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		ScriptManager.AddFunc(() => p01s04Script.P01S04_IN_MOVE_EVENT(), 97);
 		ScriptManager.AddFunc(() => p01s04Script.P01S04_IN_BODY_FIND_EVENT(), 98);
 		ScriptManager.AddFunc(() => p01s04Script.P01S04_OPERATE_FAIL_EVENT(), 99);
-		// Start (DecScript.3.cs) is routine 20, scene 3-1, which ScriptManager runs: the script stays
+		// Start (DecScript.ProfileBriefing.cs) is routine 20, scene 3-1, which ScriptManager runs: the script stays
 		// disabled so that the engine does not also start it as the chapter loads.
 		enabled = false;
 	}

@@ -79,7 +79,7 @@ public class FilmWindowManager : MonoBehaviour
 
 	};
 
-	// A window's states by the names LunScript.2 compares GetState with.
+	// A window's states by the names LunScript.StartEvents compares GetState with.
 	public static class WINSTATE {
 		public const FilmWindowBase.State WINDOW_STATE_CLOSE = FilmWindowBase.State.WINDOW_CLOSED;
 	}

@@ -54,8 +54,8 @@ public static class LunConst
 namespace SolneVik
 {
 	/// <summary>
-	/// The camera's move options as LunScript.3 names them: a normal move is a move forward, the
-	/// move option 0 that LunScript.4's scripts check for.
+	/// The camera's move options as LunScript.Tower1F names them: a normal move is a move forward, the
+	/// move option 0 that LunScript.TowerAreas's scripts check for.
 	/// </summary>
 	public static class MOVEOPTION_OP
 	{

@@ -116,7 +116,7 @@ ScriptManager.AddFunc(new Func<IEnumerator>(P4_FADEOUT_EVENT), 63);
 ScriptManager.AddFunc(new Func<IEnumerator>(SK_SPEAK_EVENT), 64);
 ScriptManager.AddFunc(new Func<IEnumerator>(IN_SPEAK_EVENT), 65);
 ScriptManager.AddFunc(new Func<IEnumerator>(P4_MAGAZINE_GET_EVENT), 66);
-// Start (LunScript.8.cs) is the opening's 3D task, which Sequence starts as TASK_3D: the script
+// Start (LunScript.OpeningStage.cs) is the opening's 3D task, which Sequence starts as TASK_3D: the script
 // stays disabled so that the engine does not also start it as the chapter loads.
 enabled = false;
 }
@@ -198,7 +198,7 @@ public IEnumerator IN_SPEAK_EVENT() { return OperateEnable(); }
 public IEnumerator LOAD_RESTORE_EVENT() { return OperateEnable(); }
 
 /// <summary>
-/// The opening's 3D task, which Sequence starts: LunScript.8 holds it as Start (the script stays
+/// The opening's 3D task, which Sequence starts: LunScript.OpeningStage holds it as Start (the script stays
 /// disabled, so the engine does not start it by itself).
 /// </summary>
 public IEnumerator TASK_3D()
@@ -207,7 +207,7 @@ return Start();
 }
 
 /// <summary>
-/// The second stage's 3D task, which PROCESS2_START_EVENT and TASK_3D1 start: LunScript.9 holds
+/// The second stage's 3D task, which PROCESS2_START_EVENT and TASK_3D1 start: LunScript.SecondStage holds
 /// it as Update (Unity runs no IEnumerator Update); it releases the blocks of slot 1.
 /// </summary>
 public IEnumerator TASK_3D2()
@@ -216,8 +216,8 @@ return Update();
 }
 
 /// <summary>
-/// The bank that LunScript.8's and .9's tasks start right after setting speed: LunScript.10's
-/// MoveBank2, which scrolls it at that speed. LunScript.2's BankMove, its copy of its own
+/// The bank that LunScript.OpeningStage's and .SecondStage's tasks start right after setting speed: LunScript.ThirdStage's
+/// MoveBank2, which scrolls it at that speed. LunScript.StartEvents' BankMove, its copy of its own
 /// MoveBank2, stays out with that copy.
 /// </summary>
 private IEnumerator BankMove()

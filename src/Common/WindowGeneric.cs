@@ -314,7 +314,7 @@ namespace Common {
         }
 
         /// <summary>
-        /// The states by the names LunScript.7 compares GetState with: no state is a closed window.
+        /// The states by the names LunScript.Opening compares GetState with: no state is a closed window.
         /// </summary>
         public static class STATE {
             public const FilmWindowBase.State NOWSTATE_NONE = FilmWindowBase.State.WINDOW_CLOSED;

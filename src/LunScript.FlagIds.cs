@@ -8,7 +8,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 	/// <summary>
 	/// The chapter's names for the slots of its FlagManager.Init(28, 25), as its lines write them.
 	/// A floor's view point and direction are values 7 and 3 plus the floor (the stairs scripts of
-	/// LunScript.4 and the roof's LUN_TOWEROUT_REGMAIN), and SAKAMOTO's stay view point is value 15.
+	/// LunScript.TowerAreas and the roof's LUN_TOWEROUT_REGMAIN), and SAKAMOTO's stay view point is value 15.
 	/// </summary>
 	class FlagManager : global::FlagManager
 	{

@@ -9,7 +9,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
     /// Each step waits for LocalFlag to leave a value before going on; the script system changes
     /// the flag between shots, and the order of these waits must match it.
     /// </summary>
-    // Written Start, as LunScript.8's task is, which keeps that name: one class holds one Start.
+    // Written Start, as LunScript.OpeningStage's task is, which keeps that name: one class holds one Start.
     // PROCESS2_START_EVENT and TASK_3D1 start it as TASK_3D3.
     public IEnumerator TASK_3D3()
     {

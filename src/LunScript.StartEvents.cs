@@ -468,7 +468,7 @@ yield return null;}
 		}
 	}
 	
-#if false	// A second copy of the 3D tasks and their helpers: LunScript.8, .9 and .10 hold the copy that builds, which moves the opening's stages and releases its blocks.
+#if false	// A second copy of the 3D tasks and their helpers: LunScript.OpeningStage, .SecondStage and .ThirdStage hold the copy that builds, which moves the opening's stages and releases its blocks.
 	/// <summary>
 	/// This loop never ends on its own. Flag 3 values 0 to 3 each start one event; any other value
 	/// starts nothing and the loop only yields a frame.
