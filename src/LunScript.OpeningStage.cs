@@ -54,7 +54,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 			new ModelAnimation.ModelAnimationKeyData(375f,0,0, 0,0,90)
 		};
 		ModelAnimation.ModelAnimationKeyData pos3 = new ModelAnimation.ModelAnimationKeyData(0,0,0,0,0,0);
-		float peter = 0;
+		float wheelAngle = 0;
 		// Runs until Start sets carAnimNo to -2 at the end of the scene; -1 pauses all model
 		// writes but keeps the loop alive.
 		while (this.carAnimNo != -2) {
@@ -119,13 +119,13 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 			if(carAnimNo != -1){
 				// Wheel angle accumulates across stages and is never reset, so wheels keep turning
 				// without a jump when the stage changes.
-				peter += animSpeed * Time.deltaTime;
+				wheelAngle += animSpeed * Time.deltaTime;
 				Window3DGeneric<int>.MotionSetModelPos(1,0, pos3.posX, pos3.posY, pos3.posZ);
 				Window3DGeneric<int>.MotionSetModelRot(1,0, pos3.rotX,pos3.rotY,pos3.rotZ);
-				Window3DGeneric<int>.MotionSetModelRot(1,3, peter, 90, 0);
-				Window3DGeneric<int>.MotionSetModelRot(1,4, peter, 90, 0);
-				Window3DGeneric<int>.MotionSetModelRot(1,5, peter, 90, 0);
-				Window3DGeneric<int>.MotionSetModelRot(1,6, peter, 90, 0);
+				Window3DGeneric<int>.MotionSetModelRot(1,3, wheelAngle, 90, 0);
+				Window3DGeneric<int>.MotionSetModelRot(1,4, wheelAngle, 90, 0);
+				Window3DGeneric<int>.MotionSetModelRot(1,5, wheelAngle, 90, 0);
+				Window3DGeneric<int>.MotionSetModelRot(1,6, wheelAngle, 90, 0);
 			}
 			yield return null;
 			// Time is added after the yield, so the first frame of every stage samples elapsed 0.

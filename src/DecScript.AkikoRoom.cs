@@ -8,13 +8,13 @@ using UnityEngine;
 
 public partial class DecScript : MonoBehaviour, ISilverChapter
 {
-	private IEnumerator _event0()
+	private IEnumerator StartPrologue()
 	{
 		ScriptManager.ExecFunc(23);
 		yield return null;
 	}
 
-	private IEnumerator _event1()
+	private IEnumerator EndPrologue()
 	{
 		BGMManager.Get("1BGM4").FadeOut(60, 127);
 		SystemManager.TimeWait(60);
@@ -25,7 +25,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		yield break;
 	}
 
-	private IEnumerator _event2()
+	private IEnumerator P03S01_FIFO_EVENT()
 	{
 		FlagManager.SetValue(32, 2);
 		// Each pass steps value 32 through the cycle 2 -> 0 -> 1 -> 2 and plays that camera; the
@@ -245,7 +245,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		yield return null;
 	}
 
-	private IEnumerator _event3()
+	private IEnumerator P04S04_DVDMAN_EVENT()
 	{
 		// The video plays only once: flag 33 must be set, and value 28 is set to 1 straight away,
 		// so another call finds it non-zero and does nothing.
@@ -273,7 +273,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 			ScriptManager.EventCall(28);
 			SystemManager.TimeWait(60);
 			yield return null;
-			// The room scene must already exist, since it is created in _event4, for this block to
+			// The room scene must already exist, since it is created in P04S04_EVENT, for this block to
 			// be made selectable again.
 			Window3DGeneric<int>.SceneSetBlockSelectable("DEC_SCN_AK_ROOM", 2, 1);
 			WindowGeneric<int>.OpenB();
@@ -283,7 +283,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		}
 	}
 
-	private IEnumerator _event4()
+	private IEnumerator P04S04_EVENT()
 	{
 		BGMManager.Create("1BGM5");
 		BGMManager.Get("1BGM5").Open();
@@ -310,7 +310,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		SystemWindowManager.SetLocation("STR_24WARD", "STR_AREA_A3", "STR_DIVISION12", "STR_HOME");
 		WindowGeneric<int>.SetWH(288, 224);
-		// Block 2 starts unselectable; _event3 switches it back on after the video.
+		// Block 2 starts unselectable; P04S04_DVDMAN_EVENT switches it back on after the video.
 		Window3DGeneric<int>.SceneSetBlockSelectable("DEC_SCN_AK_ROOM", 2, 0);
 		Window3DGeneric<int>.CameraSetViewPoint(2);
 		Window3DGeneric<int>.CameraSetField(1024);
@@ -318,14 +318,14 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		JimakuManager.SetLocation("JIMAKU_NODISP", "JIMAKU_NODISP", "STRJ_AKROOM_PLACE1", "JIMAKU_NODISP");
 		yield return null;
-		// Value 28 is reset to 0 so the video in _event3 can play again within this chapter.
+		// Value 28 is reset to 0 so the video in P04S04_DVDMAN_EVENT can play again within this chapter.
 		FlagManager.SetValue(28, 0);
 		FlagManager.SetValue(14, 0);
 		Menu.OperateEnableB();
 		yield return null;
 	}
 
-	private IEnumerator _event5()
+	private IEnumerator P04S04_MAIL_EVENT()
 	{
 		Window3DGeneric<int>.CameraPlay(2);
 		while (Window3DGeneric<int>.IsCameraMove())
@@ -347,7 +347,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		yield return null;
 	}
 
-	private IEnumerator _event6()
+	private IEnumerator P04S04_TELCONTACT_EVENT()
 	{
 		// The phone can only be answered after the video has been watched, which is what value 28
 		// == 1 records; otherwise the menu is re-enabled and nothing else happens.
@@ -361,7 +361,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 			yield break;
 		}
 		yield return null;
-		// A negative value 26 ends the ringing loop in _event7; waiting for value 33 to reach -1
+		// A negative value 26 ends the ringing loop in P04S04_TELCALL_EVENT; waiting for value 33 to reach -1
 		// makes sure that loop has stopped the ring before the call continues.
 		FlagManager.SetValue(26, -1);
 		while (FlagManager.GetValue(33) != -1)
@@ -398,7 +398,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		yield return null;
 	}
 
-	private IEnumerator _event7()
+	private IEnumerator P04S04_TELCALL_EVENT()
 	{
 		// Value 26 is the phase (0 = start ring, 1 = ringing, negative = stop), value 27 is a
 		// per-frame countdown, and value 33 is 1 while the ring sound plays and -1 when silent.
