@@ -43,7 +43,7 @@ public partial class DecScript : MonoBehaviour , ISilverChapter
 			VisualSceneManager.SetAllocMode( "VS_P07S01" , FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_DISABLE ) ;
 			VisualSceneManager.SetAnimation( "VS_P07S01" , 0 , 1 ) ;
 			VisualSceneManager.WindowAdjustTexSize( "VS_P07S01" , 1 ) ;
-			ScriptManager.EventCall( 87 ) ;	// 桐島のアニメ
+			ScriptManager.EventCall( DecConst.P07S01_KAMUI_FADE_EVENT ) ;	// 桐島のアニメ
 			VisualSceneManager.SetXY( "VS_P07S01" , 140 , 56 ) ;
 			VisualSceneManager.OpenB( "VS_P07S01" ) ;
 			yield return null ;

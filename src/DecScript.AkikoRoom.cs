@@ -10,7 +10,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 {
 	private IEnumerator StartPrologue()
 	{
-		ScriptManager.ExecFunc(23);
+		ScriptManager.ExecFunc(DecConst.P04S02_EVENT);
 		yield return null;
 	}
 
@@ -21,7 +21,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		BGMManager.Get("1BGM4").BGM_Stop();
 		BGMManager.Get("1BGM4").Close();
 		BGMManager.Close("1BGM4");
-		ScriptManager.ExecFunc(24);
+		ScriptManager.ExecFunc(DecConst.P04S04_EVENT);
 		yield break;
 	}
 
@@ -241,7 +241,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		BGMManager.Get("1BGM4").BGM_Stop();
 		BGMManager.Get("1BGM4").Close();
 		BGMManager.Close("1BGM4");
-		ScriptManager.ExecFunc(24);
+		ScriptManager.ExecFunc(DecConst.P04S04_EVENT);
 		yield return null;
 	}
 
@@ -270,7 +270,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 			yield return null;
 			Video.Unload();
 			WindowGeneric<Video.WindowType>.SetAllocMode(FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE);
-			ScriptManager.EventCall(28);
+			ScriptManager.EventCall(DecConst.P04S04_TELCALL_EVENT);
 			SystemManager.TimeWait(60);
 			yield return null;
 			// The room scene must already exist, since it is created in P04S04_EVENT, for this block to
@@ -394,7 +394,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		SystemWindowManager.ScreenOut();
 		SystemManager.TimeWait(8);
 		yield return null;
-		ScriptManager.ExecFunc(29);
+		ScriptManager.ExecFunc(DecConst.P04S05_EVENT);
 		yield return null;
 	}
 

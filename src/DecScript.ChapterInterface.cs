@@ -10,17 +10,17 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		BGMManager.Get("1BGM6").FadeOut(240, 127);
 		WindowGeneric<int>.CloseB();
 		yield return null;
-		ScriptManager.EventCall(63);
-		ScriptManager.EventCall(82);
+		ScriptManager.EventCall(DecConst.P06S01_R_CREATE_EVENT);
+		ScriptManager.EventCall(DecConst.P06S01_B_RELEASE_EVENT);
 		// Event 82 is waited on first so the shelter music can switch to the air sound while event
 		// 63 is still running. Event 63 must finish before the room is shown.
-		while (ScriptManager.GetEventState(82))
+		while (ScriptManager.GetEventState(DecConst.P06S01_B_RELEASE_EVENT))
 		{
 			yield return null;
 		}
 		BGMManager.Get("1BGM6").BGM_Stop();
 		BGMManager.Get("SE_AIR").BGM_FadeIn(240, 127);
-		while (ScriptManager.GetEventState(63))
+		while (ScriptManager.GetEventState(DecConst.P06S01_R_CREATE_EVENT))
 		{
 			yield return null;
 		}
@@ -135,15 +135,15 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		BGMManager.Get("SE_AIR").FadeOut(240, 127);
 		WindowGeneric<int>.CloseB();
 		yield return null;
-		ScriptManager.EventCall(83);
-		while (ScriptManager.GetEventState(83))
+		ScriptManager.EventCall(DecConst.P06S01_R_RELEASE_EVENT);
+		while (ScriptManager.GetEventState(DecConst.P06S01_R_RELEASE_EVENT))
 		{
 			yield return null;
 		}
 		BGMManager.Get("SE_AIR").BGM_Stop();
 		BGMManager.Get("1BGM6").BGM_FadeIn(60, 127);
-		ScriptManager.EventCall(62);
-		while (ScriptManager.GetEventState(62))
+		ScriptManager.EventCall(DecConst.P06S01_B_CREATE_EVENT);
+		while (ScriptManager.GetEventState(DecConst.P06S01_B_CREATE_EVENT))
 		{
 			yield return null;
 		}

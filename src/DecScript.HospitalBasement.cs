@@ -175,7 +175,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		SystemWindowManager.SetLocation("NO_LOCINFO", "NO_LOCINFO", "NO_LOCINFO", "NO_LOCINFO");
 		// Event 83 runs alongside the fade and teardown below. The loop further down waits until
 		// its state clears before handing off.
-		ScriptManager.EventCall(83);
+		ScriptManager.EventCall(DecConst.P06S01_R_RELEASE_EVENT);
 		yield return null;
 		SystemWindowManager.SetScreenFadeSpeed(1);
 		SystemWindowManager.ScreenFadeOutB();
@@ -189,7 +189,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		WindowGeneric<int>.SetWH(288, 232);
 		Window3DGeneric<int>.CameraSetField(1024);
-		while (ScriptManager.GetEventState(83))
+		while (ScriptManager.GetEventState(DecConst.P06S01_R_RELEASE_EVENT))
 		{
 			yield return null;
 		}
@@ -250,8 +250,8 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		FilmWindowManager.SetReAllocOrder(FilmWindowManager.ORDER.WALLOC_ORDER_UR_DL_UL_DR);
 		MiniMapWindowManager.MiniMap(MapDefine.eMap._14);
 		yield return null;
-		ScriptManager.EventCall(62);
-		while (ScriptManager.GetEventState(62))
+		ScriptManager.EventCall(DecConst.P06S01_B_CREATE_EVENT);
+		while (ScriptManager.GetEventState(DecConst.P06S01_B_CREATE_EVENT))
 		{
 			yield return null;
 		}

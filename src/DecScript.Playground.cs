@@ -493,7 +493,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter
 		FaceContact.FaceRelease("MORIKAWA");
 		yield return null;
 
-		ScriptManager.ExecFunc(64);
+		ScriptManager.ExecFunc(DecConst.P06S01_EVENT);
 		yield return null;
 	}
 }

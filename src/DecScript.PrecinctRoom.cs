@@ -230,7 +230,7 @@ public partial class DecScript : MonoBehaviour , ISilverChapter
 		BGMManager.Get("1BGM4").Close();
 		BGMManager.Close("1BGM4");
 		yield return null;
-		ScriptManager.ExecFunc(53);
+		ScriptManager.ExecFunc(DecConst.P05S03_EVENT);
 		yield return null;
 	}
 	/// <summary>
@@ -508,7 +508,7 @@ public partial class DecScript : MonoBehaviour , ISilverChapter
 		SolneVik.Window3DGeneric<int>.Destroy("DEC_SCN_KA_ROOM");
 		SystemManager.TimeWait(8);
 		yield return null;
-		ScriptManager.ExecFunc(60);
+		ScriptManager.ExecFunc(DecConst.P05S04_EVENT);
 		yield return null;
 	}
 }

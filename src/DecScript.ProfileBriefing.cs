@@ -286,7 +286,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter {
         Common.WindowGeneric<int>.SetWH(240, 232);
         BGMManager.Get("1BGM4").BGM_FadeIn(120, 127);
       // Event 21 is called after the room window is created and before it opens.
-      ScriptManager.EventCall(21);
+      ScriptManager.EventCall(DecConst.P03S01_FIFO_EVENT);
 
       Common.WindowGeneric<int>.OpenB();
         yield return null;
@@ -515,7 +515,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter {
         yield return null;
         // This returns control to the game script, and it must stay the last call because every
         // resource the scene opened has been released above.
-        ScriptManager.ExecFunc(22);
+        ScriptManager.ExecFunc(DecConst.P04S01_EVENT);
         yield return null;
     }
 }

@@ -147,7 +147,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter{
 		BGMManager.Get("SE_BATTING").BGM_Stop();
 		BGMManager.Get("SE_BATTING").Close();
 		BGMManager.Close("SE_BATTING");
-		ScriptManager.ExecFunc(3);
+		ScriptManager.ExecFunc(DecConst.P01S02_EVENT);
 		yield return null;
 	}
 
@@ -247,7 +247,7 @@ public partial class DecScript : MonoBehaviour, ISilverChapter{
 		//	CloseおよびDestroyがフレーム変わんないとちゃんと破棄されないのでウエイト
 		SystemManager.TimeWait(8);
 		yield return null;
-		ScriptManager.ExecFunc(4);
+		ScriptManager.ExecFunc(DecConst.P01S03_EVENT);
 		yield return null;
 	}
 #if false // Left out of the build: these routines drive a touch-button layer (ButtonManager, Gadget, HandPoint, PageManager, EventPlayer...) that no file of the project holds.
