@@ -14,7 +14,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		SystemWindowManager.ScreenFadeInIM();
 		// Flag 0 is the shared step marker for this chapter. It is written here and at each later
 		// stage, and the loop further down waits for it to become nonzero again.
-		FlagManager.SetValue(0, 1);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 1);
 		// The task is started before any narration so that it runs alongside the rest of the
 		// sequence.
 		ScriptManager.TaskCall(TASK_3D());
@@ -69,7 +69,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		SystemWindowManager.SetLocation("STR_24WARD", "STR_AREA_E3", "NO_LOCINFO", "NO_LOCINFO");
 		SystemWindowManager.ScreenIn();
 		// Cleared just before the wait loop so that only a new write ends the wait.
-		FlagManager.SetValue(0, 0);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 0);
 		FaceManager.SetLockOnX("KUSABI", 19);
 		FaceManager.SetLockOnY("KUSABI", 38);
 		FaceManager.SetLockOnW("KUSABI", 40);
@@ -80,12 +80,12 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		// Waits until something outside this method sets flag 0 to a nonzero value. The flag was
 		// cleared just before this wait, so an early value cannot end it; if nothing ever sets it,
 		// the chapter stalls here.
-		while (FlagManager.GetValue(0) == 0)
+		while (FlagManager.GetValue(FlagManager.ID.LocalFlag) == 0)
 		{
 			yield return null;
 		}
 		// Cleared again so that later stages begin from a known value.
-		FlagManager.SetValue(0, 0);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 0);
 		JimakuManager.SetLocation("STRJ_DOTE1_DATE", "STRJ_DOTE1_TIME", "STRJ_DOTE1_PLACE1", "STRJ_DOTE1_PLACE2", true);
 		yield return null;
 		// The picture window is sized before VS01 is placed and opened, so the open uses these
@@ -129,7 +129,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		SystemManager.TimeWait(60);
 		yield return null;
-		FlagManager.SetValue(0, 1);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 1);
 		SystemManager.TimeWait(400);
 		yield return null;
 		Common.WindowGeneric<int>.SizeB(232, 232);
@@ -153,7 +153,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		SystemManager.TimeWait(60);
 		yield return null;
-		FlagManager.SetValue(0, 2);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 2);
 		yield return null;
 		// Each time the step flag advances, SetBlock(true) is called right after it, so it pairs a
 		// new stage with that block.
@@ -181,7 +181,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		MessageWindowManager.Speak("SRF_KS_S00P01S01_0030");
 		yield return null;
 		FilmWindowManager.SetReAllocOrder(FilmWindowManager.ORDER.WALLOC_ORDER_UL_UR_DL_DR);
-		FlagManager.SetValue(0, 3);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 3);
 		ScriptManager.SetBlock(true);
 		yield return null;
 		Common.WindowGeneric<int>.SetWH(288, 232);
@@ -197,7 +197,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		VisualSceneManager.Destroy("VS02A");
 		SystemManager.TimeWait(90);
 		yield return null;
-		FlagManager.SetValue(0, 4);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 4);
 		VisualSceneManager.Create("VS02");
 		VisualSceneManager.Create("VS05");
 		ScriptManager.SetBlock(true);
@@ -308,7 +308,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		VisualSceneManager.Destroy("VS02");
 		VisualSceneManager.Create("VS07");
-		FlagManager.SetValue(0, 5);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 5);
 		ScriptManager.SetBlock(true);
 		Video.LoadB("musen1");
 		yield return null;
@@ -332,7 +332,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		Video.CloseB();
 		yield return null;
 		Common.WindowGeneric<int>.SetWH(232, 200);
-		FlagManager.SetValue(0, 6);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 6);
 		FilmWindowManager.SetReAllocOrder(FilmWindowManager.ORDER.WALLOC_ORDER_UL_UR_DR_DL);
 		VisualSceneManager.OpenB("VS07");
 		yield return null;
@@ -390,7 +390,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		MessageWindowManager.Speak("SRF_KS_S00P01S01_0240");
 		yield return null;
-		FlagManager.SetValue(0, 7);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 7);
 		VisualSceneManager.CloseB("VS07");
 		yield return null;
 		// The second video opens only once the generic window reports no state. This wait has no
@@ -406,7 +406,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		Video.CloseB();
 		yield return null;
 		Common.WindowGeneric<int>.SetWH(288, 232);
-		FlagManager.SetValue(0, 8);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 8);
 		ScriptManager.SetBlock(true);
 		yield return null;
 		SystemManager.TimeWait(60);
@@ -439,7 +439,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter
 		SystemManager.TimeWait(120);
 		yield return null;
 		FilmWindowManager.SetReAllocOrder(FilmWindowManager.ORDER.WALLOC_ORDER_UL_DR_UR_DL);
-		FlagManager.SetValue(0, 9);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 9);
 		ScriptManager.SetBlock(true);
 		yield return null;
 		BGMManager.Get("0BGM").BGM_Stop();

@@ -165,7 +165,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 		/*
 		 * スクリプト制御モード
 		 */
-		while (FlagManager.GetValue (0) == 1) {
+		while (FlagManager.GetValue (FlagManager.ID.LocalFlag) == 1) {
 			yield return null;
 		}
 		Window3DGeneric<int>.CameraSetField(0x400);
@@ -194,14 +194,14 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 			// to 20 seconds.
 			if((!isEventProcessed) && stageElapsed > 2f ){
 				isEventProcessed = true;
-				FlagManager.SetValue (0 ,1 );
+				FlagManager.SetValue (FlagManager.ID.LocalFlag ,1 );
 			}
 			yield return null;
 			stageElapsed += Time.deltaTime;
 		}
 
 		// The scene advances only after the script sets flag 0 away from 0.
-		while (FlagManager.GetValue (0) == 0) {
+		while (FlagManager.GetValue (FlagManager.ID.LocalFlag) == 0) {
 			yield return null;
 		}
 		Window3DGeneric<int>.CameraPlay(LunConst.CA_SYM_CU,0f) ;
@@ -253,7 +253,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 		emitter.Volume = 0.503937f;
 		emitter.Pitch = 0.31496063f;
 
-		while (FlagManager.GetValue (0) == 1) {
+		while (FlagManager.GetValue (FlagManager.ID.LocalFlag) == 1) {
 			yield return null;
 		}
 
@@ -297,7 +297,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 		enum2 = this.CloneLightRotation();
 		StartCoroutine(enum2);
 		this.speed = 0.1f;
-		while (FlagManager.GetValue (0) == 2) {
+		while (FlagManager.GetValue (FlagManager.ID.LocalFlag) == 2) {
 			yield return null;
 		}
 		SoundPlayer.VolumeFadeSE ("SE_CARENGIN", 64, 0, 60);
@@ -307,7 +307,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 			yield return null;
 		}
 		ScriptManager.SetBlock(false,0);
-		while (FlagManager.GetValue (0) == 3) {
+		while (FlagManager.GetValue (FlagManager.ID.LocalFlag) == 3) {
 			yield return null;
 		}
 		//停止（fade in to black）
@@ -368,7 +368,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 		// is read.
 		yield return null;
 
-		while (FlagManager.GetValue (0) == 4) {
+		while (FlagManager.GetValue (FlagManager.ID.LocalFlag) == 4) {
 			yield return null;
 		}
 		SoundPlayer.VolumeFadeSE ("SE_CARENGIN", 0, 32, 30);
@@ -403,7 +403,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 			yield return null;
 		}
 		ScriptManager.SetBlock(false, 0);
-		while (FlagManager.GetValue (0) == 5) {
+		while (FlagManager.GetValue (FlagManager.ID.LocalFlag) == 5) {
 			yield return null;
 		}
 		Window3DGeneric<int>.MotionSetModelFlag(1, 0, true);
@@ -422,7 +422,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 		{
 			yield return null;
 		}
-		while (FlagManager.GetValue (0) == 6) {
+		while (FlagManager.GetValue (FlagManager.ID.LocalFlag) == 6) {
 			yield return null;
 		}
 		SoundPlayer.VolumeFadeSE ("SE_CARENGIN", 64, 0, 30);
@@ -431,7 +431,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 		{
 			yield return null;
 		}
-		while (FlagManager.GetValue (0) == 7) {
+		while (FlagManager.GetValue (FlagManager.ID.LocalFlag) == 7) {
 			yield return null;
 		}
 		Window3DGeneric<int>.CameraPlay(LunConst.CA_CED1_5,0f);
@@ -501,7 +501,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter
 		this.speed = 0.2f;
 		SoundPlayer.VolumeFadeSE ("SE_CARENGIN", 0, 90, 30);
 		emitter.Pitch = 0.70866144f;
-		while (FlagManager.GetValue (0) == 8) {
+		while (FlagManager.GetValue (FlagManager.ID.LocalFlag) == 8) {
 			yield return null;
 		}
 		Window3DGeneric<int>.CameraPlay(LunConst.CA_CED1_9,0f);

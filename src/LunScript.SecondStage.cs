@@ -15,7 +15,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter {
 			//-----
 			// 待つ処理
 			#region ■なし
-			while( FlagManager.GetValue(0)==9 ) {
+			while( FlagManager.GetValue(FlagManager.ID.LocalFlag)==9 ) {
 				yield return null;
 			}
 			#endregion
@@ -46,7 +46,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter {
 			SolneVik.Window3DGeneric<int>.CameraPlay( LunConst.CA_ALPHA2_3_0, 0 );
 			// The camera starts on its first frame paused and resumes only after flag 0 leaves 1.
 			SolneVik.Window3DGeneric<int>.CameraPause( true );
-			while( FlagManager.GetValue( 0 )==1 ) {
+			while( FlagManager.GetValue( FlagManager.ID.LocalFlag )==1 ) {
 				yield return null;
 			}
 			SolneVik.Window3DGeneric<int>.CameraPause( false );
@@ -89,7 +89,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter {
 			bool isInterval = false;
 			bool isFlash	   = false;
 			// Here time resets every 5 because isFlash is never set, so only isInterval cycles.
-			while( FlagManager.GetValue(0)==0 ) {
+			while( FlagManager.GetValue(FlagManager.ID.LocalFlag)==0 ) {
 				// 切り替えタイミング
 				if( !isInterval && time>=2 ) {
 					isInterval = true;
@@ -136,7 +136,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter {
 			#endregion
 			// 待つ
 			#region ■待つ
-			while( FlagManager.GetValue(0)==1 ) {
+			while( FlagManager.GetValue(FlagManager.ID.LocalFlag)==1 ) {
 				yield return null;
 			}
 			#endregion
@@ -162,7 +162,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter {
 			#endregion
 			// カメラを2番目
 			#region ■カメラを2番目へ
-			while( FlagManager.GetValue(0)==2 ) {
+			while( FlagManager.GetValue(FlagManager.ID.LocalFlag)==2 ) {
 				yield return null;
 			}
 			SolneVik.Window3DGeneric<int>.CameraPlay( LunConst.CA_ALPHA2_6, 0 );
@@ -185,7 +185,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter {
 			bool eventFlag2 = false;
 			bool eventFlag3 = false;
 			bool eventFlag4 = false;
-			while( FlagManager.GetValue(0)==3 ) {
+			while( FlagManager.GetValue(FlagManager.ID.LocalFlag)==3 ) {
 				// 切り替えタイミング
 				if( !isInterval2 && time2>=3 ) {
 					isInterval2 = true;
@@ -232,7 +232,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter {
 			bool isFlash3   = false;
 			bool eventFlag27 = false;
 			bool eventFlag28 = false;
-			while( FlagManager.GetValue(0)==4 ) {
+			while( FlagManager.GetValue(FlagManager.ID.LocalFlag)==4 ) {
 				// 切り替えタイミング
 				if( !isInterval3 && time3>=3 ) {
 					isInterval3 = true;
@@ -271,7 +271,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter {
 			bool eventFlag30 = false;
 			bool eventFlag31 = false;
 			// Step 3 has passed by now, so this loop ends at once unless the flag goes back to 3.
-			while( FlagManager.GetValue(0)==3 ) {
+			while( FlagManager.GetValue(FlagManager.ID.LocalFlag)==3 ) {
 				// 切り替えタイミング
 				if( !isInterval4 && time4>=3 ) {
 					isInterval4 = true;
@@ -306,7 +306,7 @@ public partial class LunScript : MonoBehaviour, ISilverChapter {
 			#region ■フラグセット
 			carEnginSound.Volume = 64.0f/127;
 			carEnginSound.Pitch = 64.0f/127;
-			while( FlagManager.GetValue( 0 )==5 ) {
+			while( FlagManager.GetValue( FlagManager.ID.LocalFlag )==5 ) {
 				yield return null;
 			}
 			#endregion

@@ -8,7 +8,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter {
 	/// at once. Later writes to flag 0 drive the other waiting tasks.
 	/// </summary>
 	public IEnumerator PROCESS2_START_EVENT(){
-		FlagManager.SetValue(0, 9);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 9);
 		ScriptManager.TaskCall(TASK_3D2());
 		SystemManager.TimeWait(120);
 		yield return null;
@@ -36,7 +36,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter {
 		FlagManager.SetValue(23,0);
 		// PROCESS4_START_EVENT waits for flag 0 >= 1 before it starts its looping overlay
 		// animation, so this write releases it.
-		FlagManager.SetValue(0, 1);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 1);
 		// The narration window size limits apply only to the six lines below. They are put back to
 		// the defaults right after, so later dialogue is unaffected.
 		MessageWindowManager.SetSrfWinMaxSize(-1,370);
@@ -79,7 +79,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter {
 		SystemWindowManager.ScreenIn();
 		VisualSceneManager.Create("VS08");
 		SystemWindowManager.SetLocation("STR_24WARD" , "STR_AREA_E3" , "NO_LOCINFO" , "NO_LOCINFO" );
-		FlagManager.SetValue(0, 0);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 0);
 		SystemManager.TimeWait(240);
 		yield return null;
 		
@@ -98,7 +98,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter {
 		Common.WindowGeneric<int>.Size(200,232);
 		MessageWindowManager.Speak("SRF_NT_S00P02S01_0000");
 		yield return null;
-		FlagManager.SetValue(0, 1);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 1);
 		SystemManager.TimeWait(60);
 		yield return null;
 		JimakuManager.SetLocation( "JIMAKU_NODISP" , "JIMAKU_NODISP" , "STRJ_CAULI1_PLACE2" , "JIMAKU_NODISP" , true );
@@ -109,13 +109,13 @@ public partial class LunScript : MonoBehaviour , ISilverChapter {
 		yield return null;
 		MessageWindowManager.Speak("SRF_NT_S00P02S01_0020");
 		yield return null;
-		FlagManager.SetValue(0, 2);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 2);
 		// The script waits for the picture window to finish closing before it is resized, so the
 		// new size is not applied to a window that is still closing.
 		while(Common.WindowGeneric<int>.GetState() != FilmWindowManager.WINSTATE.WINDOW_STATE_CLOSE){
 			yield return null;
 		}
-		FlagManager.SetValue(0, 3);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 3);
 		Common.WindowGeneric<int>.SetWH(288,232);
 		// ScriptManager.SetBlock(true, -1) is called between stages, each time after flag 0 is
 		// changed.
@@ -131,7 +131,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter {
 		yield return null;
 		MessageWindowManager.Speak("SRF_SA_S00P02S01_0010");
 		yield return null;
-		FlagManager.SetValue(0, 4);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 4);
 		SystemManager.TimeWait(30);
 		yield return null;
 		Common.WindowGeneric<int>.Size(288,232);
@@ -153,7 +153,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter {
 		yield return null;
 		MessageWindowManager.Speak("SRF_NT_S00P02S01_0080");
 		yield return null;
-		FlagManager.SetValue(0, 5);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 5);
 		VisualSceneManager.OpenB("VS08");
 		yield return null;
 		// A face highlight needs its X, Y, W and H set before its flag turns it on. The same steps
@@ -211,7 +211,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter {
 		VisualSceneManager.CloseB("VS08");
 		yield return null;
 		Common.WindowGeneric<int>.SetWH(280,232);
-		FlagManager.SetValue(0, 7);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 7);
 		ScriptManager.SetBlock(true , -1);
 		yield return null;
 		// TASK_3D3 waits for flag 0 >= 9 before it does anything, so starting it here has no
@@ -224,7 +224,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter {
 		Common.WindowGeneric<int>.FadeIn(0);
 		SystemWindowManager.SetLocation("NO_LOCINFO" , "NO_LOCINFO" , "NO_LOCINFO" , "NO_LOCINFO" );
 		SystemWindowManager.ScreenOut();
-		FlagManager.SetValue(0, 6);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 6);
 		SystemWindowManager.CurtainOpenB();
 		//車が来るのを待つ
 		yield return null;
@@ -236,20 +236,20 @@ public partial class LunScript : MonoBehaviour , ISilverChapter {
 		yield return null;
 		MessageWindowManager.Speak("SRF_KS_S00P02S02_0000");
 		yield return null;
-		FlagManager.SetValue(0, 5);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 5);
 		SystemManager.TimeWait(60);
 		yield return null;
 		SystemWindowManager.CurtainCloseB();
 		yield return null;
-		FlagManager.SetValue(0, 7);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 7);
 		SystemWindowManager.CurtainOpenB();
 		yield return null;
-		FlagManager.SetValue(0, 8);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 8);
 		ScriptManager.SetBlock(true , -1);
 		yield return null;
 		MessageWindowManager.Speak("SRF_NT_S00P02S02_0001");
 		yield return null;
-		FlagManager.SetValue(0, 6);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 6);
 		ScriptManager.SetBlock(true , -1);
 		yield return null;
 		//BGM止める
@@ -427,7 +427,7 @@ public partial class LunScript : MonoBehaviour , ISilverChapter {
 		FaceContact.FaceRelease("SAKAMOTO");
 		FaceContact.FaceRelease("INOMATA");
 		//ここから最終処理
-		FlagManager.SetValue(0, 7);
+		FlagManager.SetValue(FlagManager.ID.LocalFlag, 7);
 		ScriptManager.SetBlock(true , -1);
 		yield return null;
 		
@@ -686,7 +686,7 @@ yield return null;}
 
 		// The overlay waits for flag 0 >= 1, which PROCESS2_START_EVENT sets after the intro
 		// video.
-		while(FlagManager.GetValue(0) < 1){
+		while(FlagManager.GetValue(FlagManager.ID.LocalFlag) < 1){
 			yield return null;
 		}
 		// This runs once for i = 3 to 51 to ramp in. For example, i = 3 gives 3/50 * 0.502734375 ≈
