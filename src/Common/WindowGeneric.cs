@@ -15,7 +15,7 @@ namespace Common {
 
         public WindowGeneric () { }
 
-        // The open/close styles under the name SpeScript.11 gives them (FilmWindowBase.OPCL's).
+        // The open/close styles under the name SpeScript.Cutscenes gives them (FilmWindowBase.OPCL's).
         public static class OPCL {
             public const FilmWindowBase.OPCL WINOPCL_DO_UC = FilmWindowBase.OPCL.WINOPCL_DO_UC;
             public const FilmWindowBase.OPCL WINOPCL_DEFAULT_ID = FilmWindowBase.OPCL.WINOPCL_DEFAULT_ID;

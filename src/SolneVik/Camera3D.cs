@@ -105,7 +105,7 @@ namespace SolneVik
 			MoveNormal = MOVE_FORWARD,
 			MOVE_FRONT = MOVE_FORWARD,
 			// The option a camera holds that has turned nowhere, the plain forward move (0), under
-			// the names SpeScript.2 (MOVE_NONE) and SpeScript.10 (NO_MOVE) give it.
+			// the names SpeScript.AkiraRoom (MOVE_NONE) and SpeScript.Modes (NO_MOVE) give it.
 			MOVE_NONE = MOVE_FORWARD,
 			NO_MOVE = MOVE_FORWARD,
 		}
