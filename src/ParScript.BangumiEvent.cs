@@ -47,100 +47,100 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 		yield return null;
 		// Left and right subtitle keys are looked up from the progress values. A value not in the
 		// table leaves the key as an empty string.
-		string kv = string.Empty;
+		string jimakuLeft = string.Empty;
 		// The left values here are all even except 45 and 79.
 		switch (FlagManager.GetValue(FLAG.JIMAKU_LEFT))
 		{
 		case 32:
-			kv = "JM61_1";
+			jimakuLeft = "JM61_1";
 			break;
 		case 34:
-			kv = "JM62_1";
+			jimakuLeft = "JM62_1";
 			break;
 		case 36:
-			kv = "JM63_1";
+			jimakuLeft = "JM63_1";
 			break;
 		case 40:
-			kv = "JM64_1";
+			jimakuLeft = "JM64_1";
 			break;
 		case 45:
-			kv = "JM66_1";
+			jimakuLeft = "JM66_1";
 			break;
 		case 54:
-			kv = "JM69_1";
+			jimakuLeft = "JM69_1";
 			break;
 		case 60:
-			kv = "JM71_1";
+			jimakuLeft = "JM71_1";
 			break;
 		case 67:
-			kv = "JM76_1";
+			jimakuLeft = "JM76_1";
 			break;
 		case 77:
-			kv = "JM80_1";
+			jimakuLeft = "JM80_1";
 			break;
 		case 79:
-			kv = "JM81_1";
+			jimakuLeft = "JM81_1";
 			break;
 		case 83:
-			kv = "JM83_1";
+			jimakuLeft = "JM83_1";
 			break;
 		case 88:
-			kv = "JM85_1";
+			jimakuLeft = "JM85_1";
 			break;
 		}
-		string kw = string.Empty;
+		string jimakuRight = string.Empty;
 		// The right values are paired with the left ones, mostly as left + 1 (32 → 33, 79 → 80).
 		// 65, 69 and 74 have no left partner.
 		switch (FlagManager.GetValue(FLAG.JIMAKU_RIGHT))
 		{
 		case 33:
-			kw = "JM61_2";
+			jimakuRight = "JM61_2";
 			break;
 		case 35:
-			kw = "JM62_2";
+			jimakuRight = "JM62_2";
 			break;
 		case 37:
-			kw = "JM63_2";
+			jimakuRight = "JM63_2";
 			break;
 		case 41:
-			kw = "JM64_2";
+			jimakuRight = "JM64_2";
 			break;
 		case 46:
-			kw = "JM66_2";
+			jimakuRight = "JM66_2";
 			break;
 		case 55:
-			kw = "JM69_2";
+			jimakuRight = "JM69_2";
 			break;
 		case 61:
-			kw = "JM71_2";
+			jimakuRight = "JM71_2";
 			break;
 		case 65:
-			kw = "JM74_2";
+			jimakuRight = "JM74_2";
 			break;
 		case 68:
-			kw = "JM76_2";
+			jimakuRight = "JM76_2";
 			break;
 		case 69:
-			kw = "JM77_2";
+			jimakuRight = "JM77_2";
 			break;
 		case 74:
-			kw = "JM79_2";
+			jimakuRight = "JM79_2";
 			break;
 		case 78:
-			kw = "JM80_2";
+			jimakuRight = "JM80_2";
 			break;
 		case 80:
-			kw = "JM81_2";
+			jimakuRight = "JM81_2";
 			break;
 		case 84:
-			kw = "JM83_2";
+			jimakuRight = "JM83_2";
 			break;
 		case 89:
-			kw = "JM85_2";
+			jimakuRight = "JM85_2";
 			break;
 		}
 		// The third subtitle key is fixed for every progress value. Only the first two change.
-		JimakuManager.SetLocation(kv, kw, "JM64_3", "JIMAKU_NODISP", true);
+		JimakuManager.SetLocation(jimakuLeft, jimakuRight, "JM64_3", "JIMAKU_NODISP", true);
 		yield return null;
 		Common.WindowGeneric<int>.CloseB();
 		yield return null;
@@ -536,8 +536,8 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			yield return null;
 			// CameraLoop runs side by side. The handle is kept so this exact coroutine can be
 			// stopped later.
-			IEnumerator mxy = CameraLoop();
-			StartCoroutine(mxy);
+			IEnumerator cameraLoop = CameraLoop();
+			StartCoroutine(cameraLoop);
 			// This waits until the 3D animation reaches frame 1700 before the first line.
 			while (SolneVik.Window3DGeneric<int>.GetFrame() < 1700)
 			{
@@ -552,7 +552,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			yield return null;
 			// The loop is stopped before camera 0 plays, so the two do not drive the camera at the
 			// same time.
-			StopCoroutine(mxy);
+			StopCoroutine(cameraLoop);
 			SolneVik.Window3DGeneric<int>.CameraPlay(0, 0.0f);
 			// The window closes only after the camera has finished moving.
 			while (SolneVik.Window3DGeneric<int>.IsCameraMove())
@@ -875,8 +875,8 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			VisualSceneManager.SetFixSize("VS820", 3, 768f, 768f);
 			// VS820Anim runs side by side while the loop below moves the layers. It is stopped
 			// after the scene closes.
-			IEnumerator mxz = VS820Anim();
-			StartCoroutine(mxz);
+			IEnumerator scrollVS820 = VS820Anim();
+			StartCoroutine(scrollVS820);
 			VisualSceneManager.Open("VS820");
 			yield return null;
 			BGMManager.Get("SE_KOUTU").FadeIn(60, 127);
@@ -914,7 +914,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 			}
 			VisualSceneManager.CloseB("VS820");
 			yield return null;
-			StopCoroutine(mxz);
+			StopCoroutine(scrollVS820);
 			VisualSceneManager.Destroy("VS820");
 			SystemWindowManager.ScreenSetFadeFrame(480);
 			BGMManager.Get("SE_KOUTU").FadeOut(420, 127);
