@@ -3,7 +3,7 @@ using System.Collections;
 
 public partial class SpeScript : MonoBehaviour, ISilverChapter
 {
-	public IEnumerator tracking()
+	public IEnumerator CallRoomJ4Event()
 	{
 		// Value 19 records which door was rung: 11 here, 21, 22 and 23 in the methods below. It is
 		// written before any waiting, so it is already set while the scene plays.
@@ -230,10 +230,10 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 	}
 	
 	/// <summary>
-	/// Unlike tracking, this method uses door motion index 1 and ends on two yields. It never
+	/// Unlike CallRoomJ4Event, this method uses door motion index 1 and ends on two yields. It never
 	/// clears flag 2, including for phases with no case.
 	/// </summary>
-	public IEnumerator kinoko()
+	public IEnumerator CallRoomJ1Event()
 	{
 		FlagManager.SetValue(19, 21);
 		SoundPlayer.PlayOnceSE("SE_CHIME", 1f, 1f);
@@ -326,7 +326,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 		yield break;
 	}
 
-	public IEnumerator owata()
+	public IEnumerator CallRoomJ2Event()
 	{
 		FlagManager.SetValue(19, 22);
 		SoundPlayer.PlayOnceSE("SE_CHIME", 1f, 1f);
@@ -439,7 +439,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 		yield break;
 	}
 
-	public IEnumerator syu()
+	public IEnumerator CallRoomJ7Event()
 	{
 		FlagManager.SetValue(19, 23);
 		SoundPlayer.PlayOnceSE("SE_CHIME", 1f, 1f);

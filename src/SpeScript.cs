@@ -932,7 +932,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter {
 		ScriptManager.AddFunc(S03P05_S06, 93);
 		ScriptManager.AddFunc(S04P05_S08, 94);
 		ScriptManager.AddFunc(CallRoomJ0Event, 95);
-		ScriptManager.AddFunc(tracking, 96);
+		ScriptManager.AddFunc(CallRoomJ4Event, 96);
 	}
 	/// <summary>
 	/// Starts the chapter by running id 1, Spc_Event_Start.
