@@ -7,12 +7,12 @@ using Common;
 public partial class SpeScript : MonoBehaviour, ISilverChapter
 {
   /// <summary>
-  /// Value slot shared by both slide-in animations in KPX; it is written to a negative start offset
+  /// Value slot shared by both slide-in animations in EventKouiTalk; it is written to a negative start offset
   /// and counted up to 0.
   /// </summary>
   private const int SlideOffsetValueId = 5;
 
-	public IEnumerator ECD
+	public IEnumerator EventPanorama
   (
   )
   {
@@ -93,7 +93,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
     yield break;
   }
 
-	public IEnumerator EEV
+	public IEnumerator EventChzuKawaTalk
   (
   )
   {
@@ -253,8 +253,8 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
       FaceContact.FaceRelease( "CHZU" );
 
       // Second conversation only fires once all three Sp flags are set and it has not played yet.
-      // Sp1 was set just above, so the check on it is always true here; the order in which EEV and
-      // MJH finish decides which of them starts the watchdog event.
+      // Sp1 was set just above, so the check on it is always true here; the order in which EventChzuKawaTalk and
+      // EventKawaTalk finish decides which of them starts the watchdog event.
       if( false == FlagManager.GetFlag( (int)FlagDefine._2IMAPrc2Convr01 ) )
       {
         if( FlagManager.GetFlag( (int)FlagDefine._2CHZPrc2Sp1 ) )
@@ -309,7 +309,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
     yield return null;
   }
 
-	public IEnumerator MJH
+	public IEnumerator EventKawaTalk
   (
   )
   {
@@ -333,7 +333,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 
     FaceManager.FaceSetAllocMode( "KAWA" , FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_ENABLE );
 
-    // Same gate as in EEV: whichever of these scenes finds all three Sp flags set first plays
+    // Same gate as in EventChzuKawaTalk: whichever of these scenes finds all three Sp flags set first plays
     // event 15 and records Convr01, and after that both scenes take the else branch and only reset
     // MORI.
     if( false == FlagManager.GetFlag( (int)FlagDefine._2IMAPrc2Convr01 ) )
@@ -372,7 +372,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
     yield return null;
   }
 
-  public IEnumerator KPX
+  public IEnumerator EventKouiTalk
   (
   )
   {
