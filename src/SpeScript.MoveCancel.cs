@@ -8,7 +8,7 @@ using UnityEngine.UI;
 
 public partial class SpeScript : MonoBehaviour, ISilverChapter
 {
-	private IEnumerator Man()
+	private IEnumerator MoveCancelEnable()
 	{
 		// Only a move option of 0 cancels camera movement.
 		if(Window3DGeneric<int>.CameraGetMoveOption() == 0)
@@ -19,7 +19,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 		yield break;
 	}
 
-	private IEnumerator ManBWait()
+	private IEnumerator MoveCancelEnableBWait()
 	{
 		if(Window3DGeneric<int>.CameraGetMoveOption() == 0)
 		{
@@ -31,7 +31,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 		yield return null;
 	}
 
-	private IEnumerator ManB()
+	private IEnumerator MoveCancelEnableB()
 	{
 		if(Window3DGeneric<int>.CameraGetMoveOption() == 0)
 		{
