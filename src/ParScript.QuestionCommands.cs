@@ -203,8 +203,8 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 		MessageWindowManager.Speak("SRF_KS_S03P02M_0020");
 		MessageWindowManager.Speak("SRF_KS_S03P02M_0030");
 		MessageWindowManager.Speak("SRF_KS_S03P02M_0040");
-		OpenPIT();
-		// Waits until the 3D view opened by OpenPIT is closed by the player before the HPI window
+		OpenYukiHome();
+		// Waits until the 3D view opened by OpenYukiHome is closed by the player before the HPI window
 		// is taken down.
 		while (SolneVik.Window3DGeneric<int>.IsOpen("PAR_YUKI_HOME"))
 		{
@@ -664,11 +664,11 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
 	public void Event_0001()
 	{
-		OpenPIT();
+		OpenYukiHome();
 		SolneVik.Window3DGeneric<int>.ForceExitRequest("PAR_YUKI_HOME");
 	}
 
-	private void OpenPIT()
+	private void OpenYukiHome()
 	{
 		// Any open 3D_PAR view is closed before PAR_YUKI_HOME is created.
 		if (Common.WindowGeneric<int>.IsOpen("3D_PAR"))
