@@ -31,7 +31,7 @@ public partial class ParScript : MonoBehaviour,ISilverChapter
         }
         yield return null;
     }
-    static IEnumerator finisharb001()
+    static IEnumerator Begin001()
     {
         // The machine-voice window is only created when flag 9 is non-zero, the same check
         // Finish001 uses before destroying it, so both must read flag 9 identically.
