@@ -85,12 +85,12 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 		if( SolneVik.Window3DGeneric< int >.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.NO_MOVE )
 		{
 			//ビルドステップに合わせて内部変数を更新
-			FlagManager.SetValue( (int)FlagManager.ID.BuildStep, FlagManager.GetValue( (int)FlagManager.ID.BuildPos ) & 0x0F );
+			FlagManager.SetValue( FlagManager.ID.BuildStep, FlagManager.GetValue( FlagManager.ID.BuildPos ) & 0x0F );
 
 			// Only the low nibble of BuildPos is kept, so BuildStep is 1 to 15 even when upper
 			// bits are set; for example BuildPos 0x23 gives BuildStep 3. Values with no case
 			// below, including 0, end the coroutine without doing anything.
-			switch( FlagManager.GetValue( (int)FlagManager.ID.BuildStep ) )
+			switch( FlagManager.GetValue( FlagManager.ID.BuildStep ) )
 			{
 				case 1:		//ミニマムステップ
 				{
@@ -103,7 +103,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					SilverMenu.Menu.OperateDisable();
 
 					// プレハブを表示しておく
-					if( FlagManager.GetValue( (int)FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( (int)FlagManager.ID.BoatMove ) == false )
+					if( FlagManager.GetValue( FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( FlagManager.ID.BoatMove ) == false )
 					{
 						FaceContact.SetStayViewPoint( "CHZU", -1 );
 					}
@@ -148,7 +148,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					SilverMenu.Menu.OperateEnable();
 
 					// プレハブを表示しておく
-					if( FlagManager.GetValue( (int)FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( (int)FlagManager.ID.BoatMove ) == false )
+					if( FlagManager.GetValue( FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( FlagManager.ID.BoatMove ) == false )
 					{
 						FaceContact.SetStayViewPoint( "CHZU", -2 );
 					}
@@ -167,7 +167,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					yield return null;
 
 					//現在いるフロアを更新
-					FlagManager.SetValue( (int)FlagManager.ID.BuildPos, 1 );
+					FlagManager.SetValue( FlagManager.ID.BuildPos, 1 );
 
 					//操作可能
 					SilverMenu.Menu.SetOperateFlag( 1 );
@@ -181,7 +181,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					SilverMenu.Menu.OperateDisable();
 
 					// プレハブを表示しておく
-					if( FlagManager.GetValue( (int)FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( (int)FlagManager.ID.BoatMove ) == false )
+					if( FlagManager.GetValue( FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( FlagManager.ID.BoatMove ) == false )
 					{
 						FaceContact.SetStayViewPoint( "CHZU", -1 );
 					}
@@ -223,7 +223,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					SilverMenu.Menu.OperateEnable();
 
 					// プレハブを表示しておく
-					if( FlagManager.GetValue( (int)FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( (int)FlagManager.ID.BoatMove ) == false )
+					if( FlagManager.GetValue( FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( FlagManager.ID.BoatMove ) == false )
 					{
 						FaceContact.SetStayViewPoint( "CHZU", -2 );
 					}
@@ -242,7 +242,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					yield return null;
 
 					//現在いるフロアを更新
-					FlagManager.SetValue( (int)FlagManager.ID.BuildPos, 2 );
+					FlagManager.SetValue( FlagManager.ID.BuildPos, 2 );
 
 					//操作可能
 					SilverMenu.Menu.SetOperateFlag( 1 );
@@ -257,7 +257,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					SilverMenu.Menu.OperateDisable();
 
 					// プレハブを表示しておく
-					if( FlagManager.GetValue( (int)FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( (int)FlagManager.ID.BoatMove ) == false )
+					if( FlagManager.GetValue( FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( FlagManager.ID.BoatMove ) == false )
 					{
 						FaceContact.SetStayViewPoint( "CHZU", -1 );
 					}
@@ -299,7 +299,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					SilverMenu.Menu.OperateEnable();
 
 					// プレハブを表示しておく
-					if( FlagManager.GetValue( (int)FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( (int)FlagManager.ID.BoatMove ) == false )
+					if( FlagManager.GetValue( FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( FlagManager.ID.BoatMove ) == false )
 					{
 						FaceContact.SetStayViewPoint( "CHZU", -2 );
 					}
@@ -318,7 +318,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					yield return null;
 
 					//現在いるフロアを更新
-					FlagManager.SetValue( (int)FlagManager.ID.BuildPos, 3 );
+					FlagManager.SetValue( FlagManager.ID.BuildPos, 3 );
 
 					//操作可能
 					SilverMenu.Menu.SetOperateFlag( 1 );
@@ -333,7 +333,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					SilverMenu.Menu.OperateDisable();
 
 					// プレハブを表示しておく
-					if( FlagManager.GetValue( (int)FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( (int)FlagManager.ID.BoatMove ) == false )
+					if( FlagManager.GetValue( FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( FlagManager.ID.BoatMove ) == false )
 					{
 						FaceContact.SetStayViewPoint( "CHZU", -1 );
 					}
@@ -372,7 +372,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					SilverMenu.Menu.OperateEnable();
 
 					// プレハブを表示しておく
-					if( FlagManager.GetValue( (int)FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( (int)FlagManager.ID.BoatMove ) == false )
+					if( FlagManager.GetValue( FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( FlagManager.ID.BoatMove ) == false )
 					{
 						FaceContact.SetStayViewPoint( "CHZU", -2 );
 					}
@@ -391,7 +391,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					yield return null;
 
 					//現在いるフロアを更新
-					FlagManager.SetValue( (int)FlagManager.ID.BuildPos, 4 );
+					FlagManager.SetValue( FlagManager.ID.BuildPos, 4 );
 
 					//操作可能
 					SilverMenu.Menu.SetOperateFlag( 1 );
@@ -413,7 +413,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 			// This switch reads BuildPos directly, not its low nibble, and moves up one floor:
 			// case 1 loads 2F and case 4 loads 5F. BuildStepChange works the other way, loading
 			// the floor one below the step value. Any BuildPos outside 1 to 4 does nothing.
-			switch( FlagManager.GetValue( (int)FlagManager.ID.BuildPos ) )
+			switch( FlagManager.GetValue( FlagManager.ID.BuildPos ) )
 			{
 				case 1:
 				{
@@ -422,7 +422,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					SilverMenu.Menu.OperateDisable();
 
 					// プレハブを表示しておく
-					if( FlagManager.GetValue( (int)FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( (int)FlagManager.ID.BoatMove ) == false )
+					if( FlagManager.GetValue( FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( FlagManager.ID.BoatMove ) == false )
 					{
 						FaceContact.SetStayViewPoint( "CHZU", -1 );
 					}
@@ -463,7 +463,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					SilverMenu.Menu.OperateEnable();
 
 					// プレハブを表示しておく
-					if( FlagManager.GetValue( (int)FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( (int)FlagManager.ID.BoatMove ) == false )
+					if( FlagManager.GetValue( FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( FlagManager.ID.BoatMove ) == false )
 					{
 						FaceContact.SetStayViewPoint( "CHZU", -2 );
 					}
@@ -482,7 +482,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					SilverMenu.Menu.SetOperateFlag( 1 );
 
 					//現在いるフロアを更新
-					FlagManager.SetValue( (int)FlagManager.ID.BuildPos, 2 );
+					FlagManager.SetValue( FlagManager.ID.BuildPos, 2 );
 
 					yield break;
 				}
@@ -493,7 +493,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					SilverMenu.Menu.OperateDisable();
 
 					// プレハブを表示しておく
-					if( FlagManager.GetValue( (int)FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( (int)FlagManager.ID.BoatMove ) == false )
+					if( FlagManager.GetValue( FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( FlagManager.ID.BoatMove ) == false )
 					{
 						FaceContact.SetStayViewPoint( "CHZU", -1 );
 					}
@@ -534,7 +534,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					SilverMenu.Menu.OperateEnable();
 
 					// プレハブを表示しておく
-					if( FlagManager.GetValue( (int)FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( (int)FlagManager.ID.BoatMove ) == false )
+					if( FlagManager.GetValue( FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( FlagManager.ID.BoatMove ) == false )
 					{
 						FaceContact.SetStayViewPoint( "CHZU", -2 );
 					}
@@ -550,7 +550,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					yield return null;
 
 					//現在いるフロアを更新
-					FlagManager.SetValue( (int)FlagManager.ID.BuildPos, 3 );
+					FlagManager.SetValue( FlagManager.ID.BuildPos, 3 );
 
 					//操作可能
 					SilverMenu.Menu.SetOperateFlag( 1 );
@@ -565,7 +565,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					SilverMenu.Menu.OperateDisable();
 
 					// プレハブを表示しておく
-					if( FlagManager.GetValue( (int)FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( (int)FlagManager.ID.BoatMove ) == false )
+					if( FlagManager.GetValue( FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( FlagManager.ID.BoatMove ) == false )
 					{
 						FaceContact.SetStayViewPoint( "CHZU", -1 );
 					}
@@ -605,7 +605,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					SilverMenu.Menu.OperateEnable();
 
 					// プレハブを表示しておく
-					if( FlagManager.GetValue( (int)FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( (int)FlagManager.ID.BoatMove ) == false )
+					if( FlagManager.GetValue( FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( FlagManager.ID.BoatMove ) == false )
 					{
 						FaceContact.SetStayViewPoint( "CHZU", -2 );
 					}
@@ -621,7 +621,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					yield return null;
 
 					//現在いるフロアを更新
-					FlagManager.SetValue( (int)FlagManager.ID.BuildPos, 4 );
+					FlagManager.SetValue( FlagManager.ID.BuildPos, 4 );
 
 					//操作可能
 					SilverMenu.Menu.SetOperateFlag( 1 );
@@ -632,7 +632,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 				{
 					// Before ScenarioStep 6 the fifth floor is closed, so the camera is cancelled
 					// and a message is shown instead. BuildPos stays 4 and no model is swapped.
-					if( FlagManager.GetValue( (int)FlagManager.ID.ScenarioStep ) < 6 )
+					if( FlagManager.GetValue( FlagManager.ID.ScenarioStep ) < 6 )
 					{
 						// カメラを止める
 						SilverMenu.Menu.CameraMoveCancel();
@@ -656,7 +656,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					SilverMenu.Menu.OperateDisable();
 
 					// プレハブを表示しておく
-					if( FlagManager.GetValue( (int)FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( (int)FlagManager.ID.BoatMove ) == false )
+					if( FlagManager.GetValue( FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( FlagManager.ID.BoatMove ) == false )
 					{
 						FaceContact.SetStayViewPoint( "CHZU", -1 );
 					}
@@ -696,7 +696,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					JimakuManager.SetLocation( "JIMAKU_NODISP", "JIMAKU_NODISP", "TTL_P_TYP5F", "JIMAKU_NODISP", false );
 
 					// プレハブを表示しておく
-					if( FlagManager.GetValue( (int)FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( (int)FlagManager.ID.BoatMove ) == false )
+					if( FlagManager.GetValue( FlagManager.ID.ScenarioStep ) == 2 && FlagManager.GetFlag( FlagManager.ID.BoatMove ) == false )
 					{
 						FaceContact.SetStayViewPoint( "CHZU", -2 );
 					}
@@ -715,7 +715,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					SilverMenu.Menu.OperateEnable();
 
 					//現在いるフロアを更新
-					FlagManager.SetValue( (int)FlagManager.ID.BuildPos, 5 );
+					FlagManager.SetValue( FlagManager.ID.BuildPos, 5 );
 
 					//操作可能
 					SilverMenu.Menu.SetOperateFlag( 1 );
@@ -763,11 +763,11 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 		{
 			// BoatMove is cleared on arrival, so the later CHZU viewpoint checks, which need
 			// BoatMove unset, can apply on the floors.
-			FlagManager.SetFlag( (int)FlagManager.ID.BoatMove, false );
+			FlagManager.SetFlag( FlagManager.ID.BoatMove, false );
 
 			// The arrival faces are released only in ScenarioStep 2, which is the same step the
 			// CHZU checks use.
-			if( FlagManager.GetValue( (int)FlagManager.ID.ScenarioStep ) == 2 )
+			if( FlagManager.GetValue( FlagManager.ID.ScenarioStep ) == 2 )
 			{
 				FaceContact.FaceRelease( "MORI" );
 				FaceContact.FaceRelease( "KAWA" );

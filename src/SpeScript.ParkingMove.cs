@@ -11,7 +11,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter {
     /// </summary>
     private IEnumerator MainSceneProcess()
     {
-        if ((SolneVik.Camera3D.MoveOption)Window3D.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD)
+        if (Window3D.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_FORWARD)
         {
             // Raised before input is disabled, so the parking-lot branch further down sees the
             // move as already under way.
