@@ -398,8 +398,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 		string to = string.Empty;
 		int fromIndex = 0;
 		int toIndex = 0;
-		int transition = transitionNo;
-		switch (transition)
+		switch (transitionNo)
 		{
 		case 0:
 			cameraIndex = 0;
