@@ -426,16 +426,16 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
         // メッセージファイルの読み込み
         MessageManager.LoadFromJson("ParMessage");
 		
-		GameObject critrLoad;
+		GameObject prefab;
 		
-		critrLoad = Resources.Load ( "Chapter/Par_FaceManager", typeof ( GameObject ) ) as GameObject;
+		prefab = Resources.Load ( "Chapter/Par_FaceManager", typeof ( GameObject ) ) as GameObject;
 
-		Instantiate ( critrLoad );
+		Instantiate ( prefab );
 
 
-		critrLoad =Resources.Load ( "Chapter/PAR_BG", typeof ( GameObject ) ) as GameObject;
+		prefab =Resources.Load ( "Chapter/PAR_BG", typeof ( GameObject ) ) as GameObject;
 		
-		Instantiate(critrLoad,Vector3.zero,Quaternion.identity);
+		Instantiate(prefab,Vector3.zero,Quaternion.identity);
 
 
         //ナイフとスタンガンはまだ使えない。
@@ -568,7 +568,7 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
     //-------------------------------------------------------------
     public IEnumerator S3_CURTAIN()
     {
-        GameObject critrObj;
+        GameObject prefab;
 
         SilverMenu.Menu.OperateDisableB();
 
@@ -578,9 +578,9 @@ public partial class ParScript : MonoBehaviour, ISilverChapter
 
         yield return null;
 
-        critrObj = Resources.Load("Chapter/Vsl2200", typeof(GameObject)) as GameObject;
+        prefab = Resources.Load("Chapter/Vsl2200", typeof(GameObject)) as GameObject;
 
-        Instantiate(critrObj);
+        Instantiate(prefab);
 
         VisualSceneManager.SetAnimation("VS_CURTAIN", 0, 1);
 
