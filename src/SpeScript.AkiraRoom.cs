@@ -18,7 +18,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 			// Variants 2 and 6 play the same intro. Only variant 2 creates the visual scene
 			// "Vis_Prc2_3_1", which the exit below destroys for variant 2 only. Keep the two in
 			// step.
-			if (FlagManager.GetValue(17) == 2)
+			if (FlagManager.GetValue(FlagValueID.SCENE) == 2)
 			{
 				SolneVik.Window3DGeneric<int>.CreateB("SPC_AKI_BILL");
 				yield return null;
@@ -45,7 +45,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 				Common.WindowGeneric<int>.SetOpclID(FilmWindowBase.OPCL.WINOPCL_DEFAULT_ID);
 				SolneVik.Window3DGeneric<int>.Destroy("SPC_AKI_BILL");
 			}
-			else if (FlagManager.GetValue(17) == 6)
+			else if (FlagManager.GetValue(FlagValueID.SCENE) == 6)
 			{
 				// In variant 6 the BGM is created before the 3D window. In variant 2 it is created
 				// after the curtain opens. Either way it must exist before BGM_FadeIn below.
@@ -98,7 +98,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 		SolneVik.Window3DGeneric<int>.Destroy("SPC_2_AKIRA_ROOM");
 		// The BGM teardown only runs for variant 6. For variant 2, EventC03_009 already stops and
 		// closes "2BGM5" before setting flag 1, so it must not be closed twice here.
-		if (FlagManager.GetValue(17) == 6)
+		if (FlagManager.GetValue(FlagValueID.SCENE) == 6)
 		{
 			BGMManager.Get("2BGM5").BGM_Stop();
 			BGMManager.Get("2BGM5").Close();
@@ -106,7 +106,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 			SystemManager.TimeWait(4);
 			yield return null;
 		}
-		else if (FlagManager.GetValue(17) == 2)
+		else if (FlagManager.GetValue(FlagValueID.SCENE) == 2)
 		{
 			FaceContact.FaceRelease("CHZU");
 			VisualSceneManager.Destroy("Vis_Prc2_3_1");
@@ -121,7 +121,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 	public IEnumerator EventC03_003()
 	{
 		// Only variant 2 counts this spot toward the mask.
-		if (FlagManager.GetValue(17) == 2 && FlagManager.GetValue(14) != 3)
+		if (FlagManager.GetValue(FlagValueID.SCENE) == 2 && FlagManager.GetValue(14) != 3)
 		{
 			FlagManager.SetValue(14, FlagManager.GetValue(14) | 1);
 			if (FlagManager.GetValue(14) == 3)
@@ -155,17 +155,17 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 		// The message window is enlarged only for these lines. It is restored right after,
 		// whichever branch was taken.
 		MessageWindowManager.SetSrfWinMaxSize(320, 480);
-		if (FlagManager.GetValue(17) == 2)
+		if (FlagManager.GetValue(FlagValueID.SCENE) == 2)
 		{
 			MessageWindowManager.Speak("MAIL_S2P02_0000");
 			yield return null;
 		}
-		else if (FlagManager.GetValue(17) == 5)
+		else if (FlagManager.GetValue(FlagValueID.SCENE) == 5)
 		{
 			MessageWindowManager.Speak("MAIL_S2P05_0000");
 			yield return null;
 		}
-		else if (FlagManager.GetValue(17) == 6)
+		else if (FlagManager.GetValue(FlagValueID.SCENE) == 6)
 		{
 			MessageWindowManager.Speak("MAIL_S2P06_0000");
 			yield return null;
@@ -205,7 +205,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 	/// </summary>
 	public IEnumerator EventC03_007()
 	{
-		if (FlagManager.GetValue(17) == 2 && !FlagManager.GetFlag(5))
+		if (FlagManager.GetValue(FlagValueID.SCENE) == 2 && !FlagManager.GetFlag(5))
 		{
 			SilverVideo.Video.LoadB("dvdman01");
 			yield return null;
@@ -260,7 +260,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 		if (SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == SolneVik.Camera3D.MoveOption.MOVE_NONE)
 		{
 			SilverMenu.Menu.CameraMoveCancel();
-			if (FlagManager.GetValue(17) == 2)
+			if (FlagManager.GetValue(FlagValueID.SCENE) == 2)
 			{
 				if (FlagManager.GetFlag(4))
 				{
@@ -292,7 +292,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 					FlagManager.SetFlag(1, true);
 				}
 			}
-			else if (FlagManager.GetValue(17) == 5 || FlagManager.GetValue(17) == 6)
+			else if (FlagManager.GetValue(FlagValueID.SCENE) == 5 || FlagManager.GetValue(FlagValueID.SCENE) == 6)
 			{
 				SilverMenu.Menu.OperateDisableB();
 				yield return null;
@@ -313,7 +313,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 	/// </summary>
 	public IEnumerator EventC03_012()
 	{
-		if (FlagManager.GetValue(17) == 2 && FlagManager.GetValue(14) == 3)
+		if (FlagManager.GetValue(FlagValueID.SCENE) == 2 && FlagManager.GetValue(14) == 3)
 		{
 			VisualSceneManager.SetAllocMode("Vis_Prc2_3_1", FilmWindowManager.WIN_ALLOC.WINDOW_ALLOC_PSEUDO);
 			VisualSceneManager.SetXY("Vis_Prc2_3_1", 120, 100);

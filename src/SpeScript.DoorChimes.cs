@@ -14,22 +14,22 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 		// dialogue.
 		SystemManager.TimeWait(10);
 		yield return null;
-		if(FlagManager.GetValue(17) == 2)
+		if(FlagManager.GetValue(FlagValueID.SCENE) == 2)
 		{
 			MessageWindowManager.Speak("SRF_J4_S2P02S00_1000");
 			yield return null;
 		}
-		else if(FlagManager.GetValue(17) == 3)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 3)
 		{
 			MessageWindowManager.Speak("SRF_J4_S2P03S00_1000");
 			yield return null;
 		}
-		else if(FlagManager.GetValue(17) == 4)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 4)
 		{
 			MessageWindowManager.Speak("SRF_J4_S2P04S00_1000");
 			yield return null;
 		}
-		else if(FlagManager.GetValue(17) == 5)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 5)
 		{
 			if(FlagManager.GetFlag(22))
 			{
@@ -84,7 +84,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 				yield return null;
 			}
 		}
-		else if(FlagManager.GetValue(17) == 6)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 6)
 		{
 			if(FlagManager.GetFlag(24))
 			{
@@ -208,7 +208,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 			FlagManager.SetFlag(2, false);
 			yield break;
 		}
-		else if(FlagManager.GetValue(17) == 7)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 7)
 		{
 			MessageWindowManager.Speak("SRF_J4_S2P07S00_1000");
 			yield return null;
@@ -239,27 +239,27 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 		SoundPlayer.PlayOnceSE("SE_CHIME", 1f, 1f);
 		SystemManager.TimeWait(10);
 		yield return null;
-		if(FlagManager.GetValue(17) == 2)
+		if(FlagManager.GetValue(FlagValueID.SCENE) == 2)
 		{
 			MessageWindowManager.Speak("SRF_J1_S2P02S00_1000");
 			yield return null;
 		}
-		else if(FlagManager.GetValue(17) == 3)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 3)
 		{
 			MessageWindowManager.Speak("SRF_J1_S2P03S00_1000");
 			yield return null;
 		}
-		else if(FlagManager.GetValue(17) == 4)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 4)
 		{
 			MessageWindowManager.Speak("SRF_J1_S2P04S00_1000");
 			yield return null;
 		}
-		else if(FlagManager.GetValue(17) == 5)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 5)
 		{
 			MessageWindowManager.Speak("SRF_J1_S2P05S00_1000");
 			yield return null;
 		}
-		else if(FlagManager.GetValue(17) == 6)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 6)
 		{
 			if(FlagManager.GetFlag(25))
 			{
@@ -315,7 +315,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 				FaceContact.FaceRelease("JYU1");
 			}
 		}
-		else if(FlagManager.GetValue(17) == 7)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 7)
 		{
 			MessageWindowManager.Speak("SRF_J1_S2P06S00_1000");
 			yield return null;
@@ -332,22 +332,22 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 		SoundPlayer.PlayOnceSE("SE_CHIME", 1f, 1f);
 		SystemManager.TimeWait(10);
 		yield return null;
-		if(FlagManager.GetValue(17) == 2)
+		if(FlagManager.GetValue(FlagValueID.SCENE) == 2)
 		{
 			MessageWindowManager.Speak("SRF_J2_S2P02S00_1000");
 			yield return null;
 		}
-		else if(FlagManager.GetValue(17) == 3)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 3)
 		{
 			MessageWindowManager.Speak("SRF_J2_S2P03S00_1000");
 			yield return null;
 		}
-		else if(FlagManager.GetValue(17) == 4)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 4)
 		{
 			MessageWindowManager.Speak("SRF_J2_S2P04S00_1000");
 			yield return null;
 		}
-		else if(FlagManager.GetValue(17) == 5)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 5)
 		{
 			// Flag 3 is checked before the door-opening branch, so while it is set this neighbour
 			// only gives the short line, whatever flags 20 and 22 hold.
@@ -383,7 +383,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 				yield return null;
 			}
 		}
-		else if(FlagManager.GetValue(17) == 6)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 6)
 		{
 			if(FlagManager.GetFlag(26))
 			{
@@ -429,7 +429,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 				FaceContact.FaceRelease("JYU2");
 			}
 		}
-		else if(FlagManager.GetValue(17) == 7)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 7)
 		{
 			MessageWindowManager.Speak("SRF_J2_S2P07S00_1000");
 			yield return null;
@@ -445,27 +445,27 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 		SoundPlayer.PlayOnceSE("SE_CHIME", 1f, 1f);
 		SystemManager.TimeWait(10);
 		yield return null;
-		if(FlagManager.GetValue(17) == 2)
+		if(FlagManager.GetValue(FlagValueID.SCENE) == 2)
 		{
 			MessageWindowManager.Speak("SRF_J7_S2P02S00_1000");
 			yield return null;
 		}
-		else if(FlagManager.GetValue(17) == 3)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 3)
 		{
 			MessageWindowManager.Speak("SRF_J7_S2P03S00_1000");
 			yield return null;
 		}
-		else if(FlagManager.GetValue(17) == 4)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 4)
 		{
 			MessageWindowManager.Speak("SRF_J7_S2P04S00_1000");
 			yield return null;
 		}
-		else if(FlagManager.GetValue(17) == 5)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 5)
 		{
 			MessageWindowManager.Speak("SRF_J7_S2P05S00_1000");
 			yield return null;
 		}
-		else if(FlagManager.GetValue(17) == 6)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 6)
 		{
 			if(FlagManager.GetFlag(27))
 			{
@@ -508,7 +508,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 			SystemManager.TimeWait(80);
 			yield return null;
 		}
-		else if(FlagManager.GetValue(17) == 7)
+		else if(FlagManager.GetValue(FlagValueID.SCENE) == 7)
 		{
 			MessageWindowManager.Speak("SRF_J7_S2P07S00_1000");
 			yield return null;

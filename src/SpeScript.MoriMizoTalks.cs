@@ -409,7 +409,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter {
 	/// </summary>
 	public IEnumerator EventHidden(){
 		if(SolneVik.Window3DGeneric<int>.CameraGetMoveOption() == 0){
-			if(FlagManager.GetValue( 17 ) == 6){
+			if(FlagManager.GetValue( FlagValueID.SCENE ) == 6){
 				if(!FlagManager.GetFlag(16)){
 					// Cancel any camera move and lock input before speaking, so the player cannot
 					// act during the line.
@@ -425,7 +425,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter {
 					yield return null;
 				}
 			}else{
-				if(FlagManager.GetValue( 17 ) == 2 && FlagManager.GetFlag(11) == false){
+				if(FlagManager.GetValue( FlagValueID.SCENE ) == 2 && FlagManager.GetFlag(11) == false){
 					SilverMenu.Menu.CameraMoveCancel();
 					SilverMenu.Menu.OperateDisable();
 					yield return null;

@@ -97,8 +97,8 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
     public IEnumerator S02P05_S07()
     {
         // Flag 17 = 5 is what S03P05_S06 checks before reacting to camera moves.
-        FlagManager.SetValue(17, 5);
-        FlagManager.SetValue(18, 2);
+        FlagManager.SetValue(FlagValueID.SCENE, 5);
+        FlagManager.SetValue(FlagValueID.CHILD_SCENE, 2);
         // S02P05_S0D sets this to 1 and S02P05_S0E sets it to 0 before re-running the script.
         int scene = FlagManager.GetValue(22);
         if (scene != 1 && scene != 2)
@@ -204,7 +204,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
             Common.WindowGeneric<int>.CloseB();
             yield return null;
             Window3DGeneric<int>.Destroy("SPE_SPC_TYP_PANORAMA");
-            FlagManager.SetValue(18, 3);
+            FlagManager.SetValue(FlagValueID.CHILD_SCENE, 3);
             SystemWindowManager.SetLocation("INFO_1", "INFO_2_D4", "INFO_3_TYP", "INFO_4_1F");
             // Clears the done signal before the 1F window opens. Without this, the set value from
             // the room part would end the wait at 197 at once.
@@ -296,7 +296,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
     {
         if (Window3DGeneric<int>.CameraGetMoveOption() == 0)
         {
-            if (FlagManager.GetValue(17) == 5)
+            if (FlagManager.GetValue(FlagValueID.SCENE) == 5)
             {
                 // While flag 3 is clear, the move is cancelled, a cue sound and a message play,
                 // and flag 21 is set. Otherwise a caption is shown and input stays disabled until

@@ -15,7 +15,7 @@ public partial class SpeScript : MonoBehaviour ,ISilverChapter
 		// Records which room event is running in value slot 19; the other room events write their
 		// own number here (43, 51).
 		FlagManager.SetValue(19, 42);
-		int chapter = FlagManager.GetValue(17);
+		int chapter = FlagManager.GetValue(FlagValueID.SCENE);
 
 		if (chapter == 3)
 		{
@@ -151,7 +151,7 @@ public partial class SpeScript : MonoBehaviour ,ISilverChapter
 				yield return null;
 				// Sets value 18 to 10 before the room swap; the swap to room 402 follows in this
 				// branch only.
-				FlagManager.SetValue(18, 10);
+				FlagManager.SetValue(FlagValueID.CHILD_SCENE, 10);
 				SilverMenu.Menu.OperateDisable();
 				SystemManager.TimeWait(60);
 				yield return null;
@@ -278,7 +278,7 @@ public partial class SpeScript : MonoBehaviour ,ISilverChapter
 		SystemManager.TimeWait(10);
 		yield return null;
 
-		int chapter = FlagManager.GetValue(17);
+		int chapter = FlagManager.GetValue(FlagValueID.SCENE);
 		if (chapter == 2)
 		{
 			MessageWindowManager.Speak("SRF_J9_S2P02S00_1000");
@@ -325,7 +325,7 @@ public partial class SpeScript : MonoBehaviour ,ISilverChapter
 		SystemManager.TimeWait(10);
 		yield return null;
 
-		int chapter = FlagManager.GetValue(17);
+		int chapter = FlagManager.GetValue(FlagValueID.SCENE);
 		if (chapter == 3)
 		{
 			MessageWindowManager.Speak("SRF_JA_S2P03S00_1000");
