@@ -7,7 +7,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 	{
 		// Value 19 records which door was rung: 11 here, 21, 22 and 23 in the methods below. It is
 		// written before any waiting, so it is already set while the scene plays.
-		FlagManager.SetValue(19, 11);
+		FlagManager.SetValue(FlagValueID.BEAT, 11);
 		SoundPlayer.PlayOnceSE("SE_CHIME", 1f, 1f);
 		// Each TimeWait is followed by a yield, so the coroutine hands back the frame once the
 		// wait has been requested. The yields after each Speak play the same role for the
@@ -235,7 +235,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 	/// </summary>
 	public IEnumerator CallRoomJ1Event()
 	{
-		FlagManager.SetValue(19, 21);
+		FlagManager.SetValue(FlagValueID.BEAT, 21);
 		SoundPlayer.PlayOnceSE("SE_CHIME", 1f, 1f);
 		SystemManager.TimeWait(10);
 		yield return null;
@@ -328,7 +328,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 
 	public IEnumerator CallRoomJ2Event()
 	{
-		FlagManager.SetValue(19, 22);
+		FlagManager.SetValue(FlagValueID.BEAT, 22);
 		SoundPlayer.PlayOnceSE("SE_CHIME", 1f, 1f);
 		SystemManager.TimeWait(10);
 		yield return null;
@@ -441,7 +441,7 @@ public partial class SpeScript : MonoBehaviour, ISilverChapter
 
 	public IEnumerator CallRoomJ7Event()
 	{
-		FlagManager.SetValue(19, 23);
+		FlagManager.SetValue(FlagValueID.BEAT, 23);
 		SoundPlayer.PlayOnceSE("SE_CHIME", 1f, 1f);
 		SystemManager.TimeWait(10);
 		yield return null;

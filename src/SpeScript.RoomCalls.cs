@@ -14,7 +14,7 @@ public partial class SpeScript : MonoBehaviour ,ISilverChapter
 	{
 		// Records which room event is running in value slot 19; the other room events write their
 		// own number here (43, 51).
-		FlagManager.SetValue(19, 42);
+		FlagManager.SetValue(FlagValueID.BEAT, 42);
 		int chapter = FlagManager.GetValue(FlagValueID.SCENE);
 
 		if (chapter == 3)
@@ -273,7 +273,7 @@ public partial class SpeScript : MonoBehaviour ,ISilverChapter
 	/// </summary>
 	public IEnumerator CallRoomJ9Event()
 	{
-		FlagManager.SetValue(19, 43);
+		FlagManager.SetValue(FlagValueID.BEAT, 43);
 		SoundPlayer.PlayOnceSE("SE_CHIME", 1f, 1f);
 		SystemManager.TimeWait(10);
 		yield return null;
@@ -320,7 +320,7 @@ public partial class SpeScript : MonoBehaviour ,ISilverChapter
 	/// </summary>
 	public IEnumerator CallRoomJAEvent()
 	{
-		FlagManager.SetValue(19, 51);
+		FlagManager.SetValue(FlagValueID.BEAT, 51);
 		SoundPlayer.PlayOnceSE("SE_CHIME", 1f, 1f);
 		SystemManager.TimeWait(10);
 		yield return null;
@@ -415,7 +415,7 @@ public partial class SpeScript : MonoBehaviour ,ISilverChapter
 	/// </summary>
 	public IEnumerator EnterRoom402Event()
 	{
-		FlagManager.SetValue(19, 42);
+		FlagManager.SetValue(FlagValueID.BEAT, 42);
 
 		if (FlagManager.GetFlag(14))
 		{
