@@ -25,13 +25,13 @@ public partial class MapData : MonoBehaviour
         this.m_mapData[30].routeNum = 4;
         // All active routes in this method share one colour, and only the empty slots use
         // Color.clear.
-        Color green = Color.green;
+        Color routeColor = Color.green;
         // In each active route the last float argument matches the length argument, for example 38
         // and 38 here and 160 and 160 on the next call. Changing one of them without the other
         // breaks that pairing.
-        this.SetRoute(this.m_mapData[30], 0, 1, 1, 8f, 38f, green, new Vector2(180f, -0.001f), 0f, 38f, 0);
-        this.SetRoute(this.m_mapData[30], 1, 0, 4, 4f, 160f, green, new Vector2(180f, 30f), 0f, 160f, 0);
-        this.SetRoute(this.m_mapData[30], 2, 1, 1, 4f, 221f, green, new Vector2(20f, 30f), 0f, 221f, 0);
+        this.SetRoute(this.m_mapData[30], 0, 1, 1, 8f, 38f, routeColor, new Vector2(180f, -0.001f), 0f, 38f, 0);
+        this.SetRoute(this.m_mapData[30], 1, 0, 4, 4f, 160f, routeColor, new Vector2(180f, 30f), 0f, 160f, 0);
+        this.SetRoute(this.m_mapData[30], 2, 1, 1, 4f, 221f, routeColor, new Vector2(20f, 30f), 0f, 221f, 0);
         this.SetRoute(this.m_mapData[30], 3, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 0f, 0f, 0);
         this.SetRoute(this.m_mapData[30], 4, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 0f, 0f, 0);
         // The labels always occupy ten slots, 0 through 9. Slots from lineNameNum upward get a
@@ -39,11 +39,11 @@ public partial class MapData : MonoBehaviour
         this.m_mapData[30].lineNameNum = 4;
         // All the labels share this dark grey, which is darker than the 0.376 grey used for the
         // road lines below, so the text stands apart from the lines.
-        Color rhs = new Color(0.25f, 0.25f, 0.25f);
-        this.SetLineName(this.m_mapData[30], 0, 0, 0, rhs, new Vector2(108f, 100f), "route.CIRCLE", 0);
-        this.SetLineName(this.m_mapData[30], 1, 0, 0, rhs, new Vector2(90f, 140f), "route.A44", 0);
-        this.SetLineName(this.m_mapData[30], 2, 0, 0, rhs, new Vector2(80f, 80f), "babylon street", 0);
-        this.SetLineName(this.m_mapData[30], 3, 0, 0, rhs, new Vector2(36f, 239f), "prussian", 0);
+        Color labelColor = new Color(0.25f, 0.25f, 0.25f);
+        this.SetLineName(this.m_mapData[30], 0, 0, 0, labelColor, new Vector2(108f, 100f), "route.CIRCLE", 0);
+        this.SetLineName(this.m_mapData[30], 1, 0, 0, labelColor, new Vector2(90f, 140f), "route.A44", 0);
+        this.SetLineName(this.m_mapData[30], 2, 0, 0, labelColor, new Vector2(80f, 80f), "babylon street", 0);
+        this.SetLineName(this.m_mapData[30], 3, 0, 0, labelColor, new Vector2(36f, 239f), "prussian", 0);
         // The label text is a single space, not an empty string, and it is kept on every unused
         // slot in all five methods.
         this.SetLineName(this.m_mapData[30], 4, 0, 0, Color.clear, Vector2.zero, " ", 0);
@@ -89,8 +89,8 @@ public partial class MapData : MonoBehaviour
         this.m_mapData[31].pointData.m_isState = MiniMapPoint.ePointState.eStandby;
         // Only slot 0 carries a route here, and slots 1 through 4 are reset to empty.
         this.m_mapData[31].routeNum = 1;
-        Color green = Color.green;
-        this.SetRoute(this.m_mapData[31], 0, 1, 2, 2f, 60f, green, new Vector2(50f, 314f), 0f, 60f, 0);
+        Color routeColor = Color.green;
+        this.SetRoute(this.m_mapData[31], 0, 1, 2, 2f, 60f, routeColor, new Vector2(50f, 314f), 0f, 60f, 0);
         this.SetRoute(this.m_mapData[31], 1, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 0f, 0f, 0);
         this.SetRoute(this.m_mapData[31], 2, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 0f, 0f, 0);
         this.SetRoute(this.m_mapData[31], 3, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 0f, 0f, 0);
@@ -98,11 +98,11 @@ public partial class MapData : MonoBehaviour
         // Four labels fill slots 0 through 3, and the remaining six of the ten label slots are
         // cleared.
         this.m_mapData[31].lineNameNum = 4;
-        Color rhs = new Color(0.25f, 0.25f, 0.25f);
-        this.SetLineName(this.m_mapData[31], 0, 0, 0, rhs, new Vector2(24f, 6f), "route.CIRCLE", 0);
-        this.SetLineName(this.m_mapData[31], 1, 0, 0, rhs, new Vector2(30f, 240f), "public street", 0);
-        this.SetLineName(this.m_mapData[31], 2, 0, 0, rhs, new Vector2(20f, 146f), "industrial way", 0);
-        this.SetLineName(this.m_mapData[31], 3, 0, 0, rhs, new Vector2(62f, 300f), "typhoon", 0);
+        Color labelColor = new Color(0.25f, 0.25f, 0.25f);
+        this.SetLineName(this.m_mapData[31], 0, 0, 0, labelColor, new Vector2(24f, 6f), "route.CIRCLE", 0);
+        this.SetLineName(this.m_mapData[31], 1, 0, 0, labelColor, new Vector2(30f, 240f), "public street", 0);
+        this.SetLineName(this.m_mapData[31], 2, 0, 0, labelColor, new Vector2(20f, 146f), "industrial way", 0);
+        this.SetLineName(this.m_mapData[31], 3, 0, 0, labelColor, new Vector2(62f, 300f), "typhoon", 0);
         this.SetLineName(this.m_mapData[31], 4, 0, 0, Color.clear, Vector2.zero, " ", 0);
         this.SetLineName(this.m_mapData[31], 5, 0, 0, Color.clear, Vector2.zero, " ", 0);
         this.SetLineName(this.m_mapData[31], 6, 0, 0, Color.clear, Vector2.zero, " ", 0);
@@ -139,18 +139,18 @@ public partial class MapData : MonoBehaviour
         // This stage shares its size and start marker with Init53 but has its own single route,
         // labels and lines.
         this.m_mapData[32].routeNum = 1;
-        Color green = Color.green;
-        this.SetRoute(this.m_mapData[32], 0, 1, 1, 2f, 294f, green, new Vector2(50f, 20f), 0f, 294f, 0);
+        Color routeColor = Color.green;
+        this.SetRoute(this.m_mapData[32], 0, 1, 1, 2f, 294f, routeColor, new Vector2(50f, 20f), 0f, 294f, 0);
         this.SetRoute(this.m_mapData[32], 1, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 0f, 0f, 0);
         this.SetRoute(this.m_mapData[32], 2, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 0f, 0f, 0);
         this.SetRoute(this.m_mapData[32], 3, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 0f, 0f, 0);
         this.SetRoute(this.m_mapData[32], 4, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 0f, 0f, 0);
         // Only three labels are used here, so the clearing starts one slot earlier, at slot 3.
         this.m_mapData[32].lineNameNum = 3;
-        Color rhs = new Color(0.25f, 0.25f, 0.25f);
-        this.SetLineName(this.m_mapData[32], 0, 0, 0, rhs, new Vector2(54f, 20f), "typhoon", 0);
-        this.SetLineName(this.m_mapData[32], 1, 0, 0, rhs, new Vector2(12f, 160f), "public street", 0);
-        this.SetLineName(this.m_mapData[32], 2, 0, 0, rhs, new Vector2(32f, 280f), "apricot square", 0);
+        Color labelColor = new Color(0.25f, 0.25f, 0.25f);
+        this.SetLineName(this.m_mapData[32], 0, 0, 0, labelColor, new Vector2(54f, 20f), "typhoon", 0);
+        this.SetLineName(this.m_mapData[32], 1, 0, 0, labelColor, new Vector2(12f, 160f), "public street", 0);
+        this.SetLineName(this.m_mapData[32], 2, 0, 0, labelColor, new Vector2(32f, 280f), "apricot square", 0);
         this.SetLineName(this.m_mapData[32], 3, 0, 0, Color.clear, Vector2.zero, " ", 0);
         this.SetLineName(this.m_mapData[32], 4, 0, 0, Color.clear, Vector2.zero, " ", 0);
         this.SetLineName(this.m_mapData[32], 5, 0, 0, Color.clear, Vector2.zero, " ", 0);
@@ -187,24 +187,24 @@ public partial class MapData : MonoBehaviour
         this.m_mapData[33].pointData.m_isState = MiniMapPoint.ePointState.eStandby;
         // All four active route slots are used here, and only slot 4 is cleared.
         this.m_mapData[33].routeNum = 4;
-        Color green = Color.green;
+        Color routeColor = Color.green;
         // 0.01 in the offset and 57.99 in the last float are slightly off from the round values
         // around them. In this route the last float also differs from the length of 58, unlike the
         // other routes, where the two are equal.
-        this.SetRoute(this.m_mapData[33], 0, 0, 3, 8f, 58f, green, new Vector2(0.01f, 200f), 0f, 57.99f, 0);
-        this.SetRoute(this.m_mapData[33], 1, 1, 2, 8f, 92f, green, new Vector2(50f, 200f), 0f, 92f, 0);
-        this.SetRoute(this.m_mapData[33], 2, 0, 3, 2f, 124f, green, new Vector2(58f, 108f), 0f, 124f, 0);
-        this.SetRoute(this.m_mapData[33], 3, 1, 2, 2f, 88f, green, new Vector2(180f, 108f), 0f, 88f, 0);
+        this.SetRoute(this.m_mapData[33], 0, 0, 3, 8f, 58f, routeColor, new Vector2(0.01f, 200f), 0f, 57.99f, 0);
+        this.SetRoute(this.m_mapData[33], 1, 1, 2, 8f, 92f, routeColor, new Vector2(50f, 200f), 0f, 92f, 0);
+        this.SetRoute(this.m_mapData[33], 2, 0, 3, 2f, 124f, routeColor, new Vector2(58f, 108f), 0f, 124f, 0);
+        this.SetRoute(this.m_mapData[33], 3, 1, 2, 2f, 88f, routeColor, new Vector2(180f, 108f), 0f, 88f, 0);
         this.SetRoute(this.m_mapData[33], 4, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 0f, 0f, 0);
         // These labels, and the seven lines below, are identical in Init56. A change meant for
         // both stages has to be made in both methods.
         this.m_mapData[33].lineNameNum = 4;
-        Color rhs = new Color(0.25f, 0.25f, 0.25f);
-        this.SetLineName(this.m_mapData[33], 0, 0, 0, rhs, new Vector2(8f, 140f), "route.CIRCLE", 0);
-        this.SetLineName(this.m_mapData[33], 1, 0, 0, rhs, new Vector2(70f, 114f), "camellia street", 0);
-        this.SetLineName(this.m_mapData[33], 2, 0, 0, rhs, new Vector2(70f, 180f), "route.7", 0);
+        Color labelColor = new Color(0.25f, 0.25f, 0.25f);
+        this.SetLineName(this.m_mapData[33], 0, 0, 0, labelColor, new Vector2(8f, 140f), "route.CIRCLE", 0);
+        this.SetLineName(this.m_mapData[33], 1, 0, 0, labelColor, new Vector2(70f, 114f), "camellia street", 0);
+        this.SetLineName(this.m_mapData[33], 2, 0, 0, labelColor, new Vector2(70f, 180f), "route.7", 0);
         // The comma is part of the label text, which is passed as one string.
-        this.SetLineName(this.m_mapData[33], 3, 0, 0, rhs, new Vector2(88f, 36f), "apart,yamikumo", 0);
+        this.SetLineName(this.m_mapData[33], 3, 0, 0, labelColor, new Vector2(88f, 36f), "apart,yamikumo", 0);
         this.SetLineName(this.m_mapData[33], 4, 0, 0, Color.clear, Vector2.zero, " ", 0);
         this.SetLineName(this.m_mapData[33], 5, 0, 0, Color.clear, Vector2.zero, " ", 0);
         this.SetLineName(this.m_mapData[33], 6, 0, 0, Color.clear, Vector2.zero, " ", 0);
@@ -242,19 +242,19 @@ public partial class MapData : MonoBehaviour
         this.m_mapData[34].pointData.m_isState = MiniMapPoint.ePointState.eStandby;
         // Two routes are used, so slots 2 through 4 are cleared.
         this.m_mapData[34].routeNum = 2;
-        Color green = Color.green;
-        this.SetRoute(this.m_mapData[34], 0, 1, 1, 2f, 88f, green, new Vector2(180f, 20f), 0f, 88f, 0);
+        Color routeColor = Color.green;
+        this.SetRoute(this.m_mapData[34], 0, 1, 1, 2f, 88f, routeColor, new Vector2(180f, 20f), 0f, 88f, 0);
         // The x offset of 182 sits 2 to the right of the first route's 180.
-        this.SetRoute(this.m_mapData[34], 1, 0, 4, 2f, 100f, green, new Vector2(182f, 108f), 0f, 100f, 0);
+        this.SetRoute(this.m_mapData[34], 1, 0, 4, 2f, 100f, routeColor, new Vector2(182f, 108f), 0f, 100f, 0);
         this.SetRoute(this.m_mapData[34], 2, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 0f, 0f, 0);
         this.SetRoute(this.m_mapData[34], 3, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 0f, 0f, 0);
         this.SetRoute(this.m_mapData[34], 4, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 0f, 0f, 0);
         this.m_mapData[34].lineNameNum = 4;
-        Color rhs = new Color(0.25f, 0.25f, 0.25f);
-        this.SetLineName(this.m_mapData[34], 0, 0, 0, rhs, new Vector2(8f, 140f), "route.CIRCLE", 0);
-        this.SetLineName(this.m_mapData[34], 1, 0, 0, rhs, new Vector2(70f, 114f), "camellia street", 0);
-        this.SetLineName(this.m_mapData[34], 2, 0, 0, rhs, new Vector2(70f, 180f), "route.7", 0);
-        this.SetLineName(this.m_mapData[34], 3, 0, 0, rhs, new Vector2(88f, 36f), "apart,yamikumo", 0);
+        Color labelColor = new Color(0.25f, 0.25f, 0.25f);
+        this.SetLineName(this.m_mapData[34], 0, 0, 0, labelColor, new Vector2(8f, 140f), "route.CIRCLE", 0);
+        this.SetLineName(this.m_mapData[34], 1, 0, 0, labelColor, new Vector2(70f, 114f), "camellia street", 0);
+        this.SetLineName(this.m_mapData[34], 2, 0, 0, labelColor, new Vector2(70f, 180f), "route.7", 0);
+        this.SetLineName(this.m_mapData[34], 3, 0, 0, labelColor, new Vector2(88f, 36f), "apart,yamikumo", 0);
         this.SetLineName(this.m_mapData[34], 4, 0, 0, Color.clear, Vector2.zero, " ", 0);
         this.SetLineName(this.m_mapData[34], 5, 0, 0, Color.clear, Vector2.zero, " ", 0);
         this.SetLineName(this.m_mapData[34], 6, 0, 0, Color.clear, Vector2.zero, " ", 0);

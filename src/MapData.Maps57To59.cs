@@ -64,20 +64,20 @@ public partial class MapData : MonoBehaviour
         m_mapData[35].pointData.m_pos = new Vector2(120f, -780f);
         m_mapData[35].pointData.m_isState = MiniMapPoint.ePointState.eStandby;
         m_mapData[35].routeNum = 4;
-        Color color = Color.green;
+        Color routeColor = Color.green;
         // MAP_DATA is a struct passed by value, but its arrays are shared references. The write
         // into routeData therefore reaches m_mapData[35].
-        SetRoute(m_mapData[35], 0, 0, 4, 8f, 90f, color, new Vector2(139.999f, 20f), 0f, 90f, 0);
-        SetRoute(m_mapData[35], 1, 1, 1, 2f, 204f, color, new Vector2(50f, 20f), 0f, 204f, 0);
-        SetRoute(m_mapData[35], 2, 0, 4, 2f, 35f, color, new Vector2(50f, 220f), 0f, 35f, 0);
-        SetRoute(m_mapData[35], 3, 1, 1, 2f, 56f, color, new Vector2(15f, 220f), 0f, 56f, 0);
+        SetRoute(m_mapData[35], 0, 0, 4, 8f, 90f, routeColor, new Vector2(139.999f, 20f), 0f, 90f, 0);
+        SetRoute(m_mapData[35], 1, 1, 1, 2f, 204f, routeColor, new Vector2(50f, 20f), 0f, 204f, 0);
+        SetRoute(m_mapData[35], 2, 0, 4, 2f, 35f, routeColor, new Vector2(50f, 220f), 0f, 35f, 0);
+        SetRoute(m_mapData[35], 3, 1, 1, 2f, 56f, routeColor, new Vector2(15f, 220f), 0f, 56f, 0);
         // Slots past routeNum are filled with clear, zero-length entries.
         SetRoute(m_mapData[35], 4, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 0f, 0f, 0);
         m_mapData[35].lineNameNum = 3;
-        Color color2 = new Color(0.25f, 0.25f, 0.25f);
-        SetLineName(m_mapData[35], 0, 0, 0, color2, new Vector2(30f, 6f), "route.CIRCLE", 0);
-        SetLineName(m_mapData[35], 1, 0, 0, color2, new Vector2(15f, 180f), "flower track", 0);
-        SetLineName(m_mapData[35], 2, 0, 0, color2, new Vector2(30f, 262f), "a vacant lot", 0);
+        Color labelColor = new Color(0.25f, 0.25f, 0.25f);
+        SetLineName(m_mapData[35], 0, 0, 0, labelColor, new Vector2(30f, 6f), "route.CIRCLE", 0);
+        SetLineName(m_mapData[35], 1, 0, 0, labelColor, new Vector2(15f, 180f), "flower track", 0);
+        SetLineName(m_mapData[35], 2, 0, 0, labelColor, new Vector2(30f, 262f), "a vacant lot", 0);
         SetLineName(m_mapData[35], 3, 0, 0, Color.clear, Vector2.zero, " ", 0);
         SetLineName(m_mapData[35], 4, 0, 0, Color.clear, Vector2.zero, " ", 0);
         SetLineName(m_mapData[35], 5, 0, 0, Color.clear, Vector2.zero, " ", 0);
@@ -88,16 +88,16 @@ public partial class MapData : MonoBehaviour
         // Start frames step by 10, so each line begins 10 frames after the previous one. Slot 6
         // starts at frame 60.
         m_mapData[35].lineNum = 7;
-        Color color3 = new Color(0.3764706f, 0.3764706f, 0.3764706f);
+        Color lineColor = new Color(0.3764706f, 0.3764706f, 0.3764706f);
         // Direction 0 scales both width and height by 6, so 8x140 becomes 48x840 px.
-        SetLine(m_mapData[35], 0, 0, 3, 8f, 140f, color3, new Vector2(0f, 20f), 0, 10, 0);
+        SetLine(m_mapData[35], 0, 0, 3, 8f, 140f, lineColor, new Vector2(0f, 20f), 0, 10, 0);
         // Direction 1 scales the width by 6 and the height by 3, so 2x202 becomes 12x606 px.
-        SetLine(m_mapData[35], 1, 1, 1, 2f, 202f, color3, new Vector2(5f, 22f), 10, 10, 0);
-        SetLine(m_mapData[35], 2, 0, 4, 2f, 120f, color3, new Vector2(0f, 220f), 20, 10, 0);
-        SetLine(m_mapData[35], 3, 1, 2, 2f, 100f, color3, new Vector2(120f, 220f), 30, 10, 0);
-        SetLine(m_mapData[35], 4, 1, 2, 2f, 202f, color3, new Vector2(100f, 22f), 40, 10, 0);
-        SetLine(m_mapData[35], 5, 1, 2, 2f, 100f, color3, new Vector2(15f, 220f), 50, 10, 0);
-        SetLine(m_mapData[35], 6, 1, 1, 2f, 202f, color3, new Vector2(50f, 22f), 60, 10, 0);
+        SetLine(m_mapData[35], 1, 1, 1, 2f, 202f, lineColor, new Vector2(5f, 22f), 10, 10, 0);
+        SetLine(m_mapData[35], 2, 0, 4, 2f, 120f, lineColor, new Vector2(0f, 220f), 20, 10, 0);
+        SetLine(m_mapData[35], 3, 1, 2, 2f, 100f, lineColor, new Vector2(120f, 220f), 30, 10, 0);
+        SetLine(m_mapData[35], 4, 1, 2, 2f, 202f, lineColor, new Vector2(100f, 22f), 40, 10, 0);
+        SetLine(m_mapData[35], 5, 1, 2, 2f, 100f, lineColor, new Vector2(15f, 220f), 50, 10, 0);
+        SetLine(m_mapData[35], 6, 1, 1, 2f, 202f, lineColor, new Vector2(50f, 22f), 60, 10, 0);
         SetLine(m_mapData[35], 7, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 70, 10, 0);
         SetLine(m_mapData[35], 8, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 80, 10, 0);
         SetLine(m_mapData[35], 9, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 90, 10, 0);
@@ -117,19 +117,19 @@ public partial class MapData : MonoBehaviour
         m_mapData[36].pointData.m_pos = new Vector2(120f, -510f);
         m_mapData[36].pointData.m_isState = MiniMapPoint.ePointState.eStandby;
         m_mapData[36].routeNum = 2;
-        Color color = Color.green;
+        Color routeColor = Color.green;
         // Max length 18 with direction 0 becomes 108 px. The length starts at 0 and grows toward
         // it.
-        SetRoute(m_mapData[36], 0, 0, 3, 8f, 18f, color, new Vector2(0.001f, 20f), 0f, 18f, 0);
-        SetRoute(m_mapData[36], 1, 1, 1, 4f, 150f, color, new Vector2(14f, 36f), 0f, 150f, 0);
+        SetRoute(m_mapData[36], 0, 0, 3, 8f, 18f, routeColor, new Vector2(0.001f, 20f), 0f, 18f, 0);
+        SetRoute(m_mapData[36], 1, 1, 1, 4f, 150f, routeColor, new Vector2(14f, 36f), 0f, 150f, 0);
         SetRoute(m_mapData[36], 2, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 0f, 0f, 0);
         SetRoute(m_mapData[36], 3, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 0f, 0f, 0);
         SetRoute(m_mapData[36], 4, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 0f, 0f, 0);
         m_mapData[36].lineNameNum = 4;
-        Color color2 = new Color(0.25f, 0.25f, 0.25f);
-        SetLineName(m_mapData[36], 0, 0, 0, color2, new Vector2(24f, 8f), "route.CIRCLE", 0);
-        SetLineName(m_mapData[36], 1, 0, 0, color2, new Vector2(30f, 146f), "industrial way", 0);
-        SetLineName(m_mapData[36], 2, 0, 0, color2, new Vector2(20f, 186f), "MULHOLLAND", 0);
+        Color labelColor = new Color(0.25f, 0.25f, 0.25f);
+        SetLineName(m_mapData[36], 0, 0, 0, labelColor, new Vector2(24f, 8f), "route.CIRCLE", 0);
+        SetLineName(m_mapData[36], 1, 0, 0, labelColor, new Vector2(30f, 146f), "industrial way", 0);
+        SetLineName(m_mapData[36], 2, 0, 0, labelColor, new Vector2(20f, 186f), "MULHOLLAND", 0);
         SetLineName(m_mapData[36], 3, 0, 0, Color.clear, Vector2.zero, " ", 0);
         SetLineName(m_mapData[36], 4, 0, 0, Color.clear, Vector2.zero, " ", 0);
         SetLineName(m_mapData[36], 5, 0, 0, Color.clear, Vector2.zero, " ", 0);
@@ -138,16 +138,16 @@ public partial class MapData : MonoBehaviour
         SetLineName(m_mapData[36], 8, 0, 0, Color.clear, Vector2.zero, " ", 0);
         SetLineName(m_mapData[36], 9, 0, 0, Color.clear, Vector2.zero, " ", 0);
         m_mapData[36].lineNum = 8;
-        Color color3 = new Color(0.3764706f, 0.3764706f, 0.3764706f);
-        SetLine(m_mapData[36], 0, 0, 3, 8f, 196f, color3, new Vector2(0f, 20f), 0, 10, 0);
+        Color lineColor = new Color(0.3764706f, 0.3764706f, 0.3764706f);
+        SetLine(m_mapData[36], 0, 0, 3, 8f, 196f, lineColor, new Vector2(0f, 20f), 0, 10, 0);
         // Direction 1, so 2x160 becomes 12x480 px. The position (180,0) becomes (1080,0).
-        SetLine(m_mapData[36], 1, 1, 1, 2f, 160f, color3, new Vector2(180f, 0f), 10, 10, 0);
-        SetLine(m_mapData[36], 2, 0, 4, 4f, 196f, color3, new Vector2(0f, 160f), 20, 10, 0);
-        SetLine(m_mapData[36], 3, 1, 2, 4f, 174f, color3, new Vector2(14f, 28f), 30, 10, 0);
-        SetLine(m_mapData[36], 4, 0, 3, 2f, 60f, color3, new Vector2(0f, 90f), 40, 10, 0);
-        SetLine(m_mapData[36], 5, 1, 1, 2f, 60f, color3, new Vector2(60f, 34f), 50, 10, 0);
-        SetLine(m_mapData[36], 6, 0, 4, 2f, 80f, color3, new Vector2(100f, 70f), 60, 10, 0);
-        SetLine(m_mapData[36], 7, 1, 1, 2f, 40f, color3, new Vector2(100f, 30f), 70, 10, 0);
+        SetLine(m_mapData[36], 1, 1, 1, 2f, 160f, lineColor, new Vector2(180f, 0f), 10, 10, 0);
+        SetLine(m_mapData[36], 2, 0, 4, 4f, 196f, lineColor, new Vector2(0f, 160f), 20, 10, 0);
+        SetLine(m_mapData[36], 3, 1, 2, 4f, 174f, lineColor, new Vector2(14f, 28f), 30, 10, 0);
+        SetLine(m_mapData[36], 4, 0, 3, 2f, 60f, lineColor, new Vector2(0f, 90f), 40, 10, 0);
+        SetLine(m_mapData[36], 5, 1, 1, 2f, 60f, lineColor, new Vector2(60f, 34f), 50, 10, 0);
+        SetLine(m_mapData[36], 6, 0, 4, 2f, 80f, lineColor, new Vector2(100f, 70f), 60, 10, 0);
+        SetLine(m_mapData[36], 7, 1, 1, 2f, 40f, lineColor, new Vector2(100f, 30f), 70, 10, 0);
         SetLine(m_mapData[36], 8, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 80, 10, 0);
         SetLine(m_mapData[36], 9, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 90, 10, 0);
         SetLine(m_mapData[36], 10, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 100, 10, 0);
@@ -166,17 +166,17 @@ public partial class MapData : MonoBehaviour
         m_mapData[37].pointData.m_pos = new Vector2(420f, -510f);
         m_mapData[37].pointData.m_isState = MiniMapPoint.ePointState.eStandby;
         m_mapData[37].routeNum = 3;
-        Color color = Color.green;
-        SetRoute(m_mapData[37], 0, 0, 3, 4f, 44f, color, new Vector2(0.001f, 20f), 0f, 44f, 0);
-        SetRoute(m_mapData[37], 1, 1, 1, 4f, 136f, color, new Vector2(40f, 24f), 0f, 136f, 0);
-        SetRoute(m_mapData[37], 2, 0, 3, 4f, 38f, color, new Vector2(40f, 160f), 0f, 38f, 0);
+        Color routeColor = Color.green;
+        SetRoute(m_mapData[37], 0, 0, 3, 4f, 44f, routeColor, new Vector2(0.001f, 20f), 0f, 44f, 0);
+        SetRoute(m_mapData[37], 1, 1, 1, 4f, 136f, routeColor, new Vector2(40f, 24f), 0f, 136f, 0);
+        SetRoute(m_mapData[37], 2, 0, 3, 4f, 38f, routeColor, new Vector2(40f, 160f), 0f, 38f, 0);
         SetRoute(m_mapData[37], 3, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 0f, 0f, 0);
         SetRoute(m_mapData[37], 4, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 0f, 0f, 0);
         m_mapData[37].lineNameNum = 3;
-        Color color2 = new Color(0.25f, 0.25f, 0.25f);
-        SetLineName(m_mapData[37], 0, 0, 0, color2, new Vector2(80f, 174f), "harakiri BC", 0);
-        SetLineName(m_mapData[37], 1, 0, 0, color2, new Vector2(40f, 8f), "industrial way", 0);
-        SetLineName(m_mapData[37], 2, 0, 0, color2, new Vector2(60f, 144f), "seppuku ST", 0);
+        Color labelColor = new Color(0.25f, 0.25f, 0.25f);
+        SetLineName(m_mapData[37], 0, 0, 0, labelColor, new Vector2(80f, 174f), "harakiri BC", 0);
+        SetLineName(m_mapData[37], 1, 0, 0, labelColor, new Vector2(40f, 8f), "industrial way", 0);
+        SetLineName(m_mapData[37], 2, 0, 0, labelColor, new Vector2(60f, 144f), "seppuku ST", 0);
         SetLineName(m_mapData[37], 3, 0, 0, Color.clear, Vector2.zero, " ", 0);
         SetLineName(m_mapData[37], 4, 0, 0, Color.clear, Vector2.zero, " ", 0);
         SetLineName(m_mapData[37], 5, 0, 0, Color.clear, Vector2.zero, " ", 0);
@@ -186,10 +186,10 @@ public partial class MapData : MonoBehaviour
         SetLineName(m_mapData[37], 9, 0, 0, Color.clear, Vector2.zero, " ", 0);
         // Only three lines are active. Slots 3 to 15 are placeholders.
         m_mapData[37].lineNum = 3;
-        Color color3 = new Color(0.3764706f, 0.3764706f, 0.3764706f);
-        SetLine(m_mapData[37], 0, 0, 3, 4f, 160f, color3, new Vector2(0f, 20f), 0, 10, 0);
-        SetLine(m_mapData[37], 1, 1, 1, 4f, 140f, color3, new Vector2(40f, 20f), 10, 10, 0);
-        SetLine(m_mapData[37], 2, 0, 4, 4f, 120f, color3, new Vector2(40f, 160f), 20, 10, 0);
+        Color lineColor = new Color(0.3764706f, 0.3764706f, 0.3764706f);
+        SetLine(m_mapData[37], 0, 0, 3, 4f, 160f, lineColor, new Vector2(0f, 20f), 0, 10, 0);
+        SetLine(m_mapData[37], 1, 1, 1, 4f, 140f, lineColor, new Vector2(40f, 20f), 10, 10, 0);
+        SetLine(m_mapData[37], 2, 0, 4, 4f, 120f, lineColor, new Vector2(40f, 160f), 20, 10, 0);
         SetLine(m_mapData[37], 3, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 30, 10, 0);
         SetLine(m_mapData[37], 4, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 40, 10, 0);
         SetLine(m_mapData[37], 5, 0, 0, 0f, 0f, Color.clear, Vector2.zero, 50, 10, 0);
@@ -221,31 +221,31 @@ public partial class MapData : MonoBehaviour
     /// </summary>
     private void SetRoute(MAP_DATA _data, int _id, int _dir, int _movedir, float _w, float _h, Color _color, Vector2 _pos, float _nowlen, float _maxlen, int _state)
     {
-        float num = 1f;
-        float num2 = 1f;
+        float widthScale = 1f;
+        float lengthScale = 1f;
         // Direction 0 scales the length by 6 and direction 1 by 3, matching the x and y grid
         // scales. For example a max length of 136 with direction 1 gives 408 px.
         if (_dir == 0)
         {
-            num = 6f;
-            num2 = 6f;
+            widthScale = 6f;
+            lengthScale = 6f;
         }
         else
         {
-            num = 6f;
-            num2 = 3f;
+            widthScale = 6f;
+            lengthScale = 3f;
         }
         Vector2 pos = new Vector2(_pos.x * 6f, _pos.y * -3f);
         _data.routeData[_id].m_dir = (MiniMapWindowManager.eDir)_dir;
         _data.routeData[_id].m_moveDir = (MiniMapWindowManager.eMoveDir)_movedir;
-        _data.routeData[_id].m_rect.width = _w * num;
+        _data.routeData[_id].m_rect.width = _w * widthScale;
         // Height starts at 0. The route's thickness is in the width, and its length is held
         // separately in m_nowLen and m_maxLen.
         _data.routeData[_id].m_rect.height = 0f;
         _data.routeData[_id].m_pos = pos;
         _data.routeData[_id].m_color = _color;
         _data.routeData[_id].m_nowLen = _nowlen;
-        _data.routeData[_id].m_maxLen = _maxlen * num2;
+        _data.routeData[_id].m_maxLen = _maxlen * lengthScale;
         _data.routeData[_id].m_isState = (MiniMapRoute.eRouteState)_state;
     }
 
@@ -270,26 +270,26 @@ public partial class MapData : MonoBehaviour
     /// </summary>
     private void SetLine(MAP_DATA _data, int _id, int _dir, int _movedir, float _w, float _h, Color _color, Vector2 _pos, int _startframe, int _moveframe, int _state)
     {
-        float num = 1f;
-        float num2 = 1f;
+        float widthScale = 1f;
+        float lengthScale = 1f;
         // The long side of the line lies in rect.height. It is scaled by 6 on a direction 0 line
         // and by 3 on a direction 1 line, so the grid length converts on the matching axis.
         if (_dir == 0)
         {
-            num = 6f;
-            num2 = 6f;
+            widthScale = 6f;
+            lengthScale = 6f;
         }
         else
         {
-            num = 6f;
-            num2 = 3f;
+            widthScale = 6f;
+            lengthScale = 3f;
         }
         Vector2 pos = new Vector2(_pos.x * 6f, _pos.y * -3f);
         _data.lineData[_id].m_dir = (MiniMapWindowManager.eDir)_dir;
         _data.lineData[_id].m_moveDir = (MiniMapWindowManager.eMoveDir)_movedir;
-        _data.lineData[_id].m_rect.width = _w * num;
+        _data.lineData[_id].m_rect.width = _w * widthScale;
         // For example, direction 0 with a height of 160 gives 960 px.
-        _data.lineData[_id].m_rect.height = _h * num2;
+        _data.lineData[_id].m_rect.height = _h * lengthScale;
         _data.lineData[_id].m_color = _color;
         _data.lineData[_id].m_pos = pos;
         _data.lineData[_id].m_startFrame = _startframe;
