@@ -44,9 +44,9 @@ public partial class MapData : MonoBehaviour
         /// </summary>
         public void ArySet()
         {
-            lineData = new MiniMapLine.LINE_DATA[16];
-            lineNameData = new MiniMapLineName.LINE_NAME_DATA[10];
-            routeData = new MiniMapRoute.ROUTE_DATA[5];
+            lineData = new MiniMapLine.LINE_DATA[MiniMapWindowManager.LINE_MAX];
+            lineNameData = new MiniMapLineName.LINE_NAME_DATA[MiniMapWindowManager.LINE_NAME_MAX];
+            routeData = new MiniMapRoute.ROUTE_DATA[MiniMapWindowManager.ROUTE_MAX];
         }
     }
 
