@@ -210,8 +210,7 @@ public partial class MapData : MonoBehaviour
         // Grid to pixel conversion: x times 6, y times -3, which makes y negative because UI y
         // points down. For example (20,170) becomes (120,-510). This writes into a copy of the
         // struct field, not into a shared array.
-        Vector2 pos = new Vector2(_pos.x * 6f, _pos.y * -3f);
-        _data.pointData.m_pos = pos;
+        _data.pointData.m_pos = new Vector2(_pos.x * 6f, _pos.y * -3f);
         _data.pointData.m_isState = (MiniMapPoint.ePointState)_state;
     }
 

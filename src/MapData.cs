@@ -125,8 +125,7 @@ public partial class MapData : MonoBehaviour
         // - 1; any other value makes the array access throw. The returned object is the stored
         // entry itself, so changes made by a caller are seen by every later lookup of the same
         // area.
-        int     num         = (int)_id;
-        return m_mapData[num];
+        return m_mapData[(int)_id];
     }
 
     //------------------------------
