@@ -130,7 +130,7 @@ public class InformationManager : MonoBehaviour
 			infoItems[i].SetX(x);
 			// Each entry starts at the previous x plus its width plus a 12-unit gap. For example,
 			// widths 100 and 80 place entries at x 0, 112 and 204.
-			x += (float)infoItems[i].GetWidth();
+			x += infoItems[i].GetWidth();
 			x += (float)12;
 
 			// The last non-empty entry gets the focus, and any earlier ones are unfocused. If all

@@ -475,7 +475,7 @@ public class VisualSceneManager : MonoBehaviour
 
   public static void SetXY( string prefabName, float x, float y)
   {
-    Instance.window[Instance.vsceneDic[prefabName].windowNum]._SetXY((float)x, (float)y );
+    Instance.window[Instance.vsceneDic[prefabName].windowNum]._SetXY(x, y );
   }
 
   /// <summary>
@@ -491,7 +491,7 @@ public class VisualSceneManager : MonoBehaviour
   }
   public static void SetWH(string prefabName, float w, float h)
   {
-    Instance.window[Instance.vsceneDic[prefabName].windowNum]._SetWH((float)w, (float)h, true);
+    Instance.window[Instance.vsceneDic[prefabName].windowNum]._SetWH(w, h, true);
 
     VSceneData vscene_data = Instance.vsceneDic[prefabName];
     RectTransform rtransform = vscene_data.vscene.GetComponent<RectTransform>();
