@@ -1,7 +1,7 @@
 using Steamworks;
 using Xunit;
 
-// Job 11: achievements unlock through the Steam stand-in. The typhoon building's stages count the
+// Achievements unlock through the Steam stand-in. The typhoon building's stages count the
 // viewpoints the player reaches there (AchievementCheck_*); the last one reached unlocks the
 // achievement. (Hit and blow's is in MiniGamesTest, the chapters' ends in ChapterEndTest.)
 public class AchievementsTest

@@ -3,7 +3,7 @@ using Steamworks;
 using UnityEngine;
 using Xunit;
 
-// Job 4, chapter T06 (NiwScript): the talk room opens with KUSABI waiting at its viewpoint; the
+// Chapter T06 (NiwScript): the talk room opens with KUSABI waiting at its viewpoint; the
 // contact runs the ending, its lines, the two credit rolls and the chapter's clear.
 public class ChapterDanwaTest
 {

@@ -2,7 +2,7 @@ using Steamworks;
 using UnityEngine;
 using Xunit;
 
-// Job 4, chapter T01 (DecScript), played by input: its start hands on to the batting room, the film
+// Chapter T01 (DecScript), played by input: its start hands on to the batting room, the film
 // and the woods, where the player leads the others by the radar; a step off the heading the radar
 // asks for ends the walk, and the chapter goes on through its scenes to the AK room, the KA room,
 // the precinct and the shelter corridor, whose doors lead into a shelter room.

@@ -8,7 +8,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 10: a chapter's end as the chapters play it: the chapter-end screen (ChapterEnd) holds the
+// A chapter's end as the chapters play it: the chapter-end screen (ChapterEnd) holds the
 // routine while it shows the chapter and the next, then the scenario is cleared (the next
 // chapters open, the chapter's achievement unlocks, the save question leads to the chapter menu);
 // and the credit rolls of the last chapter, each holding the routine until it has rolled.

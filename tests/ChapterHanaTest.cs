@@ -1,7 +1,7 @@
 using SilverMenu;
 using Xunit;
 
-// Job 4, chapter P02 (RSPScript): launched as the chapter menu does, routine 1 sets up the typhoon
+// Chapter P02 (RSPScript): launched as the chapter menu does, routine 1 sets up the typhoon
 // building and hands over to routine 2, which brings the player to Tokio's room (story value 11).
 // There the computer, picked from the contact list while looking down, starts routine 3, which reads
 // a memo and opens the mail list, and the chain runs on through the bar (routines 4 to 6) back to the

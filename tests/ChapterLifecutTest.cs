@@ -3,7 +3,7 @@ using System.Linq;
 using SolneVik;
 using Xunit;
 
-// Job 4 for T05 Lifecut, played by input from its launch to its end. The opening plays to the
+// T05 Lifecut, played by input from its launch to its end. The opening plays to the
 // building's first floor (E_3_3_1F), where the player walks (m, then the arrows) to the floor's talks and
 // the elevator; the upper floors' talks arm the elevator (flag 14), which rides 6F, 19F, 47F, 52F and the
 // roof; then home, Akira's room (the PC's mail, then the door) and the Kinjo building's first floor.

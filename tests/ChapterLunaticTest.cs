@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using W3D = SolneVik.Window3DGeneric<int>;
 
-// Job 4, chapter T00 (LunScript), launched as the chapter menu does: the password checker left with
+// Chapter T00 (LunScript), launched as the chapter menu does: the password checker left with
 // its exit, the opening read on to the tower; then the tower played by input (m and the arrows,
 // lookdown and c for a block, the locks' words), floor by floor up to the roof.
 public class ChapterLunaticTest

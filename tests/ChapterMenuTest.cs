@@ -8,7 +8,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Job 3: the chapter menu (ChapterManager.Load) plays the chosen chapter: "Empty", then "Game", where
+// The chapter menu (ChapterManager.Load) plays the chosen chapter: "Empty", then "Game", where
 // the chapter's script wakes (its routines registered), is launched, and its first routine runs.
 public class ChapterMenuTest
 {

@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 4, chapter T03: launched as the chapter menu does, Launch runs routine 0 and Start writes the
+// Chapter T03: launched as the chapter menu does, Launch runs routine 0 and Start writes the
 // choice script (ChapterInit) and runs routine 2, which walks in, hands the player the menu and
 // loads the first stage, H21010. There the player asks the choice menu (its question stands in the
 // contact list) and chooses; the first choice, CMD_PAR0110, speaks and opens Yuki's home, and waits

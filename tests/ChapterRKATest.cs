@@ -1,7 +1,7 @@
 using SolneVik;
 using Xunit;
 
-// Job 4, P04 RKA: the opening in the two stages hands the room to the player, whose turtle, window
+// P04 RKA: the opening in the two stages hands the room to the player, whose turtle, window
 // and telephone speak the day's line; the computer opens the day's mails and memo on the desktop,
 // and the day goes on to its next scene once the player leaves the mail list.
 public class ChapterRKATest

@@ -2,7 +2,7 @@ using SolneVik;
 using UnityEngine;
 using Xunit;
 
-// Job 4, P05 RLI: the opening in the two stages hands the room to the player. Before the computer,
+// P05 RLI: the opening in the two stages hands the room to the player. Before the computer,
 // the aquarium only speaks; the computer opens the mailer with the day's mail, which the player
 // opens and leaves, and the aquarium then goes on to the next scene.
 public class ChapterRLITest

@@ -1,7 +1,7 @@
 using SolneVik;
 using Xunit;
 
-// Job 4, P03 RPA: the opening in the two stages hands the room to the player, whose window and
+// P03 RPA: the opening in the two stages hands the room to the player, whose window and
 // telephone speak the scene's talk; the computer opens the mail on the desktop, and the aquarium
 // closes the day and leads into the next scenes.
 public class ChapterRPATest

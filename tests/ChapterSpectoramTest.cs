@@ -3,7 +3,7 @@ using SolneVik;
 using UnityEngine;
 using Xunit;
 
-// Job 4, chapter T02: launched as the chapter menu does, the opening (routine 1, from Launch) speaks
+// Chapter T02: launched as the chapter menu does, the opening (routine 1, from Launch) speaks
 // its lines and Start's chain runs each process on to process 5 (routine 6), which hands the player
 // Akira's room. The player plays on by input: the PC's mail, the door out, the typhoon building's
 // courtyard, floors and doors, as far as the park key and its talk.

@@ -2,7 +2,7 @@ using Steamworks;
 using UnityEngine;
 using Xunit;
 
-// Job 4, chapter T07 (WhiScript): its scenes run 2, 0, 1 and 3 on their own, to the loop under the
+// Chapter T07 (WhiScript): its scenes run 2, 0, 1 and 3 on their own, to the loop under the
 // shelter where the player has the menu.
 public class ChapterWhiteoutTest
 {

@@ -2,7 +2,7 @@ using SolneVik;
 using UnityEngine;
 using Xunit;
 
-// Job 4, P06 YAMI: the chapter of mails. Its start hands on to the first group of mails, which arrive
+// P06 YAMI: the chapter of mails. Its start hands on to the first group of mails, which arrive
 // on the desktop and are read one after another; the computer then goes on to each next group, and
 // ends the chapter once all twenty have been read.
 public class ChapterYAMITest

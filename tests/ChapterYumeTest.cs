@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using SilverMenu;
 using Xunit;
 
-// Job 4, chapter P01 (RDEScript): launched as the chapter menu does, the opening (routines 1, 2) hands
+// Chapter P01 (RDEScript): launched as the chapter menu does, the opening (routines 1, 2) hands
 // the player Tokio's room. Turning there starts the tutorial (routine 3), which opens the desktop and
 // the first mail (73) and leaves the story value at 12. The room's objects, picked from the contact
 // list while looking down, choose from that value: the computer (102) opens the mail list, the

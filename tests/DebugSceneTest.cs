@@ -6,7 +6,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Job 13: the scenes made for testing the game: a chapter's debug scene jumps into that chapter; the
+// The scenes made for testing the game: a chapter's debug scene jumps into that chapter; the
 // sound test plays its list.
 public class DebugSceneTest
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Job 7: the in-game menu, in a chapter that hands the player the controls: "s" opens it; its back,
+// The in-game menu, in a chapter that hands the player the controls: "s" opens it; its back,
 // save and settings (each opening its screen) and chapter select (asked yes or no) each do their
 // part.
 public class GameMenuTest

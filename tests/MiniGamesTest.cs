@@ -7,8 +7,8 @@ using SilverQuiz;
 using UnityEngine;
 using Xunit;
 
-// Job 8: the mini-games, each started as its chapter starts it, through MiniGameManager and the
-// mini-game window of the Game scene, played with the buttons the game reads; job 11 for hit and
+// The mini-games, each started as its chapter starts it, through MiniGameManager and the
+// mini-game window of the Game scene, played with the buttons the game reads; also hit and
 // blow's achievement.
 public class MiniGamesTest
 {

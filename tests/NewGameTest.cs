@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Job 2: a new game, from the main menu through the language choice and the name entry, to the start
+// A new game, from the main menu through the language choice and the name entry, to the start
 // of the first chapter (the name entry's OK plays chapter T00 through the "Empty" and "Game" scenes,
 // where its script is launched on its start event).
 public class NewGameTest

@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 6: a slot saved from the in-game menu is listed by the main menu's load screen after a
+// A slot saved from the in-game menu is listed by the main menu's load screen after a
 // restart; loading it (asked yes or no) leads through the chapter menu's Continue back into the
 // chapter, with its flags.
 public class SaveLoadScreenTest

@@ -4,7 +4,7 @@ using SilverSaveLoad;
 using UnityEngine;
 using Xunit;
 
-// Job 6, the save files' rules (the save, load and delete from the menus are SaveLoadScreenTest's):
+// The save files' rules (the save, load and delete from the menus are SaveLoadScreenTest's):
 // slots keep their numbers, a chapter's end saves only its summary, a broken slot is reported.
 public class SaveLoadTest
 {

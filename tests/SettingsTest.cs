@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 5: settings, from the main menu: an option changed and applied, kept after a restart (the
+// Settings, from the main menu: an option changed and applied, kept after a restart (the
 // same data folder), and the defaults restored.
 public class SettingsTest
 {
@@ -79,7 +79,7 @@ public class SettingsTest
 		}
 	}
 
-	// Job 2's language choice is the setting the game reads, kept after a restart.
+	// The new game's language choice is the setting the game reads, kept after a restart.
 	[Fact]
 	public void ChosenLanguageIsTheOneTheGameReads()
 	{

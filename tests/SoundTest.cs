@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Job 12: the BGM and the sound effects that the chapters start, and the BGM's MIDI data (SmfLite)
+// The BGM and the sound effects that the chapters start, and the BGM's MIDI data (SmfLite)
 // that SEQPlayer plays along with it: its text events drive the background, its notes sound.
 public class SoundTest
 {

@@ -10,7 +10,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Job 1: the start, from the host's own scenes: Logo, then Title (opening, a key), then the main menu.
+// The start, from the host's own scenes: Logo, then Title (opening, a key), then the main menu.
 public class StartTest
 {
 	[Fact]
@@ -29,7 +29,7 @@ public class StartTest
 	}
 }
 
-// What every test of a job does first: a clean engine, data folder and input, and the host's scenes.
+// What every test does first: a clean engine, data folder and input, and the host's scenes.
 public static class Start
 {
 	// dataPath: the data folder of an earlier start, to start again with its settings and saves.

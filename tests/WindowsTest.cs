@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-// Job 9: the desktop and its mail windows (received mail, sent mail, memo, chat) as the chapters
+// The desktop and its mail windows (received mail, sent mail, memo, chat) as the chapters
 // open them, each running the routine its item names; the minimap; the location caption.
 public class WindowsTest
 {
