@@ -1,7 +1,7 @@
 // Stands in for Steamworks.NET: Callback<T>, a handler that SteamAPI.RunCallbacks calls with each result of type T.
 namespace Steamworks
 {
-	public sealed class Callback<T> : ICallbackBase where T : struct
+	public sealed class Callback<T> : Callback where T : struct
 	{
 		public delegate void DispatchDelegate(T param);
 
@@ -18,7 +18,7 @@ namespace Steamworks
 			SteamAPI.Register(this);
 		}
 
-		void ICallbackBase.Dispatch(object result)
+		internal override void OnRunCallback(object result)
 		{
 			if (result is T param)
 			{

@@ -7,7 +7,7 @@ namespace Steamworks
 	public static class SteamAPI
 	{
 		static bool s_Initialized;
-		static readonly List<ICallbackBase> s_Callbacks = new List<ICallbackBase>();
+		static readonly List<Callback> s_Callbacks = new List<Callback>();
 		static readonly Queue<object> s_Pending = new Queue<object>();
 
 		// The stand-in client is always running, so starting it always succeeds.
@@ -23,9 +23,9 @@ namespace Steamworks
 			while (s_Pending.Count > 0)
 			{
 				object result = s_Pending.Dequeue();
-				foreach (ICallbackBase callback in s_Callbacks.ToArray())
+				foreach (Callback callback in s_Callbacks.ToArray())
 				{
-					callback.Dispatch(result);
+					callback.OnRunCallback(result);
 				}
 			}
 		}
@@ -46,7 +46,7 @@ namespace Steamworks
 			}
 		}
 
-		internal static void Register(ICallbackBase callback)
+		internal static void Register(Callback callback)
 		{
 			s_Callbacks.Add(callback);
 		}
@@ -57,8 +57,8 @@ namespace Steamworks
 		}
 	}
 
-	internal interface ICallbackBase
+	public abstract class Callback
 	{
-		void Dispatch(object result);
+		internal abstract void OnRunCallback(object result);
 	}
 }
