@@ -33,31 +33,31 @@ public class AchievementCheck_1F : MonoBehaviour
             switch (arg0.viewPointIndex)
             {
                 case 1:
-                    FlagManager.SetFlag(35, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_1F_P1, true);
                     break;
                 case 2:
-                    FlagManager.SetFlag(36, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_1F_P2, true);
                     break;
                 case 3:
-                    FlagManager.SetFlag(37, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_1F_P3, true);
                     break;
                 case 4:
-                    FlagManager.SetFlag(38, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_1F_P4, true);
                     break;
                 case 5:
-                    FlagManager.SetFlag(39, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_1F_P5, true);
                     break;
                 case 6:
-                    FlagManager.SetFlag(40, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_1F_P6, true);
                     break;
                 case 7:
-                    FlagManager.SetFlag(41, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_1F_P7, true);
                     break;
             }
 
             // Flags 35 to 84 together cover every floor's viewpoints, so this loop passes only
             // once all areas are visited.
-            for (int i = 35; i <= 84; i++)
+            for (int i = SpeConst.ACH_CHK_START; i <= SpeConst.ACH_CHK_END; i++)
             {
                 if (!FlagManager.GetFlag(i))
                 {

@@ -33,31 +33,31 @@ public class AchievementCheck_2F : MonoBehaviour
             switch (arg0.viewPointIndex)
             {
                 case 1:
-                    FlagManager.SetFlag(42, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_2F_P1, true);
                     break;
                 case 2:
-                    FlagManager.SetFlag(43, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_2F_P2, true);
                     break;
                 case 3:
-                    FlagManager.SetFlag(44, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_2F_P3, true);
                     break;
                 case 4:
-                    FlagManager.SetFlag(45, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_2F_P4, true);
                     break;
                 case 5:
-                    FlagManager.SetFlag(46, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_2F_P5, true);
                     break;
                 case 6:
-                    FlagManager.SetFlag(47, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_2F_P6, true);
                     break;
                 case 7:
-                    FlagManager.SetFlag(48, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_2F_P7, true);
                     break;
             }
 
             // The range 35 to 84 must stay in step with every floor's flags; it spans all of them,
             // not just this floor's.
-            for (int i = 35; i <= 84; i++)
+            for (int i = SpeConst.ACH_CHK_START; i <= SpeConst.ACH_CHK_END; i++)
             {
                 if (!FlagManager.GetFlag(i))
                 {

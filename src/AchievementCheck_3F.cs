@@ -33,31 +33,31 @@ public class AchievementCheck_3F : MonoBehaviour
             switch (arg0.viewPointIndex)
             {
                 case 1:
-                    FlagManager.SetFlag(49, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_3F_P1, true);
                     break;
                 case 2:
-                    FlagManager.SetFlag(50, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_3F_P2, true);
                     break;
                 case 3:
-                    FlagManager.SetFlag(51, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_3F_P3, true);
                     break;
                 case 4:
-                    FlagManager.SetFlag(52, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_3F_P4, true);
                     break;
                 case 5:
-                    FlagManager.SetFlag(53, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_3F_P5, true);
                     break;
                 case 6:
-                    FlagManager.SetFlag(54, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_3F_P6, true);
                     break;
                 case 7:
-                    FlagManager.SetFlag(55, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_3F_P7, true);
                     break;
             }
 
             // The range 35 to 84 spans every floor's flags, so the unlock fires from whichever
             // floor's arrival completes the set.
-            for (int i = 35; i <= 84; i++)
+            for (int i = SpeConst.ACH_CHK_START; i <= SpeConst.ACH_CHK_END; i++)
             {
                 if (!FlagManager.GetFlag(i))
                 {

@@ -33,35 +33,35 @@ public class AchievementCheck_402 : MonoBehaviour
             switch (arg0.viewPointIndex)
             {
                 case 0:
-                    FlagManager.SetFlag(67, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_402_P1, true);
                     break;
                 case 1:
-                    FlagManager.SetFlag(68, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_402_P2, true);
                     break;
                 case 2:
-                    FlagManager.SetFlag(69, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_402_P3, true);
                     break;
                 case 3:
-                    FlagManager.SetFlag(70, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_402_P4, true);
                     break;
                 case 4:
-                    FlagManager.SetFlag(71, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_402_P5, true);
                     break;
                 case 5:
-                    FlagManager.SetFlag(72, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_402_P6, true);
                     break;
                 case 6:
-                    FlagManager.SetFlag(73, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_402_P7, true);
                     break;
                 case 7:
-                    FlagManager.SetFlag(74, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_402_P8, true);
                     break;
 
             }
 
             // The range 35 to 84 spans every area's flags, so the unlock fires from whichever area
             // completes the set.
-            for (int i = 35; i <= 84; i++)
+            for (int i = SpeConst.ACH_CHK_START; i <= SpeConst.ACH_CHK_END; i++)
             {
                 if (!FlagManager.GetFlag(i))
                 {

@@ -33,31 +33,31 @@ public class AchievementCheck_4F : MonoBehaviour
             switch (arg0.viewPointIndex)
             {
                 case 1:
-                    FlagManager.SetFlag(56, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_4F_P1, true);
                     break;
                 case 2:
-                    FlagManager.SetFlag(57, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_4F_P2, true);
                     break;
                 case 3:
-                    FlagManager.SetFlag(58, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_4F_P3, true);
                     break;
                 case 4:
-                    FlagManager.SetFlag(59, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_4F_P4, true);
                     break;
                 case 5:
-                    FlagManager.SetFlag(60, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_4F_P5, true);
                     break;
                 case 6:
-                    FlagManager.SetFlag(61, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_4F_P6, true);
                     break;
                 case 7:
-                    FlagManager.SetFlag(62, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_4F_P7, true);
                     break;
             }
 
             // The range 35 to 84 spans every area's flags, so the unlock fires from whichever area
             // completes the set.
-            for (int i = 35; i <= 84; i++)
+            for (int i = SpeConst.ACH_CHK_START; i <= SpeConst.ACH_CHK_END; i++)
             {
                 if (!FlagManager.GetFlag(i))
                 {

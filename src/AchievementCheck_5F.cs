@@ -29,22 +29,22 @@ public class AchievementCheck_5F : MonoBehaviour
             switch (arg0.viewPointIndex)
             {
                 case 1:
-                    FlagManager.SetFlag(63, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_5F_P1, true);
                     break;
                 case 2:
-                    FlagManager.SetFlag(64, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_5F_P2, true);
                     break;
                 case 3:
-                    FlagManager.SetFlag(65, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_5F_P3, true);
                     break;
                 case 4:
-                    FlagManager.SetFlag(66, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_5F_P4, true);
                     break;
             }
 
             // The range 35 to 84 spans every area's flags, so the unlock fires from whichever area
             // completes the set.
-            for (int i = 35; i <= 84; i++)
+            for (int i = SpeConst.ACH_CHK_START; i <= SpeConst.ACH_CHK_END; i++)
             {
                 if (!FlagManager.GetFlag(i))
                 {

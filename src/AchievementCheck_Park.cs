@@ -32,40 +32,40 @@ public class AchievementCheck_Park : MonoBehaviour
             switch (arg0.viewPointIndex)
             {
                 case 0:
-                    FlagManager.SetFlag(75, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_PARK_P1, true);
                     break;
                 case 1:
-                    FlagManager.SetFlag(76, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_PARK_P2, true);
                     break;
                 case 2:
-                    FlagManager.SetFlag(77, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_PARK_P3, true);
                     break;
                 case 3:
-                    FlagManager.SetFlag(78, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_PARK_P4, true);
                     break;
                 case 4:
-                    FlagManager.SetFlag(79, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_PARK_P5, true);
                     break;
                 case 5:
-                    FlagManager.SetFlag(80, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_PARK_P6, true);
                     break;
                 case 6:
-                    FlagManager.SetFlag(81, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_PARK_P7, true);
                     break;
                 case 7:
-                    FlagManager.SetFlag(82, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_PARK_P8, true);
                     break;
                 case 8:
-                    FlagManager.SetFlag(83, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_PARK_P9, true);
                     break;
                 case 9:
-                    FlagManager.SetFlag(84, true);
+                    FlagManager.SetFlag(SpeConst.ACH_CHK_PARK_P10, true);
                     break;
             }
 
             // Any unset flag from 35 to 84 returns early. The unlock runs again on every arrival
             // once all are set.
-            for (int i = 35; i <= 84; i++)
+            for (int i = SpeConst.ACH_CHK_START; i <= SpeConst.ACH_CHK_END; i++)
             {
                 if (!FlagManager.GetFlag(i))
                 {
