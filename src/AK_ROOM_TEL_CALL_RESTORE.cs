@@ -20,9 +20,9 @@ public class AK_ROOM_TEL_CALL_RESTORE : MonoBehaviour
                 this.restoreFlag = true;
                 // If flag 0x23 is set, event 0x1c is replayed; otherwise block 2 is made
                 // unselectable.
-                if (FlagManager.GetFlag(0x23))
+                if (FlagManager.GetFlag(DecConst.TEL_CALL))
                 {
-                    ScriptManager.EventCall(0x1c);
+                    ScriptManager.EventCall(DecConst.P04S04_TELCALL_EVENT);
                 }
                 else
                 {

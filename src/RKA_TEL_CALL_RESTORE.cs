@@ -13,10 +13,10 @@ public class RKA_TEL_CALL_RESTORE : MonoBehaviour
         if (SolneVik.Window3DGeneric<int>.IsLoaded("RKA_SC_TKOR_D") && !this.restoreFlag)
         {
             this.restoreFlag = true;
-            if (FlagManager.GetFlag(5))
+            if (FlagManager.GetFlag(RKAConst.TEL_CALL))
             {
                 // Event 113 is called again only while flag 5 shows the call was still ringing.
-                ScriptManager.EventCall(113);
+                ScriptManager.EventCall(RKAConst.E_TEL_SOUND);
             }
             base.enabled = false;
         }

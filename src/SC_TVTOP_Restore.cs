@@ -18,7 +18,7 @@ public class SC_TVTOP_Restore : MonoBehaviour
 			restoreFlag = true;
 
 			// With flag 23 set, only model flag 2 is turned on.
-			if (FlagManager.GetFlag(23))
+			if (FlagManager.GetFlag(LifConst.LF_TVTOP_FINISH))
 			{
 				Window3DGeneric<int>.MotionSetModelFlag(0, 0, false);
 				Window3DGeneric<int>.MotionSetModelFlag(0, 1, false);

@@ -17,7 +17,7 @@ public class VABI_1F_RESTORE : MonoBehaviour
                 this.restoreFlag = true;
                 // While flag 0x10 is unset, model flag 0 of motion 0 is cleared; a set flag leaves
                 // the scene's default.
-                if (!FlagManager.GetFlag(0x10))
+                if (!FlagManager.GetFlag(DecConst.P04S05_TOKIO_HAKKYO))
                 {
                     Window3DGeneric<int>.MotionSetModelFlag("DEC_SCN_SYO_ROOM1", 0, 0, false);
                 }
