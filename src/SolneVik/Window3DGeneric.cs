@@ -692,9 +692,9 @@ namespace SolneVik
             // WorldToRenderTexture gives a position from 0 to 1 within the texture. It is scaled
             // to the image size, shifted by half to the pivot at the centre, scaled by the canvas
             // scale to world units, and then made relative to the canvas origin.
-            Vector3 pos = (Vector3)camera3D.WorldToRenderTexture(stage.GetBlock(blockNo).transform.position);
+            Vector3 pos = camera3D.WorldToRenderTexture(stage.GetBlock(blockNo).transform.position);
             RectTransform rttf = canvasRawImage.rectTransform;
-            Vector3 vec3 = (Vector3)new Vector2(rttf.sizeDelta.x * pos.x, rttf.sizeDelta.y * pos.y);
+            Vector3 vec3 = new Vector2(rttf.sizeDelta.x * pos.x, rttf.sizeDelta.y * pos.y);
             Vector2 fw = rttf.sizeDelta * .5f;
             vec3.x -= fw.x;
             vec3.y -= fw.y;
@@ -704,7 +704,7 @@ namespace SolneVik
             vec3.x *= scale;
             vec3.y *= scale;
             Vector3 rectPosition = rttf.position;
-            Vector2 canvasPos = (Vector2)(((rectPosition + vec3) - canvasTrans.position) / scale);
+            Vector2 canvasPos = ((rectPosition + vec3) - canvasTrans.position) / scale;
 
             // サイズは適当
             return new Rect(canvasPos, new Vector2(256, 256)) { center = canvasPos };
