@@ -129,7 +129,7 @@ public class Dec_BackGround : MonoBehaviour {
 
         // 通常黒板
         {
-            GameObject box_obj = (GameObject)Instantiate(boxBase,Vector3.zero,Quaternion.identity);
+            GameObject box_obj = Instantiate(boxBase,Vector3.zero,Quaternion.identity);
             box_obj.transform.SetParent(this.gameObject.transform);
 			box_obj.transform.localScale = new Vector3( 1f, 1f, 1f );
 			box_obj.transform.localPosition = new Vector3( 0f, 0f, 0f );
@@ -145,7 +145,7 @@ public class Dec_BackGround : MonoBehaviour {
         // 振動黒板
         for(int i = 0 ; i < BOX_MAX ; ++i)
         {
-            GameObject box_obj = (GameObject)Instantiate(boxBase,Vector3.zero,Quaternion.identity);
+            GameObject box_obj = Instantiate(boxBase,Vector3.zero,Quaternion.identity);
             box_obj.transform.SetParent(this.gameObject.transform);
 			box_obj.transform.localScale = new Vector3( 1f, 1f, 1f );
 			box_obj.transform.localPosition = new Vector3( 0f, 0f, 0f );
@@ -161,7 +161,7 @@ public class Dec_BackGround : MonoBehaviour {
         // ズーム黒板
         for(int i = 0 ; i < ZOOM_BOX_MAX ; ++i)
         {
-            GameObject box_obj = (GameObject)Instantiate(boxBase,Vector3.zero,Quaternion.identity);
+            GameObject box_obj = Instantiate(boxBase,Vector3.zero,Quaternion.identity);
             box_obj.transform.SetParent(this.gameObject.transform);
 			box_obj.transform.localScale = new Vector3( 1f, 1f, 1f );
 			box_obj.transform.localPosition = new Vector3( 0f, 0f, 0f );
@@ -178,7 +178,7 @@ public class Dec_BackGround : MonoBehaviour {
 
         // うっすら黒板
         {
-            GameObject box_obj = (GameObject)Instantiate(boxBase,Vector3.zero,Quaternion.identity);
+            GameObject box_obj = Instantiate(boxBase,Vector3.zero,Quaternion.identity);
             box_obj.transform.SetParent(this.gameObject.transform);
 			box_obj.transform.localScale = new Vector3( 1f, 1f, 1f );
 			box_obj.transform.localPosition = new Vector3( 0f, 0f, 0f );
@@ -195,7 +195,7 @@ public class Dec_BackGround : MonoBehaviour {
         // 文字数分け
         for(int i = 0 ; i < BUNRETSU_MAX ; ++i)
         {
-            GameObject box_obj = (GameObject)Instantiate(boxBase,Vector3.zero,Quaternion.identity);
+            GameObject box_obj = Instantiate(boxBase,Vector3.zero,Quaternion.identity);
             box_obj.transform.SetParent(this.gameObject.transform);
 			box_obj.transform.localScale = new Vector3( 1f, 1f, 1f );
 			box_obj.transform.localPosition = new Vector3( 0f, 0f, 0f );

@@ -220,8 +220,8 @@ public class SifData : MonoBehaviour
       dispLimitFlag = _dispLimitFlag;
       // Adds half a turn before converting: 0 gives 180 degrees and 2048 gives 360, so the stored
       // yaw faces opposite the raw one.
-      degreeY = (float)(360.0f * ((float)(_degreeY + 2048) / 0x1000));
-      degreeX = (float)(_degreeX * 360.0f / 0x1000);
+      degreeY = 360.0f * ((float)(_degreeY + 2048) / 0x1000);
+      degreeX = _degreeX * 360.0f / 0x1000;
       nSelectables = _nSelectables;
       blockEventDataId = _blockEventDataId;
     }
@@ -319,13 +319,13 @@ public class SifData : MonoBehaviour
       // Pitch is negated as well as scaled: 1024 gives -90 degrees.
       rotX = (float)_rotX * 360.0f / 0x1000 * -1.0f;
       // Yaw gets the half-turn offset like DirData.degreeY: 0 becomes 180 degrees.
-      rotY = (float)(360.0f * ((float)(_rotY + 2048) / 0x1000));
+      rotY = 360.0f * ((float)(_rotY + 2048) / 0x1000);
       rotZ = (float)_rotZ * 360.0f / 0x1000;
       rposX = (float)_rposX / 1000.0f * -1.0f;
       rposY = (float)_rposY / 1000.0f;
       rposZ = (float)_rposZ / 1000.0f;
       rrotX = (float)_rrotX * 360.0f / 0x1000 * -1.0f;
-      rrotY = (float)(360.0f * ((float)(_rrotY + 2048) / 0x1000));
+      rrotY = 360.0f * ((float)(_rrotY + 2048) / 0x1000);
       rrotZ = (float)_rrotZ * 360.0f / 0x1000;
     }
 

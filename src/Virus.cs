@@ -52,7 +52,7 @@ public class Virus : MonoBehaviour {
 		for(int i=0;i<lineV;i++) {
 			for(int j=0;j<lineH;j++) {
 				int num = i * lineH + j;
-				block[num] = Instantiate(dammy) as GameObject;
+				block[num] = Instantiate(dammy);
 
 				block[num].transform.SetParent(this.transform);
 				block[num].transform.localScale = new Vector3(1.0f,1.0f,1.0f);

@@ -65,7 +65,7 @@ namespace Common
 					this.refereance.gameObject.SetActive( true );
 					for ( int i = itemList.Count; i < count; ++i )
 					{
-						var obj = GameObject.Instantiate( this.refereance ) as T;
+						var obj = GameObject.Instantiate( this.refereance );
 						// worldPositionStays false keeps the template's local layout on each
 						// clone.
 						obj.transform.SetParent( parent, false );

@@ -40,7 +40,7 @@ namespace SilverDebug
             DebugChapter_P6_YAMI = 2013,
         }
 
-        [SerializeField] Mode mode = (Mode) Mode.Chapter;
+        [SerializeField] Mode mode = Mode.Chapter;
 
         IEnumerator Start()
         {

@@ -111,7 +111,7 @@ namespace TELRIMEX
 
 			for (int i = 0; i < _numberOfDots; i ++) {
 				Vector3 newPos = new Vector3 (i * 65, 0);
-				GameObject obj = Instantiate (dotPrefab, newPos, Quaternion.identity) as GameObject;
+				GameObject obj = Instantiate (dotPrefab, newPos, Quaternion.identity);
 				obj.transform.SetParent (dotsParent, false);
 				_dotsColor [i] = obj.GetComponent<Image> ();
 				_dotsRt [i] = obj.GetComponent<RectTransform> ();
@@ -125,7 +125,7 @@ namespace TELRIMEX
 
 			for (int i = 0; i < _numberOfDotsSmall; i ++) {
 				Vector3 newPos = new Vector3 (i * 35, 0);
-				GameObject obj = Instantiate (dotSmallPrefab, newPos, Quaternion.identity) as GameObject;
+				GameObject obj = Instantiate (dotSmallPrefab, newPos, Quaternion.identity);
 				obj.transform.SetParent (dotsSmallParent, false);
 				_dotsSmallColor [i] = obj.GetComponent<Image> ();
 				_dotsSmallRt [i] = obj.GetComponent<RectTransform> ();

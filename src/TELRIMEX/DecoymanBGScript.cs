@@ -24,7 +24,7 @@ namespace TELRIMEX
 			_numberOfSquare = (int)Mathf.Floor (CanvasScript.Canvas.referenceResolution.x / 128);
 			_squareParticleSystem = new ParticleSystem[_numberOfSquare];
 			for (int i = 0; i < _numberOfSquare; i ++) {
-				GameObject pos = Instantiate (objPrefab, new Vector3 (-CanvasScript.Canvas.referenceResolution.x / 2 + 128 * i + 64, 0), Quaternion.identity) as GameObject;
+				GameObject pos = Instantiate (objPrefab, new Vector3 (-CanvasScript.Canvas.referenceResolution.x / 2 + 128 * i + 64, 0), Quaternion.identity);
 				pos.transform.SetParent (squareAnim.transform, false);
 				pos.SetActive (true);
 				_squareParticleSystem [i] = pos.GetComponent <ParticleSystem> ();

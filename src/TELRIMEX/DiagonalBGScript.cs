@@ -61,7 +61,7 @@ namespace TELRIMEX
                     resetTime[i] = 0;
                     maxVolume[i] = 0;
                     Vector3 pos = new Vector3(i * 100, 0);
-                    GameObject g = Instantiate(diagonalBlock, pos, Quaternion.identity) as GameObject;
+                    GameObject g = Instantiate(diagonalBlock, pos, Quaternion.identity);
                     lines[i] = g;
                     rt[i] = g.GetComponent<RectTransform>();
                     // The tinted image must be the second child of the block prefab; the colour

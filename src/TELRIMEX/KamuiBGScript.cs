@@ -74,7 +74,7 @@ namespace TELRIMEX {
                 // Cubes run left to right, then wrap to the next row 60 units lower. Index i maps
                 // to column i % _cont and row i / _cont, and the column lookups in AnimateBgTween
                 // rely on this.
-                GameObject g = Instantiate(_cube, new Vector3(_cube.transform.localPosition.x+ cnt * edge, _cube.transform.localPosition.y+r*-edge, -1), Quaternion.identity) as GameObject;
+                GameObject g = Instantiate(_cube, new Vector3(_cube.transform.localPosition.x+ cnt * edge, _cube.transform.localPosition.y+r*-edge, -1), Quaternion.identity);
                 _cubes[i] = g.transform;
                 _meshRenderer[i] = g.GetComponent<MeshRenderer>();
                 g.transform.SetParent(transform,false);
