@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 // T04 Kamuidrome: launched as the chapter menu does, EV_START calls routines 1 to 10 in
-// turn, among them os at 3 (the furuya building, entered there by S4_EV_LOAD) and KYOHAN at 6; the
+// turn, among them FURUYA_BUIL_SCENE at 3 (the furuya building, entered there by S4_EV_LOAD) and KYOHAN at 6; the
 // player reads on until DR_HIT (11), in the furuya room's first visit, changes to the scene
 // SPATONIC_2, where the chapter's routines end.
 public class ChapterKamuidromeTest
