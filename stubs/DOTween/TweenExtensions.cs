@@ -1,5 +1,4 @@
 // Stands in for DOTween (DG.Tweening): TweenExtensions, the calls made on a running tween.
-using DG.Tweening.Core;
 using UnityEngine;
 
 namespace DG.Tweening
@@ -9,7 +8,22 @@ namespace DG.Tweening
 		// A yield instruction that waits until the tween completes or is killed.
 		public static CustomYieldInstruction WaitForCompletion(this Tween t)
 		{
-			return new DOTweenCYInstruction.WaitForCompletion(t);
+			return new WaitForTweenCompletion(t);
+		}
+
+		sealed class WaitForTweenCompletion : CustomYieldInstruction
+		{
+			readonly Tween tween;
+
+			internal WaitForTweenCompletion(Tween tween)
+			{
+				this.tween = tween;
+			}
+
+			public override bool keepWaiting
+			{
+				get { return tween.active && !tween.isComplete; }
+			}
 		}
 	}
 }
