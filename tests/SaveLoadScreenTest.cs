@@ -119,6 +119,8 @@ public class SaveLoadScreenTest
 		Start.Game(data);
 		LoadTheFirstSlot();
 		Story.Press("SubmitKeyOnly");
+		// Through the fade and the load no button of the chapter menu takes a second press.
+		Assert.True(GameObject.Find("Continue").GetComponent<SilverMenu.MenuButtonSimple>().IsBlocked());
 		Menus.WaitFor(() => !GameObject.Find("Continue").GetComponent<SilverMenu.MenuButtonSimple>().IsBlocked());
 		StandIn.RunFrames(120);
 		Assert.Equal("ChapterMenu", SceneManager.GetActiveScene().name);

@@ -517,10 +517,10 @@ namespace SilverMenu.Chapter
         /// </summary>
         private void OnBtnContinue()
         {
-            this.SetBlockAll(true);
             this.right.HideChapter();
             this.left.HideChapter();
             this.Move(Position.Center);
+            this.SetBlockAll(true);
             this.seqPlayer.FadeOut(60, -127);
             FullscreenFade.FadeOut(()=> {
                 SaveLoad.Load(ChapterManager.GetSaveMetaFileId(), (SaveLoad.SaveFile result) =>
