@@ -63,6 +63,23 @@ public class SettingsTest
 		Assert.True(SilverSettings.PropTextSpeed.IsOriginal());
 	}
 
+	// An option's pressed look, faded out when another is chosen, fades back in when it is chosen again.
+	[Fact]
+	public void PressedLookFadesBackIn()
+	{
+		Start.Game();
+		SceneManager.LoadScene("MainMenu");
+		StandIn.RunFrames(60);
+		Story.Press("down down SubmitKeyOnly down down down down right");
+		StandIn.TapButton("left");
+		StandIn.RunFrames(4);
+		ScreenSettingOptionLine line = UnityEngine.Object.FindObjectsOfType<ScreenSettingOptionLine>().Single(l => l.id == "ctrl" && l.isActiveAndEnabled);
+		Image pressed = line.GetComponentsInChildren<ScreenSettingOption>()[0].transform.Find("OptionPressed").GetComponent<Image>();
+		Assert.InRange(pressed.color.a, 0.01f, 0.99f);
+		StandIn.RunFrames(30);
+		Assert.Equal(1f, pressed.color.a);
+	}
+
 	// What the data folder holds, read at the start: a partial set keeps its values and takes the
 	// defaults for the rest; unreadable text, or an index the options no longer offer, gives every
 	// default.

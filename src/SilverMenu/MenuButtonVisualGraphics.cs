@@ -94,8 +94,8 @@ namespace SilverMenu
 			if (isShown)
 				return;
 
-			isShown = true;
 			gameObject.SetActive(true);
+			isShown = true;
 			g.raycastTarget = initRaycastSettings;
 
 			if (instantShow)
